@@ -1,0 +1,294 @@
+using Norbetec.CTM;
+using Norbetec.UI.Forms;
+using System;
+using System.Windows.Forms;
+
+namespace Norbetec.UI
+{
+    public partial class AddNoticeForm : DevExpress.XtraBars.Ribbon.RibbonForm
+    {
+        /// <summary>
+        /// Opens the column picker for the chosen record type and writes the columns back only when
+        /// the dialog returns OK.
+        /// </summary>
+        private void ConfigureReportColumnsClick(object sender, EventArgs e)
+        {
+            ReportColumnSettingsForm form = new ReportColumnSettingsForm();
+            form.RecordType = categoryComboBox3.Text;
+            form.CustomTableName = categoryComboBox.Text;
+            form.ContactFields = Processor.GetAllContactFields();
+            // The comparison is case-insensitive, so "Opportunity" and "opportunity" both load
+            // opportunity fields; any other record type is treated as a custom table named by
+            // categoryComboBox.
+            if (categoryComboBox3.Text.ToLower() == "opportunity")
+            {
+                form.CustomFields = Processor.GetAllOpportunityFields();
+            }
+            else
+            {
+                form.CustomFields = Processor.GetAllCustomTableFields(categoryComboBox.Text);
+            }
+            form.SetFieldsList(noticeSettings.ReportColumns);
+            if (form.ShowDialog() == DialogResult.OK)
+            {
+                noticeSettings.ReportColumns = form.GetFieldsList();
+            }
+        }
+
+        /// <summary>
+        /// With daily scheduling the criteria group is disabled; any other choice enables it.
+        /// </summary>
+        private void OnDailyRadioButtonCheckedChanged(object sender, EventArgs e)
+        {
+            if (dailyRadioButton.Checked)
+            {
+                criteriaGroup.Enabled = false;
+            }
+            else
+            {
+                criteriaGroup.Enabled = true;
+            }
+        }
+
+        /// <summary>
+        /// Reapplies the daily rule after a tab change so the criteria group matches the radio
+        /// button.
+        /// </summary>
+        private void SyncCriteriaGroupAfterTabChange(object sender, EventArgs e)
+        {
+            if (dailyRadioButton.Checked)
+            {
+                criteriaGroup.Enabled = false;
+            }
+            else
+            {
+                criteriaGroup.Enabled = true;
+            }
+        }
+
+        /// <summary>
+        /// An empty report selection shows the log tab; indexes 0, 1 and 2 pick the custom, contact
+        /// and opportunity tabs, and any other index leaves the current tab.
+        /// </summary>
+        private void OnTabSelectorChanged(object sender, EventArgs e)
+        {
+            if (string.IsNullOrEmpty(reportComboBox.Text))
+            {
+                tabControl.SelectedTab = logTab;
+            }
+            else if (reportComboBox.SelectedIndex == 0)
+            {
+                tabControl.SelectedTab = customTab;
+            }
+            else if (reportComboBox.SelectedIndex == 1)
+            {
+                tabControl.SelectedTab = contactTab;
+            }
+            else if (reportComboBox.SelectedIndex == 2)
+            {
+                tabControl.SelectedTab = opportunityTab;
+            }
+        }
+
+        /// <summary>
+        /// allSelected is flipped after applying it, so each click sets every item to the opposite
+        /// of the previous click. The flag is shared with ToggleAllCustomFields, so clicking one
+        /// list changes what the next click on the other list does.
+        /// </summary>
+        private void ToggleAllFields(object sender, EventArgs e)
+        {
+            for (int i = 0; i < fieldsCheckList.Items.Count; i++)
+            {
+                fieldsCheckList.SetItemChecked(i, allSelected);
+            }
+            allSelected = !allSelected;
+        }
+
+        private void ToggleAllCustomFields(object sender, EventArgs e)
+        {
+            for (int i = 0; i < activityCheckList.Items.Count; i++)
+            {
+                activityCheckList.SetItemChecked(i, allSelected);
+            }
+            allSelected = !allSelected;
+        }
+
+        private void HandleNoOpClick(object sender, EventArgs e)
+        {
+        }
+
+        private void SyncOpportunityFieldsEnabled(object sender, EventArgs e)
+        {
+            if (isRecurringCheckBox.Checked)
+            {
+                contactEmailFields.Enabled = true;
+            }
+            else
+            {
+                contactEmailFields.Enabled = false;
+            }
+        }
+
+        private void SyncContactFieldsEnabled(object sender, EventArgs e)
+        {
+            if (contactCheck.Checked)
+            {
+                contactFieldsEdit.Enabled = true;
+            }
+            else
+            {
+                contactFieldsEdit.Enabled = false;
+            }
+        }
+
+        /// <summary>
+        /// Validates the record type and table before opening the editor; each failed check shows a
+        /// message and returns without adding anything.
+        /// </summary>
+        private void AddFieldUpdateAction(object sender, EventArgs e)
+        {
+            if (string.IsNullOrEmpty(categoryComboBox3.Text))
+            {
+                MessageBox.Show(ResolveService(3858), GetContactCollection(), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                return;
+            }
+            // The lowercased record type is compared here, while the checks below compare the text
+            // as typed, so case matters there.
+            if (categoryComboBox3.Text.ToLower() == ResolveService(3762) && string.IsNullOrEmpty(categoryComboBox.Text))
+            {
+                MessageBox.Show(ResolveService(3930), GetContactCollection(), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                return;
+            }
+            UpdateFieldForm form = new UpdateFieldForm();
+            form.Processor = Processor;
+            form.TableName = categoryComboBox.Text;
+            if (categoryComboBox3.Text == ResolveService(4734))
+            {
+                form.LinkedToCustomTable = true;
+            }
+            else if (categoryComboBox3.Text == ResolveService(696))
+            {
+                form.LinkedToOpp = true;
+            }
+            // The dialog signals acceptance with DialogResult.Yes, not OK; any other result leaves
+            // the list unchanged.
+            if (DialogResult.Yes == form.ShowDialog())
+            {
+                try
+                {
+                    FieldUpdateObject fieldUpdateObject = new FieldUpdateObject();
+                    fieldUpdateObject.FieldName = form.fieldNameTextBox.Text;
+                    fieldUpdateObject.RecordType = form.recordTypeTextBox.Text;
+                    fieldUpdateObject.Value = form.valueTextBox.Text;
+                    noticeSettings.FieldUpdateActions.Add(fieldUpdateObject);
+                    UpdateGridView();
+                }
+                catch (Exception ex)
+                {
+                    MessageBox.Show(ex.Message, "", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Only the first selected cell decides which action is edited; nothing happens when no
+        /// cell is selected.
+        /// </summary>
+        private void EditFieldUpdateAction(object sender, EventArgs e)
+        {
+            if (logGrid.SelectedCells.Count > 0)
+            {
+                UpdateFieldForm form = new UpdateFieldForm();
+                int rowIndex = logGrid.SelectedCells[0].RowIndex;
+                DataGridViewRow row = logGrid.Rows[rowIndex];
+                // The grid is rebuilt from FieldUpdateActions in list order with no sorting, so
+                // the selected row index is also the list index.
+                FieldUpdateObject fieldUpdateObject = noticeSettings.FieldUpdateActions[row.Index];
+                // IsLoading is set before the text boxes are filled so the editor can tell
+                // prefilled values from user input.
+                form.IsLoading = true;
+                form.TableName = categoryComboBox.Text;
+                form.Processor = Processor;
+                form.recordTypeTextBox.Text = fieldUpdateObject.RecordType;
+                form.fieldNameTextBox.Text = fieldUpdateObject.FieldName;
+                form.valueTextBox.Text = fieldUpdateObject.Value;
+                if (DialogResult.Yes == form.ShowDialog())
+                {
+                    try
+                    {
+                        // Removing and inserting at the same index keeps the edited action in its
+                        // original position; the other actions keep their order.
+                        noticeSettings.FieldUpdateActions.RemoveAt(rowIndex);
+                        FieldUpdateObject fieldUpdateObject2 = new FieldUpdateObject();
+                        fieldUpdateObject2.FieldName = form.fieldNameTextBox.Text;
+                        fieldUpdateObject2.RecordType = form.recordTypeTextBox.Text;
+                        fieldUpdateObject2.Value = form.valueTextBox.Text;
+                        noticeSettings.FieldUpdateActions.Insert(rowIndex, fieldUpdateObject2);
+                        UpdateGridView();
+                    }
+                    catch (Exception ex)
+                    {
+                        MessageBox.Show(ex.Message, "", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// The user must confirm with Yes before the action at the selected row is removed from the
+        /// list and the grid is rebuilt.
+        /// </summary>
+        private void DeleteFieldUpdateAction(object sender, EventArgs e)
+        {
+            if (logGrid.SelectedCells.Count > 0)
+            {
+                int rowIndex = logGrid.SelectedCells[0].RowIndex;
+                int index = logGrid.Rows[rowIndex].Index;
+                if (DialogResult.Yes == MessageBox.Show("Do you want to remove the selected fields value update?", "", MessageBoxButtons.YesNo, MessageBoxIcon.Question))
+                {
+                    noticeSettings.FieldUpdateActions.RemoveAt(index);
+                    UpdateGridView();
+                }
+            }
+        }
+
+        /// <summary>
+        /// Clears rows and columns and re-adds three columns each time, so the grid always mirrors
+        /// the current list exactly.
+        /// </summary>
+        private void UpdateGridView()
+        {
+            logGrid.Rows.Clear();
+            logGrid.Columns.Clear();
+            logGrid.Columns.Add(ResolveService(4900), ResolveService(4924));
+            logGrid.Columns.Add(ResolveService(462), ResolveService(462));
+            logGrid.Columns.Add(ResolveService(510), ResolveService(510));
+            foreach (FieldUpdateObject current in noticeSettings.FieldUpdateActions)
+            {
+                int num = logGrid.Rows.Add();
+                DataGridViewRow row = logGrid.Rows[num];
+                // Cell order must match the column order above: record type, field name, value.
+                row.Cells[0].Value = current.RecordType;
+                row.Cells[1].Value = current.FieldName;
+                row.Cells[2].Value = current.Value;
+            }
+            foreach (DataGridViewColumn dataGridViewColumn in logGrid.Columns)
+            {
+                dataGridViewColumn.AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
+                // Sorting is turned off because a sorted view would break the
+                // row-index-to-list-index mapping that edit and delete rely on.
+                dataGridViewColumn.SortMode = DataGridViewColumnSortMode.NotSortable;
+            }
+        }
+
+        private void SyncValueTextEnabled(object sender, EventArgs e)
+        {
+            // The duration box is editable only while the box is ticked.
+            durationTextBox.Enabled = isPermanentCheckBox.Checked;
+        }
+
+        private void HandleNoOpLoad(object sender, EventArgs e)
+        {
+        }
+    }
+}

@@ -1,0 +1,1402 @@
+namespace Norbetec.UI
+{
+    public partial class AddNoticeForm : DevExpress.XtraBars.Ribbon.RibbonForm
+    {
+        /// <summary>
+        /// Builds the dialog's control tree; every name and caption comes from ResolveService
+        /// lookups.
+        /// </summary>
+        private void InitializeComponent()
+        {
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(AddNoticeForm));
+            titleTextBox = new System.Windows.Forms.TextBox();
+            titleLabel = new System.Windows.Forms.Label();
+            filePathTextBox = new System.Windows.Forms.TextBox();
+            filePathLabel = new System.Windows.Forms.Label();
+            browseButton = new System.Windows.Forms.Button();
+            generalGroupBox = new System.Windows.Forms.GroupBox();
+            enabledCheckBox = new System.Windows.Forms.CheckBox();
+            descriptionLabel = new System.Windows.Forms.Label();
+            customFilterGroup = new System.Windows.Forms.GroupBox();
+            categoryComboBox = new System.Windows.Forms.ComboBox();
+            sendTimeLabel = new System.Windows.Forms.Label();
+            scheduleGroupBox = new System.Windows.Forms.GroupBox();
+            durationTextBox = new System.Windows.Forms.TextBox();
+            isPermanentCheckBox = new System.Windows.Forms.CheckBox();
+            scheduleOptionCheckBox = new System.Windows.Forms.CheckBox();
+            logOnlyCheckBox = new System.Windows.Forms.CheckBox();
+            hoursTextBox = new System.Windows.Forms.TextBox();
+            messageLabel = new System.Windows.Forms.Label();
+            recipientLabel = new System.Windows.Forms.Label();
+            scheduleHintLabel = new System.Windows.Forms.Label();
+            bodyTextBox = new System.Windows.Forms.TextBox();
+            bodyLabel = new System.Windows.Forms.Label();
+            linkTextBox = new System.Windows.Forms.TextBox();
+            linkLabel = new System.Windows.Forms.Label();
+            addButton = new System.Windows.Forms.Button();
+            removeButton = new System.Windows.Forms.Button();
+            mainTabs = new System.Windows.Forms.TabControl();
+            generalTab = new System.Windows.Forms.TabPage();
+            recipientsTab = new System.Windows.Forms.TabPage();
+            attachmentGroupBox = new System.Windows.Forms.GroupBox();
+            categoryComboBox3 = new System.Windows.Forms.ComboBox();
+            attachmentLabel = new System.Windows.Forms.Label();
+            recipientsGroupBox = new System.Windows.Forms.GroupBox();
+            filterUpButton = new System.Windows.Forms.Button();
+            templateLabel = new System.Windows.Forms.Label();
+            criteriaGroupBox = new System.Windows.Forms.GroupBox();
+            criteriaGrid = new System.Windows.Forms.DataGridView();
+            criteriaRemoveButton = new System.Windows.Forms.Button();
+            criteriaEditButton = new System.Windows.Forms.Button();
+            criteriaDeleteButton = new System.Windows.Forms.Button();
+            attachmentsTab = new System.Windows.Forms.TabPage();
+            tabControl = new TablessControl();
+            logTab = new System.Windows.Forms.TabPage();
+            customTab = new System.Windows.Forms.TabPage();
+            dayGrid = new System.Windows.Forms.DataGridView();
+            historyRefreshButton = new System.Windows.Forms.Button();
+            historyExportButton = new System.Windows.Forms.Button();
+            historyClearButton = new System.Windows.Forms.Button();
+            previewLabel = new System.Windows.Forms.Label();
+            historyGroupBox = new System.Windows.Forms.GroupBox();
+            dateFieldComboBox = new System.Windows.Forms.ComboBox();
+            historyLabel = new System.Windows.Forms.Label();
+            historyDateLabel = new System.Windows.Forms.Label();
+            historyStatusLabel = new System.Windows.Forms.Label();
+            contactTab = new System.Windows.Forms.TabPage();
+            departmentsSelectAllButton = new System.Windows.Forms.Button();
+            contactFieldsList = new System.Windows.Forms.CheckedListBox();
+            recipientsListLabel = new System.Windows.Forms.Label();
+            opportunityTab = new System.Windows.Forms.TabPage();
+            departmentsClearButton = new System.Windows.Forms.Button();
+            activityCheckList = new System.Windows.Forms.CheckedListBox();
+            departmentsLabel = new System.Windows.Forms.Label();
+            reportComboBox = new System.Windows.Forms.ComboBox();
+            reportLabel = new System.Windows.Forms.Label();
+            scheduleTab = new System.Windows.Forms.TabPage();
+            exclusionGroupBox = new System.Windows.Forms.GroupBox();
+            contactFieldsEdit = new DevExpress.XtraEditors.CheckedComboBoxEdit();
+            contactCheck = new System.Windows.Forms.CheckBox();
+            contactEmailFields = new DevExpress.XtraEditors.CheckedComboBoxEdit();
+            ribbon = new DevExpress.XtraBars.Ribbon.RibbonControl();
+            isRecurringCheckBox = new System.Windows.Forms.CheckBox();
+            allowSnoozeCheckBox = new System.Windows.Forms.CheckBox();
+            includeSubfoldersCheckBox = new System.Windows.Forms.CheckBox();
+            criteriaGroup = new System.Windows.Forms.GroupBox();
+            languageComboBox = new System.Windows.Forms.ComboBox();
+            languageButton = new System.Windows.Forms.Button();
+            keywordTextBox = new System.Windows.Forms.TextBox();
+            subjectFilterLabel = new System.Windows.Forms.Label();
+            sourceLabel = new System.Windows.Forms.Label();
+            scopeLabel = new System.Windows.Forms.Label();
+            modeLabel = new System.Windows.Forms.Label();
+            allUsersRadioButton = new System.Windows.Forms.RadioButton();
+            dailyRadioButton = new System.Windows.Forms.RadioButton();
+            frequencyLabel = new System.Windows.Forms.Label();
+            filtersTab = new System.Windows.Forms.TabPage();
+            logGroupBox = new System.Windows.Forms.GroupBox();
+            logLabel = new System.Windows.Forms.Label();
+            logGrid = new System.Windows.Forms.DataGridView();
+            logRefreshButton = new System.Windows.Forms.Button();
+            fieldUpdateAddButton = new System.Windows.Forms.Button();
+            logClearButton = new System.Windows.Forms.Button();
+            filterGroupBox = new System.Windows.Forms.GroupBox();
+            activityGrid = new System.Windows.Forms.DataGridView();
+            filterAddButton = new System.Windows.Forms.Button();
+            filterEditButton = new System.Windows.Forms.Button();
+            filterDeleteButton = new System.Windows.Forms.Button();
+            startDateLabel = new System.Windows.Forms.Label();
+            filterOptionsGroupBox = new System.Windows.Forms.GroupBox();
+            repeatCheckBox = new System.Windows.Forms.CheckBox();
+            categoryComboBox2 = new System.Windows.Forms.ComboBox();
+            filterOptionCheckBox = new System.Windows.Forms.CheckBox();
+            urgentLabel = new System.Windows.Forms.Label();
+            filterInfoLabel = new System.Windows.Forms.Label();
+            categoryLabel = new System.Windows.Forms.Label();
+            priorityLabel = new System.Windows.Forms.Label();
+            generalGroupBox.SuspendLayout();
+            customFilterGroup.SuspendLayout();
+            scheduleGroupBox.SuspendLayout();
+            mainTabs.SuspendLayout();
+            generalTab.SuspendLayout();
+            recipientsTab.SuspendLayout();
+            attachmentGroupBox.SuspendLayout();
+            recipientsGroupBox.SuspendLayout();
+            criteriaGroupBox.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)criteriaGrid).BeginInit();
+            attachmentsTab.SuspendLayout();
+            tabControl.SuspendLayout();
+            customTab.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)dayGrid).BeginInit();
+            historyGroupBox.SuspendLayout();
+            contactTab.SuspendLayout();
+            opportunityTab.SuspendLayout();
+            scheduleTab.SuspendLayout();
+            exclusionGroupBox.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)contactFieldsEdit.Properties).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)contactEmailFields.Properties).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)ribbon).BeginInit();
+            criteriaGroup.SuspendLayout();
+            filtersTab.SuspendLayout();
+            logGroupBox.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)logGrid).BeginInit();
+            filterGroupBox.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)activityGrid).BeginInit();
+            filterOptionsGroupBox.SuspendLayout();
+            this.SuspendLayout();
+            // 
+            // titleTextBox
+            // 
+            titleTextBox.Location = new System.Drawing.Point(116, 20);
+            titleTextBox.Name = (string)ResolveService(4950);
+            titleTextBox.Size = new System.Drawing.Size(382, 21);
+            titleTextBox.TabIndex = 0;
+            // 
+            // titleLabel
+            // 
+            titleLabel.AutoSize = true;
+            titleLabel.Location = new System.Drawing.Point(6, 26);
+            titleLabel.Name = (string)ResolveService(446);
+            titleLabel.Size = new System.Drawing.Size(71, 13);
+            titleLabel.TabIndex = 1;
+            titleLabel.Text = (string)ResolveService(4966);
+            // 
+            // filePathTextBox
+            // 
+            filePathTextBox.Location = new System.Drawing.Point(116, 46);
+            filePathTextBox.Name = (string)ResolveService(4994);
+            filePathTextBox.Size = new System.Drawing.Size(382, 21);
+            filePathTextBox.TabIndex = 1;
+            // 
+            // filePathLabel
+            // 
+            filePathLabel.AutoSize = true;
+            filePathLabel.Location = new System.Drawing.Point(6, 52);
+            filePathLabel.Name = (string)ResolveService(860);
+            filePathLabel.Size = new System.Drawing.Size(80, 13);
+            filePathLabel.TabIndex = 1;
+            filePathLabel.Text = (string)ResolveService(5018);
+            // 
+            // browseButton
+            // 
+            browseButton.Location = new System.Drawing.Point(504, 45);
+            browseButton.Name = (string)ResolveService(5050);
+            browseButton.Size = new System.Drawing.Size(32, 23);
+            browseButton.TabIndex = 2;
+            browseButton.Text = (string)ResolveService(1726);
+            browseButton.UseVisualStyleBackColor = true;
+            browseButton.Click += new System.EventHandler(OnBrowseClick);
+            // 
+            // generalGroupBox
+            // 
+            generalGroupBox.Controls.Add(enabledCheckBox);
+            generalGroupBox.Controls.Add(descriptionLabel);
+            generalGroupBox.Controls.Add(titleLabel);
+            generalGroupBox.Controls.Add(titleTextBox);
+            generalGroupBox.Controls.Add(filePathTextBox);
+            generalGroupBox.Controls.Add(filePathLabel);
+            generalGroupBox.Controls.Add(browseButton);
+            generalGroupBox.Location = new System.Drawing.Point(6, 7);
+            generalGroupBox.Name = (string)ResolveService(1386);
+            generalGroupBox.Size = new System.Drawing.Size(542, 435);
+            generalGroupBox.TabIndex = 6;
+            generalGroupBox.TabStop = false;
+            generalGroupBox.Text = (string)ResolveService(5068);
+            // 
+            // enabledCheckBox
+            // 
+            enabledCheckBox.AutoSize = true;
+            enabledCheckBox.Location = new System.Drawing.Point(116, 76);
+            enabledCheckBox.Name = (string)ResolveService(5104);
+            enabledCheckBox.Size = new System.Drawing.Size(15, 14);
+            enabledCheckBox.TabIndex = 3;
+            enabledCheckBox.UseVisualStyleBackColor = true;
+            // 
+            // descriptionLabel
+            // 
+            descriptionLabel.AutoSize = true;
+            descriptionLabel.Location = new System.Drawing.Point(6, 76);
+            descriptionLabel.Name = (string)ResolveService(2384);
+            descriptionLabel.Size = new System.Drawing.Size(82, 13);
+            descriptionLabel.TabIndex = 6;
+            descriptionLabel.Text = (string)ResolveService(5140);
+            // 
+            // customFilterGroup
+            // 
+            customFilterGroup.Controls.Add(categoryComboBox);
+            customFilterGroup.Controls.Add(sendTimeLabel);
+            customFilterGroup.Enabled = false;
+            customFilterGroup.Location = new System.Drawing.Point(6, 66);
+            customFilterGroup.Name = (string)ResolveService(5174);
+            customFilterGroup.Size = new System.Drawing.Size(538, 57);
+            customFilterGroup.TabIndex = 7;
+            customFilterGroup.TabStop = false;
+            customFilterGroup.Text = (string)ResolveService(5204);
+            // 
+            // categoryComboBox
+            // 
+            categoryComboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            categoryComboBox.FormattingEnabled = true;
+            categoryComboBox.Location = new System.Drawing.Point(118, 19);
+            categoryComboBox.Name = (string)ResolveService(5260);
+            categoryComboBox.Size = new System.Drawing.Size(311, 21);
+            categoryComboBox.Sorted = true;
+            categoryComboBox.TabIndex = 1;
+            categoryComboBox.SelectedIndexChanged += new System.EventHandler(HandleFormLoad);
+            // 
+            // sendTimeLabel
+            // 
+            sendTimeLabel.AutoSize = true;
+            sendTimeLabel.Location = new System.Drawing.Point(6, 22);
+            sendTimeLabel.Name = (string)ResolveService(2346);
+            sendTimeLabel.Size = new System.Drawing.Size(132, 13);
+            sendTimeLabel.TabIndex = 6;
+            sendTimeLabel.Text = (string)ResolveService(5290);
+            // 
+            // scheduleGroupBox
+            // 
+            scheduleGroupBox.Controls.Add(durationTextBox);
+            scheduleGroupBox.Controls.Add(isPermanentCheckBox);
+            scheduleGroupBox.Controls.Add(scheduleOptionCheckBox);
+            scheduleGroupBox.Controls.Add(logOnlyCheckBox);
+            scheduleGroupBox.Controls.Add(hoursTextBox);
+            scheduleGroupBox.Controls.Add(messageLabel);
+            scheduleGroupBox.Controls.Add(recipientLabel);
+            scheduleGroupBox.Controls.Add(scheduleHintLabel);
+            scheduleGroupBox.Controls.Add(bodyTextBox);
+            scheduleGroupBox.Controls.Add(bodyLabel);
+            scheduleGroupBox.Controls.Add(linkTextBox);
+            scheduleGroupBox.Controls.Add(linkLabel);
+            scheduleGroupBox.Location = new System.Drawing.Point(3, 7);
+            scheduleGroupBox.Name = (string)ResolveService(5340);
+            scheduleGroupBox.Size = new System.Drawing.Size(548, 170);
+            scheduleGroupBox.TabIndex = 8;
+            scheduleGroupBox.TabStop = false;
+            scheduleGroupBox.Text = (string)ResolveService(5362);
+            // 
+            // durationTextBox
+            // 
+            durationTextBox.Enabled = false;
+            durationTextBox.Location = new System.Drawing.Point(143, 136);
+            durationTextBox.Name = (string)ResolveService(5394);
+            durationTextBox.Size = new System.Drawing.Size(252, 21);
+            durationTextBox.TabIndex = 18;
+            // 
+            // isPermanentCheckBox
+            // 
+            isPermanentCheckBox.AutoSize = true;
+            isPermanentCheckBox.Location = new System.Drawing.Point(6, 138);
+            isPermanentCheckBox.Name = (string)ResolveService(5416);
+            isPermanentCheckBox.Size = new System.Drawing.Size(137, 17);
+            isPermanentCheckBox.TabIndex = 17;
+            isPermanentCheckBox.Text = (string)ResolveService(5452);
+            isPermanentCheckBox.UseVisualStyleBackColor = true;
+            isPermanentCheckBox.CheckedChanged += new System.EventHandler(SyncValueTextEnabled);
+            // 
+            // scheduleOptionCheckBox
+            // 
+            scheduleOptionCheckBox.AutoSize = true;
+            scheduleOptionCheckBox.Location = new System.Drawing.Point(399, 90);
+            scheduleOptionCheckBox.Name = (string)ResolveService(5500);
+            scheduleOptionCheckBox.Size = new System.Drawing.Size(128, 17);
+            scheduleOptionCheckBox.TabIndex = 16;
+            scheduleOptionCheckBox.Text = (string)ResolveService(5528);
+            scheduleOptionCheckBox.UseVisualStyleBackColor = true;
+            // 
+            // logOnlyCheckBox
+            // 
+            logOnlyCheckBox.AutoSize = true;
+            logOnlyCheckBox.Location = new System.Drawing.Point(399, 64);
+            logOnlyCheckBox.Name = (string)ResolveService(5568);
+            logOnlyCheckBox.Size = new System.Drawing.Size(122, 17);
+            logOnlyCheckBox.TabIndex = 15;
+            logOnlyCheckBox.Text = (string)ResolveService(5594);
+            logOnlyCheckBox.UseVisualStyleBackColor = true;
+            // 
+            // hoursTextBox
+            // 
+            hoursTextBox.Location = new System.Drawing.Point(143, 19);
+            hoursTextBox.Name = (string)ResolveService(5632);
+            hoursTextBox.Size = new System.Drawing.Size(252, 21);
+            hoursTextBox.TabIndex = 0;
+            // 
+            // messageLabel
+            // 
+            messageLabel.AutoSize = true;
+            messageLabel.Location = new System.Drawing.Point(4, 22);
+            messageLabel.Name = (string)ResolveService(1794);
+            messageLabel.Size = new System.Drawing.Size(74, 13);
+            messageLabel.TabIndex = 10;
+            messageLabel.Text = (string)ResolveService(5654);
+            // 
+            // recipientLabel
+            // 
+            recipientLabel.AutoSize = true;
+            recipientLabel.Font = new System.Drawing.Font((string)ResolveService(5686), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            recipientLabel.Location = new System.Drawing.Point(140, 42);
+            recipientLabel.Name = (string)ResolveService(1834);
+            recipientLabel.Size = new System.Drawing.Size(269, 13);
+            recipientLabel.TabIndex = 11;
+            recipientLabel.Text = (string)ResolveService(5730);
+            // 
+            // scheduleHintLabel
+            // 
+            scheduleHintLabel.AutoSize = true;
+            scheduleHintLabel.Location = new System.Drawing.Point(140, 114);
+            scheduleHintLabel.Name = (string)ResolveService(1868);
+            scheduleHintLabel.Size = new System.Drawing.Size(245, 13);
+            scheduleHintLabel.TabIndex = 8;
+            scheduleHintLabel.Text = (string)ResolveService(5840);
+            // 
+            // bodyTextBox
+            // 
+            bodyTextBox.Location = new System.Drawing.Point(143, 88);
+            bodyTextBox.Name = (string)ResolveService(5940);
+            bodyTextBox.Size = new System.Drawing.Size(252, 21);
+            bodyTextBox.TabIndex = 2;
+            // 
+            // bodyLabel
+            // 
+            bodyLabel.AutoSize = true;
+            bodyLabel.Location = new System.Drawing.Point(5, 91);
+            bodyLabel.Name = (string)ResolveService(5954);
+            bodyLabel.Size = new System.Drawing.Size(84, 13);
+            bodyLabel.TabIndex = 6;
+            bodyLabel.Text = (string)ResolveService(5972);
+            // 
+            // linkTextBox
+            // 
+            linkTextBox.Location = new System.Drawing.Point(143, 62);
+            linkTextBox.Name = (string)ResolveService(6004);
+            linkTextBox.Size = new System.Drawing.Size(252, 21);
+            linkTextBox.TabIndex = 1;
+            // 
+            // linkLabel
+            // 
+            linkLabel.AutoSize = true;
+            linkLabel.Location = new System.Drawing.Point(5, 65);
+            linkLabel.Name = (string)ResolveService(6016);
+            linkLabel.Size = new System.Drawing.Size(78, 13);
+            linkLabel.TabIndex = 6;
+            linkLabel.Text = (string)ResolveService(6034);
+            // 
+            // addButton
+            // 
+            addButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
+            addButton.Location = new System.Drawing.Point(423, 646);
+            addButton.Name = (string)ResolveService(6064);
+            addButton.Size = new System.Drawing.Size(75, 23);
+            addButton.TabIndex = 9;
+            addButton.Text = (string)ResolveService(538);
+            addButton.UseVisualStyleBackColor = true;
+            addButton.Click += new System.EventHandler(OnSaveClick);
+            // 
+            // removeButton
+            // 
+            removeButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
+            removeButton.Location = new System.Drawing.Point(504, 646);
+            removeButton.Name = (string)ResolveService(548);
+            removeButton.Size = new System.Drawing.Size(75, 23);
+            removeButton.TabIndex = 10;
+            removeButton.Text = (string)ResolveService(570);
+            removeButton.UseVisualStyleBackColor = true;
+            removeButton.Click += new System.EventHandler(OnCloseClick);
+            // 
+            // mainTabs
+            // 
+            mainTabs.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
+            mainTabs.Controls.Add(generalTab);
+            mainTabs.Controls.Add(recipientsTab);
+            mainTabs.Controls.Add(attachmentsTab);
+            mainTabs.Controls.Add(scheduleTab);
+            mainTabs.Controls.Add(filtersTab);
+            mainTabs.Location = new System.Drawing.Point(5, 37);
+            mainTabs.Name = (string)ResolveService(6082);
+            mainTabs.SelectedIndex = 0;
+            mainTabs.Size = new System.Drawing.Size(578, 603);
+            mainTabs.TabIndex = 11;
+            // 
+            // generalTab
+            // 
+            generalTab.BackColor = GetControlColor();
+            generalTab.Controls.Add(generalGroupBox);
+            generalTab.Location = new System.Drawing.Point(4, 22);
+            generalTab.Name = (string)ResolveService(6108);
+            generalTab.Padding = new System.Windows.Forms.Padding(3);
+            generalTab.Size = new System.Drawing.Size(570, 577);
+            generalTab.TabIndex = 0;
+            generalTab.Text = (string)ResolveService(6128);
+            // 
+            // recipientsTab
+            // 
+            recipientsTab.BackColor = GetControlColor();
+            recipientsTab.Controls.Add(attachmentGroupBox);
+            recipientsTab.Controls.Add(recipientsGroupBox);
+            recipientsTab.Controls.Add(customFilterGroup);
+            recipientsTab.Location = new System.Drawing.Point(4, 22);
+            recipientsTab.Name = (string)ResolveService(6146);
+            recipientsTab.Padding = new System.Windows.Forms.Padding(3);
+            recipientsTab.Size = new System.Drawing.Size(570, 577);
+            recipientsTab.TabIndex = 1;
+            recipientsTab.Text = (string)ResolveService(6166);
+            // 
+            // attachmentGroupBox
+            // 
+            attachmentGroupBox.Controls.Add(categoryComboBox3);
+            attachmentGroupBox.Controls.Add(attachmentLabel);
+            attachmentGroupBox.Location = new System.Drawing.Point(8, 6);
+            attachmentGroupBox.Name = (string)ResolveService(6200);
+            attachmentGroupBox.Size = new System.Drawing.Size(538, 54);
+            attachmentGroupBox.TabIndex = 16;
+            attachmentGroupBox.TabStop = false;
+            attachmentGroupBox.Text = (string)ResolveService(6222);
+            // 
+            // categoryComboBox3
+            // 
+            categoryComboBox3.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            categoryComboBox3.FormattingEnabled = true;
+            categoryComboBox3.Items.AddRange(new object[] {
+            ResolveService(678),
+            ResolveService(696),
+            ResolveService(4734)});
+            categoryComboBox3.Location = new System.Drawing.Point(117, 19);
+            categoryComboBox3.Name = (string)ResolveService(6264);
+            categoryComboBox3.Size = new System.Drawing.Size(310, 21);
+            categoryComboBox3.TabIndex = 0;
+            categoryComboBox3.SelectedIndexChanged += new System.EventHandler(UpdateControlStates);
+            // 
+            // attachmentLabel
+            // 
+            attachmentLabel.AutoSize = true;
+            attachmentLabel.Location = new System.Drawing.Point(6, 22);
+            attachmentLabel.Name = (string)ResolveService(1908);
+            attachmentLabel.Size = new System.Drawing.Size(72, 13);
+            attachmentLabel.TabIndex = 6;
+            attachmentLabel.Text = (string)ResolveService(6292);
+            // 
+            // recipientsGroupBox
+            // 
+            recipientsGroupBox.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
+            recipientsGroupBox.Controls.Add(filterUpButton);
+            recipientsGroupBox.Controls.Add(templateLabel);
+            recipientsGroupBox.Controls.Add(criteriaGroupBox);
+            recipientsGroupBox.Controls.Add(criteriaRemoveButton);
+            recipientsGroupBox.Controls.Add(criteriaEditButton);
+            recipientsGroupBox.Controls.Add(criteriaDeleteButton);
+            recipientsGroupBox.Location = new System.Drawing.Point(6, 129);
+            recipientsGroupBox.Name = (string)ResolveService(6320);
+            recipientsGroupBox.Size = new System.Drawing.Size(538, 315);
+            recipientsGroupBox.TabIndex = 15;
+            recipientsGroupBox.TabStop = false;
+            recipientsGroupBox.Text = (string)ResolveService(6356);
+            // 
+            // filterUpButton
+            // 
+            filterUpButton.Location = new System.Drawing.Point(438, 191);
+            filterUpButton.Name = (string)ResolveService(6390);
+            filterUpButton.Size = new System.Drawing.Size(94, 23);
+            filterUpButton.TabIndex = 7;
+            filterUpButton.Text = (string)ResolveService(6414);
+            filterUpButton.UseVisualStyleBackColor = true;
+            filterUpButton.Click += new System.EventHandler(ValidateInput);
+            // 
+            // templateLabel
+            // 
+            templateLabel.Location = new System.Drawing.Point(12, 23);
+            templateLabel.Name = (string)ResolveService(2930);
+            templateLabel.Size = new System.Drawing.Size(520, 35);
+            templateLabel.TabIndex = 5;
+            templateLabel.Text = (string)ResolveService(6434);
+            // 
+            // criteriaGroupBox
+            // 
+            criteriaGroupBox.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
+            criteriaGroupBox.Controls.Add(criteriaGrid);
+            criteriaGroupBox.Location = new System.Drawing.Point(12, 61);
+            criteriaGroupBox.Name = (string)ResolveService(6730);
+            criteriaGroupBox.Size = new System.Drawing.Size(420, 247);
+            criteriaGroupBox.TabIndex = 4;
+            criteriaGroupBox.TabStop = false;
+            // 
+            // criteriaGrid
+            // 
+            criteriaGrid.AllowUserToAddRows = false;
+            criteriaGrid.AllowUserToDeleteRows = false;
+            criteriaGrid.AllowUserToResizeRows = false;
+            criteriaGrid.BackgroundColor = GetControlColor();
+            criteriaGrid.BorderStyle = System.Windows.Forms.BorderStyle.None;
+            criteriaGrid.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
+            criteriaGrid.Cursor = GetGridCursor();
+            criteriaGrid.Dock = System.Windows.Forms.DockStyle.Fill;
+            criteriaGrid.Location = new System.Drawing.Point(3, 17);
+            criteriaGrid.Name = (string)ResolveService(6752);
+            criteriaGrid.ReadOnly = true;
+            criteriaGrid.RowHeadersVisible = false;
+            criteriaGrid.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
+            criteriaGrid.Size = new System.Drawing.Size(414, 227);
+            criteriaGrid.TabIndex = 3;
+            // 
+            // criteriaRemoveButton
+            // 
+            criteriaRemoveButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            criteriaRemoveButton.Location = new System.Drawing.Point(438, 129);
+            criteriaRemoveButton.Name = (string)ResolveService(2852);
+            criteriaRemoveButton.Size = new System.Drawing.Size(94, 23);
+            criteriaRemoveButton.TabIndex = 6;
+            criteriaRemoveButton.Text = (string)ResolveService(6762);
+            criteriaRemoveButton.UseVisualStyleBackColor = true;
+            criteriaRemoveButton.Click += new System.EventHandler(RemoveFilterCriteria);
+            // 
+            // criteriaEditButton
+            // 
+            criteriaEditButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            criteriaEditButton.Location = new System.Drawing.Point(438, 100);
+            criteriaEditButton.Name = (string)ResolveService(6780);
+            criteriaEditButton.Size = new System.Drawing.Size(94, 23);
+            criteriaEditButton.TabIndex = 5;
+            criteriaEditButton.Text = (string)ResolveService(6798);
+            criteriaEditButton.UseVisualStyleBackColor = true;
+            criteriaEditButton.Click += new System.EventHandler(SaveFilterCriteria);
+            // 
+            // criteriaDeleteButton
+            // 
+            criteriaDeleteButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            criteriaDeleteButton.Location = new System.Drawing.Point(438, 71);
+            criteriaDeleteButton.Name = (string)ResolveService(6812);
+            criteriaDeleteButton.Size = new System.Drawing.Size(94, 23);
+            criteriaDeleteButton.TabIndex = 4;
+            criteriaDeleteButton.Text = (string)ResolveService(6828);
+            criteriaDeleteButton.UseVisualStyleBackColor = true;
+            criteriaDeleteButton.Click += new System.EventHandler(AddFilterCriteria);
+            // 
+            // attachmentsTab
+            // 
+            attachmentsTab.BackColor = GetControlColor();
+            attachmentsTab.Controls.Add(tabControl);
+            attachmentsTab.Controls.Add(reportComboBox);
+            attachmentsTab.Controls.Add(reportLabel);
+            attachmentsTab.Location = new System.Drawing.Point(4, 22);
+            attachmentsTab.Name = (string)ResolveService(6840);
+            attachmentsTab.Size = new System.Drawing.Size(570, 577);
+            attachmentsTab.TabIndex = 4;
+            attachmentsTab.Text = (string)ResolveService(6860);
+            // 
+            // tabControl
+            // 
+            tabControl.Controls.Add(logTab);
+            tabControl.Controls.Add(customTab);
+            tabControl.Controls.Add(contactTab);
+            tabControl.Controls.Add(opportunityTab);
+            tabControl.Location = new System.Drawing.Point(11, 50);
+            tabControl.Name = (string)ResolveService(6896);
+            tabControl.SelectedIndex = 0;
+            tabControl.Size = new System.Drawing.Size(540, 392);
+            tabControl.TabIndex = 2;
+            // 
+            // logTab
+            // 
+            logTab.BackColor = GetControlColor();
+            logTab.Location = new System.Drawing.Point(4, 22);
+            logTab.Name = (string)ResolveService(6920);
+            logTab.Padding = new System.Windows.Forms.Padding(3);
+            logTab.Size = new System.Drawing.Size(532, 366);
+            logTab.TabIndex = 0;
+            logTab.Text = (string)ResolveService(6938);
+            // 
+            // customTab
+            // 
+            customTab.BackColor = GetControlColor();
+            customTab.Controls.Add(dayGrid);
+            customTab.Controls.Add(historyRefreshButton);
+            customTab.Controls.Add(historyExportButton);
+            customTab.Controls.Add(historyClearButton);
+            customTab.Controls.Add(previewLabel);
+            customTab.Controls.Add(historyGroupBox);
+            customTab.Location = new System.Drawing.Point(4, 22);
+            customTab.Name = (string)ResolveService(6952);
+            customTab.Padding = new System.Windows.Forms.Padding(3);
+            customTab.Size = new System.Drawing.Size(532, 366);
+            customTab.TabIndex = 1;
+            customTab.Text = (string)ResolveService(3682);
+            // 
+            // dayGrid
+            // 
+            dayGrid.AllowUserToAddRows = false;
+            dayGrid.AllowUserToDeleteRows = false;
+            dayGrid.AllowUserToResizeRows = false;
+            dayGrid.BackgroundColor = GetControlColor();
+            dayGrid.BorderStyle = System.Windows.Forms.BorderStyle.None;
+            dayGrid.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
+            dayGrid.Cursor = GetGridCursor();
+            dayGrid.Location = new System.Drawing.Point(6, 127);
+            dayGrid.Name = (string)ResolveService(6978);
+            dayGrid.ReadOnly = true;
+            dayGrid.RowHeadersVisible = false;
+            dayGrid.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
+            dayGrid.Size = new System.Drawing.Size(428, 237);
+            dayGrid.TabIndex = 16;
+            // 
+            // historyRefreshButton
+            // 
+            historyRefreshButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            historyRefreshButton.Location = new System.Drawing.Point(444, 185);
+            historyRefreshButton.Name = (string)ResolveService(6996);
+            historyRefreshButton.Size = new System.Drawing.Size(85, 23);
+            historyRefreshButton.TabIndex = 19;
+            historyRefreshButton.Text = (string)ResolveService(6762);
+            historyRefreshButton.UseVisualStyleBackColor = true;
+            historyRefreshButton.Click += new System.EventHandler(DeleteDay);
+            // 
+            // historyExportButton
+            // 
+            historyExportButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            historyExportButton.Location = new System.Drawing.Point(444, 156);
+            historyExportButton.Name = (string)ResolveService(7024);
+            historyExportButton.Size = new System.Drawing.Size(85, 23);
+            historyExportButton.TabIndex = 18;
+            historyExportButton.Text = (string)ResolveService(6798);
+            historyExportButton.UseVisualStyleBackColor = true;
+            historyExportButton.Click += new System.EventHandler(EditDay);
+            // 
+            // historyClearButton
+            // 
+            historyClearButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            historyClearButton.Location = new System.Drawing.Point(444, 127);
+            historyClearButton.Name = (string)ResolveService(7048);
+            historyClearButton.Size = new System.Drawing.Size(85, 23);
+            historyClearButton.TabIndex = 17;
+            historyClearButton.Text = (string)ResolveService(6828);
+            historyClearButton.UseVisualStyleBackColor = true;
+            historyClearButton.Click += new System.EventHandler(AddDay);
+            // 
+            // previewLabel
+            // 
+            previewLabel.Location = new System.Drawing.Point(3, 98);
+            previewLabel.Name = (string)ResolveService(494);
+            previewLabel.Size = new System.Drawing.Size(523, 26);
+            previewLabel.TabIndex = 15;
+            previewLabel.Text = (string)ResolveService(7070);
+            // 
+            // historyGroupBox
+            // 
+            historyGroupBox.Controls.Add(dateFieldComboBox);
+            historyGroupBox.Controls.Add(historyLabel);
+            historyGroupBox.Controls.Add(historyDateLabel);
+            historyGroupBox.Controls.Add(historyStatusLabel);
+            historyGroupBox.Location = new System.Drawing.Point(2, 6);
+            historyGroupBox.Name = (string)ResolveService(7308);
+            historyGroupBox.Size = new System.Drawing.Size(530, 86);
+            historyGroupBox.TabIndex = 11;
+            historyGroupBox.TabStop = false;
+            historyGroupBox.Text = (string)ResolveService(7330);
+            // 
+            // dateFieldComboBox
+            // 
+            dateFieldComboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            dateFieldComboBox.FormattingEnabled = true;
+            dateFieldComboBox.Location = new System.Drawing.Point(118, 41);
+            dateFieldComboBox.Name = (string)ResolveService(7376);
+            dateFieldComboBox.Size = new System.Drawing.Size(314, 21);
+            dateFieldComboBox.Sorted = true;
+            dateFieldComboBox.TabIndex = 2;
+            dateFieldComboBox.SelectedIndexChanged += new System.EventHandler(HandleNoOpLoad);
+            // 
+            // historyLabel
+            // 
+            historyLabel.AutoSize = true;
+            historyLabel.Location = new System.Drawing.Point(10, 20);
+            historyLabel.Name = (string)ResolveService(7416);
+            historyLabel.Size = new System.Drawing.Size(139, 13);
+            historyLabel.TabIndex = 9;
+            historyLabel.Text = (string)ResolveService(7434);
+            // 
+            // historyDateLabel
+            // 
+            historyDateLabel.AutoSize = true;
+            historyDateLabel.Location = new System.Drawing.Point(115, 65);
+            historyDateLabel.Name = (string)ResolveService(2994);
+            historyDateLabel.Size = new System.Drawing.Size(358, 13);
+            historyDateLabel.TabIndex = 6;
+            historyDateLabel.Text = (string)ResolveService(7494);
+            // 
+            // historyStatusLabel
+            // 
+            historyStatusLabel.AutoSize = true;
+            historyStatusLabel.Location = new System.Drawing.Point(12, 45);
+            historyStatusLabel.Name = (string)ResolveService(2242);
+            historyStatusLabel.Size = new System.Drawing.Size(63, 13);
+            historyStatusLabel.TabIndex = 6;
+            historyStatusLabel.Text = (string)ResolveService(7644);
+            // 
+            // contactTab
+            // 
+            contactTab.BackColor = GetControlColor();
+            contactTab.Controls.Add(departmentsSelectAllButton);
+            contactTab.Controls.Add(contactFieldsList);
+            contactTab.Controls.Add(recipientsListLabel);
+            contactTab.Location = new System.Drawing.Point(4, 22);
+            contactTab.Name = (string)ResolveService(7670);
+            contactTab.Size = new System.Drawing.Size(532, 366);
+            contactTab.TabIndex = 2;
+            contactTab.Text = (string)ResolveService(3706);
+            // 
+            // departmentsSelectAllButton
+            // 
+            departmentsSelectAllButton.Location = new System.Drawing.Point(15, 149);
+            departmentsSelectAllButton.Name = (string)ResolveService(7684);
+            departmentsSelectAllButton.Size = new System.Drawing.Size(138, 23);
+            departmentsSelectAllButton.TabIndex = 1;
+            departmentsSelectAllButton.Text = (string)ResolveService(7718);
+            departmentsSelectAllButton.UseVisualStyleBackColor = true;
+            departmentsSelectAllButton.Click += new System.EventHandler(ToggleAllFields);
+            // 
+            // contactFieldsList
+            // 
+            contactFieldsList.CheckOnClick = true;
+            contactFieldsList.FormattingEnabled = true;
+            contactFieldsList.Items.AddRange(new object[] {
+            ResolveService(7766),
+            ResolveService(7782),
+            ResolveService(7800),
+            ResolveService(7822),
+            ResolveService(7842),
+            ResolveService(7858),
+            ResolveService(7878)});
+            contactFieldsList.Location = new System.Drawing.Point(15, 27);
+            contactFieldsList.Name = (string)ResolveService(7894);
+            contactFieldsList.Size = new System.Drawing.Size(291, 116);
+            contactFieldsList.TabIndex = 0;
+            // 
+            // recipientsListLabel
+            // 
+            recipientsListLabel.AutoSize = true;
+            recipientsListLabel.Location = new System.Drawing.Point(12, 11);
+            recipientsListLabel.Name = (string)ResolveService(7912);
+            recipientsListLabel.Size = new System.Drawing.Size(482, 13);
+            recipientsListLabel.TabIndex = 0;
+            recipientsListLabel.Text = (string)ResolveService(7930);
+            // 
+            // opportunityTab
+            // 
+            opportunityTab.BackColor = GetControlColor();
+            opportunityTab.Controls.Add(departmentsClearButton);
+            opportunityTab.Controls.Add(activityCheckList);
+            opportunityTab.Controls.Add(departmentsLabel);
+            opportunityTab.Location = new System.Drawing.Point(4, 22);
+            opportunityTab.Name = (string)ResolveService(8138);
+            opportunityTab.Padding = new System.Windows.Forms.Padding(3);
+            opportunityTab.Size = new System.Drawing.Size(532, 366);
+            opportunityTab.TabIndex = 3;
+            opportunityTab.Text = (string)ResolveService(3732);
+            // 
+            // departmentsClearButton
+            // 
+            departmentsClearButton.Location = new System.Drawing.Point(15, 332);
+            departmentsClearButton.Name = (string)ResolveService(8152);
+            departmentsClearButton.Size = new System.Drawing.Size(138, 23);
+            departmentsClearButton.TabIndex = 3;
+            departmentsClearButton.Text = (string)ResolveService(7718);
+            departmentsClearButton.UseVisualStyleBackColor = true;
+            departmentsClearButton.Click += new System.EventHandler(ToggleAllCustomFields);
+            // 
+            // activityCheckList
+            // 
+            activityCheckList.CheckOnClick = true;
+            activityCheckList.FormattingEnabled = true;
+            activityCheckList.Items.AddRange(new object[] {
+            ResolveService(8186),
+            ResolveService(8192),
+            ResolveService(8198),
+            ResolveService(8204),
+            ResolveService(8210),
+            ResolveService(8216),
+            ResolveService(8222),
+            ResolveService(8228),
+            ResolveService(8234),
+            ResolveService(8240),
+            ResolveService(8248),
+            ResolveService(8256),
+            ResolveService(8264),
+            ResolveService(8272),
+            ResolveService(8280),
+            ResolveService(8288),
+            ResolveService(8296),
+            ResolveService(8304),
+            ResolveService(8312),
+            ResolveService(8320),
+            ResolveService(8328),
+            ResolveService(8336),
+            ResolveService(8344),
+            ResolveService(8352),
+            ResolveService(8360),
+            ResolveService(8368),
+            ResolveService(8376),
+            ResolveService(8384),
+            ResolveService(8392),
+            ResolveService(8400),
+            ResolveService(8408),
+            ResolveService(8416)});
+            activityCheckList.Location = new System.Drawing.Point(15, 50);
+            activityCheckList.Name = (string)ResolveService(8454);
+            activityCheckList.Size = new System.Drawing.Size(291, 276);
+            activityCheckList.TabIndex = 1;
+            // 
+            // departmentsLabel
+            // 
+            departmentsLabel.Location = new System.Drawing.Point(12, 11);
+            departmentsLabel.Name = (string)ResolveService(8472);
+            departmentsLabel.Size = new System.Drawing.Size(517, 36);
+            departmentsLabel.TabIndex = 2;
+            departmentsLabel.Text = resources.GetString((string)ResolveService(8490));
+            // 
+            // reportComboBox
+            // 
+            reportComboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            reportComboBox.FormattingEnabled = true;
+            reportComboBox.Location = new System.Drawing.Point(23, 24);
+            reportComboBox.Name = (string)ResolveService(8518);
+            reportComboBox.Size = new System.Drawing.Size(220, 21);
+            reportComboBox.TabIndex = 1;
+            reportComboBox.SelectedIndexChanged += new System.EventHandler(OnTabSelectorChanged);
+            // 
+            // reportLabel
+            // 
+            reportLabel.AutoSize = true;
+            reportLabel.Location = new System.Drawing.Point(20, 8);
+            reportLabel.Name = (string)ResolveService(8548);
+            reportLabel.Size = new System.Drawing.Size(223, 13);
+            reportLabel.TabIndex = 0;
+            reportLabel.Text = (string)ResolveService(8566);
+            // 
+            // scheduleTab
+            // 
+            scheduleTab.BackColor = GetControlColor();
+            scheduleTab.Controls.Add(exclusionGroupBox);
+            scheduleTab.Controls.Add(scheduleGroupBox);
+            scheduleTab.Location = new System.Drawing.Point(4, 22);
+            scheduleTab.Name = (string)ResolveService(8664);
+            scheduleTab.Size = new System.Drawing.Size(570, 577);
+            scheduleTab.TabIndex = 2;
+            scheduleTab.Text = (string)ResolveService(5362);
+            // 
+            // exclusionGroupBox
+            // 
+            exclusionGroupBox.Controls.Add(contactFieldsEdit);
+            exclusionGroupBox.Controls.Add(contactCheck);
+            exclusionGroupBox.Controls.Add(contactEmailFields);
+            exclusionGroupBox.Controls.Add(isRecurringCheckBox);
+            exclusionGroupBox.Controls.Add(allowSnoozeCheckBox);
+            exclusionGroupBox.Controls.Add(includeSubfoldersCheckBox);
+            exclusionGroupBox.Controls.Add(criteriaGroup);
+            exclusionGroupBox.Controls.Add(allUsersRadioButton);
+            exclusionGroupBox.Controls.Add(dailyRadioButton);
+            exclusionGroupBox.Controls.Add(frequencyLabel);
+            exclusionGroupBox.Location = new System.Drawing.Point(3, 183);
+            exclusionGroupBox.Name = (string)ResolveService(8684);
+            exclusionGroupBox.Size = new System.Drawing.Size(548, 374);
+            exclusionGroupBox.TabIndex = 9;
+            exclusionGroupBox.TabStop = false;
+            exclusionGroupBox.Text = (string)ResolveService(8706);
+            // 
+            // contactFieldsEdit
+            // 
+            contactFieldsEdit.EditValue = "";
+            contactFieldsEdit.Enabled = false;
+            contactFieldsEdit.Location = new System.Drawing.Point(190, 138);
+            contactFieldsEdit.Name = (string)ResolveService(8730);
+            contactFieldsEdit.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
+            new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
+            contactFieldsEdit.Size = new System.Drawing.Size(267, 20);
+            contactFieldsEdit.TabIndex = 14;
+            // 
+            // contactCheck
+            // 
+            contactCheck.AutoSize = true;
+            contactCheck.Location = new System.Drawing.Point(50, 141);
+            contactCheck.Name = (string)ResolveService(8772);
+            contactCheck.Size = new System.Drawing.Size(136, 17);
+            contactCheck.TabIndex = 13;
+            contactCheck.Text = (string)ResolveService(8822);
+            contactCheck.UseVisualStyleBackColor = true;
+            contactCheck.CheckedChanged += new System.EventHandler(SyncContactFieldsEnabled);
+            // 
+            // contactEmailFields
+            // 
+            contactEmailFields.EditValue = "";
+            contactEmailFields.Enabled = false;
+            contactEmailFields.Location = new System.Drawing.Point(190, 112);
+            contactEmailFields.MenuManager = ribbon;
+            contactEmailFields.Name = (string)ResolveService(8872);
+            contactEmailFields.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
+            new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
+            contactEmailFields.Size = new System.Drawing.Size(267, 20);
+            contactEmailFields.TabIndex = 14;
+            // 
+            // ribbon
+            // 
+            ribbon.ExpandCollapseItem.Id = 0;
+            ribbon.Items.AddRange(new DevExpress.XtraBars.BarItem[] {
+            ribbon.ExpandCollapseItem});
+            ribbon.Location = new System.Drawing.Point(0, 0);
+            ribbon.MaxItemId = 1;
+            ribbon.Name = (string)ResolveService(588);
+            ribbon.RibbonStyle = DevExpress.XtraBars.Ribbon.RibbonControlStyle.Office2013;
+            ribbon.ShowApplicationButton = DevExpress.Utils.DefaultBoolean.False;
+            ribbon.ShowCategoryInCaption = false;
+            ribbon.ShowDisplayOptionsMenuButton = DevExpress.Utils.DefaultBoolean.False;
+            ribbon.ShowExpandCollapseButton = DevExpress.Utils.DefaultBoolean.False;
+            ribbon.ShowPageHeadersMode = DevExpress.XtraBars.Ribbon.ShowPageHeadersMode.Hide;
+            ribbon.ShowQatLocationSelector = false;
+            ribbon.ShowToolbarCustomizeItem = false;
+            ribbon.Size = new System.Drawing.Size(595, 32);
+            ribbon.Toolbar.ShowCustomizeItem = false;
+            ribbon.ToolbarLocation = DevExpress.XtraBars.Ribbon.RibbonQuickAccessToolbarLocation.Hidden;
+            ribbon.Click += new System.EventHandler(HandleNoOpClick);
+            // 
+            // isRecurringCheckBox
+            // 
+            isRecurringCheckBox.AutoSize = true;
+            isRecurringCheckBox.Location = new System.Drawing.Point(50, 115);
+            isRecurringCheckBox.Name = (string)ResolveService(8916);
+            isRecurringCheckBox.Size = new System.Drawing.Size(111, 17);
+            isRecurringCheckBox.TabIndex = 13;
+            isRecurringCheckBox.Text = (string)ResolveService(8968);
+            isRecurringCheckBox.UseVisualStyleBackColor = true;
+            isRecurringCheckBox.CheckedChanged += new System.EventHandler(SyncOpportunityFieldsEnabled);
+            // 
+            // allowSnoozeCheckBox
+            // 
+            allowSnoozeCheckBox.AutoSize = true;
+            allowSnoozeCheckBox.Location = new System.Drawing.Point(50, 89);
+            allowSnoozeCheckBox.Name = (string)ResolveService(9008);
+            allowSnoozeCheckBox.Size = new System.Drawing.Size(190, 17);
+            allowSnoozeCheckBox.TabIndex = 12;
+            allowSnoozeCheckBox.Text = (string)ResolveService(9042);
+            allowSnoozeCheckBox.UseVisualStyleBackColor = true;
+            // 
+            // includeSubfoldersCheckBox
+            // 
+            includeSubfoldersCheckBox.AutoSize = true;
+            includeSubfoldersCheckBox.Location = new System.Drawing.Point(281, 167);
+            includeSubfoldersCheckBox.Name = (string)ResolveService(9112);
+            includeSubfoldersCheckBox.Size = new System.Drawing.Size(240, 17);
+            includeSubfoldersCheckBox.TabIndex = 11;
+            includeSubfoldersCheckBox.Text = (string)ResolveService(9164);
+            includeSubfoldersCheckBox.UseVisualStyleBackColor = true;
+            // 
+            // criteriaGroup
+            // 
+            criteriaGroup.Controls.Add(languageComboBox);
+            criteriaGroup.Controls.Add(languageButton);
+            criteriaGroup.Controls.Add(keywordTextBox);
+            criteriaGroup.Controls.Add(subjectFilterLabel);
+            criteriaGroup.Controls.Add(sourceLabel);
+            criteriaGroup.Controls.Add(scopeLabel);
+            criteriaGroup.Controls.Add(modeLabel);
+            criteriaGroup.Enabled = false;
+            criteriaGroup.Location = new System.Drawing.Point(6, 194);
+            criteriaGroup.Name = (string)ResolveService(9256);
+            criteriaGroup.Size = new System.Drawing.Size(536, 174);
+            criteriaGroup.TabIndex = 10;
+            criteriaGroup.TabStop = false;
+            criteriaGroup.Text = (string)ResolveService(9292);
+            // 
+            // languageComboBox
+            // 
+            languageComboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            languageComboBox.FormattingEnabled = true;
+            languageComboBox.Location = new System.Drawing.Point(126, 132);
+            languageComboBox.Name = (string)ResolveService(9326);
+            languageComboBox.Size = new System.Drawing.Size(252, 21);
+            languageComboBox.TabIndex = 10;
+            // 
+            // languageButton
+            // 
+            languageButton.Location = new System.Drawing.Point(384, 18);
+            languageButton.Name = (string)ResolveService(9352);
+            languageButton.Size = new System.Drawing.Size(141, 23);
+            languageButton.TabIndex = 9;
+            languageButton.Text = (string)ResolveService(9370);
+            languageButton.UseVisualStyleBackColor = true;
+            languageButton.Click += new System.EventHandler(ConfigureReportColumnsClick);
+            // 
+            // keywordTextBox
+            // 
+            keywordTextBox.Location = new System.Drawing.Point(126, 20);
+            keywordTextBox.Name = (string)ResolveService(9414);
+            keywordTextBox.Size = new System.Drawing.Size(252, 21);
+            keywordTextBox.TabIndex = 3;
+            // 
+            // subjectFilterLabel
+            // 
+            subjectFilterLabel.Location = new System.Drawing.Point(19, 76);
+            subjectFilterLabel.Name = (string)ResolveService(9444);
+            subjectFilterLabel.Size = new System.Drawing.Size(506, 48);
+            subjectFilterLabel.TabIndex = 6;
+            subjectFilterLabel.Text = resources.GetString((string)ResolveService(9462));
+            // 
+            // sourceLabel
+            // 
+            sourceLabel.AutoSize = true;
+            sourceLabel.Location = new System.Drawing.Point(19, 135);
+            sourceLabel.Name = (string)ResolveService(9490);
+            sourceLabel.Size = new System.Drawing.Size(62, 13);
+            sourceLabel.TabIndex = 6;
+            sourceLabel.Text = (string)ResolveService(9508);
+            // 
+            // scopeLabel
+            // 
+            scopeLabel.AutoSize = true;
+            scopeLabel.Location = new System.Drawing.Point(19, 23);
+            scopeLabel.Name = (string)ResolveService(9532);
+            scopeLabel.Size = new System.Drawing.Size(77, 13);
+            scopeLabel.TabIndex = 6;
+            scopeLabel.Text = (string)ResolveService(9550);
+            // 
+            // modeLabel
+            // 
+            modeLabel.AutoSize = true;
+            modeLabel.Location = new System.Drawing.Point(123, 44);
+            modeLabel.Name = (string)ResolveService(9582);
+            modeLabel.Size = new System.Drawing.Size(245, 13);
+            modeLabel.TabIndex = 8;
+            modeLabel.Text = (string)ResolveService(5840);
+            // 
+            // allUsersRadioButton
+            // 
+            allUsersRadioButton.AutoSize = true;
+            allUsersRadioButton.Location = new System.Drawing.Point(21, 166);
+            allUsersRadioButton.Name = (string)ResolveService(9600);
+            allUsersRadioButton.Size = new System.Drawing.Size(253, 17);
+            allUsersRadioButton.TabIndex = 2;
+            allUsersRadioButton.Text = (string)ResolveService(9634);
+            allUsersRadioButton.UseVisualStyleBackColor = true;
+            allUsersRadioButton.CheckedChanged += new System.EventHandler(OnAllUsersCheckedChanged);
+            // 
+            // dailyRadioButton
+            // 
+            dailyRadioButton.AutoSize = true;
+            dailyRadioButton.Checked = true;
+            dailyRadioButton.Location = new System.Drawing.Point(21, 66);
+            dailyRadioButton.Name = (string)ResolveService(9734);
+            dailyRadioButton.Size = new System.Drawing.Size(130, 17);
+            dailyRadioButton.TabIndex = 1;
+            dailyRadioButton.TabStop = true;
+            dailyRadioButton.Text = (string)ResolveService(9778);
+            dailyRadioButton.UseVisualStyleBackColor = true;
+            dailyRadioButton.CheckedChanged += new System.EventHandler(SyncCriteriaGroupAfterTabChange);
+            // 
+            // frequencyLabel
+            // 
+            frequencyLabel.Location = new System.Drawing.Point(6, 20);
+            frequencyLabel.Name = (string)ResolveService(638);
+            frequencyLabel.Size = new System.Drawing.Size(536, 43);
+            frequencyLabel.TabIndex = 0;
+            frequencyLabel.Text = resources.GetString((string)ResolveService(9824));
+            // 
+            // filtersTab
+            // 
+            filtersTab.BackColor = GetControlColor();
+            filtersTab.Controls.Add(logGroupBox);
+            filtersTab.Controls.Add(filterGroupBox);
+            filtersTab.Controls.Add(filterOptionsGroupBox);
+            filtersTab.Location = new System.Drawing.Point(4, 22);
+            filtersTab.Name = (string)ResolveService(9850);
+            filtersTab.Size = new System.Drawing.Size(570, 577);
+            filtersTab.TabIndex = 3;
+            filtersTab.Text = (string)ResolveService(9870);
+            // 
+            // logGroupBox
+            // 
+            logGroupBox.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
+            logGroupBox.Controls.Add(logLabel);
+            logGroupBox.Controls.Add(logGrid);
+            logGroupBox.Controls.Add(logRefreshButton);
+            logGroupBox.Controls.Add(fieldUpdateAddButton);
+            logGroupBox.Controls.Add(logClearButton);
+            logGroupBox.Location = new System.Drawing.Point(3, 311);
+            logGroupBox.Name = (string)ResolveService(9910);
+            logGroupBox.Size = new System.Drawing.Size(539, 167);
+            logGroupBox.TabIndex = 12;
+            logGroupBox.TabStop = false;
+            logGroupBox.Text = (string)ResolveService(9932);
+            // 
+            // logLabel
+            // 
+            logLabel.AutoSize = true;
+            logLabel.Location = new System.Drawing.Point(8, 17);
+            logLabel.Name = (string)ResolveService(9962);
+            logLabel.Size = new System.Drawing.Size(365, 13);
+            logLabel.TabIndex = 14;
+            logLabel.Text = (string)ResolveService(9980);
+            // 
+            // logGrid
+            // 
+            logGrid.AllowUserToAddRows = false;
+            logGrid.AllowUserToDeleteRows = false;
+            logGrid.AllowUserToResizeRows = false;
+            logGrid.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
+            logGrid.BackgroundColor = GetControlColor();
+            logGrid.BorderStyle = System.Windows.Forms.BorderStyle.None;
+            logGrid.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
+            logGrid.Cursor = GetGridCursor();
+            logGrid.Location = new System.Drawing.Point(6, 49);
+            logGrid.Name = (string)ResolveService(10134);
+            logGrid.ReadOnly = true;
+            logGrid.RowHeadersVisible = false;
+            logGrid.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
+            logGrid.Size = new System.Drawing.Size(414, 112);
+            logGrid.TabIndex = 13;
+            // 
+            // logRefreshButton
+            // 
+            logRefreshButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            logRefreshButton.Location = new System.Drawing.Point(437, 107);
+            logRefreshButton.Name = (string)ResolveService(10168);
+            logRefreshButton.Size = new System.Drawing.Size(94, 23);
+            logRefreshButton.TabIndex = 10;
+            logRefreshButton.Text = (string)ResolveService(6762);
+            logRefreshButton.UseVisualStyleBackColor = true;
+            logRefreshButton.Click += new System.EventHandler(DeleteFieldUpdateAction);
+            // 
+            // fieldUpdateAddButton
+            // 
+            fieldUpdateAddButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            fieldUpdateAddButton.Location = new System.Drawing.Point(437, 49);
+            fieldUpdateAddButton.Name = (string)ResolveService(10212);
+            fieldUpdateAddButton.Size = new System.Drawing.Size(94, 23);
+            fieldUpdateAddButton.TabIndex = 8;
+            fieldUpdateAddButton.Text = (string)ResolveService(6828);
+            fieldUpdateAddButton.UseVisualStyleBackColor = true;
+            fieldUpdateAddButton.Click += new System.EventHandler(AddFieldUpdateAction);
+            // 
+            // logClearButton
+            // 
+            logClearButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            logClearButton.Location = new System.Drawing.Point(437, 78);
+            logClearButton.Name = (string)ResolveService(10250);
+            logClearButton.Size = new System.Drawing.Size(94, 23);
+            logClearButton.TabIndex = 9;
+            logClearButton.Text = (string)ResolveService(6798);
+            logClearButton.UseVisualStyleBackColor = true;
+            logClearButton.Click += new System.EventHandler(EditFieldUpdateAction);
+            // 
+            // filterGroupBox
+            // 
+            filterGroupBox.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
+            filterGroupBox.Controls.Add(activityGrid);
+            filterGroupBox.Controls.Add(filterAddButton);
+            filterGroupBox.Controls.Add(filterEditButton);
+            filterGroupBox.Controls.Add(filterDeleteButton);
+            filterGroupBox.Controls.Add(startDateLabel);
+            filterGroupBox.Location = new System.Drawing.Point(3, 140);
+            filterGroupBox.Name = (string)ResolveService(10290);
+            filterGroupBox.Size = new System.Drawing.Size(539, 165);
+            filterGroupBox.TabIndex = 11;
+            filterGroupBox.TabStop = false;
+            filterGroupBox.Text = (string)ResolveService(1564);
+            // 
+            // activityGrid
+            // 
+            activityGrid.AllowUserToAddRows = false;
+            activityGrid.AllowUserToDeleteRows = false;
+            activityGrid.AllowUserToResizeRows = false;
+            activityGrid.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
+            activityGrid.BackgroundColor = GetControlColor();
+            activityGrid.BorderStyle = System.Windows.Forms.BorderStyle.None;
+            activityGrid.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
+            activityGrid.Cursor = GetGridCursor();
+            activityGrid.Location = new System.Drawing.Point(6, 47);
+            activityGrid.Name = (string)ResolveService(10312);
+            activityGrid.ReadOnly = true;
+            activityGrid.RowHeadersVisible = false;
+            activityGrid.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
+            activityGrid.Size = new System.Drawing.Size(414, 112);
+            activityGrid.TabIndex = 7;
+            // 
+            // filterAddButton
+            // 
+            filterAddButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            filterAddButton.Location = new System.Drawing.Point(437, 105);
+            filterAddButton.Name = (string)ResolveService(10342);
+            filterAddButton.Size = new System.Drawing.Size(94, 23);
+            filterAddButton.TabIndex = 10;
+            filterAddButton.Text = (string)ResolveService(6762);
+            filterAddButton.UseVisualStyleBackColor = true;
+            filterAddButton.Click += new System.EventHandler(DuplicateActivity);
+            // 
+            // filterEditButton
+            // 
+            filterEditButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            filterEditButton.Location = new System.Drawing.Point(437, 76);
+            filterEditButton.Name = (string)ResolveService(10380);
+            filterEditButton.Size = new System.Drawing.Size(94, 23);
+            filterEditButton.TabIndex = 9;
+            filterEditButton.Text = (string)ResolveService(6798);
+            filterEditButton.UseVisualStyleBackColor = true;
+            filterEditButton.Click += new System.EventHandler(EditActivity);
+            // 
+            // filterDeleteButton
+            // 
+            filterDeleteButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            filterDeleteButton.Location = new System.Drawing.Point(437, 47);
+            filterDeleteButton.Name = (string)ResolveService(10414);
+            filterDeleteButton.Size = new System.Drawing.Size(94, 23);
+            filterDeleteButton.TabIndex = 8;
+            filterDeleteButton.Text = (string)ResolveService(6828);
+            filterDeleteButton.UseVisualStyleBackColor = true;
+            filterDeleteButton.Click += new System.EventHandler(AddActivity);
+            // 
+            // startDateLabel
+            // 
+            startDateLabel.AutoSize = true;
+            startDateLabel.Location = new System.Drawing.Point(8, 22);
+            startDateLabel.Name = (string)ResolveService(10446);
+            startDateLabel.Size = new System.Drawing.Size(437, 13);
+            startDateLabel.TabIndex = 6;
+            startDateLabel.Text = (string)ResolveService(10464);
+            // 
+            // filterOptionsGroupBox
+            // 
+            filterOptionsGroupBox.Controls.Add(repeatCheckBox);
+            filterOptionsGroupBox.Controls.Add(categoryComboBox2);
+            filterOptionsGroupBox.Controls.Add(filterOptionCheckBox);
+            filterOptionsGroupBox.Controls.Add(urgentLabel);
+            filterOptionsGroupBox.Controls.Add(filterInfoLabel);
+            filterOptionsGroupBox.Controls.Add(categoryLabel);
+            filterOptionsGroupBox.Controls.Add(priorityLabel);
+            filterOptionsGroupBox.Location = new System.Drawing.Point(3, 12);
+            filterOptionsGroupBox.Name = (string)ResolveService(1542);
+            filterOptionsGroupBox.Size = new System.Drawing.Size(548, 122);
+            filterOptionsGroupBox.TabIndex = 10;
+            filterOptionsGroupBox.TabStop = false;
+            filterOptionsGroupBox.Text = (string)ResolveService(10646);
+            // 
+            // repeatCheckBox
+            // 
+            repeatCheckBox.AutoSize = true;
+            repeatCheckBox.Location = new System.Drawing.Point(162, 95);
+            repeatCheckBox.Name = (string)ResolveService(10682);
+            repeatCheckBox.Size = new System.Drawing.Size(15, 14);
+            repeatCheckBox.TabIndex = 8;
+            repeatCheckBox.UseVisualStyleBackColor = true;
+            // 
+            // categoryComboBox2
+            // 
+            categoryComboBox2.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            categoryComboBox2.FormattingEnabled = true;
+            categoryComboBox2.Location = new System.Drawing.Point(162, 67);
+            categoryComboBox2.Name = (string)ResolveService(10710);
+            categoryComboBox2.Size = new System.Drawing.Size(260, 21);
+            categoryComboBox2.Sorted = true;
+            categoryComboBox2.TabIndex = 7;
+            // 
+            // filterOptionCheckBox
+            // 
+            filterOptionCheckBox.AutoSize = true;
+            filterOptionCheckBox.Location = new System.Drawing.Point(162, 47);
+            filterOptionCheckBox.Name = (string)ResolveService(10740);
+            filterOptionCheckBox.Size = new System.Drawing.Size(15, 14);
+            filterOptionCheckBox.TabIndex = 3;
+            filterOptionCheckBox.UseVisualStyleBackColor = true;
+            // 
+            // urgentLabel
+            // 
+            urgentLabel.AutoSize = true;
+            urgentLabel.Location = new System.Drawing.Point(5, 95);
+            urgentLabel.Name = (string)ResolveService(10776);
+            urgentLabel.Size = new System.Drawing.Size(150, 13);
+            urgentLabel.TabIndex = 6;
+            urgentLabel.Text = (string)ResolveService(10794);
+            // 
+            // filterInfoLabel
+            // 
+            filterInfoLabel.AutoSize = true;
+            filterInfoLabel.Location = new System.Drawing.Point(5, 20);
+            filterInfoLabel.Name = (string)ResolveService(10858);
+            filterInfoLabel.Size = new System.Drawing.Size(522, 13);
+            filterInfoLabel.TabIndex = 6;
+            filterInfoLabel.Text = (string)ResolveService(10876);
+            // 
+            // categoryLabel
+            // 
+            categoryLabel.AutoSize = true;
+            categoryLabel.Location = new System.Drawing.Point(5, 71);
+            categoryLabel.Name = (string)ResolveService(11094);
+            categoryLabel.Size = new System.Drawing.Size(72, 13);
+            categoryLabel.TabIndex = 6;
+            categoryLabel.Text = (string)ResolveService(11112);
+            // 
+            // priorityLabel
+            // 
+            priorityLabel.AutoSize = true;
+            priorityLabel.Location = new System.Drawing.Point(5, 48);
+            priorityLabel.Name = (string)ResolveService(11142);
+            priorityLabel.Size = new System.Drawing.Size(82, 13);
+            priorityLabel.TabIndex = 6;
+            priorityLabel.Text = (string)ResolveService(11160);
+            // 
+            // AddNoticeForm
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.ClientSize = new System.Drawing.Size(595, 681);
+            this.Controls.Add(mainTabs);
+            this.Controls.Add(removeButton);
+            this.Controls.Add(addButton);
+            this.Controls.Add(ribbon);
+            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
+            this.Icon = ((System.Drawing.Icon)(resources.GetObject((string)ResolveService(774))));
+            this.MaximizeBox = false;
+            this.MinimizeBox = false;
+            this.Name = (string)ResolveService(11194);
+            this.Ribbon = ribbon;
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+            this.Text = (string)ResolveService(11224);
+            this.Load += new System.EventHandler(HandleLoad);
+            generalGroupBox.ResumeLayout(false);
+            generalGroupBox.PerformLayout();
+            customFilterGroup.ResumeLayout(false);
+            customFilterGroup.PerformLayout();
+            scheduleGroupBox.ResumeLayout(false);
+            scheduleGroupBox.PerformLayout();
+            mainTabs.ResumeLayout(false);
+            generalTab.ResumeLayout(false);
+            recipientsTab.ResumeLayout(false);
+            attachmentGroupBox.ResumeLayout(false);
+            attachmentGroupBox.PerformLayout();
+            recipientsGroupBox.ResumeLayout(false);
+            criteriaGroupBox.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)criteriaGrid).EndInit();
+            attachmentsTab.ResumeLayout(false);
+            attachmentsTab.PerformLayout();
+            tabControl.ResumeLayout(false);
+            customTab.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)dayGrid).EndInit();
+            historyGroupBox.ResumeLayout(false);
+            historyGroupBox.PerformLayout();
+            contactTab.ResumeLayout(false);
+            contactTab.PerformLayout();
+            opportunityTab.ResumeLayout(false);
+            scheduleTab.ResumeLayout(false);
+            exclusionGroupBox.ResumeLayout(false);
+            exclusionGroupBox.PerformLayout();
+            ((System.ComponentModel.ISupportInitialize)contactFieldsEdit.Properties).EndInit();
+            ((System.ComponentModel.ISupportInitialize)contactEmailFields.Properties).EndInit();
+            ((System.ComponentModel.ISupportInitialize)ribbon).EndInit();
+            criteriaGroup.ResumeLayout(false);
+            criteriaGroup.PerformLayout();
+            filtersTab.ResumeLayout(false);
+            logGroupBox.ResumeLayout(false);
+            logGroupBox.PerformLayout();
+            ((System.ComponentModel.ISupportInitialize)logGrid).EndInit();
+            filterGroupBox.ResumeLayout(false);
+            filterGroupBox.PerformLayout();
+            ((System.ComponentModel.ISupportInitialize)activityGrid).EndInit();
+            filterOptionsGroupBox.ResumeLayout(false);
+            filterOptionsGroupBox.PerformLayout();
+            this.ResumeLayout(false);
+            this.PerformLayout();
+        }
+    }
+}

@@ -1,0 +1,14 @@
+namespace Norbetec.Config.Enums
+{
+    public enum RecordType
+    {
+        /// <summary>
+        /// Contact is zero, so an unset record kind reads as Contact.
+        /// </summary>
+        Contact,
+        Company,
+        Group,
+        Opportunity,
+        CustomTable
+    }
+}    

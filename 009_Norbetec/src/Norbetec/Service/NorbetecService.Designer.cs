@@ -1,0 +1,21 @@
+namespace Norbetec.Service
+{
+    partial class NorbetecService
+    {
+        private System.ComponentModel.IContainer components = null;
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            this.ServiceName = "Norbetec.Service";
+        }
+    }
+}
