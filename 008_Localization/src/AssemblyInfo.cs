@@ -2,6 +2,3 @@ using System.Reflection;
 using System.Runtime.CompilerServices;
 
 
-#if !WINDOWS_PHONE
-[assembly: AssemblyConfiguration("")]
-#endif
