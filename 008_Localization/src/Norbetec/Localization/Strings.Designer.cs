@@ -81,6 +81,24 @@ namespace Norbetec.Localization {
             }
         }
         
+        public static string ActVersionNotSupported {
+            get {
+                return ResourceManager.GetString("ActVersionNotSupported", resourceCulture);
+            }
+        }
+        
+        public static string AppTitle {
+            get {
+                return ResourceManager.GetString("AppTitle", resourceCulture);
+            }
+        }
+        
+        public static string AUTOR_SEND_EMAIL_NOTICATION_COMPLETE {
+            get {
+                return ResourceManager.GetString("AUTOR_SEND_EMAIL_NOTICATION_COMPLETE", resourceCulture);
+            }
+        }
+        
         public static string CAPTION_No {
             get {
                 return ResourceManager.GetString("CAPTION_No", resourceCulture);
@@ -112,6 +130,30 @@ namespace Norbetec.Localization {
             get {
                 return ResourceManager.GetString("EmailOptionsForm_LoadToolips_The_service_settings_section_is_used_to_define_wh" +
                         "en_the_Norbetec_service_will_run_and_how_often_it_will_send_emails_", resourceCulture);
+            }
+        }
+        
+        public static string Error {
+            get {
+                return ResourceManager.GetString("Error", resourceCulture);
+            }
+        }
+        
+        public static string GET_ACTIVITIES_FAILED_ERROR {
+            get {
+                return ResourceManager.GetString("GET_ACTIVITIES_FAILED_ERROR", resourceCulture);
+            }
+        }
+        
+        public static string LoginForm_btnLogin_Click_License_Expired {
+            get {
+                return ResourceManager.GetString("LoginForm_btnLogin_Click_License_Expired", resourceCulture);
+            }
+        }
+        
+        public static string LoginForm_btnLogin_Click_License_expires_on__0 {
+            get {
+                return ResourceManager.GetString("LoginForm_btnLogin_Click_License_expires_on__0", resourceCulture);
             }
         }
         
@@ -197,6 +239,13 @@ namespace Norbetec.Localization {
         public static string LoginForm_LoadStrings_Please_select_your_Act__connection_type {
             get {
                 return ResourceManager.GetString("LoginForm_LoadStrings_Please_select_your_Act__connection_type", resourceCulture);
+            }
+        }
+        
+        public static string LoginForm_OnProgramActivated__0__Activation_completed_successfully__Licensee_number___1 {
+            get {
+                return ResourceManager.GetString("LoginForm_OnProgramActivated__0__Activation_completed_successfully__Licensee_n" +
+                        "umber___1", resourceCulture);
             }
         }
         
@@ -365,6 +414,18 @@ namespace Norbetec.Localization {
         public static string MainForm_UpdateStatusControls_Running {
             get {
                 return ResourceManager.GetString("MainForm_UpdateStatusControls_Running", resourceCulture);
+            }
+        }
+        
+        public static string StartService {
+            get {
+                return ResourceManager.GetString("StartService", resourceCulture);
+            }
+        }
+        
+        public static string StopService {
+            get {
+                return ResourceManager.GetString("StopService", resourceCulture);
             }
         }
         

@@ -1,0 +1,46 @@
+using System.Drawing;
+using DevExpress.Utils.Svg;
+
+namespace Norbetec.Properties
+{
+    /// <summary>
+    /// The program's resources. Their .resx is not in the project: the texts are written in their
+    /// plainest form, after their names, and every image and icon is a blank placeholder.
+    /// </summary>
+    internal static class Resources
+    {
+        internal static string btnAddNotice => "Add Notice";
+        internal static string btnEmailConfig => "Email Config";
+        internal static string btnNotices => "Notices";
+        internal static string ttEdit => "Edit";
+        internal static string ttTest => "Test";
+        internal static string ttClone => "Clone";
+        internal static string ttResend => "Resend";
+        internal static string ttInfo => "Info";
+        internal static string ttDelete => "Delete";
+        internal static string msgTypeSms => "SMS";
+        internal static string msgTypeEmail => "Email";
+        internal static string WhatsNew => "<p>What's New</p>";
+
+        internal static Bitmap AppIcon => new Bitmap(16, 16);
+        internal static Bitmap LogViewerImage => new Bitmap(16, 16);
+        internal static Bitmap StartService => new Bitmap(16, 16);
+        internal static Bitmap StopService => new Bitmap(16, 16);
+        internal static Bitmap Norbetec_3_0_Icon => new Bitmap(16, 16);
+
+        internal static SvgImage EditSq_src => new SvgImage();
+        internal static SvgImage TestSquare_src => new SvgImage();
+        internal static SvgImage ClonSq_src => new SvgImage();
+        internal static SvgImage ResendSq_src => new SvgImage();
+        internal static SvgImage InfoSq_src => new SvgImage();
+        internal static SvgImage DeleteSq_src => new SvgImage();
+        internal static SvgImage svg_Outlook => new SvgImage();
+        internal static SvgImage svg_Smtp => new SvgImage();
+
+        // Obfuscated accessors: their names hide the resource behind them.
+        internal static Bitmap vAT7Y8Oot() { return new Bitmap(16, 16); }
+        internal static Bitmap RPdkA7MpZ() { return new Bitmap(16, 16); }
+        internal static Bitmap akm5r0lIc() { return new Bitmap(16, 16); }
+        internal static Icon rfSYIt2yW() { return Icon.FromHandle(new Bitmap(16, 16).GetHicon()); }
+    }
+}
