@@ -1,17 +1,18 @@
 using System;
 using System.Runtime.CompilerServices;
 using System.IO;
+using Norreren.Utilities;
 
 namespace Norbetec.Config
 {
-    public class ConfigurationManager
+    public class ConfigManager
     {
         public string sConfigPath;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public ConfigurationManager()
+        public ConfigManager()
         {
-            this.sConfigPath = AppDomain.CurrentDomain.BaseDirectory + ConfigurationManagerCsts.J_SON_CONFIG_FILE_PATH;
+            this.sConfigPath = Path.Combine(ConfigurationManagerCsts.CONFIG_FOLDER, ConfigurationManagerCsts.J_SON_CONFIG_FILE_PATH);
         }
 
         /// <summary>
@@ -19,7 +20,7 @@ namespace Norbetec.Config
         /// </summary>
         /// <returns>The loaded settings, or null when the config file is missing</returns>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public ConfigurationItem LoadConfig()
+        public Settings Load()
         {
             try
             {
@@ -35,7 +36,7 @@ namespace Norbetec.Config
                             sReturn += line;
                         }
                     }
-                    ConfigurationItem oCongurationItem = Newtonsoft.Json.JsonConvert.DeserializeObject<ConfigurationItem>(sReturn);
+                    Settings oCongurationItem = Newtonsoft.Json.JsonConvert.DeserializeObject<Settings>(sReturn);
                     return oCongurationItem;
                 }
                 // No config file, return null
@@ -51,7 +52,7 @@ namespace Norbetec.Config
         /// </summary>
         /// <returns>True when the file was written</returns>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public Boolean SaveConfig(ConfigurationItem ConfigurationItem)
+        public Boolean Save(Settings ConfigurationItem)
         {
             try
             {
@@ -66,6 +67,7 @@ namespace Norbetec.Config
                 }
 
                 // Write JSON string to config file
+                Directory.CreateDirectory(Path.GetDirectoryName(this.sConfigPath));
                 using (TextWriter writer = File.CreateText(this.sConfigPath))
                 {
                     writer.Write(sSerializedObject);
@@ -76,6 +78,39 @@ namespace Norbetec.Config
             {
                 throw new System.Exception(ConfigurationManagerCsts.SAVING_CONFIGURATION_FILE_ERROR + ex.Message, ex);
             }
+        }
+
+        /// <summary>
+        /// Same as Save.
+        /// </summary>
+        public Boolean SaveConfiguration(Settings settings)
+        {
+            return Save(settings);
+        }
+
+        /// <summary>
+        /// The manual-run folder: the desktop program writes one file per run request there (the
+        /// file holds the notice name) and the service runs and deletes them.
+        /// </summary>
+        public static string TriggerFolder
+        {
+            get { return Path.Combine(ConfigurationManagerCsts.CONFIG_FOLDER, ConfigurationManagerCsts.TRIGGER_FOLDER); }
+        }
+
+        /// <summary>
+        /// Encrypts a password for the settings file (SimpleAES, three digits per byte).
+        /// </summary>
+        public static string Encrypt(string plainText)
+        {
+            return new SimpleAES().EncryptToString(plainText);
+        }
+
+        /// <summary>
+        /// Reverses Encrypt; an empty or null text gives an empty string.
+        /// </summary>
+        public static string Decrypt(string encryptedText)
+        {
+            return new SimpleAES().DecryptString(encryptedText);
         }
     }
 }

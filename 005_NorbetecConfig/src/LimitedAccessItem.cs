@@ -10,7 +10,7 @@ namespace Norbetec.Config
 
         public override string ToString()
         {
-            return Name + " (" + LimitedAccessItemType;
+            return Name + " (" + LimitedAccessItemType + ")";
         }
 
         /// <summary>

@@ -1,19 +1,19 @@
 using System;
 using System.Collections.Generic;
-using Norbetec.CTM;
+using Norbetec.Config.Enums;
 using Newtonsoft.Json;
 
 namespace Norbetec.Config
 {
     [Serializable()]
-    public class NoticeSettings
+    public class NoticeOptions
     {
         public string Name { get; set; }
         public Boolean NoticeEnabled { get; set; }
 
         public string TemplatePath { get; set; }
 
-        public string RecordType { get; set; }
+        public RecordType RecordType { get; set; }
 
         public string RenewalField { get; set; }
 
@@ -40,7 +40,7 @@ namespace Norbetec.Config
 
         public string ReportEmailAddress { get; set; }
 
-        public string Frequency { get; set; }
+        public Frequency Frequency { get; set; }
 
         public List<String> ReportColumns { get; set; }
 
@@ -97,7 +97,7 @@ namespace Norbetec.Config
 
         public ActivitySendEmailTo ActivitySendEmailTo { get; set; }
 
-        public List<QueryLineItem> QueryList { get; set; }
+        public List<CriteriaObject> QueryList { get; set; }
 
         public List<RDBNoticeSetting> RDBNoticeSettings { get; set; }
 
@@ -119,11 +119,35 @@ namespace Norbetec.Config
 
         public string FieldChangeName { get; set; }
 
+        public Boolean ReportAsAttachment { get; set; }
+
+        public Boolean ReportAsBody { get; set; }
+
+        public ChartReportSettings ChartReportSettings { get; set; }
+
+        public KpiReportSettings KpiReportSettings { get; set; }
+
+        public List<LimitedAccessItem> LimitedAccessSettings { get; set; }
+
+        public DatabaseReportType DatabaseReportType { get; set; }
+
+        public int DatabaseReportXDays { get; set; }
+
+        /// <summary>
+        /// A notice stored without a type (older files) is legacy; editing it makes it an e-mail
+        /// notice.
+        /// </summary>
+        [JsonIgnore]
+        public Boolean IsLegacy
+        {
+            get { return NoticeType == NoticeType.Null; }
+        }
+
         /// <summary>
         /// A new rule is enabled and every list starts empty, never null. The two email field lists
         /// start as empty strings.
         /// </summary>
-        public NoticeSettings()
+        public NoticeOptions()
         {
             NoticeEnabled = true;
             DaySettings = new List<DayObject>();
@@ -134,15 +158,18 @@ namespace Norbetec.Config
             DOMList = new List<string>();
             // Defaults apply only to rules built in code. Deserialized values overwrite them, but
             // a property missing from the JSON keeps its default.
-            RecordType = StringRes.Opportunity;
-            Frequency = StringRes.EndsIn;
+            RecordType = RecordType.Opportunity;
+            NoticeType = NoticeType.EmailNotice;
             ReportColumns = new List<string>();
             ActivitySelectedUsers = new List<string>();
             SelectedActivityTypes = new List<string>();
             ListOfContactEmailFields = "";
             ListOfCustomEmailFields = "";
-            QueryList = new List<QueryLineItem>();
+            QueryList = new List<CriteriaObject>();
             RDBNoticeSettings = new List<RDBNoticeSetting>();
+            ChartReportSettings = new ChartReportSettings();
+            KpiReportSettings = new KpiReportSettings();
+            LimitedAccessSettings = new List<LimitedAccessItem>();
         }
 
         /// <summary>
@@ -158,7 +185,7 @@ namespace Norbetec.Config
         /// this instance. Only what Json.NET serializes is carried over; a list that is null here
         /// comes back null, not empty.
         /// </summary>
-        public NoticeSettings CopyObject()
+        public NoticeOptions Clone()
         {
             var json = JsonConvert.SerializeObject(this);
 
@@ -166,7 +193,7 @@ namespace Norbetec.Config
             // just created. If the constructor ever seeds a list with default items, they are not
             // merged with or duplicated by the copied items.
             var settings = new JsonSerializerSettings { ObjectCreationHandling = ObjectCreationHandling.Replace };
-            return JsonConvert.DeserializeObject<NoticeSettings>(json, settings);
+            return JsonConvert.DeserializeObject<NoticeOptions>(json, settings);
         }
     }
 }

@@ -1,11 +1,13 @@
 using System;
 using System.Runtime.CompilerServices;
 using System.Collections.Generic;
+using Newtonsoft.Json;
+using Norbetec.Config.Enums;
 
 namespace Norbetec.Config
 {
     [Serializable]
-    public class ConfigurationItem
+    public class Settings
     {
         private string _databasePath;
 
@@ -15,9 +17,9 @@ namespace Norbetec.Config
 
         private EmailOptions _emailOptions;
 
-        private List<NoticeSettings> _noticeOptions;
+        private List<NoticeOptions> _noticeOptions;
 
-        public string DatabasePath
+        public string DatabaseLocation
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
@@ -73,7 +75,7 @@ namespace Norbetec.Config
             }
         }
 
-        public List<NoticeSettings> NoticeOptions
+        public List<NoticeOptions> NoticeOptions
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
@@ -87,11 +89,28 @@ namespace Norbetec.Config
             }
         }
 
+        /// <summary>
+        /// Web API or local database (SDK).
+        /// </summary>
+        public ConnectionType ConnectionType { get; set; }
+
+        public string DatabaseName { get; set; }
+
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public ConfigurationItem()
+        public Settings()
         {
             this.EmailOptions = new EmailOptions();
-            this.NoticeOptions = new List<NoticeSettings>();
+            this.NoticeOptions = new List<NoticeOptions>();
+        }
+
+        /// <summary>
+        /// Deep copy made by a JSON round trip, like NoticeOptions.Clone, so a dialog can edit
+        /// the copy and the caller keeps the original on cancel.
+        /// </summary>
+        public Settings Clone()
+        {
+            var settings = new JsonSerializerSettings { ObjectCreationHandling = ObjectCreationHandling.Replace };
+            return JsonConvert.DeserializeObject<Settings>(JsonConvert.SerializeObject(this), settings);
         }
     }
 }

@@ -59,7 +59,7 @@ namespace Norbetec.Db
                 // The lookup returns only ids; each history is then loaded separately through the
                 // framework so the report carries full history objects rather than raw rows.
                 List<Guid> ids = (from row in sdkLookupEngine.LookupSql(sql).Tables[0].Select()
-                                  select DelegateCache.Instance2.GetDataRowIdC(row)).ToList();
+                                  select new Guid(row[0].ToString())).ToList();
                 // With no matching ids the empty list is returned without loading any history.
                 if (ids.Count == 0)
                     return reportItems;
@@ -149,7 +149,7 @@ namespace Norbetec.Db
                 criteria = criteria + Lookup.Strings2.W5nUoON1dI(3612) + prefix + Lookup.Strings2.W5nUoON1dI(3620) + fromDate.ToString(Lookup.Strings2.W5nUoON1dI(3638)) + separator + Lookup.Strings2.W5nUoON1dI(3662) + prefix + Lookup.Strings2.W5nUoON1dI(3680) + DateTime.Now.ToString(Lookup.Strings2.W5nUoON1dI(3638)) + separator + Lookup.Strings2.W5nUoON1dI(3698);
                 string sql = Lookup.Strings2.W5nUoON1dI(3782) + criteria;
                 List<Guid> ids = (from row in sdkLookupEngine.LookupSql(sql).Tables[0].Select()
-                                  select DelegateCache.Instance2.GetDataRowIdD(row)).ToList();
+                                  select new Guid(row[0].ToString())).ToList();
                 // With no matching ids the empty list is returned without calling the framework.
                 if (ids.Count == 0)
                     return reportItems;
@@ -178,14 +178,8 @@ namespace Norbetec.Db
             return reportItems;
         }
 
-        /// <summary>
-        /// Bootstrap and protection set-up run before any field is assigned, so the fields below
-        /// are set only after both have completed.
-        /// </summary>
         static ActManager()
         {
-            InitializeBootstrap();
-            InitializeProtection();
             // The lookup engine, API client, framework, instance and connection all start as null
             // and are expected to be created later; the lock objects are created here so every
             // thread shares the same ones.
@@ -267,16 +261,13 @@ namespace Norbetec.Db
         internal static Guid GetCurrentUserId(object framework) { return ((AWAIFramework)framework).CurrentUserID; }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void InitializeProtection() { Bootstrap2.Initializer.Marker(); }
-
-        [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetStringResource(int index) { return Lookup.Strings2.W5nUoON1dI(index); }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void WriteLog(object log, object message) { ((KQC.Logging.Logger)log).Log((string)message); }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetDefaultInstance() { return Jnt6aUQNA(); }
+        internal static object GetDefaultInstance() { return Instance; }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static System.Data.ConnectionState GetConnectionState(object connection) { return ((System.Data.Common.DbConnection)connection).State; }
@@ -285,7 +276,7 @@ namespace Norbetec.Db
         internal static object GetOleDbConnection(object framework) { return ((ActFramework)framework).CurrentACTOLEDB2; }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void CloseOleDbConnection(object connection) { UcLaOpX2G((OleDbConnection)connection); }
+        internal static void CloseOleDbConnection(object connection) { ((OleDbConnection)connection).Close(); }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void OpenConnection(object connection) { ((System.Data.Common.DbConnection)connection).Open(); }

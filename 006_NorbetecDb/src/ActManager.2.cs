@@ -169,7 +169,7 @@ namespace Norbetec.Db
             switch (ActConnectionType)
             {
                 case ActConnectionType.Service:
-                    contact = (AWAI.Framework.Classes.Contact)GetContactById2(mKhArat5iC, GetCurrentUserId(mKhArat5iC));
+                    contact = (AWAI.Framework.Classes.Contact)GetContactById2(mKhArat5iC, CurrentUserId);
                     result = BuildGenericEntity(contact, "");
                     break;
 
@@ -178,7 +178,6 @@ namespace Norbetec.Db
                     break;
 
                 default:
-                case ActConnectionType.None:
                     result = null;
                     break;
             }

@@ -8,7 +8,6 @@ using Norbetec.Db.Entities;
 using Norbetec.Db.Enums;
 using Norbetec.Db.Sdk;
 using KQC.Logging;
-using Type = Norbetec.Db.Collections.Type;
 using CustomSubEntity = Act.Framework.CustomEntities.CustomSubEntity;
 using AWAI.Framework.Classes.Activities;
 using Act.Shared.Collections;
@@ -16,10 +15,9 @@ using Act.Framework.Entities;
 using Act.Framework.MutableEntities;
 using Act.Framework.PickLists;
 using AWAI.Framework.Classes;
-using AWAI.Framework.Classes.Teams;
 using AWAI.Framework.Filtering;
 using Norbetec.Config.Enums;
-using Norbetec.Db.Entities.Api;
+using Norbetec.Db.Helpers;
 using Act.Framework.Activities;
 using Act.Framework.Groups;
 using Act.Framework.Users;
@@ -37,15 +35,15 @@ namespace Norbetec.Db
             {
                 {
                    Resources.Translations.Type_All,
-                    DatabaseFields[SystemDatabases.Contact].Select(f => f.FieldDisplayName).ToList()
+                    DatabaseFields[TableName.CONTACT].Select(f => f.FieldDisplayName).ToList()
                 },
                 {
                     Resources.Translations.Type_Contact,
-                    DatabaseFields[SystemDatabases.Contact].Select(f => f.FieldDisplayName).ToList()
+                    DatabaseFields[TableName.CONTACT].Select(f => f.FieldDisplayName).ToList()
                 },
                 {
                     Resources.Translations.Type_Opportunity,
-                    DatabaseFields[SystemDatabases.Opportunity].Select(f => f.FieldDisplayName).ToList()
+                    DatabaseFields[TableName.OPPORTUNITY].Select(f => f.FieldDisplayName).ToList()
                 }
             };
 
@@ -55,8 +53,8 @@ namespace Norbetec.Db
                 // upper-cased name. Add throws if a label equals a key already present, such as a
                 // translated system label or another table's label.
                 lstTablesAndFields.Add(
-                    ct.Label,
-                    DatabaseFields[ct.Name.ToUpper()].Select(f => f.FieldDisplayName).ToList()
+                    ct.DisplayName,
+                    DatabaseFields[ct.TableName.ToUpper()].Select(f => f.FieldDisplayName).ToList()
                 );
             });
             return lstTablesAndFields;
@@ -110,7 +108,7 @@ namespace Norbetec.Db
             databaseDisplayname = databaseDisplayname.ToUpper();
 
             return DatabaseFields[databaseDisplayname]
-                .Where(f => f.FieldType == Type.Datetime)
+                .Where(f => f.FieldType == GenericFieldType.DateTime)
                 .Select(f => f.FieldDisplayName)
                 .ToList();
         }
@@ -270,10 +268,10 @@ namespace Norbetec.Db
         {
             databaseDisplayname = databaseDisplayname.ToUpper();
 
-            // Only fields flagged as Act fields that are not read-only are kept, so computed or
-            // system fields are excluded.
+            // Only fields that are not read-only are kept, so computed or system fields are
+            // excluded.
             return DatabaseFields[databaseDisplayname]
-                .Where(f => f.IsActField == true && f.ReadOnly == false)
+                .Where(f => f.IsReadOnly == false)
                 .Select(f => f.FieldDisplayName)
                 .ToList();
         }
@@ -284,7 +282,7 @@ namespace Norbetec.Db
             var ids = new List<Guid>();
             if (ActConnectionType == ActConnectionType.Sdk)
             {
-                if (recordType == RecordType.CustomEntity)
+                if (recordType == RecordType.CustomTable)
                 {
                     var customEntities = FetchCustomEntities(databaseTableName, actType, displayFields, criteria);
                     // FetchCustomEntities returns null when nothing matches, so this path can hand
@@ -293,14 +291,14 @@ namespace Norbetec.Db
                 }
                 else
                 {
-                    var actRecords = GetActEntities(recordType, databaseTableName, actType, displayFields, criteria);
+                    var actRecords = ExecuteQueryForRecord(recordType, databaseTableName, actType, displayFields, criteria);
                     ids = actRecords?.Select(c => c.ID).ToList();
                 }
             }
             else if (ActConnectionType == ActConnectionType.WebService)
             {
                 // Web service IDs come straight from the API query and skip the SDK entity fetch.
-                return GetWebServiceEntityIDs(recordType, databaseTableName, actType, displayFields, criteria);
+                return GetEntityIds(recordType, databaseTableName, actType, displayFields, criteria);
             }
             return ids;
         }
@@ -308,7 +306,7 @@ namespace Norbetec.Db
         private Act.Framework.CustomEntities.CustomEntityList<CustomSubEntity> FetchCustomEntities(
             string customTableName, int actType, string displayFields, List<CriteriaObject> criteria)
         {
-            var ids = QueryRecordIds(RecordType.CustomEntity, customTableName, actType, displayFields, criteria);
+            var ids = QueryRecordIds(RecordType.CustomTable, customTableName, actType, displayFields, criteria);
             // The descriptor and sub-entity lookup run only when the query found IDs. Otherwise
             // the caller gets null.
             if (ids.Count != 0)
@@ -349,7 +347,7 @@ namespace Norbetec.Db
                     mKhArat5iC.OpportunityFieldsToSelect = null;
                     entity = mKhArat5iC.GetOpportunityByID(id);
                 }
-                else if (recordType == RecordType.CustomEntity)
+                else if (recordType == RecordType.CustomTable)
                 {
                     mKhArat5iC.CustomEntityFieldsToSelect = null;
                     entity = mKhArat5iC.GetCustomEntityByID(databaseTableName, id);
@@ -381,7 +379,7 @@ namespace Norbetec.Db
                             }
                         }
                         break;
-                    case RecordType.CustomEntity:
+                    case RecordType.CustomTable:
                         var ce = entity as CustomEntity;
                         if (ce.Contacts != null)
                         {
@@ -419,7 +417,7 @@ namespace Norbetec.Db
                         var op = entity as Opportunity;
                         fieldValue.Value = mKhArat5iC.GetFieldValue(op, field.Name);
                     }
-                    else if (recordType == RecordType.CustomEntity)
+                    else if (recordType == RecordType.CustomTable)
                     {
                         var ce = entity as CustomEntity;
                         fieldValue.Value = mKhArat5iC.GetFieldValue(ce, field.Name);
@@ -471,7 +469,7 @@ namespace Norbetec.Db
                     {
                         propDesc = FindMutableField(field.FieldDisplayName);
                     }
-                    else if (recordType == RecordType.CustomEntity)
+                    else if (recordType == RecordType.CustomTable)
                     {
                         propDesc = FindCustomEntityField(databaseTableName, field.FieldDisplayName);
                     }
@@ -512,7 +510,7 @@ namespace Norbetec.Db
                             }
                         }
                     }
-                    else if (recordType == RecordType.CustomEntity)
+                    else if (recordType == RecordType.CustomTable)
                     {
                         genericEntity.ContactLinks = new List<EntityLink>();
                         var contacts = (entity as CustomSubEntity).GetContacts(null);

@@ -9,7 +9,6 @@ using AWAI.Framework.Filtering;
 using Norbetec.Config;
 using Norbetec.Config.Enums;
 using Norbetec.Db.Entities;
-using Norbetec.Db.EntityManagers;
 using Norbetec.Db.Enums;
 using Norbetec.Localization;
 using KQC.Logging;
@@ -182,7 +181,7 @@ namespace Norbetec.Db
             foreach (var q in criteria)
             {
                 // A null operator is rejected here, before GetFilterOpertor reads it.
-                if (q.QueryOperator == null)
+                if (q.OperatorObject == null)
                     throw new Exception(Lookup.Strings2.W5nUoON1dI(982));
 
                 // The field lookup ignores case by upper-casing both names. An unknown field stops
@@ -192,7 +191,7 @@ namespace Norbetec.Db
                 if (dbField == null)
                     throw new Exception(Lookup.Strings2.W5nUoON1dI(1114) + q.FieldName);
 
-                Operator op = GetFilterOpertor(q.QueryOperator);
+                Operator op = GetFilterOpertor(q.OperatorObject);
 
                 // An empty AndOr gets a default value, and the default is written back onto the
                 // configured criterion. Enum.Parse here is case-sensitive and throws on an unknown
@@ -206,9 +205,9 @@ namespace Norbetec.Db
                     CaseInsensitiveSearch = true,
                     FieldName = dbField.Name,
                     IsCustomField = dbField.IsCustom,
-                    LeftBracket = q.LeftBracket,
+                    LeftBracket = q.LBracket,
                     Operator = op,
-                    RightBracket = q.RightBracket,
+                    RightBracket = q.RBracket,
                     Value = q.Value
                 };
 
@@ -231,26 +230,26 @@ namespace Norbetec.Db
 
                     // YearIs and MonthIs ignore the configured value and use the current year or
                     // month at run time. Run in month 3, MonthIs becomes "3".
-                    if (q.QueryOperator.Operator == QueryOperatorEnum.YearIs)
+                    if (q.OperatorObject.Operator == QueryOperatorEnum.CurrentYear)
                         filterCritiera.Value = DateTime.Now.Year.ToString();
-                    else if (q.QueryOperator.Operator == QueryOperatorEnum.MonthIs)
+                    else if (q.OperatorObject.Operator == QueryOperatorEnum.CurrentMonth)
                         filterCritiera.Value = DateTime.Now.Month.ToString();
-                    else if (q.QueryOperator.Operator == QueryOperatorEnum.DaysBeforeToday)
-                        filterCritiera.Value = Helpers.DateTimeToODataString(DateTime.Now.AddDays(Int32.Parse(filterCritiera.Value)));
-                    else if (q.QueryOperator.Operator == QueryOperatorEnum.Advanced)
+                    else if (q.OperatorObject.Operator == QueryOperatorEnum.DaysBeforeToday)
+                        filterCritiera.Value = AWAI.Shared.Helpers.DateTimeToODataString(DateTime.Now.AddDays(Int32.Parse(filterCritiera.Value)));
+                    else if (q.OperatorObject.Operator == QueryOperatorEnum.Advanced)
                         filterCritiera.Value = filterCritiera.Value;
-                    else if (q.QueryOperator.Operator == QueryOperatorEnum.DaysAfterToday)
-                        filterCritiera.Value = Helpers.DateTimeOffsetToODataString(DateTimeOffset.Now.AddDays(Double.Parse(filterCritiera.Value) * -1));                    
+                    else if (q.OperatorObject.Operator == QueryOperatorEnum.DaysAfterToday)
+                        filterCritiera.Value = AWAI.Shared.Helpers.DateTimeOffsetToODataString(DateTimeOffset.Now.AddDays(Double.Parse(filterCritiera.Value) * -1));                    
                     else if (q.Value == QuerySpecialValues.Yesterday.ToString())
-                        filterCritiera.Value = Helpers.DateTimeToODataString(DateTime.Now.Date.AddDays(-1));
+                        filterCritiera.Value = AWAI.Shared.Helpers.DateTimeToODataString(DateTime.Now.Date.AddDays(-1));
                     else if (q.Value == QuerySpecialValues.Today.ToString())
-                        filterCritiera.Value = Helpers.DateTimeToODataString(DateTime.Now.Date);
+                        filterCritiera.Value = AWAI.Shared.Helpers.DateTimeToODataString(DateTime.Now.Date);
                     else if (q.Value == QuerySpecialValues.Tomorrow.ToString())
-                        filterCritiera.Value = Helpers.DateTimeToODataString(DateTime.Now.Date.AddDays(1));
+                        filterCritiera.Value = AWAI.Shared.Helpers.DateTimeToODataString(DateTime.Now.Date.AddDays(1));
                     else
-                        filterCritiera.Value = Helpers.DateTimeToODataString(DateTime.Parse(QuoteField(filterCritiera.Value)).Date);
+                        filterCritiera.Value = AWAI.Shared.Helpers.DateTimeToODataString(DateTime.Parse(QuoteField(filterCritiera.Value)).Date);
                 }
-                else if (dbField.FieldType != GenericFieldType.Decimal && dbField.FieldType != GenericFieldType.Number && dbField.FieldType != GenericFieldType.AutoNumber && dbField.FieldType != GenericFieldType.Currency && dbField.FieldType != GenericFieldType.TinyInt)
+                else if (dbField.FieldType != GenericFieldType.Decimal && dbField.FieldType != GenericFieldType.Number && dbField.FieldType != GenericFieldType.Currency && dbField.FieldType != GenericFieldType.TinyInt)
                 {
                     // Text-like fields are escaped with QuoteField and then wrapped in the same
                     // delimiter that QuoteField escapes. Numeric types are left out here so they
@@ -278,7 +277,7 @@ namespace Norbetec.Db
                             break;
 
                         case var status when
-                            status == QuerySpecialStatus.InActive.ToString().ToLower():
+                            status == QuerySpecialStatus.Inactive.ToString().ToLower():
                             filterValue = Lookup.Strings2.W5nUoON1dI(1324);
                             break;
 
@@ -306,7 +305,7 @@ namespace Norbetec.Db
                 // MonthIs also gets an extra YearIs criterion for the current year, added just
                 // before it with And. Without it the month would match that month in every year.
                 // For example, a query run in month 3 filters on month "3" and on this year.
-                if (q.QueryOperator.Operator == QueryOperatorEnum.MonthIs)
+                if (q.OperatorObject.Operator == QueryOperatorEnum.CurrentMonth)
                 {
                     newFilter = new FilterCriteria()
                     {
@@ -333,41 +332,41 @@ namespace Norbetec.Db
 
             switch (o)
             {
-                case QueryOperatorEnum.Equal:
+                case QueryOperatorEnum.EqualTo:
                     return Operator.IsEqualTo;
-                case QueryOperatorEnum.NotEqual:
+                case QueryOperatorEnum.NotEqualTo:
                     return Operator.IsNotEqualTo;
-                case QueryOperatorEnum.MoreThan:
+                case QueryOperatorEnum.GreaterThan:
                     return Operator.IsAfter;
-                case QueryOperatorEnum.MoreThanEqualTo:
+                case QueryOperatorEnum.GreaterThanOrEqualTo:
                     return Operator.IsOnOrAfter;
                 case QueryOperatorEnum.LessThan:
                     return Operator.IsBefore;
-                case QueryOperatorEnum.LessThanEqualTo:
+                case QueryOperatorEnum.LessThanOrEqualTo:
                     return Operator.IsOnOrBefore;
                 case QueryOperatorEnum.Contains:
                     return Operator.Like;
-                case QueryOperatorEnum.DoesNotInclude:
+                case QueryOperatorEnum.DoesNotContain:
                     return Operator.NotLike;
-                case QueryOperatorEnum.IsNull:
+                case QueryOperatorEnum.DoesNotContainData:
                     return Operator.IsNull;
-                case QueryOperatorEnum.IsNotNull:
+                case QueryOperatorEnum.ContainsData:
                     return Operator.IsNotNull;
                 case QueryOperatorEnum.YearEquals:
                     return Operator.YearIs;
                 case QueryOperatorEnum.MonthEquals:
                     return Operator.MonthIs;
-                case QueryOperatorEnum.DayIs:
+                case QueryOperatorEnum.DayEquals:
                     return Operator.DayIs;
-                case QueryOperatorEnum.YearIs:
+                case QueryOperatorEnum.CurrentYear:
                     return Operator.YearIs;
-                case QueryOperatorEnum.MonthIs:
+                case QueryOperatorEnum.CurrentMonth:
                     return Operator.MonthIs;
                 // DaysBeforeToday and DaysAfterToday only work with the date that
                 // GetFilterCriteria computes for them.
                 case QueryOperatorEnum.DaysBeforeToday:
                     return Operator.IsAfter;
-                case QueryOperatorEnum.Begins:
+                case QueryOperatorEnum.StartsWith:
                     return Operator.BeginsWith;
                 case QueryOperatorEnum.ContainedBy:
                     return Operator.InList;
@@ -444,7 +443,7 @@ namespace Norbetec.Db
                             FieldName = renewalDbField.Name,
                             IsCustomField = renewalDbField.IsCustom,
                             Operator=Operator.IsEqualTo,
-                            Value = Helpers.DateTimeToODataString(DateTime.Now.Date.AddDays(customQueryDateOffset)),
+                            Value = AWAI.Shared.Helpers.DateTimeToODataString(DateTime.Now.Date.AddDays(customQueryDateOffset)),
                             AndOr = AndOr.And
                         }
                     };
@@ -499,7 +498,7 @@ namespace Norbetec.Db
 
                     offSet += mKhArat5iC.RecordsPerPage;
                 }
-                else if (recordType == RecordType.CustomEntity)
+                else if (recordType == RecordType.CustomTable)
                 {
                     mKhArat5iC.CustomEntityFieldsToSelect = new List<FieldSelection>() {
                         new FieldSelection(Lookup.Strings2.W5nUoON1dI(1536))

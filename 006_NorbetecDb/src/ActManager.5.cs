@@ -33,19 +33,19 @@ namespace Norbetec.Db
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private List<Guid> QueryRecordIds(RecordType recordType, string tableName, int offset, string filter, List<CriteriaObject> criteriaList)
         {
-            List<QueryLineItem> QueryValues = new List<QueryLineItem>();
+            List<CriteriaObject> QueryValues = new List<CriteriaObject>();
 
             DataSet dataSet = null;
 
             foreach (CriteriaObject criteria in criteriaList)
             {
                 // A criterion without an operator stops the whole query rather than being skipped.
-                if (criteria.QueryOperator == null)
+                if (criteria.OperatorObject == null)
                 {
                     throw new Exception(LocalizationLookup.Instance.GetString("TempValidationQueryOperatorNull"));
                 }
 
-                QueryLineItem query = new QueryLineItem() { AndOr = criteria.AndOr, FieldName = criteria.FieldName, LBracket = criteria.LeftBracket, OperatorObject = criteria.QueryOperator, RBracket = criteria.RightBracket, RecordType = recordType, Value = criteria.Value };
+                CriteriaObject query = new CriteriaObject() { AndOr = criteria.AndOr, FieldName = criteria.FieldName, LBracket = criteria.LBracket, OperatorObject = criteria.OperatorObject, RBracket = criteria.RBracket, RecordType = recordType, Value = criteria.Value };
                 QueryValues.Add(query);
             }
 
@@ -54,7 +54,7 @@ namespace Norbetec.Db
             List<CustomizeColumnsObject> columns = new List<CustomizeColumnsObject>();
             bool alreadyContains = false;
 
-            foreach (QueryLineItem qli in QueryValues)
+            foreach (CriteriaObject qli in QueryValues)
             {
                 CustomizeColumnsObject cco = new CustomizeColumnsObject(qli.RecordType, qli.FieldName);
                 // Tracks whether the filter field already appears among the criteria, matched
@@ -84,11 +84,11 @@ namespace Norbetec.Db
                 {
                     mefd = this.FindContactField(filter);
                 }
-                else if (recordType == RecordType.Account)
+                else if (recordType == RecordType.Opportunity)
                 {
                     mefd = this.FindMutableField(filter);
                 }
-                else if (recordType == RecordType.CustomActivity)
+                else if (recordType == RecordType.CustomTable)
                 {
                     mefd = this.FindCustomEntityField(tableName, filter);
                 }
@@ -109,7 +109,7 @@ namespace Norbetec.Db
                 // The date filter keeps records whose field falls on or before today plus offset;
                 // with offset 3 on the 10th of a month, the cutoff is the 13th. It is joined with
                 // "And" after every criteria line.
-                QueryValues.Add(new QueryLineItem() { AndOr = "And", FieldName = filter, OperatorObject = new QueryOperator(QueryOperatorEnum.LessThanOrEqualTo), RecordType = recordType, Value = (DateTime.Now.Date + TimeSpan.FromDays(offset)).ToShortDateString() });
+                QueryValues.Add(new CriteriaObject() { AndOr = "And", FieldName = filter, OperatorObject = new QueryOperator(QueryOperatorEnum.LessThanOrEqualTo), RecordType = recordType, Value = (DateTime.Now.Date + TimeSpan.FromDays(offset)).ToShortDateString() });
             }
 
             // Only with no criteria and no filter is every record looked up, and the column list
@@ -139,7 +139,7 @@ namespace Norbetec.Db
         {
             // Fields are matched by display name, case-insensitively, and the first match wins;
             // null means no match, and the miss is logged as an error.
-            foreach (ContactFieldDescriptor field in ActiveAccess.Instance.GetContactFields())
+            foreach (ContactFieldDescriptor field in ActFwk.Contacts.GetMutableEntityFieldDescriptors())
             {
                 if (field.DisplayName.ToLower() == localizationKey.ToLower())
                 {
@@ -154,7 +154,7 @@ namespace Norbetec.Db
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private MutableEntityFieldDescriptor FindMutableField(string localizationKey)
         {
-            foreach (MutableEntityFieldDescriptor field in ActiveAccess.Instance.GetAccountFields())
+            foreach (MutableEntityFieldDescriptor field in ActFwk.Opportunities.GetMutableEntityFieldDescriptors())
             {
                 if (field.DisplayName.ToLower() == localizationKey.ToLower())
                 {
@@ -173,8 +173,8 @@ namespace Norbetec.Db
             {
                 // A failure while reading the custom entity metadata is logged and turns into a
                 // null result, like a missing field.
-                CustomEntityDescriptor ced = (CustomEntityDescriptor)ActiveAccess.Instance.GetCustomEntityMetaData(tableName); // CustomActivity
-                foreach (CustomEntityFieldDescriptor field in ActiveAccess.Instance.GetCustomEntityManager().GetSubEntityManager<CustomSubEntity>(ced).GetCustomEntityFieldMetaData())
+                CustomEntityDescriptor ced = ActFwk.CustomEntities.GetEntityDescriptor(tableName); // CustomActivity
+                foreach (CustomEntityFieldDescriptor field in ActFwk.CustomEntities.GetSubEntityManager<CustomSubEntity>(ced).GetCustomEntityFieldMetaData())
                 {
                     if (field.DisplayName.ToLower() == localizationKey.ToLower())
                     {
@@ -210,7 +210,7 @@ namespace Norbetec.Db
             // contact stays active.
             if (this.ActConnectionType == ActConnectionType.Sdk)
             {
-                return this.CreateActivityWithSdk(noticeOptions, contactId, eventOffset, targetOpportunity);
+                return this.AppendActivities(noticeOptions, contactId, eventOffset, targetOpportunity);
             }
             else if (this.ActConnectionType == ActConnectionType.API)
             {

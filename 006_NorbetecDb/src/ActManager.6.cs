@@ -16,7 +16,7 @@ using Norbetec.Config;
 using Norbetec.Config.Enums;
 using Norbetec.Db.Entities;
 using Norbetec.Db.Enums;
-using Norbetec.Properties;
+using Norbetec.Db.Helpers;
 
 namespace Norbetec.Db
 {
@@ -49,9 +49,9 @@ namespace Norbetec.Db
 				foreach( var actionToApply in pOptions.ActivitySettings )
 				{
 					int dayOffset;
-					if( GetBeforeOrAfter( GetDaySetting( actionToApply ) ) != BeforeOrAfter.After )
+					if( GetBeforeOrAfter( GetDaySetting( actionToApply ) ) != BeforeOrAfter.Before )
 					{
-						// Any value other than After, not just Before, is treated as a negative
+						// Any value other than Before, not just After, is treated as a negative
 						// offset.
 						dayOffset = GetDay( GetDaySetting( actionToApply ) ) * ( -1 );
 					}
@@ -61,8 +61,8 @@ namespace Norbetec.Db
 					}
 
 					// Only settings whose signed offset equals the caller's value produce an
-					// activity. "Before" settings count as negative, so 3 days before gives -3 and
-					// 3 days after gives +3; the caller must pass the offset with that same sign.
+					// activity. "After" settings count as negative, so 3 days before gives +3 and
+					// 3 days after gives -3, the sign the caller passes.
 					if( dayOffset != pDayOffsetNegated )
 					{
 						continue;
@@ -129,7 +129,6 @@ namespace Norbetec.Db
 					                 FindActivityType( GetActivities( GetActFramework() ), GetActivityTypeName2( actionToApply ) ) );
 					SetActivityPriority( activityTemplate,
 					                     FindActivityPriority( GetActivities( GetActFramework() ), GetPriority( actionToApply ) ) );
-					SetBannerColor( activityTemplate, GetColor( actionToApply ) );
 
 					if( pRelatedOpportunityEntity != null )
 					{
@@ -200,12 +199,12 @@ namespace Norbetec.Db
 							}
 
 							Logger.Instance.Log( "Primary Email Address Custom Field Name - " + fieldId );
-							var primaryContactProp = FindContactField( fieldId.Trim() );
+							var primaryContactProp = GetFieldByDisplayName( TableName.CONTACT, fieldId.Trim() );
 							
 							// Null values are added to the result as they are, so callers may
 							// receive null entries. Custom field ids are trimmed before lookup,
 							// but empty entries between commas are skipped.
-							returnWay.Add( entity.GetValueByFieldAliasName( primaryContactProp.Alias )?.ToString() );
+							returnWay.Add( entity.GetValueByFieldAliasName( primaryContactProp.FieldAlias )?.ToString() );
 						}
 					}
 				}
@@ -340,21 +339,20 @@ namespace Norbetec.Db
 					throw new Exception((string)ConcatStrings(Resources.WinActDb_UpdateActFields_, GetFieldName(option)));
 				}
 
-				// The save target depends on which argument is non-null, checked in the order
-				// contact, opportunity, custom, and not on the option's record type. The record is
-				// saved after every single field update.
-				if (contact != null)
+				// The save target is the kind of record the option's field was set on. The record
+				// is saved after every single field update.
+				if (entity is AWAI.Framework.Classes.Contact)
 				{
 					UpdateContact2(mKhArat5iC, GetEntityId(entity), (AWAI.Framework.Classes.Contact)(object)entity);
 				}
-				else if (opportunity != null)
+				else if (entity is AWAI.Framework.Classes.Opportunity)
 				{
 					UpdateOpportunity2(mKhArat5iC, GetEntityId(entity), (AWAI.Framework.Classes.Opportunity)(object)entity);
 				}
-				else if (customEntity != null)
+				else if (entity is AWAI.Framework.Classes.CustomEntity)
 				{
 					var customRecord = (AWAI.Framework.Classes.CustomEntity)(object)entity;
-					UpdateCustomEntity2(mKhArat5iC, GetNoticeTableName(o), GetEntityId(entity), ToCustomEntityExpando(customRecord));
+					UpdateCustomEntity2(mKhArat5iC, GetNoticeTableName(o), GetEntityId(entity), customRecord);
 				}
 			}
 		}

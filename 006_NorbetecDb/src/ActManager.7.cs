@@ -61,9 +61,9 @@ namespace Norbetec.Db
         {
             if (ActConnectionType == ActConnectionType.Sdk)
             {
-                // Indexing [0] throws if no contact has this id.
-                var emailContact = ActFwk.Contacts.GetContactsByID(new SortCriteria[0], id);
-                return emailContact[0].Email;
+                // The id is a user's; the address is that of the user's own contact record.
+                var emailContact = ActFwk.Users.Users.First(u => u.ID == id).Contact;
+                return emailContact.Email;
             }
             if (ActConnectionType == ActConnectionType.Awai)
                 return mKhArat5iC.GetUserById(id).Email;
@@ -112,12 +112,12 @@ namespace Norbetec.Db
             // Convert.ToInt32.
             try
             {
-                Log.LogDebug(LocalizableStrings.FileActManager, LocalizableStrings.SettingAwaiField + fieldDefinition.DisplayName);
+                Log.LogDebug(LocalizableStrings.FileActManager, LocalizableStrings.SettingAwaiField + fieldDefinition.FieldDisplayName);
 
                 int intResult;
                 decimal decimalResult;
                 DateTime datetimeResult;
-                switch (fieldDefinition.Type)
+                switch (fieldDefinition.FieldType)
                 {
                     case GenericFieldType.Character:
                     case GenericFieldType.Uppercase:
@@ -147,7 +147,7 @@ namespace Norbetec.Db
                         intResult = Convert.ToInt32(fieldValue);
                         mKhArat5iC.SetFieldValue(entity, fieldDefinition.Name, intResult);
                         break;
-                    case GenericFieldType.Bool:
+                    case GenericFieldType.YesNo:
                         // Any text other than "true", "checked" or the localized true value sets
                         // the field to false, and that includes an empty string. A null fieldValue
                         // throws on ToLower, and the catch below only logs it.
@@ -171,9 +171,9 @@ namespace Norbetec.Db
         /// Applies the field update actions of a notice to the Act! SDK record of an entity.
         /// </summary>
         /// <param name="noticeOptions">The notice options holding the field update actions.</param>
-        /// <param name="entity">The entity whose record is changed.</param>
-        /// <param name="secondaryEntity">Not used.</param>
-        /// <param name="tertiaryEntity">Not used.</param>
+        /// <param name="entity">The contact whose record is changed.</param>
+        /// <param name="secondaryEntity">The opportunity whose record is changed.</param>
+        /// <param name="tertiaryEntity">The custom record whose record is changed.</param>
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void ApplyFieldUpdates2(NoticeOptions noticeOptions, GenericEntity entity, GenericEntity secondaryEntity, GenericEntity tertiaryEntity)
         {
@@ -190,43 +190,42 @@ namespace Norbetec.Db
                 {
                     fieldDefinition = FindContactField(fieldUpdate.FieldName);
                     // The contact, opportunity and custom entity lookups each index [0] with no
-                    // count check. An ActId with no matching record throws here, outside any try,
+                    // count check. An Id with no matching record throws here, outside any try,
                     // and stops the remaining field updates.
-                    mutableEntity = ActFwk.Contacts.GetContactsByID(new SortCriteria[] { }, entity.ActId)[0];
+                    mutableEntity = ActFwk.Contacts.GetContactsByID(new SortCriteria[] { }, entity.Id)[0];
                 }
                 else if (recordType == LocalizableStrings.RecordTypeOpportunity)
                 {
                     fieldDefinition = FindMutableField(fieldUpdate.FieldName);
-                    mutableEntity = ActFwk.Opportunities.GetOpportunitiesByID(new SortCriteria[] { }, entity.ActId)[0];
+                    mutableEntity = ActFwk.Opportunities.GetOpportunitiesByID(new SortCriteria[] { }, secondaryEntity.Id)[0];
                 }
                 else if (recordType == LocalizableStrings.RecordTypeCustomEntity || recordType == LocalizableStrings.RecordTypeSubEntity)
                 {
                     fieldDefinition = FindCustomEntityField(noticeOptions.TableName, fieldUpdate.FieldName);
                     var descriptor = ActFwk.CustomEntities.GetCustomEntityDescriptor(noticeOptions.TableName);
-                    mutableEntity = ActFwk.CustomEntities.GetSubEntityManager<CustomSubEntity>(descriptor).GetCustomEntitiesByID(new SortCriteria[] { }, entity.ActId)[0];
+                    mutableEntity = ActFwk.CustomEntities.GetSubEntityManager<CustomSubEntity>(descriptor).GetCustomEntitiesByID(new SortCriteria[] { }, tertiaryEntity.Id)[0];
                 }
 
-                // Only the AnnualEvent, DateTime and Time types get the yesterday/today/tomorrow
-                // words turned into real dates. The Date type is not in this test, so on a Date
-                // field the word reaches DateTime.Parse as it stands. The new value is written
+                // The AnnualEvent, Date, DateTime and Time types get the yesterday/today/tomorrow
+                // words turned into real dates. The new value is written
                 // back into fieldUpdate itself, so the notice options keep the converted date
                 // string.
-                if (fieldDefinition.DataType == FieldDataType.AnnualEvent || fieldDefinition.DataType == FieldDataType.DateTime || fieldDefinition.DataType == FieldDataType.Time)
+                if (fieldDefinition.DataType == FieldDataType.AnnualEvent || fieldDefinition.DataType == FieldDataType.Date || fieldDefinition.DataType == FieldDataType.DateTime || fieldDefinition.DataType == FieldDataType.Time)
                 {
                     // Each word is compared after ToLower, so it matches only if the localized
                     // word is itself lower case. Yesterday and tomorrow are exactly 24 hours off
                     // the current local time, with the time of day kept. Their ToString uses the
                     // current culture, which is the same culture that DateTime.Parse reads back in
                     // SetMutableFieldValue.
-                    if (fieldUpdate.FieldValue.ToLower() == LocalizableStrings.Yesterday)
-                        fieldUpdate.FieldValue = DateTime.Now.Subtract(TimeSpan.FromDays(1d)).ToString();
-                    else if (fieldUpdate.FieldValue.ToLower() == LocalizableStrings.Today)
-                        fieldUpdate.FieldValue = DateTime.Now.ToString();
-                    else if (fieldUpdate.FieldValue.ToLower() == LocalizableStrings.Tomorrow)
-                        fieldUpdate.FieldValue = DateTime.Now.Add(TimeSpan.FromDays(1d)).ToString();
+                    if (fieldUpdate.Value.ToLower() == LocalizableStrings.Yesterday)
+                        fieldUpdate.Value = DateTime.Now.Subtract(TimeSpan.FromDays(1d)).ToString();
+                    else if (fieldUpdate.Value.ToLower() == LocalizableStrings.Today)
+                        fieldUpdate.Value = DateTime.Now.ToString();
+                    else if (fieldUpdate.Value.ToLower() == LocalizableStrings.Tomorrow)
+                        fieldUpdate.Value = DateTime.Now.Add(TimeSpan.FromDays(1d)).ToString();
                 }
 
-                SetMutableFieldValue(mutableEntity, fieldDefinition, fieldUpdate.FieldValue);
+                SetMutableFieldValue(mutableEntity, fieldDefinition, fieldUpdate.Value);
                 // Each field update is saved on its own, one Update per action. A conversion
                 // failure is only logged inside SetMutableFieldValue, so Update still runs with
                 // the field left unchanged.

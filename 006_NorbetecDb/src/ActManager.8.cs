@@ -50,13 +50,13 @@ namespace Norbetec.Db
                 var oCusEntDesc = ActFwk.CustomEntities.GetCustomEntityDescriptor(pTableName);
                 var oSubEntMgr = ActFwk.CustomEntities.GetSubEntityManager<Act.Framework.CustomEntities.CustomSubEntity>(oCusEntDesc);
                 var oCusEntList = oSubEntMgr.GetCustomEntitiesByID(new SortCriteria[] { }, pId);
-                return GetEntitiesFromList(oCusEntList, pTableName, pDisplayNames).FirstOrDefault();
+                return GetGenericEntities(oCusEntList, pTableName, pDisplayNames).FirstOrDefault();
             }
             if (ActConnectionType == ActConnectionType.Api)
             {
                 var tempArray = new List<Guid> { pId };
                 // The API path ignores pDisplayNames and passes null.
-                return LoadGenericEntities(tempArray, RecordType.CustomEntity, pTableName, null).FirstOrDefault();
+                return LoadGenericEntities(tempArray, RecordType.CustomTable, pTableName, null).FirstOrDefault();
             }
             // A connection type that is neither SDK nor API yields an empty entity, not null.
             return oEntity;
@@ -75,7 +75,7 @@ namespace Norbetec.Db
                     var oHistType = ActFwk.Histories.GetHistoryTypes().First(x => x.Description.ToLower() == pNotice.HistoryType.ToLower());
                     // The entity's record id is looked up as a contact id, so this branch expects
                     // pEntity to hold a contact record.
-                    var oCon = ActFwk.Contacts.GetContactsByID(new SortCriteria[] { }, new Guid[] { pEntity.RecordId })[0];
+                    var oCon = ActFwk.Contacts.GetContactsByID(new SortCriteria[] { }, new Guid[] { pEntity.Id })[0];
                     var oRegarding = GetStringResource(3228) + pNotice.Name + GetStringResource(3236);
                     var oHistEmail = ActFwk.Histories.CreateHistory(oCon, Guid.Empty, oHistType, false, DateTime.Now, DateTime.Now, oRegarding, Strings.AUTOR_SEND_EMAIL_NOTICATION_COMPLETE);
                     // The history is saved before the attachment is set and then saved again, so
@@ -83,11 +83,9 @@ namespace Norbetec.Db
                     oHistEmail.Update();
                     if (pAttachFile)
                     {
-                        // The attachment is read from a fixed file name in the temp folder, not
-                        // from pFileName, so the sender must have written that file there before
-                        // this is called.
-                        var oFilePath = Path.Combine(Path.GetTempPath(), GetStringResource(3330));
-                        oHistEmail.Attachment = ActFwk.SupplementalFileManager.CreateAttachment(AttachmentMate.FileFromLocalFilesystem, oFilePath, GetStringResource(3330), false);
+                        // The attachment is the file the sender names.
+                        var oFilePath = pFileName;
+                        oHistEmail.Attachment = ActFwk.SupplementalFileManager.CreateAttachment(AttachmentMate.FileFromLocalFilesystem, oFilePath, (string)GetStringResource(3330), false);
                         oHistEmail.Update();
                     }
                 }
@@ -96,7 +94,7 @@ namespace Norbetec.Db
                     // Unlike the SDK branch this match is case sensitive; when nothing matches
                     // oHistType is null and the exception goes to the catch below.
                     var oHistType = mKhArat5iC.GetHistoryTypes().FirstOrDefault(x => x.Description == pNotice.HistoryType);
-                    var oHist = new History() { Contacts = new List<ContactLink>() { new ContactLink() { ID = pEntity.RecordId } }, HistoryTypeID = oHistType.ID };
+                    var oHist = new History() { Contacts = new List<ContactLink>() { new ContactLink() { ID = pEntity.Id } }, HistoryTypeID = oHistType.ID };
                     oHist.StartTime = DateTimeOffset.Now;
                     oHist.EndTime = DateTimeOffset.Now;
                     oHist.Regarding = GetStringResource(3228) + pNotice.Name + GetStringResource(3236);
@@ -106,8 +104,8 @@ namespace Norbetec.Db
                     var oSavedHist = mKhArat5iC.Save(oHist, GetTextHistoryFormat());
                     if (pAttachFile)
                     {
-                        var oFilePath = Path.Combine(Path.GetTempPath(), GetStringResource(3330));
-                        mKhArat5iC.CreateAttachmentForHistory(oSavedHist.ID, File.ReadAllBytes(oFilePath), GetStringResource(3330));
+                        var oFilePath = pFileName;
+                        mKhArat5iC.CreateAttachmentForHistory(oSavedHist.ID, File.ReadAllBytes(oFilePath), (string)GetStringResource(3330));
                     }
                 }
             }
@@ -115,7 +113,7 @@ namespace Norbetec.Db
             {
                 // Every failure here is only logged; the caller is not told whether the history
                 // was written.
-                LogFile.CreateLogFile().WriteLog(GetStringResource(3368) + Utilities.OutPutInnerException(oEx), LogLevel.ERROR);
+                Logger.Instance.Log(GetStringResource(3368) + oEx.ToString(), LogLevel.ERROR);
             }
         }
 
@@ -162,7 +160,7 @@ namespace Norbetec.Db
                 // user's uncleared activities from that date onward; the time window itself is
                 // applied below in memory.
                 var oTaskList = mKhArat5iC.GetActivitiesScheduledForUserFirstUncleared(oUser.ID, new DateTime(1970, 1, 1));
-                if (pNotice.ActivityTypesToInclude != ActivityTypesToInclude.AllTypes)
+                if (pNotice.ActivityTypesToInclude != ActivityTypesToInclude.AllActivityTypes)
                 {
                     // Filtering is by type description, so the selected type names must match the
                     // descriptions exactly, including case.
@@ -184,7 +182,7 @@ namespace Norbetec.Db
                         else if (pNotice.ActivityTriggerTimeType == ActivityTriggerTimeType.Days)
                         { oTriggerMinutes = oTriggerTime * 60 * 24; }
 
-                        if (pNotice.ActivityTriggerType == ActivityTriggerType.BeforeStartTime)
+                        if (pNotice.ActivityTriggerType == ActivityTriggerType.ActivityAlarm)
                         {
                             if (oTask.IsAlarmed)
                             {
@@ -207,7 +205,7 @@ namespace Norbetec.Db
                                 }
                             }                            
                         }
-                        else if (pNotice.ActivityTriggerType == ActivityTriggerType.AfterStartTime)
+                        else if (pNotice.ActivityTriggerType == ActivityTriggerType.SpecificTime)
                         {
                             // AfterStartTime subtracts the configured offset from the start time,
                             // so the compare time lies before the start by that many minutes.
@@ -260,7 +258,7 @@ namespace Norbetec.Db
 
                 var oActCriteria = new ActivityComparisonFilterCriteria(oFieldScheduledFor, ComparisonFilterCriteria.Operation.EqualTo, oUser.ID);
                 var oTaskList = (ActivityList)null;
-                if (pNotice.ActivityTypesToInclude == ActivityTypesToInclude.AllTypes)
+                if (pNotice.ActivityTypesToInclude == ActivityTypesToInclude.AllActivityTypes)
                 {
                     oTaskList = ActFwk.Activities.GetTaskListItems(null, new IActivityFilterCriteria[] { oActCriteria }, ActFwk.Activities.MIN_SMALL_DATE_TIME, ActFwk.Activities.MAX_SMALL_DATE_TIME, FirstInstanceRestriction.NotCleared, false);
                 }
@@ -304,7 +302,7 @@ namespace Norbetec.Db
                         else if (pNotice.ActivityTriggerTimeType == ActivityTriggerTimeType.Days)
                         { oTriggerMinutes = oTriggerTime * 60 * 24; }
 
-                        if (pNotice.ActivityTriggerType == ActivityTriggerType.BeforeStartTime)
+                        if (pNotice.ActivityTriggerType == ActivityTriggerType.ActivityAlarm)
                         {
                             if (oTask.IsAlarmed)
                             {
@@ -322,7 +320,7 @@ namespace Norbetec.Db
                                 }
                             }                            
                         }
-                        else if (pNotice.ActivityTriggerType == ActivityTriggerType.AfterStartTime)
+                        else if (pNotice.ActivityTriggerType == ActivityTriggerType.SpecificTime)
                         {
                             var oCompareDate = oTask.StartTime - TimeSpan.FromMinutes(oTriggerMinutes);
                             if (DateTime.Now.Date == oCompareDate.Date)
@@ -364,7 +362,7 @@ namespace Norbetec.Db
             // An activity that cannot be loaded gives an empty list rather than an error.
             if (oTask != null)
             {
-                if (pNotice.ActivitySendEmailTo == ActivitySendEmailTo.ActivityContacts)
+                if (pNotice.ActivitySendEmailTo == ActivitySendEmailTo.AllAssociatedContacts)
                 {
                     // Duplicates are possible with Both when the owner is also one of the
                     // activity's contacts.
@@ -373,14 +371,14 @@ namespace Norbetec.Db
                         oIds.Add(oContact.ID);
                     }
                 }
-                else if (pNotice.ActivitySendEmailTo == ActivitySendEmailTo.TaskOwner)
+                else if (pNotice.ActivitySendEmailTo == ActivitySendEmailTo.ScheduledUser)
                 {
                     // The owner id returned is the API user id, whereas the SDK path returns the
                     // user's contact id.
                     var oUser = mKhArat5iC.GetUserByID(oTask.ScheduledForID);
                     oIds.Add(oUser.ID);
                 }
-                else if (pNotice.ActivitySendEmailTo == ActivitySendEmailTo.Both)
+                else if (pNotice.ActivitySendEmailTo == ActivitySendEmailTo.UserAndContacts)
                 {
                     var oUser = mKhArat5iC.GetUserByID(oTask.ScheduledForID);
                     oIds.Add(oUser.ID);
@@ -402,7 +400,7 @@ namespace Norbetec.Db
             }
             catch (Exception ex)
             {
-                LogFile.CreateLogFile().WriteLog(Strings.GET_ACTIVITIES_FAILED_ERROR + Utilities.OutPutInnerException(ex), LogLevel.ERROR);
+                Logger.Instance.Log(Strings.GET_ACTIVITIES_FAILED_ERROR + ex.ToString(), LogLevel.ERROR);
             }
             return null;
         }
@@ -414,21 +412,21 @@ namespace Norbetec.Db
             var oIds = new List<Guid>();
             if (oActivity != null)
             {
-                if (pNotice.ActivitySendEmailTo == ActivitySendEmailTo.ActivityContacts)
+                if (pNotice.ActivitySendEmailTo == ActivitySendEmailTo.AllAssociatedContacts)
                 {
                     foreach (var oContact in oActivity.ActivityContacts)
                     {
                         oIds.Add(oContact.Key);
                     }
                 }
-                else if (pNotice.ActivitySendEmailTo == ActivitySendEmailTo.TaskOwner)
+                else if (pNotice.ActivitySendEmailTo == ActivitySendEmailTo.ScheduledUser)
                 {
                     // The scheduled-for user is looked up among all users; if none matches,
                     // reading its contact throws.
                     var oUser = ActFwk.Users.Users.FirstOrDefault(x => x.ID == oActivity.ScheduledFor.ID);
                     oIds.Add(oUser.Contact.ID);
                 }
-                else if (pNotice.ActivitySendEmailTo == ActivitySendEmailTo.Both)
+                else if (pNotice.ActivitySendEmailTo == ActivitySendEmailTo.UserAndContacts)
                 {
                     var oUser = ActFwk.Users.Users.FirstOrDefault(x => x.ID == oActivity.ScheduledFor.ID);
                     oIds.Add(oUser.Contact.ID);
@@ -469,7 +467,7 @@ namespace Norbetec.Db
         {
             var oFully = GetAllFields(pEntityName);
             var oRecordsPerPage = 0;
-            var pCriteriaList = ManageFiltersToBePulled(pCriteria, oFully);
+            var pCriteriaList = GetFilterCriteria(pCriteria, oFully);
             var oData = new List<EntityBase>();
             // Pages are requested with a growing skip offset (0, 50, 100, ...) that is advanced by
             // RecordsPerPage after each non-empty page; the loop ends only when a page comes back
@@ -507,14 +505,16 @@ namespace Norbetec.Db
             }
 
             var output = new DataTable();
-            // The output holds one column named by the field alias and one row per fetched record,
-            // in fetch order.
-            var oField = GetFieldByDisplayName(pNativeName, pEntityName);
+            // The output holds the record id and one column named by the field alias, one row per
+            // fetched record, in fetch order, as the SDK variant gives them.
+            var oField = GetFieldByDisplayName(pEntityName, pNativeName);
+            output.Columns.Add("ID", typeof(Guid));
             output.Columns.Add(oField.FieldAlias);
             foreach (var item in oData)
             {
                 var row = output.NewRow();
-                row[0] = mKhArat5iC.GetFieldValue(item, oField.Name);
+                row[0] = item.ID;
+                row[1] = mKhArat5iC.GetFieldValue(item, oField.Name);
                 output.Rows.Add(row);
             }
             return output;

@@ -48,20 +48,20 @@ namespace Norbetec.Db
             }
             else
             {
-                List<QueryLineItem> lineItems = new List<QueryLineItem>();
+                List<CriteriaObject> lineItems = new List<CriteriaObject>();
                 foreach (CriteriaObject criteria in withCriteria)
                 {
                     // Maps each criterion one to one, keeping its brackets and AND/OR joiner. The
                     // order of the list therefore sets how the filter groups.
-                    QueryLineItem li = new QueryLineItem()
+                    CriteriaObject li = new CriteriaObject()
                     {
                         AndOr = criteria.AndOr,
                         FieldName = criteria.FieldName,
                         Value = criteria.Value,
-                        LBracket = criteria.LeftBracket,
-                        RBracket = criteria.RightBracket,
+                        LBracket = criteria.LBracket,
+                        RBracket = criteria.RBracket,
                         RecordType = criteria.RecordType,
-                        OperatorObject = criteria.QueryOperator
+                        OperatorObject = criteria.OperatorObject
                     };
                     lineItems.Add(li);
                 }
@@ -110,7 +110,7 @@ namespace Norbetec.Db
         {
             foreach (GenericField f in GetAllFields(entityName))
             {
-                if (f.DisplayName.ToLower() == resultCol.FieldName.ToLower())
+                if (f.FieldDisplayName.ToLower() == resultCol.FieldName.ToLower())
                 {
                     return f;
                 }
@@ -138,23 +138,23 @@ namespace Norbetec.Db
         GenericActivity MapFromAwaiActivity(ActApi.Classes.Activity activity)
         {
             GenericActivity ga = new GenericActivity();
-            ga.ActivityId = activity.Id;
-            ga.AccessorId = activity.AccessorId;
+            ga.Id = activity.Id;
+            ga.AccessorID = activity.AccessorId;
             ga.IsCleared = activity.IsCleared;
             ga.IsAlarmed = activity.IsAlarmed;
             ga.LeadMinutes = activity.LeadMinutes;
             ga.AlarmDue = activity.AlarmDue;
-            ga.ExternalId = activity.ExternalId;
+            ga.ExternalID = activity.ExternalId;
             ga.Location = activity.Location;
             ga.IsTimeless = activity.IsTimeless;
-            ga.PriorityName = activity.ActivityPriorityName;
+            ga.ActivityPriorityName = activity.ActivityPriorityName;
             ga.ActivityTypeId = activity.ActivityTypeId;
             ga.ActivityTypeName = activity.ActivityTypeName;
             ga.Subject = activity.Subject;
-            ga.ScheduledById = activity.ScheduledById;
+            ga.ScheduledByID = activity.ScheduledById;
             ga.ScheduledBy = activity.ScheduledBy;
             ga.ScheduledFor = activity.ScheduledFor;
-            ga.ScheduledForId = activity.ScheduledById;
+            ga.ScheduledForId = activity.ScheduledForId;
             ga.StartTime = activity.StartTime;
             ga.EndTime = activity.EndTime;
             // Contacts is read through the SubLinkedEntityBase view of the activity. When it is
@@ -179,21 +179,21 @@ namespace Norbetec.Db
             // The user list is loaded once per call, so both lookups below reuse it.
             List<CoreAct.Users.User> users = ActFwk.Users.Users.ToList();
             GenericActivity ga = new GenericActivity();
-            ga.ActivityId = activity.ID;
-            ga.AccessorId = activity.AccessorID;
+            ga.Id = activity.ID;
+            ga.AccessorID = activity.AccessorID;
             ga.IsCleared = activity.IsCleared;
             ga.IsAlarmed = activity.IsAlarmed;
             ga.LeadMinutes = activity.LeadMinutes;
             ga.AlarmDue = activity.AlarmDue;
-            ga.ExternalId = activity.ExternalID;
+            ga.ExternalID = activity.ExternalID;
             ga.Location = activity.Location;
             ga.IsTimeless = activity.IsTimeless;
-            ga.PriorityName = activity.PriorityName;
+            ga.ActivityPriorityName = activity.PriorityName;
             ga.ActivityTypeId = activity.ActivityTypeID;
             ga.ActivityTypeName = activity.ActivityTypeName;
             ga.Subject = activity.Regarding;
             CoreAct.Users.User scheduledByUser = users.FirstOrDefault(user => user.UserLogOn == activity.ScheduledBy);
-            ga.ScheduledById = scheduledByUser == null ? Guid.Empty : scheduledByUser.ID;
+            ga.ScheduledByID = scheduledByUser == null ? Guid.Empty : scheduledByUser.ID;
             ga.ScheduledBy = activity.ScheduledBy;
             ga.ScheduledFor = activity.ScheduledFor;
             CoreAct.Users.User scheduledForUser = users.FirstOrDefault(user => user.UserLogOn == activity.ScheduledFor);
@@ -253,7 +253,7 @@ namespace Norbetec.Db
                         {
                             // The user list is fetched again for each item. A user matches by
                             // logon name or by ID, and the first match is used.
-                            User accessorUser = mKhArat5iC.GetUsers().FirstOrDefault(user => user.Username == item.UserLogOn || user.ID == item.Id);
+                            User accessorUser = mKhArat5iC.GetUsers().FirstOrDefault(user => user.Username == item.Name || user.ID == item.Id);
                             if (accessorUser != null)
                             {
                                 accessors.Add(new ActApi.Classes.Accessors.Accessor()
@@ -266,7 +266,7 @@ namespace Norbetec.Db
                         else if (item.LimitedAccessItemType == LimitedAccessItemType.Team)
                         {
                             // A team matches by its Description or by its ID.
-                            ActApi.Classes.Team accessorTeam = mKhArat5iC.GetTeams().FirstOrDefault(team => team.Description == item.TeamName || team.Id == item.Id);
+                            ActApi.Classes.Team accessorTeam = mKhArat5iC.GetTeams().FirstOrDefault(team => team.Description == item.Name || team.Id == item.Id);
                             if (accessorTeam != null)
                             {
                                 accessors.Add(new ActApi.Classes.Accessors.Accessor()
@@ -294,7 +294,7 @@ namespace Norbetec.Db
             {
                 if (li.LimitedAccessItemType == LimitedAccessItemType.User)
                 {
-                    CoreAct.Users.User matchedUser = ActFwk.Users.Users.FirstOrDefault(user => user.UserLogOn == li.UserLogOn || user.ID == li.Id);
+                    CoreAct.Users.User matchedUser = ActFwk.Users.Users.FirstOrDefault(user => user.UserLogOn == li.Name || user.ID == li.Id);
                     if (matchedUser != null)
                     {
                         // The accessor list comes from Contacts, including when it is used for
@@ -308,7 +308,7 @@ namespace Norbetec.Db
                 }
                 else if (li.LimitedAccessItemType == LimitedAccessItemType.Team)
                 {
-                    CoreAct.Teams.Team matchedTeam = ActFwk.Teams.Teams.FirstOrDefault(team => team.Description == li.TeamName || team.ID == li.Id);
+                    CoreAct.Teams.Team matchedTeam = ActFwk.Teams.Teams.FirstOrDefault(team => team.Description == li.Name || team.ID == li.Id);
                     if (matchedTeam != null)
                     {
                         CoreAct.MutableEntities.Accessor accessorFromTeam = ActFwk.Contacts.GetAccessors().FirstOrDefault(ac => ac.ProviderGuid == matchedTeam.ID);
@@ -349,7 +349,7 @@ namespace Norbetec.Db
                     limitedAccessItems.ForEach(item => {
                         if (item.LimitedAccessItemType == LimitedAccessItemType.User)
                         {
-                            User accessorUser = mKhArat5iC.GetUsers().FirstOrDefault(user => user.Username == item.UserLogOn || user.ID == item.Id);
+                            User accessorUser = mKhArat5iC.GetUsers().FirstOrDefault(user => user.Username == item.Name || user.ID == item.Id);
                             if (accessorUser != null)
                             {
                                 accessors.Add(new ActApi.Classes.Accessors.Accessor()
@@ -361,7 +361,7 @@ namespace Norbetec.Db
                         }
                         else if (item.LimitedAccessItemType == LimitedAccessItemType.Team)
                         {
-                            ActApi.Classes.Team accessorTeam = mKhArat5iC.GetTeams().FirstOrDefault(team => team.Description == item.TeamName || team.Id == item.Id);
+                            ActApi.Classes.Team accessorTeam = mKhArat5iC.GetTeams().FirstOrDefault(team => team.Description == item.Name || team.Id == item.Id);
                             if (accessorTeam != null)
                             {
                                 accessors.Add(new ActApi.Classes.Accessors.Accessor()
@@ -387,15 +387,15 @@ namespace Norbetec.Db
             List<Guid> results = new List<Guid>();
             if (ActConnectionType == ActConnectionType.Sdk)
             {
-                List<QueryLineItem> li = new List<QueryLineItem>();
+                List<CriteriaObject> li = new List<CriteriaObject>();
                 CoreAct.MutableEntities.MutableEntityFieldDescriptor field = ActFwk.Opportunities.GetMutableEntityFieldDescriptor("LastModified", true);
                 var descriptors = ActFwk.Opportunities.GetMutableEntityFieldDescriptors();
                 // Uses the SDK's own "X days ago" operator on the LastModified field, addressed by
                 // its display name. With a setting of 7, the value sent is "7".
-                li.Add(new QueryLineItem()
+                li.Add(new CriteriaObject()
                 {
                     FieldName = field.DisplayName,
-                    OperatorObject = new QueryOperator(QueryOperatorEnum.XDaysAgo),
+                    OperatorObject = new QueryOperator(QueryOperatorEnum.DaysBeforeToday),
                     RecordType = RecordType.Opportunity,
                     Value = ((int)cfg.DatabaseReportXDays).ToString()
                 });

@@ -42,7 +42,7 @@ namespace Norbetec.Db
                     return (string)GetActivityScheduledFor(p_activity);
                 case ActivityFieldEnum.ActivityType:
                     return (string)GetActivityTypeName(p_activity);
-                case ActivityFieldEnum.Contact:
+                case ActivityFieldEnum.ScheduledContacts:
                     return FormatContactLinks(p_activity.ContactLink);
                 case ActivityFieldEnum.Regarding:
                     return (string)GetActivitySubject(p_activity);
@@ -252,7 +252,7 @@ namespace Norbetec.Db
                         Name = item.Name,
                         FieldAlias = item.Alias,
                         FieldDisplayName = item.DisplayName,
-                        FieldType = item.ACTFieldType,
+                        FieldType = ParseEnum<GenericFieldType>(item.ACTFieldType.ToString()),
                         IsReadOnly = item.IsReadOnly
                     };
 
@@ -308,7 +308,7 @@ namespace Norbetec.Db
         {
             // Keys are upper case, matching the casing GetEntityFields expects, so lookups must
             // also use upper-case names.
-            DatabaseFields = new Dictionary<string, List<GenericField>>()
+            DatabaseFields = new Dictionary<string, List<GenericField>>(StringComparer.OrdinalIgnoreCase)
             {
                 { "CONTACT", GetEntityFields("CONTACT") },
                 { "COMPANY", GetEntityFields("COMPANY") },
@@ -325,7 +325,7 @@ namespace Norbetec.Db
                     // Dictionary.Add throws on a duplicate key, so a custom table whose
                     // upper-cased name equals a built-in entity or another table's name stops the
                     // load.
-                    DatabaseFields.Add(tb.Name.ToUpper(), GetEntityFields(tb.Name.ToUpper()));
+                    DatabaseFields.Add(tb.TableName.ToUpper(), GetEntityFields(tb.TableName.ToUpper()));
                 }
             }
         }
@@ -359,13 +359,13 @@ namespace Norbetec.Db
         /// <summary>
         /// Login to ACT with provided credentials
         /// </summary>
-        /// <param name="p_folderPath"></param>
-        /// <param name="p_username"></param>
+        /// <param name="p_location"></param>
+        /// <param name="p_database"></param>
+        /// <param name="p_user"></param>
         /// <param name="p_password"></param>
-        /// <param name="p_rememberLogin"></param>
         /// <returns></returns>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public bool Login(string p_folderPath, string p_username, string p_password, string p_rememberLogin, ActConnectionType p_connectionType)
+        public bool Login(string p_location, string p_database, string p_user, string p_password, ActConnectionType p_connectionType)
         {
             // Clearing the flag first means a failed login never leaves an earlier success
             // showing.
@@ -374,15 +374,14 @@ namespace Norbetec.Db
             // to choose the SDK or command-line path.
             ActConnectionType = p_connectionType;// need to set/reset the cnx
             ActConnectionType cnx = ActConnectionType;
+            CurrentDatabase = cnx == ActConnectionType.Sdk ? p_location : p_database;
 
             // Command-line connection
             if (cnx == ActConnectionType.Command)
             {
-                mKhArat5iC = new AWAIFramework(p_folderPath, p_username, p_password, p_rememberLogin, null);
-                TryLogIn(mKhArat5iC);
-                // The flag is set right after TryLogIn; the shown code does not check whether that
-                // call succeeded.
-                IsLoggedIn = true;
+                mKhArat5iC = new AWAIFramework(p_location, p_database, p_user, p_password, null);
+                // The flag follows the result of TryLogIn, so wrong credentials leave it false.
+                IsLoggedIn = TryLogIn(mKhArat5iC);
             }
 
             // Try to login to SDK if
@@ -392,7 +391,7 @@ namespace Norbetec.Db
                 // Log-In
                 try
                 {
-                    LogOn2(ActFwk, p_folderPath, p_password, p_rememberLogin);
+                    LogOn2(ActFwk, p_location, p_user, p_password);
                     IsLoggedIn = true;
                 }
                 catch (LockedDatabaseException)

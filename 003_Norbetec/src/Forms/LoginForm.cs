@@ -61,8 +61,8 @@ namespace Norbetec.Forms
                 // are what the window finally shows.
                 this.Text = ProgramHelper.ProgramName + "" + ProgramHelper.GetVersion();
 
-                if (!Directory.Exists(""))
-                    Directory.CreateDirectory("");
+                if (!Directory.Exists(ConfigurationManagerCsts.CONFIG_FOLDER))
+                    Directory.CreateDirectory(ConfigurationManagerCsts.CONFIG_FOLDER);
 
                 // Assign settings to the UI
                 LoadSettings();
@@ -188,7 +188,8 @@ namespace Norbetec.Forms
                 // Initialize the Act! connection
                 ActManager.Instance.Initialize();
 
-                // Hide the LoginForm UI
+                // Hide the LoginForm UI; the wait form goes with it, so it never covers MainForm
+                WaitFormHelper.Instance.Close();
                 this.Hide();
 
                 // The finally block closes the login form whether MainForm ends normally or
@@ -359,7 +360,7 @@ namespace Norbetec.Forms
 
                 txtWebUrl.Text = this.Config.DatabaseLocation;
             }
-            else if (this.Config.ConnectionType == ConnectionType.Act)
+            else if (this.Config.ConnectionType == ConnectionType.Sdk)
             {
                 rdoLocal.Checked = true;
 

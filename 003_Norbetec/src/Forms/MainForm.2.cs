@@ -55,7 +55,7 @@ namespace Norbetec.Forms
                 // to that type.
                 if (options.IsLegacy)
                 {
-                    options.NoticeType = NoticeType.Standard;
+                    options.NoticeType = NoticeType.EmailNotice;
                 }
 
                 wizard.NoticeOptions = options;

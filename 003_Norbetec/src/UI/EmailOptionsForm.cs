@@ -126,9 +126,9 @@ namespace Norbetec.UI
 
                 // Exactly one comparison is true for a defined EmailType, so this checks one type
                 // radio and raises lbnEmailType_CheckedChanged to show the matching tab.
-                lbnSmtp.Checked = EmailOptions.EmailType == EmailType.Smtp;
-                lbnGmail.Checked = EmailOptions.EmailType == EmailType.GMail;
-                lbnOutlook.Checked = EmailOptions.EmailType == EmailType.Outlook;
+                lbnSmtp.Checked = EmailOptions.EmailType == EmailType.SMTP;
+                lbnGmail.Checked = EmailOptions.EmailType == EmailType.Google;
+                lbnOutlook.Checked = EmailOptions.EmailType == EmailType.Office365;
 
                 var oAuthTokenManager = new TokenManager();
                 // A missing token store gives an empty OAuthTokens instead of null, so oAuthTokens
@@ -165,7 +165,7 @@ namespace Norbetec.UI
                 processor.MailToString = tbTo.Text.Trim();
                 processor.MailPassword = tbPassword.Text.Trim();
                 processor.Port = (int)nudPort.Value;
-                processor.EmailType = EmailType.Smtp;
+                processor.EmailType = EmailType.SMTP;
                 processor.AccessToken = "";
 
                 var p = processor;
@@ -246,15 +246,15 @@ namespace Norbetec.UI
 
             if (lbnSmtp.Checked)
             {
-                EmailOptions.EmailType = EmailType.Smtp;
+                EmailOptions.EmailType = EmailType.SMTP;
             }
             else if (lbnOutlook.Checked)
             {
-                EmailOptions.EmailType = EmailType.Outlook;
+                EmailOptions.EmailType = EmailType.Office365;
             }
             else if (lbnGmail.Checked)
             {
-                EmailOptions.EmailType = EmailType.GMail;
+                EmailOptions.EmailType = EmailType.Google;
             }
 
             // The caller gets DialogResult.Yes, not OK, when the options were saved.

@@ -9,5 +9,6 @@ namespace Norbetec.Config.Enums
         HistoryReport,
         OppReport,
         ActivityReport,
+        Contact,
     }
 }    

@@ -9,5 +9,6 @@ namespace Norbetec.Config.Enums
         Weekly,
         Monthly,
         Annually,
+        Both,          // days of the month and days of the week
     }
 }    

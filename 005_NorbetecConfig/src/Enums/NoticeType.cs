@@ -16,5 +16,6 @@ namespace Norbetec.Config.Enums
         KpiReport,
         AutoLimitedAccess,
 	  	DatabaseReport,
+        FollowUpEmail,
     }
 }    

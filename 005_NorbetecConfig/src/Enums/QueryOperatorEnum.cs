@@ -40,5 +40,12 @@ namespace Norbetec.Config.Enums
         LastMonth,          // Special filters
         NextYear,           // Special filters
         LastYear,           // Special filters
+        ContainedBy,        // value is in a list
+        Advanced,
+        DatesBetween,
+        DaysBeforeToday,    // date after today minus N days
+        DaysAfterToday,     // date on or before today plus N days
+        GreaterThenDate,    // after a date (annual events by day and month)
+        LessThenDate,       // before a date (annual events by day and month)
     }
 }    

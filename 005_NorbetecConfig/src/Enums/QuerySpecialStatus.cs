@@ -9,5 +9,12 @@ namespace Norbetec.Config.Enums
         ClosedWon,
         ClosedLost,
         Inactive,
+        Active,
+        Suspended,
+        Deceased,
+        OfferHasBeenViewed,
+        DocumentUpdatedWhileSigning,
+        IsReadyForSigning,
+        HasBeenExecuted,
     }
 }    

@@ -9,6 +9,7 @@ namespace Norbetec.Config.Enums
         Company,
         Group,
         Opportunity,
-        CustomTable
+        CustomTable,
+        Generic,            // a table given by name
     }
 }    

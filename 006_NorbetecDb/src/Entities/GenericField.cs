@@ -1,7 +1,5 @@
 using System;
 
-using AW.Helper;
-
 namespace Norbetec.Db.Entities
 {
     public class GenericField

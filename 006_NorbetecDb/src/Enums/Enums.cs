@@ -7,7 +7,11 @@ namespace Norbetec.Db.Enums
     public enum ActConnectionType
     {
         ActApi = 0,//[translate Norbetec.Db.Enums.ActConnectionType.ActApi]
-        Sdk = 1//[translate Norbetec.Db.Enums.ActConnectionType.Sdk]
+        Sdk = 1,//[translate Norbetec.Db.Enums.ActConnectionType.Sdk]
+
+        // Other names the callers use for the web API and for the SDK (a local database).
+        Api = ActApi, API = ActApi, Awai = ActApi, WebApi = ActApi, WebService = ActApi, Service = ActApi, Command = ActApi,
+        Local = Sdk, Database = Sdk, Server = Sdk
     }
 
     /// <summary>

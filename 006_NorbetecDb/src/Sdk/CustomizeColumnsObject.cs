@@ -1,6 +1,5 @@
 namespace Norbetec.Db.Sdk
 {
-    using DevExpress.XtraRichEdit.Model;
     using Norbetec.Config.Enums;
     using System;
 

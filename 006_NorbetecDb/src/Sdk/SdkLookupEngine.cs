@@ -61,7 +61,7 @@ namespace Norbetec.Db.Sdk
         public DataSet LookupAllRecords(string tableName, List<CustomizeColumnsObject> customizedColumns)
         {
             var dataSet = new DataSet();
-            using (var adap = new OleDbDataAdapter(CreateGenericQueryString(customizedColumns, new List<QueryLineItem>()
+            using (var adap = new OleDbDataAdapter(CreateGenericQueryString(customizedColumns, new List<CriteriaObject>()
             {
             }, tableName), Connection))
             {
@@ -72,7 +72,7 @@ namespace Norbetec.Db.Sdk
             }
         }
 
-        public DataSet LookupRecordsWithFilter(string tableName, List<QueryLineItem> queryLines,
+        public DataSet LookupRecordsWithFilter(string tableName, List<CriteriaObject> queryLines,
             List<CustomizeColumnsObject> customizedColumns)
         {
             var dataSet = new DataSet();
@@ -90,10 +90,10 @@ namespace Norbetec.Db.Sdk
         {
             var dataSet = new DataSet();
             List<CustomizeColumnsObject> customizedColumns1 = customizedColumns;
-            var queryLineItems = new List<QueryLineItem>(){new QueryLineItem()
+            var queryLineItems = new List<CriteriaObject>(){new CriteriaObject()
             {
                 FieldName =  childField,
-                OperatorObject = new QueryOperator(QueryOperatorEnum.Equals),
+                OperatorObject = new QueryOperator(QueryOperatorEnum.EqualTo),
                 Value = parentFieldValue
     } };
             using (var adap = new OleDbDataAdapter(CreateGenericQueryString(customizedColumns1, queryLineItems, tableName), Connection))
@@ -405,7 +405,7 @@ namespace Norbetec.Db.Sdk
             return ActManager.Instance.GetFieldByDisplayName(targetTableName, cloumn.FieldName);
         }
 
-        private GenericField GetActField(QueryLineItem queryLine, string tableName)
+        private GenericField GetActField(CriteriaObject queryLine, string tableName)
         {
             try
             {
@@ -434,7 +434,7 @@ namespace Norbetec.Db.Sdk
         }
 
         private string CreateGenericQueryString(List<CustomizeColumnsObject> customizedColumns,
-            List<QueryLineItem> queryLines, string tableName)
+            List<CriteriaObject> queryLines, string tableName)
         {
             string strQuery = "";
             string conditionPart = "";
@@ -489,12 +489,12 @@ namespace Norbetec.Db.Sdk
                                 searchDate = DateTime.Now - TimeSpan.FromDays(1);
                                 filtered = true;
                             }
-                            else if (queryLine.OperatorObject.Operator == QueryOperatorEnum.GreaterThen ||
-                                queryLine.OperatorObject.Operator == QueryOperatorEnum.GreaterThenOrEqualTo ||
-                                queryLine.OperatorObject.Operator == QueryOperatorEnum.LessThenOrEqualTo ||
-                                queryLine.OperatorObject.Operator == QueryOperatorEnum.LessThen ||
-                                queryLine.OperatorObject.Operator == QueryOperatorEnum.NotEquals ||
-                                queryLine.OperatorObject.Operator == QueryOperatorEnum.Equals ||
+                            else if (queryLine.OperatorObject.Operator == QueryOperatorEnum.GreaterThan ||
+                                queryLine.OperatorObject.Operator == QueryOperatorEnum.GreaterThanOrEqualTo ||
+                                queryLine.OperatorObject.Operator == QueryOperatorEnum.LessThanOrEqualTo ||
+                                queryLine.OperatorObject.Operator == QueryOperatorEnum.LessThan ||
+                                queryLine.OperatorObject.Operator == QueryOperatorEnum.NotEqualTo ||
+                                queryLine.OperatorObject.Operator == QueryOperatorEnum.EqualTo ||
                                 queryLine.OperatorObject.Operator == QueryOperatorEnum.GreaterThenDate ||
                                 queryLine.OperatorObject.Operator == QueryOperatorEnum.LessThenDate)
                             {
@@ -529,7 +529,7 @@ namespace Norbetec.Db.Sdk
 
                         switch (queryLine.OperatorObject.Operator)
                         {
-                            case QueryOperatorEnum.Equals:
+                            case QueryOperatorEnum.EqualTo:
                                 if (filtered)
                                 {
                                     if ((genericField.FieldType == GenericFieldType.DateTime)
@@ -578,7 +578,7 @@ namespace Norbetec.Db.Sdk
 
                                 break;
 
-                            case QueryOperatorEnum.NotEquals:
+                            case QueryOperatorEnum.NotEqualTo:
                                 if (filtered)
                                 {
                                     conditionPart = conditionPart + "(NOT (DATEPART(year, [" + displayName + "]) = " +
@@ -609,7 +609,7 @@ namespace Norbetec.Db.Sdk
                                 conditionPart = conditionPart + "[" + displayName + "] LIKE '%" + searchDateStr + "%'";
                                 break;
 
-                            case QueryOperatorEnum.DoesNotContains:
+                            case QueryOperatorEnum.DoesNotContain:
                                 conditionPart = conditionPart + "([" + displayName + "] IS NULL OR [" + displayName +
                                                 "] NOT LIKE '%" + searchDateStr + "%')";
                                 break;
@@ -622,7 +622,7 @@ namespace Norbetec.Db.Sdk
                                 conditionPart = conditionPart + "[" + displayName + "] LIKE '%" + searchDateStr + "'";
                                 break;
 
-                            case QueryOperatorEnum.IsEmpty:
+                            case QueryOperatorEnum.DoesNotContainData:
                                 if (genericField.FieldType == GenericFieldType.Currency ||
                                     genericField.FieldType == GenericFieldType.Number ||
                                     genericField.FieldType == GenericFieldType.Decimal)
@@ -635,19 +635,19 @@ namespace Norbetec.Db.Sdk
                                 }
                                 break;
 
-                            case QueryOperatorEnum.IsNotEmpty:
+                            case QueryOperatorEnum.ContainsData:
                                 conditionPart = conditionPart + "([" + displayName + "] IS NOT NULL AND LEN([" + displayName + "]) > 0)";
                                 break;
 
-                            case QueryOperatorEnum.IsInDay:
+                            case QueryOperatorEnum.DayEquals:
                                 conditionPart = conditionPart + "(DATEPART(day, [" + displayName + "]) = " + ToSqlInteger(searchDateStr) + ")";
                                 break;
 
-                            case QueryOperatorEnum.IsInMonth:
+                            case QueryOperatorEnum.MonthEquals:
                                 conditionPart = conditionPart + "(DATEPART(month, [" + displayName + "]) = " + ToSqlInteger(searchDateStr) + ")";
                                 break;
 
-                            case QueryOperatorEnum.IsInThisMonth:
+                            case QueryOperatorEnum.CurrentMonth:
                                 if (genericField.FieldType == GenericFieldType.AnnualEvent)
                                 {
                                     conditionPart = conditionPart + "(DATEPART(month, [" + displayName + "]) = " +
@@ -661,31 +661,31 @@ namespace Norbetec.Db.Sdk
                                 }
                                 break;
 
-                            case QueryOperatorEnum.IsInPastMonth:
+                            case QueryOperatorEnum.LastMonth:
                                 conditionPart = conditionPart + "(DATEPART(month, [" + displayName + "]) = " +
                                                 DateTime.Now.AddMonths(-1).Month + ")";
                                 break;
 
-                            case QueryOperatorEnum.IsInNextMonth:
+                            case QueryOperatorEnum.NextMonth:
                                 conditionPart = conditionPart + "(DATEPART(month, [" + displayName + "]) = " +
                                                 DateTime.Now.AddMonths(1).Month + ")";
                                 break;
 
-                            case QueryOperatorEnum.IsInYear:
+                            case QueryOperatorEnum.YearEquals:
                                 conditionPart = conditionPart + "(DATEPART(year, [" + displayName + "]) = " + ToSqlInteger(searchDateStr) + ")";
                                 break;
 
-                            case QueryOperatorEnum.IsInThisYear:
+                            case QueryOperatorEnum.CurrentYear:
                                 conditionPart = conditionPart + "(DATEPART(year, [" + displayName + "]) = " +
                                                 DateTime.Now.Year + ")";
                                 break;
 
-                            case QueryOperatorEnum.IsInPastYear:
+                            case QueryOperatorEnum.LastYear:
                                 conditionPart = conditionPart + "(DATEPART(year, [" + displayName + "]) = " +
                                                 DateTime.Now.AddYears(-1).Year + ")";
                                 break;
 
-                            case QueryOperatorEnum.IsInNextYear:
+                            case QueryOperatorEnum.NextYear:
                                 conditionPart = conditionPart + "(DATEPART(year, [" + displayName + "]) = " +
                                                 DateTime.Now.AddYears(1).Year + ")";
                                 break;
@@ -716,23 +716,23 @@ namespace Norbetec.Db.Sdk
                                 }
                                 break;
 
-                            case QueryOperatorEnum.GreaterThen:
+                            case QueryOperatorEnum.GreaterThan:
                                 conditionPart = conditionPart + "[" + displayName + "] > '" + searchDateStr + "'";
                                 break;
 
-                            case QueryOperatorEnum.GreaterThenOrEqualTo:
+                            case QueryOperatorEnum.GreaterThanOrEqualTo:
                                 conditionPart = conditionPart + "[" + displayName + "] >= '" + searchDateStr + "'";
                                 break;
 
-                            case QueryOperatorEnum.LessThenOrEqualTo:
+                            case QueryOperatorEnum.LessThanOrEqualTo:
                                 conditionPart = conditionPart + "[" + displayName + "] <= '" + searchDateStr + "'";
                                 break;
 
-                            case QueryOperatorEnum.LessThen:
+                            case QueryOperatorEnum.LessThan:
                                 conditionPart = conditionPart + "[" + displayName + "] < '" + searchDateStr + "'";
                                 break;
 
-                            case QueryOperatorEnum.SetInDayStart:
+                            case QueryOperatorEnum.DaysAfterToday:
                                 try
                                 {
                                     var days = int.Parse(queryLine.Value);
@@ -747,7 +747,7 @@ namespace Norbetec.Db.Sdk
 
                                 break;
 
-                            case QueryOperatorEnum.SetInDayEnd:
+                            case QueryOperatorEnum.WithinLast:
                                 try
                                 {
                                     if (genericField.FieldType == GenericFieldType.AnnualEvent)
@@ -771,7 +771,7 @@ namespace Norbetec.Db.Sdk
 
                                 break;
 
-                            case QueryOperatorEnum.SetInDayStartAndDontTraceToday:
+                            case QueryOperatorEnum.WithinNext:
                                 try
                                 {
                                     if (genericField.FieldType == GenericFieldType.AnnualEvent)
@@ -793,7 +793,7 @@ namespace Norbetec.Db.Sdk
                                 }
 
                                 break;
-                            case QueryOperatorEnum.SetPastXDays:
+                            case QueryOperatorEnum.DaysBeforeToday:
                                 var days1 = int.Parse(searchDateStr);
                                 var before = (DateTime.Now - TimeSpan.FromDays(days1));
                                 conditionPart = conditionPart + "[" + displayName + "] >= '" +

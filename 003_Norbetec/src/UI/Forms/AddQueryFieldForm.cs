@@ -284,7 +284,7 @@ namespace Norbetec.UI.Forms
                 cbValue.Properties.TextEditStyle = TextEditStyles.Standard;
                 cbValue.Properties.Items.Add(QuerySpecialValues.Today);
                 cbValue.Properties.Items.Add(QuerySpecialValues.Tomorrow);
-                cbValue.Properties.Items.Add(QuerySpecialValues.Yestarday);
+                cbValue.Properties.Items.Add(QuerySpecialValues.Yesterday);
             }
             else if (field.FieldType == GenericFieldType.Status)
             {

@@ -22,6 +22,7 @@ using EVLEVAN.OAuth.Enums;
 using Microsoft.Win32;
 using System;
 using System.Collections;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Data;
 using System.Diagnostics;
@@ -67,7 +68,7 @@ namespace Norbetec.Service
         private bool _activityQueueInProgress = false;
         private bool _fieldChangeTimerInProgress = false;
         private bool _manualQueueProgress = false;
-        private Queue<EmailQueueItem> qEmails;
+        private ConcurrentQueue<EmailQueueItem> qEmails;
 
         /// <summary>
         /// Last-seen field values per field-change notice, compared against each new scan. The
@@ -124,7 +125,7 @@ namespace Norbetec.Service
 
             timer = new Timer();
             _queueTimer = new Timer();
-            qEmails = new Queue<EmailQueueItem>();
+            qEmails = new ConcurrentQueue<EmailQueueItem>();
             _emailTimer = new Timer();
             _fieldChangeTimer = new Timer();
             _fieldChangeList = new Dictionary<string, DataTable>();
@@ -225,21 +226,21 @@ namespace Norbetec.Service
         {
             switch (notice.NoticeType)
             {
-                case Config.Enums.NoticeType.Email:
-                case Config.Enums.NoticeType.R4AReport:
+                case Config.Enums.NoticeType.EmailNotice:
+                case Config.Enums.NoticeType.Reporting4ActNotice:
                 case Config.Enums.NoticeType.FollowUpEmail:
                     ProcessEmailNotice(notice);
                     break;
-                case Config.Enums.NoticeType.EmailReport:
+                case Config.Enums.NoticeType.EmailReportNotice:
                 case Config.Enums.NoticeType.ChartReport:
-                case Config.Enums.NoticeType.KPIReport:
+                case Config.Enums.NoticeType.KpiReport:
                 case Config.Enums.NoticeType.DatabaseReport:
                     ProcessEmailReport(notice);
                     break;
-                case Config.Enums.NoticeType.RemoteDatabaseNotice:
+                case Config.Enums.NoticeType.RDBNotice:
                     ProcessRdbNotice(notice);
                     break;
-                case Config.Enums.NoticeType.LimitedAccess:
+                case Config.Enums.NoticeType.AutoLimitedAccess:
                     ProcessLimitedAccess(notice);
                     break;
                 default:
@@ -255,7 +256,7 @@ namespace Norbetec.Service
                     return Norbetec.Db.Helpers.TableName.CONTACT;
                 case Config.Enums.RecordType.Opportunity:
                     return Norbetec.Db.Helpers.TableName.OPPORTUNITY;
-                case Config.Enums.RecordType.CustomEntity:
+                case Config.Enums.RecordType.CustomTable:
                     return notice.TableName;
                 default:
                     return "";
@@ -292,10 +293,9 @@ namespace Norbetec.Service
                 while (true)
                 {
                     EmailQueueItem item = null;
-                    if (qEmails.Count == 0)
+                    if (!qEmails.TryDequeue(out item))
                         break;
 
-                    item = qEmails.Dequeue();
                     NoticeOptions notice = item.notice;
                     GenericActivity activity = null;
                     GenericEntity contact = null;
@@ -423,11 +423,11 @@ namespace Norbetec.Service
                     {
                         if (!notice.NoticeEnabled)
                             continue;
-                        if (notice.NoticeType != Config.Enums.NoticeType.TimerNotice)
+                        if (notice.NoticeType != Config.Enums.NoticeType.ActivityNotice)
                             continue;
 
 
-                        if (notice.NoticeType == Config.Enums.NoticeType.TimerNotice)
+                        if (notice.NoticeType == Config.Enums.NoticeType.ActivityNotice)
                         {
                             // Timer notices are driven by activities: each activity id returned
                             // for the notice yields one queued email per contact on that activity.
@@ -442,12 +442,6 @@ namespace Norbetec.Service
                     catch (Exception ex)
                     {
                         Logger.Instance.Log("Error loading notice - " + notice.Name + " - " + ex.ToString(), LogLevel.Error);
-                    }
-                    finally
-                    {
-                        // This finally runs after every notice, so the flag is already false while
-                        // the outer loop is still going through later notices.
-                        _activityQueueInProgress = false;
                     }
                 }
             }
@@ -623,16 +617,15 @@ namespace Norbetec.Service
                     {
                         if (!notice.NoticeEnabled)
                             continue;
-                        if (notice.NoticeType == Config.Enums.NoticeType.Email || notice.NoticeType == Config.Enums.NoticeType.FollowUpEmail)
+                        if (notice.NoticeType == Config.Enums.NoticeType.EmailNotice || notice.NoticeType == Config.Enums.NoticeType.FollowUpEmail)
                         {
-                            if (notice.TriggerType.ToLower() == "field change")
+                            if (notice.TriggerType?.ToLower() == "field change")
                             {
                                 if (notice.RecordType == RecordType.Contact || notice.RecordType == RecordType.Opportunity)
                                 {
-                                    // The data set is always read from the contact table, even for
-                                    // opportunity notices, and the record ids from it are used
-                                    // below.
-                                    DataTable dt = _act.GetNativeEntityDataSet(RecordType.Contact, Norbetec.Db.Helpers.TableName.CONTACT, notice.QueryList, notice.FieldChangeName);
+                                    // The data set is read from the notice's own table, and the
+                                    // record ids from it are used below.
+                                    DataTable dt = _act.GetNativeEntityDataSet(notice.RecordType, GetTableNameFromNoticeType(notice), notice.QueryList, notice.FieldChangeName);
                                     if (dt != null)
                                     {
                                         // The snapshot key is the notice name, the record type
@@ -785,9 +778,9 @@ namespace Norbetec.Service
                                         }
                                     }
                                 }
-                                else if (notice.RecordType == RecordType.CustomEntity)
+                                else if (notice.RecordType == RecordType.CustomTable)
                                 {
-                                    DataTable dt = _act.GetNativeEntityDataSet(RecordType.CustomEntity, notice.TableName, notice.QueryList, notice.FieldChangeName);
+                                    DataTable dt = _act.GetNativeEntityDataSet(RecordType.CustomTable, notice.TableName, notice.QueryList, notice.FieldChangeName);
                                     if (dt != null)
                                     {
                                         // Custom-entity snapshots are keyed by notice name + table
@@ -995,21 +988,21 @@ namespace Norbetec.Service
                     ListCount = lstEN.Count;
                 CreateAndSendHTMLReport(notice, lstEN, ListCount, Config.Enums.RecordType.Opportunity);
             }
-            else if (notice.RecordType == RecordType.CustomEntity)
+            else if (notice.RecordType == RecordType.CustomTable)
             {
                 if (notice.DoesNotNeedDateField)
                 {
-                    lstEN = _act.GetRenewalRecords(Config.Enums.RecordType.CustomEntity, notice.TableName, 0, "", notice.QueryList, false);
+                    lstEN = _act.GetRenewalRecords(Config.Enums.RecordType.CustomTable, notice.TableName, 0, "", notice.QueryList, false);
                 }
                 else
                 {
-                    lstEN = _act.GetRenewalRecords(Config.Enums.RecordType.CustomEntity, notice.TableName, 0, notice.RenewalField, notice.QueryList, false);
+                    lstEN = _act.GetRenewalRecords(Config.Enums.RecordType.CustomTable, notice.TableName, 0, notice.RenewalField, notice.QueryList, false);
                 }
 
                 int ListCount = 0;
                 if (lstEN != null)
                     ListCount = lstEN.Count;
-                CreateAndSendHTMLReport(notice, lstEN, ListCount, Config.Enums.RecordType.CustomEntity);
+                CreateAndSendHTMLReport(notice, lstEN, ListCount, Config.Enums.RecordType.CustomTable);
             }
         }
 
@@ -1020,16 +1013,16 @@ namespace Norbetec.Service
                 // Contact database reports do nothing.
                 case DatabaseReportType.Contact:
                     break;
-                case DatabaseReportType.Opportunity:
+                case DatabaseReportType.OppReport:
                     ProcessDatabaseOppReport(notice);
                     break;
                 case DatabaseReportType.UserLogin:
                     ProcessUserLoginReport(notice);
                     break;
-                case DatabaseReportType.History:
+                case DatabaseReportType.HistoryReport:
                     ProcessHistoryReport(notice);
                     break;
-                case DatabaseReportType.Activity:
+                case DatabaseReportType.ActivityReport:
                     ProcessActivityReport(notice);
                     break;
                 default:
@@ -1058,7 +1051,7 @@ namespace Norbetec.Service
         private void ProcessDatabaseOppReport(NoticeOptions notice)
         {
             List<Guid> opps = _act.GetOppsIdsForDbReport(notice);
-            CreateAndSendHTMLReport(notice, opps, opps.Count, Config.Enums.RecordType.Opportunity);
+            CreateAndSendHTMLReport(notice, opps, opps?.Count ?? 0, Config.Enums.RecordType.Opportunity);
         }
 
         private bool RefreshTokens()
@@ -1066,7 +1059,7 @@ namespace Norbetec.Service
             // Only OAuth mail types need a token refresh. SMTP, or a token that is not yet past
             // ExpiryTime, returns true at once. A false return makes every sending caller skip its
             // email.
-            if (config.EmailOptions.EmailType != EmailType.Smtp && DateTimeOffset.Now > _tokens.ExpiryTime)
+            if (config.EmailOptions.EmailType != EmailType.SMTP && DateTimeOffset.Now > _tokens.ExpiryTime)
             {
                 OAuthTokens t = RefreshTokens(config.EmailOptions.EmailType, _tokens.RefreshToken);
                 if (t == null)
@@ -1126,7 +1119,7 @@ namespace Norbetec.Service
             sHTML += "<strong>Report Frequency: </strong> " + notice.Frequency.ToString() + "<br/>";
             sHTML += "<strong>Date: </strong> " + DateTime.Now.ToShortDateString() + "<br/>";
             sHTML += "<strong>Total Records: </strong>" +
-                     activities.Count + "<br/><br/>";
+                     (activities?.Count ?? 0) + "<br/><br/>";
             sHTML += "<table>";
             sHTML += "<tr class=\"header\">";
             sHTML += "<td>Start</td>";
@@ -1190,13 +1183,12 @@ namespace Norbetec.Service
                 mmh.ConvertHtmlToCsv(sHTML, attachmentPath);
             }
             // When the report is not wanted in the body, the body becomes just the notice name.
-            // The CSV path is still passed to the send call even if no CSV was written this time.
             if (!notice.ReportAsBody)
             {
                 sHTML = notice.Name;
             }
 
-            SendHTMLEmail(lstEmail, notice.Subject, sHTML, attachmentPath);
+            SendHTMLEmail(lstEmail, notice.Subject, sHTML, notice.ReportAsAttachment ? attachmentPath : "");
         }
 
         private void CreateAndSendHistoryReport(NoticeOptions notice, List<GenericHistory> histories)
@@ -1216,7 +1208,7 @@ namespace Norbetec.Service
             sHTML += "<strong>Report Frequency: </strong> " + notice.Frequency.ToString() + "<br/>";
             sHTML += "<strong>Date: </strong> " + DateTime.Now.ToShortDateString() + "<br/>";
             sHTML += "<strong>Total Records: </strong>" +
-                     histories.Count + "<br/><br/>";
+                     (histories?.Count ?? 0) + "<br/><br/>";
             sHTML += "<table>";
             sHTML += "<tr class=\"header\">";
             sHTML += "<td>Date</td>";
@@ -1279,7 +1271,7 @@ namespace Norbetec.Service
                 sHTML = notice.Name;
             }
 
-            SendHTMLEmail(lstEmail, notice.Subject, sHTML, attachmentPath);
+            SendHTMLEmail(lstEmail, notice.Subject, sHTML, notice.ReportAsAttachment ? attachmentPath : "");
         }
 
         private void CreateAndSendUserReport(NoticeOptions notice, List<GenericUserTeam> users)
@@ -1299,7 +1291,7 @@ namespace Norbetec.Service
             sHTML += "<strong>Report Frequency: </strong> " + notice.Frequency.ToString() + "<br/>";
             sHTML += "<strong>Date: </strong> " + DateTime.Now.ToShortDateString() + "<br/>";
             sHTML += "<strong>Total Records: </strong>" +
-                     users.Count + "<br/><br/>";
+                     (users?.Count ?? 0) + "<br/><br/>";
             sHTML += "<table>";
             sHTML += "<tr class=\"header\">";
             sHTML += "<td>Id</td>";
@@ -1357,7 +1349,7 @@ namespace Norbetec.Service
                 sHTML = notice.Name;
             }
 
-            SendHTMLEmail(lstEmail, notice.Subject, sHTML, attachmentPath);
+            SendHTMLEmail(lstEmail, notice.Subject, sHTML, notice.ReportAsAttachment ? attachmentPath : "");
         }
 
         private void CreateAndSendHTMLReport(NoticeOptions notice, List<Guid> lstEN, int ListCount, Config.Enums.RecordType type)
@@ -1402,7 +1394,7 @@ namespace Norbetec.Service
                         argumentField = fields.FirstOrDefault(x => x.FieldDisplayName.ToLower() == notice.ChartReportSettings.ArgumentDataMember.ToLower());
                         valueField = fields.FirstOrDefault(x => x.FieldDisplayName.ToLower() == notice.ChartReportSettings.ValueField.ToLower());
                     }
-                    else if (type == Config.Enums.RecordType.CustomEntity)
+                    else if (type == Config.Enums.RecordType.CustomTable)
                     {
                         List<GenericField> fields = _act.GetAllFields(notice.TableName);
 
@@ -1424,7 +1416,7 @@ namespace Norbetec.Service
                         {
                             entity = _act.GetOpportunityById(id, new List<string> { argumentField.FieldDisplayName, valueField.FieldDisplayName });
                         }
-                        else if (type == Config.Enums.RecordType.CustomEntity)
+                        else if (type == Config.Enums.RecordType.CustomTable)
                         {
                             entity = _act.GetCustomEntityById(notice.TableName, id, new List<string> { argumentField.FieldDisplayName, valueField.FieldDisplayName });
                         }
@@ -1441,7 +1433,7 @@ namespace Norbetec.Service
 
                         // The stored view type is cast straight to the DevExpress ViewType. The
                         // config values must equal the library's enum values.
-                        Series series = new Series(notice.TableName, (ViewType)notice.ChartReportSettings.ViewType);
+                        Series series = new Series(notice.TableName, (DevExpress.XtraCharts.ViewType)notice.ChartReportSettings.ViewType);
                         series.DataSource = dt;
                         series.ToolTipSeriesPattern = "{S}";
                         series.Label.TextPattern = "{A} - {V}";
@@ -1544,13 +1536,13 @@ namespace Norbetec.Service
                         if (!RefreshTokens())
                             return;
 
-                        _mail.SendMail(toList, ccList, bccList, notice.Subject, attachmentPath, bodyPath);
+                        _mail.SendMail(toList, ccList, bccList, notice.Subject, notice.ReportAsAttachment ? attachmentPath : "", notice.ReportAsBody ? bodyPath : "");
                     }
                 }
             }
             #endregion
             #region KpiReportType
-            else if (notice.NoticeType == Config.Enums.NoticeType.KPIReport)
+            else if (notice.NoticeType == Config.Enums.NoticeType.KpiReport)
             {
                 ProcessKpiReport(notice, lstEN, type);
             }
@@ -1730,7 +1722,7 @@ namespace Norbetec.Service
                         }
                     }
                 }
-                else if (type == Config.Enums.RecordType.CustomEntity && lstEN != null)
+                else if (type == Config.Enums.RecordType.CustomTable && lstEN != null)
                 {
                     bool blnAlternateRow1 = true;
                     List<string> lstFieldDisplayNames = notice.ReportColumns.Where(x => x.StartsWith("CustomTable")).Select(s => s.Substring("CustomTable:".Length)).ToList();
@@ -1865,7 +1857,7 @@ namespace Norbetec.Service
                     sHTML = notice.Name;
                 }
 
-                SendHTMLEmail(lstEmail, notice.Subject, sHTML, attachmentPath);
+                SendHTMLEmail(lstEmail, notice.Subject, sHTML, notice.ReportAsAttachment ? attachmentPath : "");
             }
             #endregion
         }
@@ -1908,7 +1900,7 @@ namespace Norbetec.Service
                 using (PivotGridControl pivotGridControl = new PivotGridControl())
                 {
                     dt.Columns.Add(notice.KpiReportSettings.KpiFieldName);
-                    if (notice.KpiReportSettings.KpiType == KpiType.Segmented)
+                    if (notice.KpiReportSettings.KpiType == KpiType.Complex)
                     {
                         dt.Columns.Add(notice.KpiReportSettings.ColumnFieldName);
                     }
@@ -1928,19 +1920,19 @@ namespace Norbetec.Service
                     List<GenericField> fields = null;
                     if (type == Config.Enums.RecordType.Contact)
                     {
-                        fields = _act.DatabaseFields[Norbetec.Db.Helpers.TableName.CONTACT];
+                        fields = _act.GetAllFields(Norbetec.Db.Helpers.TableName.CONTACT);
                     }
                     else if (type == Config.Enums.RecordType.Opportunity)
                     {
-                        fields = _act.DatabaseFields[Norbetec.Db.Helpers.TableName.OPPORTUNITY];
+                        fields = _act.GetAllFields(Norbetec.Db.Helpers.TableName.OPPORTUNITY);
                     }
-                    else if (type == Config.Enums.RecordType.CustomEntity)
+                    else if (type == Config.Enums.RecordType.CustomTable)
                     {
-                        fields = _act.DatabaseFields[notice.TableName];
+                        fields = _act.GetAllFields(notice.TableName);
                     }
                     kpiField = fields.FirstOrDefault(x => x.FieldDisplayName.ToLower() == notice.KpiReportSettings.KpiFieldName?.ToLower());
                     valueField = fields.FirstOrDefault(x => x.FieldDisplayName.ToLower() == notice.KpiReportSettings.SummaryFieldName?.ToLower());
-                    if (notice.KpiReportSettings.KpiType == KpiType.Segmented)
+                    if (notice.KpiReportSettings.KpiType == KpiType.Complex)
                     {
                         columnField = fields.FirstOrDefault(x => x.FieldDisplayName.ToLower() == notice.KpiReportSettings.ColumnFieldName?.ToLower());
                     }
@@ -1958,12 +1950,12 @@ namespace Norbetec.Service
                         {
                             contact = _act.GetOpportunityById(id, new List<string> { kpiField.FieldDisplayName, columnField?.FieldDisplayName, valueField.FieldDisplayName });
                         }
-                        else if (type == Config.Enums.RecordType.CustomEntity)
+                        else if (type == Config.Enums.RecordType.CustomTable)
                         {
                             contact = _act.GetCustomEntityById(notice.TableName, id, new List<string> { kpiField.FieldDisplayName, columnField?.FieldDisplayName, valueField.FieldDisplayName });
                         }
                         dr[notice.KpiReportSettings.KpiFieldName] = contact.GetValueByFieldDisplayName(kpiField.FieldDisplayName);
-                        if (notice.KpiReportSettings.KpiType == KpiType.Segmented)
+                        if (notice.KpiReportSettings.KpiType == KpiType.Complex)
                         {
                             dr[notice.KpiReportSettings.ColumnFieldName] = contact.GetValueByFieldDisplayName(columnField.FieldDisplayName);
                         }
@@ -1986,7 +1978,7 @@ namespace Norbetec.Service
                     pivotGridControl.OptionsView.ShowDataHeaders = false;
                     pivotGridControl.OptionsView.ShowColumnHeaders = false;
 
-                    if (notice.KpiReportSettings.KpiType == KpiType.Segmented)
+                    if (notice.KpiReportSettings.KpiType == KpiType.Complex)
                     {
                         pivotGridControl.Fields[notice.KpiReportSettings.ColumnFieldName].Visible = true;
                     }
@@ -2012,11 +2004,11 @@ namespace Norbetec.Service
                     kpiValueField.FieldName = notice.KpiReportSettings.SummaryFieldName;
                     // The config SummaryFunction is matched by integer value. A value other than
                     // these four leaves the pivot's default summary type.
-                    if ((int)notice.KpiReportSettings.SummaryFunction == (int)SummaryFunction.Minimum)
+                    if ((int)notice.KpiReportSettings.SummaryFunction == (int)SummaryFunction.Min)
                     {
                         kpiValueField.SummaryType = PivotSummaryType.Min;
                     }
-                    else if ((int)notice.KpiReportSettings.SummaryFunction == (int)SummaryFunction.Maximum)
+                    else if ((int)notice.KpiReportSettings.SummaryFunction == (int)SummaryFunction.Max)
                     {
                         kpiValueField.SummaryType = PivotSummaryType.Max;
                     }
@@ -2106,7 +2098,7 @@ namespace Norbetec.Service
                     if (!RefreshTokens())
                         return;
 
-                    _mail.SendMail(toList, ccList, bccList, notice.Subject, attachmentPath, bodyPath);
+                    _mail.SendMail(toList, ccList, bccList, notice.Subject, notice.ReportAsAttachment ? attachmentPath : "", notice.ReportAsBody ? bodyPath : "");
                 }
             }
         }
@@ -2130,7 +2122,7 @@ namespace Norbetec.Service
 
             // R4A notices skip the mail merge. Their body is the fixed R4AEmailBody text and their
             // attachment is the generated report.
-            if (notice.NoticeType != Config.Enums.NoticeType.R4AReport)
+            if (notice.NoticeType != Config.Enums.NoticeType.Reporting4ActNotice)
             {
                 GenericEntity userEntity = _act.GetContactById(_act.CurrentUserId);
 
@@ -2221,7 +2213,7 @@ namespace Norbetec.Service
 
             #endregion
 
-            if (notice.NoticeType == Config.Enums.NoticeType.R4AReport)
+            if (notice.NoticeType == Config.Enums.NoticeType.Reporting4ActNotice)
             {
                 string sR4ANotes = "";
                 sR4ANotes = CreateR4AReport(notice);
@@ -2253,11 +2245,11 @@ namespace Norbetec.Service
                 {
                     File.Delete(path);
                 }
-                // After a successful send, DelayEmailsBy is multiplied by 1000 here, so a setting
-                // of 5 pauses 5000 ms. Zero or negative skips the pause.
+                // After a successful send, the pause is DelayEmailsBy milliseconds, as in every
+                // other sleep. Zero or negative skips the pause.
                 if (config.EmailOptions.DelayEmailsBy > 0)
                 {
-                    Thread.Sleep(config.EmailOptions.DelayEmailsBy * 1000);
+                    Thread.Sleep(config.EmailOptions.DelayEmailsBy);
                 }
             }
             else
@@ -2398,9 +2390,9 @@ namespace Norbetec.Service
                             }
                         }
                     }
-                    else if (notice.RecordType == RecordType.CustomEntity)
+                    else if (notice.RecordType == RecordType.CustomTable)
                     {
-                        List<Guid> lstRecords = _act.GetRenewalRecords(Config.Enums.RecordType.CustomEntity, notice.TableName, day, notice.RenewalField, notice.QueryList, false);
+                        List<Guid> lstRecords = _act.GetRenewalRecords(Config.Enums.RecordType.CustomTable, notice.TableName, day, notice.RenewalField, notice.QueryList, false);
                         if (lstRecords == null || lstRecords.Count == 0)
                         {
                             Logger.Instance.Log("No records coming up for renewal");
@@ -2449,15 +2441,14 @@ namespace Norbetec.Service
                         foreach (Guid id in lstOpps)
                         {
                             GenericEntity opp = _act.GetOpportunityById(id);
-                            // In this date-field path, recipients come from OpportunityLinks. The
-                            // day-of-week/date-of-month path below uses ContactLinks instead.
-                            if (opp.OpportunityLinks == null || opp.OpportunityLinks.Count == 0)
+                            // Recipients are the opportunity's linked contacts.
+                            if (opp.ContactLinks == null || opp.ContactLinks.Count == 0)
                             {
                                 Logger.Instance.Log("The opportunity is not linked to any Contacts. Skipping...", LogLevel.Warning);
                             }
                             else
                             {
-                                foreach (EntityLink contactLink in opp.OpportunityLinks)
+                                foreach (EntityLink contactLink in opp.ContactLinks)
                                 {
                                     try
                                     {
@@ -2549,9 +2540,9 @@ namespace Norbetec.Service
                         }
                     }
                 }
-                else if (notice.RecordType == RecordType.CustomEntity)
+                else if (notice.RecordType == RecordType.CustomTable)
                 {
-                    List<Guid> lstRecords = _act.GetRenewalRecords(Config.Enums.RecordType.CustomEntity, notice.TableName, 0, "", notice.QueryList, false);
+                    List<Guid> lstRecords = _act.GetRenewalRecords(Config.Enums.RecordType.CustomTable, notice.TableName, 0, "", notice.QueryList, false);
                     if (lstRecords == null || lstRecords.Count == 0)
                     {
                         Logger.Instance.Log("No records coming up for renewal");

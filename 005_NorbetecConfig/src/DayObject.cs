@@ -1,0 +1,48 @@
+using Newtonsoft.Json;
+using Norbetec.Config.Enums;
+
+namespace Norbetec.Config
+{
+    /// <summary>
+    /// A day offset of a notice: Day days before or after the record's date field.
+    /// </summary>
+    public class DayObject
+    {
+        public int Day { get; set; }
+        public BeforeOrAfter BeforeOrAfter { get; set; }
+        public bool IsSelected { get; set; }
+
+        public DayObject()
+        {
+        }
+
+        public DayObject(int day, BeforeOrAfter beforeOrAfter)
+        {
+            Day = day;
+            BeforeOrAfter = beforeOrAfter;
+        }
+
+        // The names ActManager uses for the same values; they are not written to the file.
+        [JsonIgnore] public int Days { get { return Day; } set { Day = value; } }
+        [JsonIgnore] public BeforeOrAfter BeforeAfter { get { return BeforeOrAfter; } set { BeforeOrAfter = value; } }
+
+        /// <summary>
+        /// Two days are equal when offset and side match, so a notice's list holds each day once.
+        /// </summary>
+        public override bool Equals(object o)
+        {
+            var d = o as DayObject;
+            return d != null && d.Day == Day && d.BeforeOrAfter == BeforeOrAfter;
+        }
+
+        public override int GetHashCode()
+        {
+            return Day * 2 + (int)BeforeOrAfter;
+        }
+
+        public override string ToString()
+        {
+            return Day + " " + BeforeOrAfter;
+        }
+    }
+}
