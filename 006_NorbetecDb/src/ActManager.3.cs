@@ -108,7 +108,7 @@ namespace Norbetec.Db
             databaseDisplayname = databaseDisplayname.ToUpper();
 
             return DatabaseFields[databaseDisplayname]
-                .Where(f => f.FieldType == GenericFieldType.DateTime)
+                .Where(f => f.FieldType == GenericFieldType.Date || f.FieldType == GenericFieldType.DateTime || f.FieldType == GenericFieldType.AnnualEvent)
                 .Select(f => f.FieldDisplayName)
                 .ToList();
         }

@@ -235,11 +235,11 @@ namespace Norbetec.Db
                     else if (q.OperatorObject.Operator == QueryOperatorEnum.CurrentMonth)
                         filterCritiera.Value = DateTime.Now.Month.ToString();
                     else if (q.OperatorObject.Operator == QueryOperatorEnum.DaysBeforeToday)
-                        filterCritiera.Value = AWAI.Shared.Helpers.DateTimeToODataString(DateTime.Now.AddDays(Int32.Parse(filterCritiera.Value)));
+                        filterCritiera.Value = AWAI.Shared.Helpers.DateTimeToODataString(DateTime.Now.AddDays(-Int32.Parse(filterCritiera.Value)));
                     else if (q.OperatorObject.Operator == QueryOperatorEnum.Advanced)
                         filterCritiera.Value = filterCritiera.Value;
                     else if (q.OperatorObject.Operator == QueryOperatorEnum.DaysAfterToday)
-                        filterCritiera.Value = AWAI.Shared.Helpers.DateTimeOffsetToODataString(DateTimeOffset.Now.AddDays(Double.Parse(filterCritiera.Value) * -1));                    
+                        filterCritiera.Value = AWAI.Shared.Helpers.DateTimeOffsetToODataString(DateTimeOffset.Now.AddDays(Double.Parse(filterCritiera.Value)));                    
                     else if (q.Value == QuerySpecialValues.Yesterday.ToString())
                         filterCritiera.Value = AWAI.Shared.Helpers.DateTimeToODataString(DateTime.Now.Date.AddDays(-1));
                     else if (q.Value == QuerySpecialValues.Today.ToString())

@@ -78,7 +78,7 @@ namespace Norbetec.Db
             {
                 MutableEntityFieldDescriptor mefd = null;
 
-                // For any record type other than Contact, Account or CustomActivity, no field is
+                // For any record type other than Contact, Opportunity or CustomTable, no field is
                 // looked up and mefd stays null.
                 if (recordType == RecordType.Contact)
                 {

@@ -48,8 +48,8 @@ namespace Norbetec.Forms {
     }
 
     private void FillSourceCombo() {
-      comboBoxEditSource.Properties.Items.Add("");
-      comboBoxEditSource.Properties.Items.Add("");
+      comboBoxEditSource.Properties.Items.Add(Norbetec.Common.ProgramHelper.ProgramName);
+      comboBoxEditSource.Properties.Items.Add("Norbetec Service");
       // Selecting the first source raises SelectedIndexChanged, which fills the file list.
       comboBoxEditSource.SelectedIndex = 0;
     }
@@ -79,8 +79,9 @@ namespace Norbetec.Forms {
 
     private void SetLogFolder() {
       string baseFolder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "");
-      // Index 0 selects the first subfolder; any other index selects the second.
-      _logFolder = comboBoxEditSource.SelectedIndex == 0 ? Path.Combine(baseFolder, "") : Path.Combine(baseFolder, "");
+      // Index 0 selects the first subfolder; any other index selects the second. They are the
+      // folders the program's and the service's Program.Main give the logger.
+      _logFolder = comboBoxEditSource.SelectedIndex == 0 ? Path.Combine(baseFolder, Q.s(34552)) : Path.Combine(baseFolder, @"Norreren\Norbetec\Logs\Norbetec Service");
     }
 
     /// <summary>
@@ -260,7 +261,7 @@ namespace Norbetec.Forms {
       labelControlSource.Name = "";
       labelControlSource.Size = new Size(57, 13);
       labelControlSource.TabIndex = 0;
-      labelControlSource.Text = "";
+      labelControlSource.Text = "Source";
       // 
       // comboBoxEditSource
       // 
@@ -292,7 +293,7 @@ namespace Norbetec.Forms {
       labelControlFile.Name = "";
       labelControlFile.Size = new Size(40, 13);
       labelControlFile.TabIndex = 2;
-      labelControlFile.Text = "";
+      labelControlFile.Text = "File";
       // 
       // groupControlLog
       // 
@@ -324,7 +325,7 @@ namespace Norbetec.Forms {
       simpleButtonClose.Name = "";
       simpleButtonClose.Size = new Size(75, 23);
       simpleButtonClose.TabIndex = 23;
-      simpleButtonClose.Text = "";
+      simpleButtonClose.Text = "Close";
       simpleButtonClose.Click += new EventHandler(simpleButtonClose_Click);
       // 
       // timerRefresh
@@ -339,7 +340,7 @@ namespace Norbetec.Forms {
       simpleButtonReload.Name = "";
       simpleButtonReload.Size = new Size(75, 23);
       simpleButtonReload.TabIndex = 4;
-      simpleButtonReload.Text = "";
+      simpleButtonReload.Text = "Reload";
       simpleButtonReload.Click += new EventHandler(simpleButtonReload_Click);
       // 
       // simpleButtonOpenFolder
@@ -348,7 +349,7 @@ namespace Norbetec.Forms {
       simpleButtonOpenFolder.Name = "";
       simpleButtonOpenFolder.Size = new Size(75, 23);
       simpleButtonOpenFolder.TabIndex = 5;
-      simpleButtonOpenFolder.Text = "";
+      simpleButtonOpenFolder.Text = "Open Folder";
       simpleButtonOpenFolder.Click += new EventHandler(simpleButtonOpenFolder_Click);
       // 
       // LogViewerForm

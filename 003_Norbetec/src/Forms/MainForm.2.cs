@@ -7,7 +7,6 @@ using EVLEVAN.Logging;
 using Norbetec.Components;
 using Norbetec.Db;
 using Norbetec.Db.Enums;
-using Norbetec.Db.Utils;
 using Norbetec.Mail;
 using EVLEVAN.OAuth;
 using System.Text;
@@ -15,14 +14,11 @@ using Norbetec.License;
 using System.Data;
 using Norbetec.UI;
 using System.ServiceProcess;
-using Norbetec.Common.Utils;
-using Norbetec.Common.Db.Utils;
+using Norbetec.Common;
 using System.IO;
-using Norbetec.Common.Config;
 using System.Collections.Generic;
 using System.Drawing;
-using Norbetec.UI.Forms;
-using Norbetec.Config.Localization;
+using Norbetec.Localization;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid;
@@ -34,7 +30,8 @@ namespace Norbetec.Forms
     {
         private void EditNotice_Click(object sender, EventArgs e)
         {
-            if (SNbBEytovK.FocusedRowHandle < 0)
+#if NOTICE_EDITOR
+            if (gridViewNotice.FocusedRowHandle < 0)
             {
                 return;
             }
@@ -44,9 +41,9 @@ namespace Norbetec.Forms
                 wizard.Connection = ActManager.Instance.Connection;
                 wizard.EmailOptions = Config.EmailOptions;
 
-                int rowHandle = SNbBEytovK.FocusedRowHandle;
+                int rowHandle = gridViewNotice.FocusedRowHandle;
                 // The list position comes from the row's "Index" column, not from the row handle.
-                int index = int.Parse(SNbBEytovK.GetDataRow(rowHandle)["Index"].ToString());
+                int index = int.Parse(gridViewNotice.GetDataRow(rowHandle)["ID"].ToString());
 
                 // Edits go to a clone, so cancelling the wizard leaves the stored notice
                 // unchanged.
@@ -69,8 +66,8 @@ namespace Norbetec.Forms
                         // the order.
                         Config.NoticeOptions.RemoveAt(index);
                         Config.NoticeOptions.Insert(index, wizard.NoticeOptions);
-                        TD64faGSxX();
-                        TKi455NsAp();
+                        populateGrid();
+                        BindingGrid1();
                     }
                     catch (Exception ex)
                     {
@@ -78,18 +75,19 @@ namespace Norbetec.Forms
                     }
                 }
             }
+#endif
         }
 
         private void RunNotice_Click(object sender, EventArgs e)
         {
             try
             {
-                if (SNbBEytovK.FocusedRowHandle < 0)
+                if (gridViewNotice.FocusedRowHandle < 0)
                 {
                     return;
                 }
 
-                int index = SNbBEytovK.GetDataSourceRowIndex(SNbBEytovK.FocusedRowHandle);
+                int index = gridViewNotice.GetDataSourceRowIndex(gridViewNotice.FocusedRowHandle);
 
                 if (XtraMessageBox.Show("Run the notice '" + Config.NoticeOptions[index].Name + "'?", "", MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
                 {
@@ -116,12 +114,12 @@ namespace Norbetec.Forms
 
         private void DeleteNotice_Click(object sender, EventArgs e)
         {
-            if (SNbBEytovK.FocusedRowHandle < 0)
+            if (gridViewNotice.FocusedRowHandle < 0)
             {
                 return;
             }
 
-            int index = SNbBEytovK.FocusedRowHandle;
+            int index = gridViewNotice.GetDataSourceRowIndex(gridViewNotice.FocusedRowHandle);
 
             if (XtraMessageBox.Show("Delete the notice '" + Config.NoticeOptions[index].Name + "'?", "", MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
             {
@@ -129,8 +127,8 @@ namespace Norbetec.Forms
             }
 
             Config.NoticeOptions.RemoveAt(index);
-            TD64faGSxX();
-            TKi455NsAp();
+            populateGrid();
+            BindingGrid1();
         }
 
         private void Close_Click(object sender, EventArgs e)
@@ -142,7 +140,7 @@ namespace Norbetec.Forms
         {
             // This flag is set only after a successful save, so any other way of closing asks
             // before discarding changes.
-            if (!gTWBJsJ3Uv)
+            if (!_saved)
             {
                 if (XtraMessageBox.Show("Exit without saving changes?", Strings.AppTitle, MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
                 {
@@ -159,7 +157,7 @@ namespace Norbetec.Forms
                 // The flag is set only after Save returns, so a failed save still gets the exit
                 // prompt.
                 new ConfigManager().Save(Config);
-                gTWBJsJ3Uv = true;
+                _saved = true;
                 Close();
             }
             catch (Exception ex)
@@ -172,7 +170,7 @@ namespace Norbetec.Forms
         {
             try
             {
-                if (ActManager.Instance.ConnectionType == ActConnectionType.Database)
+                if (ActManager.Instance.ConnectionType == ActConnectionType.Api)
                 {
                     // Version.Parse throws on a malformed version string; the catch below shows
                     // that message instead.
@@ -192,33 +190,33 @@ namespace Norbetec.Forms
 
         private void CopyNotice_Click(object sender, EventArgs e)
         {
-            if (SNbBEytovK.FocusedRowHandle < 0)
+            if (gridViewNotice.FocusedRowHandle < 0)
             {
                 return;
             }
 
-            int index = SNbBEytovK.FocusedRowHandle;
+            int index = gridViewNotice.GetDataSourceRowIndex(gridViewNotice.FocusedRowHandle);
             NoticeOptions copy = (NoticeOptions)Config.NoticeOptions[index].Clone();
             // The copy starts disabled so it does not run alongside the original until someone
             // enables it.
-            copy.Enabled = false;
+            copy.NoticeEnabled = false;
             copy.Name = "Copy of " + copy.Name;
             // Copies always go to the end of the list.
             Config.NoticeOptions.Add(copy);
-            TD64faGSxX();
-            TKi455NsAp();
+            populateGrid();
+            BindingGrid1();
         }
 
         private void MoveNoticeUp_Click(object sender, EventArgs e)
         {
-            if (SNbBEytovK.FocusedRowHandle < 0)
+            if (gridViewNotice.FocusedRowHandle < 0)
             {
                 return;
             }
 
             // Moves use the data-source index, so the visible row order and the list order must
             // agree.
-            int index = SNbBEytovK.GetDataSourceRowIndex(SNbBEytovK.FocusedRowHandle);
+            int index = gridViewNotice.GetDataSourceRowIndex(gridViewNotice.FocusedRowHandle);
             // The first notice cannot move up; without this guard Insert would get -1 and throw.
             if (index == 0)
             {
@@ -232,19 +230,19 @@ namespace Norbetec.Forms
                 // For example, the notice at index 3 ends up at index 2 and the former index-2
                 // notice shifts to 3.
                 Config.NoticeOptions.Insert(index - 1, notice);
-                TD64faGSxX();
-                TKi455NsAp();
+                populateGrid();
+                BindingGrid1();
             }
         }
 
         private void MoveNoticeDown_Click(object sender, EventArgs e)
         {
-            if (SNbBEytovK.FocusedRowHandle < 0)
+            if (gridViewNotice.FocusedRowHandle < 0)
             {
                 return;
             }
 
-            int index = SNbBEytovK.GetDataSourceRowIndex(SNbBEytovK.FocusedRowHandle);
+            int index = gridViewNotice.GetDataSourceRowIndex(gridViewNotice.FocusedRowHandle);
             // The last notice cannot move down; Insert at Count would append it, which here would
             // change nothing.
             if (index == Config.NoticeOptions.Count - 1)
@@ -259,13 +257,14 @@ namespace Norbetec.Forms
                 // After the RemoveAt the list is one shorter, so index + 1 is at most Count and
                 // stays in range.
                 Config.NoticeOptions.Insert(index + 1, notice);
-                TD64faGSxX();
-                TKi455NsAp();
+                populateGrid();
+                BindingGrid1();
             }
         }
 
         private void MailMerge_Click(object sender, EventArgs e)
         {
+#if MAIL_MERGE
             WaitFormHelper.Show(this);
             try
             {
@@ -290,6 +289,7 @@ namespace Norbetec.Forms
                 // throws.
                 WaitFormHelper.Close();
             }
+#endif
         }
 
         private void About_Click(object sender, EventArgs e)
@@ -302,6 +302,7 @@ namespace Norbetec.Forms
 
         private void EmailOptions_Click(object sender, EventArgs e)
         {
+#if EMAIL_OPTIONS
             EmailOptionsForm emailOptionsForm = new EmailOptionsForm();
             emailOptionsForm.EmailOptions = Config.EmailOptions;
 
@@ -323,19 +324,20 @@ namespace Norbetec.Forms
             {
                 XtraMessageBox.Show(ex.Message, "", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
+#endif
         }
 
         private void UpdateServiceStatus()
         {
             // ServiceController throws when the service is not installed, so a missing service is
             // shown as stopped.
-            if (!ServiceExists("NotifierService"))
+            if (!ServiceExists(_serviceName))
             {
                 SetServiceStopped();
                 return;
             }
 
-            ServiceController controller = new ServiceController("NotifierService");
+            ServiceController controller = new ServiceController(_serviceName);
 
             // A stop that is still pending counts as stopped, so the button offers Start rather
             // than Stop.
@@ -350,21 +352,21 @@ namespace Norbetec.Forms
 
             // The raw status name is shown, so states such as StartPending still appear even
             // though they count as running.
-            bMDBjdMm9u.Text = controller.Status.ToString();
+            lblServiceStatus.Text = controller.Status.ToString();
         }
 
         private void SetServiceRunning()
         {
-            bMDBjdMm9u.ForeColor = Color.Green;
-            FAGBGvg88q.ImageOptions.Image = Properties.Resources.StopService;
-            FAGBGvg88q.Text = Strings.StopService;
+            lblServiceStatus.ForeColor = Color.Green;
+            btnStartStop.ImageOptions.Image = Properties.Resources.StopService;
+            btnStartStop.Text = Strings.StopService;
         }
 
         private void SetServiceStopped()
         {
-            bMDBjdMm9u.ForeColor = Color.Red;
-            FAGBGvg88q.ImageOptions.Image = Properties.Resources.StartService;
-            FAGBGvg88q.Text = Strings.StartService;
+            lblServiceStatus.ForeColor = Color.Red;
+            btnStartStop.ImageOptions.Image = Properties.Resources.StartService;
+            btnStartStop.Text = Strings.StartService;
         }
 
         private bool ServiceExists(string serviceName)

@@ -2,20 +2,11 @@ using DevExpress.Utils;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
-using Norbetec.Base;
 using Norbetec.Common;
-using Norbetec.Common.CoreUpdate;
-using Norbetec.Common.Monitor;
-using Norbetec.Forms.Contacts;
-using Norbetec.Indexing;
-using Norbetec.Jobs;
 using Norbetec.License;
 using Norbetec.Mail;
-using Norbetec.Profiles;
 using Norbetec.UI;
 using EVLEVAN.Logging;
-using EVLEVAN.OAuth.Google;
-using EVLEVAN.OAuth.EWS;
 using System;
 using System.Linq;
 using System.Runtime.CompilerServices;
@@ -23,14 +14,11 @@ using System.Windows.Forms;
 using System.ServiceProcess;
 using Norbetec.Config;
 using Norbetec.Db;
-using Language = Norbetec.Localization.Localization.Menu;
+using Norbetec.Localization;
 using DevExpress.XtraRichEdit.Model;
 using DevExpress.SpellChecker;
 using DevExpress.XtraBars;
-using Norbetec.Forms.Trim;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
-using Norbetec.UI.Map;
-using System.DirectoryServices.AccountManagement;
 
 namespace Norbetec.Forms
 {
@@ -50,9 +38,9 @@ namespace Norbetec.Forms
 			try
 			{
 				Settings();
-				if (IsServiceInstalled("NorbetecService"))
+				if (ServiceExists(_serviceName))
 				{
-					ServiceController service = new System.ServiceProcess.ServiceController("NorbetecService");
+					ServiceController service = new System.ServiceProcess.ServiceController(_serviceName);
 					// Reload toggles the service: a stopped service is started and a running one
 					// is stopped; pending states such as StartPending fall through to the warning
 					// below.
@@ -70,14 +58,14 @@ namespace Norbetec.Forms
 					}
 					else
 					{
-						XtraMessageBox.Show(Norbetec.Localization.Localization.Message.ReloadingNotSupported, Norbetec.Localization.Localization.Message.Information, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Exclamation);
+						XtraMessageBox.Show(Strings.MainForm_btnStartStop_Click_The_service_is_pending_a_start_or_stop_operation__Please_wait_a_few_seconds_and_try_again_, Strings.AppTitle, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Exclamation);
 					}
 				}
 				else
 				{
 					// Thrown rather than shown so that the missing service is reported through the
 					// same catch path as other errors.
-					throw new Exception("NorbetecService is not installed in your environment.");
+					throw new Exception(_serviceName + " is not installed in your environment.");
 				}
 			}
 			catch (System.Exception ex)
@@ -86,11 +74,11 @@ namespace Norbetec.Forms
 				// the exception text.
 				if (ex.Message.ToLower().Contains("message_pattern"))
 				{
-					XtraMessageBox.Show(Norbetec.Localization.Localization.Message.ReloadingFailed + ex.Message, Norbetec.Localization.Localization.Message.Information, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
+					XtraMessageBox.Show(Strings.MainForm_btnStartStop_Click_Error_starting_stopping_service__Please_try_again_ + ex.Message, Strings.AppTitle, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
 				}
 				else
 				{
-					XtraMessageBox.Show(Norbetec.Localization.Localization.Message.Exception + "MESSAGE_SEPARATOR" + ex.Message, Norbetec.Localization.Localization.Message.Information, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
+					XtraMessageBox.Show(Strings.MainForm_btnStartStop_Click_ + "MESSAGE_SEPARATOR" + ex.Message, Strings.AppTitle, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
 				}
 			}
 			finally
@@ -111,7 +99,7 @@ namespace Norbetec.Forms
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void ddbtnMenu_BeforePopup(object sender, System.EventArgs e)
 		{
-			Adjust(oO4BR7gyx5);
+			Adjust(popupMenu1);
 		}
 
 		// All notices
@@ -120,10 +108,10 @@ namespace Norbetec.Forms
 		{
 			// Each click flips the shared flag, so "All" alternates between checking and clearing
 			// every notice option.
-			Pe5B3grDRs = !Pe5B3grDRs;
+			_allAuto = !_allAuto;
 			foreach (Norbetec.Config.NoticeOptions noticeOption in Config.NoticeOptions)
 			{
-				Check(noticeOption, Pe5B3grDRs);
+				Check(noticeOption, _allAuto);
 			}
 
 			Settings();
@@ -136,14 +124,14 @@ namespace Norbetec.Forms
 		{
 			// A negative focused handle means no data row is focused (no rows, or a group or
 			// filter row), so nothing is changed.
-			if (SNbBEytovK.FocusedRowHandle < 0)
+			if (gridViewNotice.FocusedRowHandle < 0)
 				return;
 
 			// Selected row handles are used directly as indexes into Config.NoticeOptions, which
 			// assumes grid rows map one-to-one to that list in order.
-			foreach (int i in SNbBEytovK.GetSelectedRows())
+			foreach (int i in gridViewNotice.GetSelectedRows())
 			{
-				Check(Config.NoticeOptions[i], true);
+				Check(Config.NoticeOptions[gridViewNotice.GetDataSourceRowIndex(i)], true);
 			}
 
 			Settings();
@@ -154,12 +142,12 @@ namespace Norbetec.Forms
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void bhrManual_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
 		{
-			if (SNbBEytovK.FocusedRowHandle < 0)
+			if (gridViewNotice.FocusedRowHandle < 0)
 				return;
 
-			foreach (int i in SNbBEytovK.GetSelectedRows())
+			foreach (int i in gridViewNotice.GetSelectedRows())
 			{
-				Check(Config.NoticeOptions[i], false);
+				Check(Config.NoticeOptions[gridViewNotice.GetDataSourceRowIndex(i)], false);
 			}
 
 			Settings();
@@ -172,7 +160,7 @@ namespace Norbetec.Forms
 		{
 			// Cancelling here keeps the in-place editor from opening for this column; it has to be
 			// changed through the menu commands.
-			if (SNbBEytovK.FocusedColumn.Name == "notifyAndNegotiate")
+			if (gridViewNotice.FocusedColumn.Name == "notifyAndNegotiate")
 			{
 				e.Cancel = true;
 			}
@@ -203,9 +191,9 @@ namespace Norbetec.Forms
 		{
 			// Only the managed resource is released when disposing is true; the base call must
 			// still run in every case.
-			if (disposing && (this.YbMB9f9E8q != null))
+			if (disposing && (this.components != null))
 			{
-				this.YbMB9f9E8q.Dispose();
+				this.components.Dispose();
 			}
 
 			base.Dispose(disposing);

@@ -10,7 +10,6 @@ using DevExpress.XtraGrid.Views.Base;
 using Norbetec.Config;
 using Norbetec.Localization;
 using Norbetec.UI;
-using Norbetec.UI.Forms;
 
 namespace Norbetec.Forms
 {
@@ -94,7 +93,7 @@ namespace Norbetec.Forms
             // of BindNoticeGrid.
             FormatGrid();
             BindNoticeGrid();
-            SetButtonControlStatus();
+            UpdateStatus();
         }
 
         /// <summary>
@@ -130,7 +129,7 @@ namespace Norbetec.Forms
             btnEdit.Tag = Properties.Resources.ttEdit;
             btnEdit.ImageOptions.SvgImage = Properties.Resources.EditSq_src;
             btnEdit.ImageOptions.SvgImageSize = new Size(16, 16);
-            btnEdit.Click += btnEditNotice_Click;
+            btnEdit.Click += EditNotice_Click;
             repo.Buttons.Add(btnEdit);
 
             EditorButton btnTest = new EditorButton(ButtonPredefines.Glyph);
@@ -138,7 +137,7 @@ namespace Norbetec.Forms
             btnTest.Tag = Properties.Resources.ttTest;
             btnTest.ImageOptions.SvgImage = Properties.Resources.TestSquare_src;
             btnTest.ImageOptions.SvgImageSize = new Size(16, 16);
-            btnTest.Click += btnTestNotice_Click;
+            btnTest.Click += RunNotice_Click;
             repo.Buttons.Add(btnTest);
 
             EditorButton btnClone = new EditorButton(ButtonPredefines.Glyph);
@@ -146,31 +145,15 @@ namespace Norbetec.Forms
             btnClone.Tag = Properties.Resources.ttClone;
             btnClone.ImageOptions.SvgImage = Properties.Resources.ClonSq_src;
             btnClone.ImageOptions.SvgImageSize = new Size(16, 16);
-            btnClone.Click += btnCloneNotice_Click;
+            btnClone.Click += CopyNotice_Click;
             repo.Buttons.Add(btnClone);
-
-            EditorButton btnResend = new EditorButton(ButtonPredefines.Glyph);
-            btnResend.ToolTip = Properties.Resources.ttResend;
-            btnResend.Tag = Properties.Resources.ttResend;
-            btnResend.ImageOptions.SvgImage = Properties.Resources.ResendSq_src;
-            btnResend.ImageOptions.SvgImageSize = new Size(16, 16);
-            btnResend.Click += btnResendNotice_Click;
-            repo.Buttons.Add(btnResend);
-
-            EditorButton btnInfo = new EditorButton(ButtonPredefines.Glyph);
-            btnInfo.ToolTip = Properties.Resources.ttInfo;
-            btnInfo.Tag = Properties.Resources.ttInfo;
-            btnInfo.ImageOptions.SvgImage = Properties.Resources.InfoSq_src;
-            btnInfo.ImageOptions.SvgImageSize = new Size(16, 16);
-            btnInfo.Click += btnInfoNotice_Click;
-            repo.Buttons.Add(btnInfo);
 
             EditorButton btnDelete = new EditorButton(ButtonPredefines.Glyph);
             btnDelete.ToolTip = Properties.Resources.ttDelete;
             btnDelete.Tag = Properties.Resources.ttDelete;
             btnDelete.ImageOptions.SvgImage = Properties.Resources.DeleteSq_src;
             btnDelete.ImageOptions.SvgImageSize = new Size(16, 16);
-            btnDelete.Click += btnDeleteNotice_Click;
+            btnDelete.Click += DeleteNotice_Click;
             btnDelete.Width = 50;
             repo.Buttons.Add(btnDelete);
 
@@ -204,6 +187,7 @@ namespace Norbetec.Forms
 
         private void btnEmailConfig_Click(object sender, EventArgs e)
         {
+#if EMAIL_OPTIONS
             EmailOptionsForm frm = new EmailOptionsForm();
             // The dialog works on a clone so that cancelling leaves Config untouched; only
             // EmailOptions is copied back when the result is Yes.
@@ -226,10 +210,12 @@ namespace Norbetec.Forms
                     XtraMessageBox.Show(ex.Message, "", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 }
             }
+#endif
         }
 
         private void btnAddRecipients_Click(object sender, EventArgs e)
         {
+#if NOTICE_EDITOR
             ConfigureNoticeWizardForm wizard = new ConfigureNoticeWizardForm();
 
             try
@@ -269,6 +255,7 @@ namespace Norbetec.Forms
                     wizard.Dispose();
                 }
             }
+#endif
         }
 
         private void btnSaveConfig_Click(object sender, EventArgs e)
@@ -297,6 +284,8 @@ namespace Norbetec.Forms
             dtConfiguredNotice.Columns.Add("ID");
             dtConfiguredNotice.Columns.Add("Type");
             dtConfiguredNotice.Columns.Add("Name");
+            // Auto: the service runs the notice on its own; otherwise it runs only when asked.
+            dtConfiguredNotice.Columns.Add("Auto", typeof(bool));
         }
 
         /// <summary>
@@ -318,8 +307,9 @@ namespace Norbetec.Forms
                 // matches the list position only until the list is reordered or an item is removed
                 // without rebuilding the table.
                 row[0] = i;
-                row[1] = notice.IsSms ? Properties.Resources.msgTypeSms : Properties.Resources.msgTypeEmail;
-                row[2] = notice.EventName;
+                row[1] = notice.NoticeType.ToString();
+                row[2] = notice.Name;
+                row[3] = notice.NoticeEnabled;
                 dtConfiguredNotice.Rows.Add(row);
                 i++;
             }

@@ -7,13 +7,14 @@ using System.Collections.Generic;
 using Norbetec.Mail;
 using Act.Shared.Collections;
 using DevExpress.XtraBars.Ribbon;
-using Norbetec.CTM;
+using Norbetec.Db.Helpers;
+using Norbetec.UI.Forms;
 
 namespace Norbetec.UI
 {
     public partial class AddNoticeForm : RibbonForm
     {
-        public Norbetec.Mail.NoticeProcessor Processor
+        public Norbetec.Db.ActManager Processor
         {
             get { return noticeProcessor; }
             set { noticeProcessor = value; }
@@ -22,7 +23,7 @@ namespace Norbetec.UI
         private void LoadTableNames()
         {
             List<string> Tbls = null;
-            Tbls = Processor.LoadTables();
+            Tbls = Processor.CustomTables.ConvertAll(t => t.TableName);
             this.categoryComboBox.Items.Clear();
             this.categoryComboBox.Items.AddRange(Tbls.ToArray());
         }
@@ -54,7 +55,7 @@ namespace Norbetec.UI
         private void LoadContactEmailFields()
         {
             List<string> lstEmails = null;
-            lstEmails = Processor.GetContactEmailFields();
+            lstEmails = Processor.GetEmailFields(TableName.CONTACT);
             // Sorted so the e-mail fields appear alphabetically in the dropdown.
             lstEmails.Sort();
             // Appends without clearing; calling this again duplicates the entries.
@@ -64,7 +65,7 @@ namespace Norbetec.UI
         private void LoadCustomEmailFields()
         {
             List<string> lstEmails = null;
-            lstEmails = Processor.GetCustomTableEmailFields(categoryComboBox.Text);
+            lstEmails = HasTable(categoryComboBox.Text) ? Processor.GetEmailFields(categoryComboBox.Text) : new List<string>();
             lstEmails.Sort();
             this.contactFieldsEdit.Properties.Items.AddRange(lstEmails.ToArray());
         }
@@ -89,7 +90,7 @@ namespace Norbetec.UI
         private void LoadDateFields()
         {
             List<string> lstFields = null;
-            lstFields = Processor.GetDateTimeFields(categoryComboBox.Text);
+            lstFields = HasTable(categoryComboBox.Text) ? Processor.GetDateFields(categoryComboBox.Text) : new List<string>();
             this.dateFieldComboBox.Items.Clear();
             this.dateFieldComboBox.Items.AddRange(lstFields.ToArray());
         }
@@ -101,7 +102,7 @@ namespace Norbetec.UI
 
         private void AddFilterCriteria(object sender, EventArgs e)
         {
-            CriteriaForm criteriaFrm;
+            AddQueryFieldForm criteriaFrm;
             // A record type must be picked before criteria can be added, since it decides which
             // field list the dialog shows.
             if (String.IsNullOrEmpty(categoryComboBox3.Text))
@@ -113,21 +114,18 @@ namespace Norbetec.UI
             {
                 MessageBox.Show(ResourceKeys.Lookup.Resolve(3930), (string)GetContactCollection(), MessageBoxButtons.OK, MessageBoxIcon.Error); return;
             }
-            criteriaFrm = new CriteriaForm();
-            criteriaFrm.FieldNames = GetFieldNamesForEntity();
-            criteriaFrm.RhCc0BxSHG = Processor;
-            SetCriteriaTableName(criteriaFrm, categoryComboBox.Text);
-            SetCriteriaRecordType(criteriaFrm, categoryComboBox3.Text);
-            // Returns unless the criteria dialog closes with Yes, so OK or Cancel results add
+            criteriaFrm = new AddQueryFieldForm(GetRecordTableName());
+            criteriaFrm.SelectedTableIndex = GetCriteriaTableIndex();
+            // Returns unless the criteria dialog closes with OK, so a Cancel result adds
             // nothing and the settings stay unchanged.
-            if (criteriaFrm.ShowDialog() != DialogResult.Yes) { return; }
+            if (criteriaFrm.ShowDialog() != DialogResult.OK) { return; }
             try
             {
-                CustomFilterCriteria criteria = new CustomFilterCriteria();
-                SetCustomFilterFieldName(criteria, criteriaFrm.cbField.Text);
-                SetCustomFilterComparisonOperator(criteria, criteriaFrm.cbOperator.Text);
-                SetCustomFilterValue(criteria, criteriaFrm.tbValue.Text);
-                this.noticeSettings.Criteria.Add(criteria);
+                CriteriaObject criteria = new CriteriaObject();
+                SetCustomFilterFieldName(criteria, criteriaFrm.cbFieldName.Text);
+                SetCustomFilterComparisonOperator(criteria, criteriaFrm.cbOperator.EditValue);
+                SetCustomFilterValue(criteria, criteriaFrm.cbValue.Text);
+                this.noticeSettings.QueryList.Add(criteria);
                 // The grid is rebuilt from the settings list after each change, and its columns
                 // are set up again after every rebuild.
                 PopulateCriteriaGrid();
@@ -148,49 +146,42 @@ namespace Norbetec.UI
             List<string> lstFields = new List<string>();
             string entity = categoryComboBox3.Text.ToLower();
             if (entity == ResourceKeys.Lookup.Resolve(4004))
-                lstFields = Processor.GetAllContactFields();
+                lstFields = GetFieldNames(TableName.CONTACT);
             else if (entity == ResourceKeys.Lookup.Resolve(4022))
-                lstFields = Processor.GetAllOpportunityFields();
+                lstFields = GetFieldNames(TableName.OPPORTUNITY);
             else if (entity == ResourceKeys.Lookup.Resolve(3762))
-                lstFields = this.Processor.GetAllCustomTableFields(categoryComboBox.Text);
+                lstFields = GetFieldNames(categoryComboBox.Text);
             return lstFields;
         }
 
         private void SaveFilterCriteria(object sender, EventArgs e)
         {
-            CriteriaForm criteriaFrm;
+            AddQueryFieldForm criteriaFrm;
             int index, i;
-            CustomFilterCriteria criteria;
+            CriteriaObject criteria;
             if (criteriaGrid.SelectedCells.Count <= 0)
                 return;
-            criteriaFrm = new CriteriaForm();
             // Only the first selected cell decides the row, so a multi-cell selection still edits
             // one criterion.
             i = criteriaGrid.SelectedCells[0].RowIndex;
             // The grid row order is not trusted; the stored criteria index is read back from a
             // hidden column so the edit targets the right list entry even if the grid was sorted.
             index = Int32.Parse(criteriaGrid.Rows[i].Cells[ResourceKeys.Lookup.Resolve(3580)].Value.ToString());
-            criteria = this.noticeSettings.Criteria[index];
-            criteriaFrm.FieldName = (string)GetCustomFilterFieldName(criteria);
-            SetCriteriaOperator(criteriaFrm, GetCustomFilterComparisonOperator(criteria));
-            SetCriteriaValue(criteriaFrm, GetCustomFilterValue(criteria));
-            SetCriteriaIsLoading(criteriaFrm, true);
-            SetCriteriaRecordType(criteriaFrm, categoryComboBox3.Text);
-            SetCriteriaTableName(criteriaFrm, categoryComboBox.Text);
-            criteriaFrm.FieldNames = GetFieldNamesForEntity();
-            criteriaFrm.RhCc0BxSHG = Processor;
-            if (criteriaFrm.ShowDialog() != DialogResult.Yes) { return; }
+            criteria = this.noticeSettings.QueryList[index];
+            criteriaFrm = new AddQueryFieldForm(GetRecordTableName(), GetCustomFilterFieldName(criteria), GetCustomFilterComparisonOperator(criteria), GetCustomFilterValue(criteria));
+            criteriaFrm.SelectedTableIndex = GetCriteriaTableIndex();
+            if (criteriaFrm.ShowDialog() != DialogResult.OK) { return; }
             try
             {
                 // Remove then insert at the same index keeps the edited criterion in its original
                 // position; if building the new one throws after RemoveAt, the old criterion stays
                 // removed.
-                this.noticeSettings.Criteria.RemoveAt(index);
-                CustomFilterCriteria newCriteria = new CustomFilterCriteria();
-                SetCustomFilterFieldName(newCriteria, criteriaFrm.cbField.Text);
-                SetCustomFilterComparisonOperator(newCriteria, criteriaFrm.cbOperator.Text);
-                SetCustomFilterValue(newCriteria, criteriaFrm.tbValue.Text);
-                this.noticeSettings.Criteria.Insert(index, newCriteria);
+                this.noticeSettings.QueryList.RemoveAt(index);
+                CriteriaObject newCriteria = new CriteriaObject();
+                SetCustomFilterFieldName(newCriteria, criteriaFrm.cbFieldName.Text);
+                SetCustomFilterComparisonOperator(newCriteria, criteriaFrm.cbOperator.EditValue);
+                SetCustomFilterValue(newCriteria, criteriaFrm.cbValue.Text);
+                this.noticeSettings.QueryList.Insert(index, newCriteria);
                 PopulateCriteriaGrid();
                 ConfigureGridColumns();
             }
@@ -210,7 +201,7 @@ namespace Norbetec.UI
                 // empty, and this handler has no try block to catch it.
                 index = Int32.Parse(criteriaGrid.Rows[rmv].Cells[ResourceKeys.Lookup.Resolve(3580)].Value.ToString());
                 if (MessageBox.Show(ResourceKeys.Lookup.Resolve(4048), "", MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes) { return; }
-                this.noticeSettings.Criteria.RemoveAt(index);
+                this.noticeSettings.QueryList.RemoveAt(index);
                 PopulateCriteriaGrid();
                 ConfigureGridColumns();
             }
@@ -253,7 +244,7 @@ namespace Norbetec.UI
         private void LoadActDateFields()
         {
             List<string> lstFields = null;
-            lstFields = Processor.GetActDateFields(categoryComboBox3.Text);
+            lstFields = HasTable(GetRecordTableName()) ? Processor.GetDateFields(GetRecordTableName()) : new List<string>();
             this.dateFieldComboBox.Items.Clear();
             this.dateFieldComboBox.Items.AddRange(lstFields.ToArray());
         }

@@ -6,6 +6,7 @@ namespace Norbetec.UI
 	using System.Windows.Forms;
 	using DevExpress.XtraBars.Ribbon;
 	using Norbetec.Config;
+	using Norbetec.UI.Forms;
 	using Norbetec.Mail;
 	using Act.Shared.Collections;
 	using Act.Framework;
@@ -18,7 +19,7 @@ namespace Norbetec.UI
 			ActivityForm activityForm = new ActivityForm();
 			// Each report type chooses which days the activity dialog offers. Index 0 passes the
 			// form's own DaySettings list itself. Indexes 1 and 2 build new days from the checked
-			// items of jIucAWRLLD or activityCheckList. Any other index, including -1 when nothing
+			// items of contactFieldsList or activityCheckList. Any other index, including -1 when nothing
 			// is selected, shows a warning and stops.
 			if (reportComboBox.SelectedIndex == 0)
 			{
@@ -30,11 +31,11 @@ namespace Norbetec.UI
 				// Each checked entry becomes one DayObject with the flag set to true and the
 				// entry's display text as the value. If nothing is checked, the dialog gets an
 				// empty list.
-				for (int i = 0; i < jIucAWRLLD.CheckedIndices.Count; i++)
+				for (int i = 0; i < contactFieldsList.CheckedIndices.Count; i++)
 				{
 					DayObject day = new DayObject();
 					SetDayObjectDowDomFlag(day, true);
-					SetDayObjectDowDomValue(day, jIucAWRLLD.GetItemText(jIucAWRLLD.Items[jIucAWRLLD.CheckedIndices[i]]));
+					SetDayObjectDowDomValue(day, contactFieldsList.GetItemText(contactFieldsList.Items[contactFieldsList.CheckedIndices[i]]));
 					passedDays.Add(day);
 				}
 
@@ -172,11 +173,11 @@ namespace Norbetec.UI
 			else if (reportComboBox.SelectedIndex == 1)
 			{
 				List<DayObject> passedDays = new List<DayObject>();
-				for (int i = 0; i < jIucAWRLLD.CheckedIndices.Count; i++)
+				for (int i = 0; i < contactFieldsList.CheckedIndices.Count; i++)
 				{
 					DayObject day = new DayObject();
 					SetDayObjectDowDomFlag(day, true);
-					SetDayObjectDowDomValue(day, jIucAWRLLD.GetItemText(jIucAWRLLD.Items[jIucAWRLLD.CheckedIndices[i]]));
+					SetDayObjectDowDomValue(day, contactFieldsList.GetItemText(contactFieldsList.Items[contactFieldsList.CheckedIndices[i]]));
 					passedDays.Add(day);
 				}
 

@@ -1,4 +1,5 @@
-using Norbetec.CTM;
+using Norbetec.Config;
+using Norbetec.Db.Helpers;
 using Norbetec.UI.Forms;
 using System;
 using System.Windows.Forms;
@@ -16,17 +17,17 @@ namespace Norbetec.UI
             ReportColumnSettingsForm form = new ReportColumnSettingsForm();
             form.RecordType = categoryComboBox3.Text;
             form.CustomTableName = categoryComboBox.Text;
-            form.ContactFields = Processor.GetAllContactFields();
+            form.ContactFields = GetFieldNames(TableName.CONTACT);
             // The comparison is case-insensitive, so "Opportunity" and "opportunity" both load
             // opportunity fields; any other record type is treated as a custom table named by
             // categoryComboBox.
             if (categoryComboBox3.Text.ToLower() == "opportunity")
             {
-                form.CustomFields = Processor.GetAllOpportunityFields();
+                form.CustomFields = GetFieldNames(TableName.OPPORTUNITY);
             }
             else
             {
-                form.CustomFields = Processor.GetAllCustomTableFields(categoryComboBox.Text);
+                form.CustomFields = GetFieldNames(categoryComboBox.Text);
             }
             form.SetFieldsList(noticeSettings.ReportColumns);
             if (form.ShowDialog() == DialogResult.OK)
@@ -97,9 +98,9 @@ namespace Norbetec.UI
         /// </summary>
         private void ToggleAllFields(object sender, EventArgs e)
         {
-            for (int i = 0; i < fieldsCheckList.Items.Count; i++)
+            for (int i = 0; i < contactFieldsList.Items.Count; i++)
             {
-                fieldsCheckList.SetItemChecked(i, allSelected);
+                contactFieldsList.SetItemChecked(i, allSelected);
             }
             allSelected = !allSelected;
         }

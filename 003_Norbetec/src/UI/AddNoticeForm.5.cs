@@ -1071,7 +1071,7 @@ namespace Norbetec.UI
             allUsersRadioButton.TabIndex = 2;
             allUsersRadioButton.Text = (string)ResolveService(9634);
             allUsersRadioButton.UseVisualStyleBackColor = true;
-            allUsersRadioButton.CheckedChanged += new System.EventHandler(OnAllUsersCheckedChanged);
+            allUsersRadioButton.CheckedChanged += new System.EventHandler(OnDailyRadioButtonCheckedChanged);
             // 
             // dailyRadioButton
             // 

@@ -2,7 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
+using System.Linq;
 using System.Windows.Forms;
+using Norbetec.Components;
+using Norbetec.Config;
+using Norbetec.Config.Enums;
 
 namespace Norbetec.UI
 {
@@ -17,9 +21,9 @@ namespace Norbetec.UI
         private string initialDirectory;
         private bool hasPendingChanges;
         private bool allSelected = true;
-        private Config.NoticeSettings noticeSettings;
+        private Config.NoticeOptions noticeSettings;
         private DataTable filterTable;
-        private Norbetec.Mail.NoticeProcessor noticeProcessor;
+        private Norbetec.Db.ActManager noticeProcessor = Norbetec.Db.ActManager.Instance;
         private IContainer components;
         private TextBox titleTextBox;
         private Label titleLabel;
@@ -43,11 +47,11 @@ namespace Norbetec.UI
         private TabPage recipientsTab;
         private TabPage scheduleTab;
         private ComboBox categoryComboBox;
-        private Label tableNameLabel;
+        private Label filterInfoLabel;
         private GroupBox recipientsGroupBox;
         private GroupBox criteriaGroupBox;
         private DataGridView criteriaGrid;
-        private Button criteriaAddButton;
+        private Button criteriaRemoveButton;
         private Button criteriaEditButton;
         private Button criteriaDeleteButton;
         private TextBox hoursTextBox;
@@ -59,9 +63,9 @@ namespace Norbetec.UI
         private DevExpress.XtraBars.Ribbon.RibbonControl ribbon;
         private Label templateLabel;
         private TabPage filtersTab;
-        private GroupBox recordHistoryGroupBox;
+        private GroupBox filterOptionsGroupBox;
         private ComboBox categoryComboBox2;
-        private CheckBox recordHistoryCheckBox;
+        private CheckBox filterOptionCheckBox;
         private Label categoryLabel;
         private Label priorityLabel;
         private CheckBox repeatCheckBox;
@@ -85,7 +89,7 @@ namespace Norbetec.UI
         private RadioButton dailyRadioButton;
         private Label frequencyLabel;
         private Label startDateLabel;
-        private Label scheduleNoteLabel;
+        private Label scheduleHintLabel;
         private TabPage attachmentsTab;
         private ComboBox reportComboBox;
         private Label reportLabel;
@@ -104,7 +108,7 @@ namespace Norbetec.UI
         private Button historyClearButton;
         private Label previewLabel;
         private TabPage opportunityTab;
-        private CheckedListBox daysOfWeekCheckList;
+        private CheckedListBox contactFieldsList;
         private Label recipientsListLabel;
         private CheckedListBox activityCheckList;
         private Label departmentsLabel;
@@ -119,10 +123,10 @@ namespace Norbetec.UI
         private GroupBox logGroupBox;
         private DataGridView logGrid;
         private Button logRefreshButton;
-        private Button logExportButton;
+        private Button fieldUpdateAddButton;
         private Button logClearButton;
         private Label logLabel;
-        private CheckBox bccRecordManagerCheckBox;
+        private CheckBox scheduleOptionCheckBox;
         private CheckBox logOnlyCheckBox;
         private TextBox durationTextBox;
         private CheckBox isPermanentCheckBox;
@@ -170,7 +174,7 @@ namespace Norbetec.UI
         /// Passes in the Options for this Notice - must be called before form is loaded
         /// </summary>
         /// <param name="pOptions">The notice's options</param>
-        public void SetNoticeOptions(Config.NoticeSettings pOptions) {
+        public void SetNoticeOptions(Config.NoticeOptions pOptions) {
 
             // This must run before the form loads and before Save, because OnSaveClick writes
             // directly into this object. The caller's instance is the one that gets modified.
@@ -182,7 +186,7 @@ namespace Norbetec.UI
         /// is closed.
         /// </summary>
         /// <returns></returns>
-        public Config.NoticeSettings GetNoticeOptions() {
+        public Config.NoticeOptions GetNoticeOptions() {
 
             // Returns the same instance passed to SetNoticeOptions. It reflects the dialog's
             // values only after a Save that passed validation.
@@ -223,7 +227,7 @@ namespace Norbetec.UI
         {
 
             /*--- Validate History Settings --------------------------------*/
-            if (this.recordHistoryCheckBox.Checked && string.IsNullOrEmpty(this.categoryComboBox2.Text)) {
+            if (this.filterOptionCheckBox.Checked && string.IsNullOrEmpty(this.categoryComboBox2.Text)) {
 
                 MessageBox.Show("The history settings are incomplete.", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return;
@@ -248,28 +252,28 @@ namespace Norbetec.UI
             /*--- Write the values in the UI into the Options -------------------------------*/
             this.noticeSettings.Name = this.titleTextBox.Text;
             this.noticeSettings.TemplatePath = this.filePathTextBox.Text;
-            this.noticeSettings.Enabled = this.enabledCheckBox.Checked;
+            this.noticeSettings.NoticeEnabled = this.enabledCheckBox.Checked;
             this.noticeSettings.TableName = this.categoryComboBox.Text;
-            this.noticeSettings.RecordType = this.categoryComboBox3.Text;
+            this.noticeSettings.RecordType = RecordTypes[this.categoryComboBox3.SelectedIndex];
             this.noticeSettings.RenewalField = this.dateFieldComboBox.Text;
-            this.noticeSettings.RecordHistory = this.recordHistoryCheckBox.Checked;
+            this.noticeSettings.RecordHistory = this.filterOptionCheckBox.Checked;
 
             /*--- Write Mail Settings --------------------------------------*/
-            this.noticeSettings.Cc = this.linkTextBox.Text;
-            this.noticeSettings.Bcc = this.bodyTextBox.Text;
+            this.noticeSettings.CC = this.linkTextBox.Text;
+            this.noticeSettings.BCC = this.bodyTextBox.Text;
             this.noticeSettings.Subject = this.hoursTextBox.Text;
             this.noticeSettings.HistoryType = this.categoryComboBox2.Text;
             this.noticeSettings.AttachMessageFile = this.repeatCheckBox.Checked;
             this.noticeSettings.ReportEmailAddress = this.keywordTextBox.Text;
-            this.noticeSettings.Frequency = this.languageComboBox.Text;
+            this.noticeSettings.Frequency = (Frequency)this.languageComboBox.SelectedIndex;
             this.noticeSettings.SendEmailToContact = this.dailyRadioButton.Checked;
             this.noticeSettings.SendReportToEmail = this.allUsersRadioButton.Checked;
             this.noticeSettings.DoesNotNeedDateField = this.includeSubfoldersCheckBox.Checked;
             this.noticeSettings.UsePrimaryEmailField = this.allowSnoozeCheckBox.Checked;
             this.noticeSettings.UseContactEmailFields = this.isRecurringCheckBox.Checked;
             this.noticeSettings.UseCustomEmailFields = this.contactCheck.Checked;
-            this.noticeSettings.CcRecordManager = this.logOnlyCheckBox.Checked;
-            this.noticeSettings.BccRecordManager = this.bccRecordManagerCheckBox.Checked;
+            this.noticeSettings.CCRecordManager = this.logOnlyCheckBox.Checked;
+            this.noticeSettings.BCCRecordManager = this.scheduleOptionCheckBox.Checked;
             this.noticeSettings.ChangeReplyToCustom = this.isPermanentCheckBox.Checked;
             this.noticeSettings.ReplyToAddress = this.durationTextBox.Text;
 
@@ -280,11 +284,11 @@ namespace Norbetec.UI
             // rather than kept. CheckedIndices is in item order, so the stored days follow list
             // order, not the order they were ticked. Nothing checked gives an empty list, not
             // null.
-            for (int qqIndex = 0; qqIndex < this.daysOfWeekCheckList.CheckedIndices.Count; qqIndex++) {
+            for (int qqIndex = 0; qqIndex < this.contactFieldsList.CheckedIndices.Count; qqIndex++) {
 
                 // GetItemText stores the displayed text of each item, so the saved value follows
                 // whatever the list shows.
-                string qqItem = this.daysOfWeekCheckList.GetItemText(this.daysOfWeekCheckList.Items[this.daysOfWeekCheckList.CheckedIndices[qqIndex]]);
+                string qqItem = this.contactFieldsList.GetItemText(this.contactFieldsList.Items[this.contactFieldsList.CheckedIndices[qqIndex]]);
 
                 this.noticeSettings.DOWList.Add(qqItem);
                 }
@@ -347,6 +351,79 @@ namespace Norbetec.UI
             // Cancel, and the settings object is left as it was unless a save ran earlier.
             this.Close();
             }
+
+        /// <summary>
+        /// Fills the lists from the database and shows the notice in the controls: the inverse of
+        /// OnSaveClick. The table is set before the record type, whose date fields may be the
+        /// table's.
+        /// </summary>
+        private void HandleLoad(object sender, EventArgs e)
+        {
+            this.filterTable = new DataTable();
+            this.filterTable.Columns.Add(ResolveService(3580), typeof(int));
+            this.filterTable.Columns.Add("FieldName");
+            this.filterTable.Columns.Add("Operator");
+            this.filterTable.Columns.Add("Value");
+
+            // A stored table raises HandleFormLoad, which fills the lists that depend on it;
+            // otherwise they are filled here once.
+            LoadTableNames();
+            this.categoryComboBox.SelectedIndex = this.categoryComboBox.Items.IndexOf(this.noticeSettings.TableName ?? "");
+            if (this.categoryComboBox.SelectedIndex < 0)
+            {
+                InitializeNoticeOptions();
+            }
+            this.categoryComboBox3.SelectedIndex = Array.IndexOf(RecordTypes, this.noticeSettings.RecordType);
+
+            // The trigger texts are the ones the service reads.
+            this.reportComboBox.Items.AddRange(new object[] { "Date Field", "Day of Week", "Date of Month" });
+            this.reportComboBox.SelectedIndex = this.reportComboBox.Items.IndexOf(this.noticeSettings.TriggerType ?? "");
+
+            this.titleTextBox.Text = this.noticeSettings.Name;
+            this.filePathTextBox.Text = this.noticeSettings.TemplatePath;
+            this.enabledCheckBox.Checked = this.noticeSettings.NoticeEnabled;
+            this.dateFieldComboBox.SelectedIndex = this.dateFieldComboBox.Items.IndexOf(this.noticeSettings.RenewalField ?? "");
+            this.filterOptionCheckBox.Checked = this.noticeSettings.RecordHistory;
+            this.linkTextBox.Text = this.noticeSettings.CC;
+            this.bodyTextBox.Text = this.noticeSettings.BCC;
+            this.hoursTextBox.Text = this.noticeSettings.Subject;
+            this.categoryComboBox2.SelectedIndex = this.categoryComboBox2.Items.IndexOf(this.noticeSettings.HistoryType ?? "");
+            this.repeatCheckBox.Checked = this.noticeSettings.AttachMessageFile;
+            this.keywordTextBox.Text = this.noticeSettings.ReportEmailAddress;
+            this.languageComboBox.SelectedIndex = (int)this.noticeSettings.Frequency;
+            // The two radio buttons exclude each other; the daily one is checked by default.
+            this.allUsersRadioButton.Checked = this.noticeSettings.SendReportToEmail;
+            this.includeSubfoldersCheckBox.Checked = this.noticeSettings.DoesNotNeedDateField;
+            this.allowSnoozeCheckBox.Checked = this.noticeSettings.UsePrimaryEmailField;
+            this.isRecurringCheckBox.Checked = this.noticeSettings.UseContactEmailFields;
+            this.contactCheck.Checked = this.noticeSettings.UseCustomEmailFields;
+            this.logOnlyCheckBox.Checked = this.noticeSettings.CCRecordManager;
+            this.scheduleOptionCheckBox.Checked = this.noticeSettings.BCCRecordManager;
+            this.isPermanentCheckBox.Checked = this.noticeSettings.ChangeReplyToCustom;
+            this.durationTextBox.Text = this.noticeSettings.ReplyToAddress;
+
+            for (int qqIndex = 0; qqIndex < this.contactFieldsList.Items.Count; qqIndex++) {
+                this.contactFieldsList.SetItemChecked(qqIndex, this.noticeSettings.DOWList.Contains(this.contactFieldsList.GetItemText(this.contactFieldsList.Items[qqIndex])));
+                }
+            for (int qqIndex = 0; qqIndex < this.activityCheckList.Items.Count; qqIndex++) {
+                this.activityCheckList.SetItemChecked(qqIndex, this.noticeSettings.DOMList.Contains(this.activityCheckList.GetItemText(this.activityCheckList.Items[qqIndex])));
+                }
+
+            // The field lists are stored as "A;B;".
+            foreach (DevExpress.XtraEditors.Controls.CheckedListBoxItem qqItem in this.contactEmailFields.Properties.Items) {
+                qqItem.CheckState = this.noticeSettings.ListOfContactEmailFields.Split(';').Contains(qqItem.Value?.ToString()) ? CheckState.Checked : CheckState.Unchecked;
+                }
+            foreach (DevExpress.XtraEditors.Controls.CheckedListBoxItem qqItem in this.contactFieldsEdit.Properties.Items) {
+                qqItem.CheckState = this.noticeSettings.ListOfCustomEmailFields.Split(';').Contains(qqItem.Value?.ToString()) ? CheckState.Checked : CheckState.Unchecked;
+                }
+
+            PopulateCriteriaGrid();
+            ConfigureGridColumns();
+            PopulateDayGrid();
+            LoadActivityGrid();
+            UpdateGridView();
+            this.IsLoading = false;
+        }
         #endregion
         #region Local Routines
 
@@ -356,24 +433,129 @@ namespace Norbetec.UI
         private void PopulateCriteriaGrid() {
 
             // The first column is a zero-based position, so a row's index value matches the
-            // criterion's position in noticeSettings.Criteria.
+            // criterion's position in noticeSettings.QueryList.
             int qqIndex = 0;
 
             // Clearing first lets the grid be reloaded repeatedly without duplicating rows.
             this.filterTable.Clear();
 
-            foreach (Norbetec.CTM.CustomFilterCriteria qqCustom in this.noticeSettings.Criteria) {
+            foreach (CriteriaObject qqCustom in this.noticeSettings.QueryList) {
 
                 // Values go in column order: index, field name, operator, value. filterTable must
                 // already hold these four columns in this order.
                 this.filterTable.Rows.Add(new object[] { qqIndex,
                                                         qqCustom.FieldName,
-                                                        qqCustom.ComparisonOperator,
+                                                        qqCustom.OperatorObject,
                                                         qqCustom.Value
                                                         });
                 qqIndex++;
                 }
             }
+
+        /// <summary>
+        /// Shows filterTable in the criteria grid; the index column is only read, not shown.
+        /// </summary>
+        private void ConfigureGridColumns()
+        {
+            this.criteriaGrid.DataSource = this.filterTable;
+            this.criteriaGrid.Columns[ResolveService(3580)].Visible = false;
+        }
+
+        /// <summary>
+        /// Loads the day grid; its rows follow DaySettings, which edit and delete rely on.
+        /// </summary>
+        private void PopulateDayGrid()
+        {
+            this.dayGrid.Rows.Clear();
+            this.dayGrid.Columns.Clear();
+            this.dayGrid.Columns.Add("Day", "Day");
+            this.dayGrid.Columns.Add("BeforeOrAfter", "Before or after");
+            foreach (DayObject qqDay in this.noticeSettings.DaySettings)
+            {
+                this.dayGrid.Rows.Add(qqDay.Day, qqDay.BeforeOrAfter);
+            }
+            foreach (DataGridViewColumn qqColumn in this.dayGrid.Columns)
+            {
+                qqColumn.AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
+                qqColumn.SortMode = DataGridViewColumnSortMode.NotSortable;
+            }
+        }
+
+        // The record types of categoryComboBox3's three items, in their order.
+        private static readonly RecordType[] RecordTypes = { RecordType.Contact, RecordType.Opportunity, RecordType.CustomTable };
+
+        /// <summary>
+        /// The table of the chosen record type: Act!'s contact or opportunity table, or the
+        /// custom table chosen.
+        /// </summary>
+        private string GetRecordTableName()
+        {
+            if (this.categoryComboBox3.SelectedIndex == 0) {
+                return Norbetec.Db.Helpers.TableName.CONTACT;
+                }
+            if (this.categoryComboBox3.SelectedIndex == 1) {
+                return Norbetec.Db.Helpers.TableName.OPPORTUNITY;
+                }
+            return this.categoryComboBox.Text;
+        }
+
+        /// <summary>
+        /// The criteria dialog lists Account and Contact, and any other table third.
+        /// </summary>
+        private int GetCriteriaTableIndex()
+        {
+            return GetRecordTableName() == Norbetec.Db.Helpers.TableName.CONTACT ? 1 : 2;
+        }
+
+        /// <summary>
+        /// ActManager keeps fields per table of the database; a table it lacks (none chosen yet)
+        /// has none.
+        /// </summary>
+        private bool HasTable(string pTable)
+        {
+            return this.Processor.DatabaseFields.ContainsKey(pTable ?? "");
+        }
+
+        private List<string> GetFieldNames(string pTable)
+        {
+            return HasTable(pTable) ? this.Processor.GetAllFields(pTable).ConvertAll(f => f.FieldDisplayName) : new List<string>();
+        }
+
+        private string ResolveService(int pKey)
+        {
+            return ResourceKeys.Lookup.Resolve(pKey);
+        }
+
+        private string GetContactCollection()
+        {
+            return Application.ProductName;
+        }
+
+        private System.Drawing.Color GetControlColor()
+        {
+            return System.Drawing.SystemColors.Control;
+        }
+
+        private Cursor GetGridCursor()
+        {
+            return Cursors.Hand;
+        }
+
+        private static void SetCustomFilterFieldName(CriteriaObject pCriteria, string pValue) { pCriteria.FieldName = pValue; }
+        private static void SetCustomFilterComparisonOperator(CriteriaObject pCriteria, object pValue) { pCriteria.OperatorObject = (QueryOperator)pValue; }
+        private static void SetCustomFilterValue(CriteriaObject pCriteria, string pValue) { pCriteria.Value = pValue; }
+        private static string GetCustomFilterFieldName(CriteriaObject pCriteria) { return pCriteria.FieldName; }
+        private static QueryOperator GetCustomFilterComparisonOperator(CriteriaObject pCriteria) { return pCriteria.OperatorObject; }
+        private static string GetCustomFilterValue(CriteriaObject pCriteria) { return pCriteria.Value; }
+
+        // A day of the week or of the month is day 0 of its trigger; DayObject keeps no text for it.
+        private static void SetDayObjectDowDomFlag(DayObject pDay, bool pValue) { pDay.IsSelected = pValue; }
+        private static void SetDayObjectDowDomValue(DayObject pDay, string pValue) { }
+
+        private static string GetActivityTypeName(ActivitySetting pActivity) { return pActivity.ActivityCategory; }
+        private static DayObject GetDaySetting(ActivitySetting pActivity) { return pActivity.DaySetting; }
+        private static string GetScheduleWith(ActivitySetting pActivity) { return pActivity.ScheduleWith; }
+        private static string GetRegarding(ActivitySetting pActivity) { return pActivity.Regarding; }
         #endregion
         }
     }

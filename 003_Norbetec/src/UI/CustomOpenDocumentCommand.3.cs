@@ -7,6 +7,16 @@ namespace Norbetec.UI
 
     public partial class CustomOpenDocumentCommand : LoadDocumentCommand
     {
+        public CustomOpenDocumentCommand(IRichEditControl control, string initialDirectory) : base(control)
+        {
+            InitialDirectory = initialDirectory;
+        }
+
+        /// <summary>
+        /// The folder the file dialog starts in.
+        /// </summary>
+        public string InitialDirectory { get; set; }
+
         protected override void ExecuteCore()
         {
             OpenFileDialog openFileDialog = new OpenFileDialog

@@ -6,6 +6,16 @@ namespace Norbetec.UI
 
     public partial class CustomSaveAsDocumentAsCommand : SaveDocumentAsCommand
     {
+        public CustomSaveAsDocumentAsCommand(IRichEditControl control, string initialDirectory) : base(control)
+        {
+            InitialDirectory = initialDirectory;
+        }
+
+        /// <summary>
+        /// The folder the file dialog starts in.
+        /// </summary>
+        public string InitialDirectory { get; set; }
+
         /// <summary>
         /// Asks for a target file and always writes it in Word .doc format, whatever extension the
         /// user types.

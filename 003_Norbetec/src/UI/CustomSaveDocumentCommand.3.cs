@@ -8,6 +8,16 @@ namespace Norbetec.UI
 
     public partial class CustomSaveDocumentCommand : SaveDocumentCommand
     {
+        public CustomSaveDocumentCommand(IRichEditControl control, string initialDirectory) : base(control)
+        {
+            InitialDirectory = initialDirectory;
+        }
+
+        /// <summary>
+        /// The folder the file dialog starts in.
+        /// </summary>
+        public string InitialDirectory { get; set; }
+
         protected override void ExecuteCore()
         {
             RichEditControl control = (RichEditControl)Control;

@@ -1,8 +1,10 @@
 using System;
 using System.ComponentModel;
+using System.Linq;
 using System.Net.Mail;
 using System.Windows.Forms;
 using Automation.SmartNotice.Mail;
+using DnsClient;
 using DevExpress.XtraBars.Ribbon;
 using DevExpress.XtraEditors;
 using DevExpress.XtraWaitForm;
@@ -13,7 +15,8 @@ using Norbetec.Components;
 using Norbetec.Config;
 using Norbetec.Config.Enums;
 using Norbetec.UI.Forms;
-using Security = Norbetec.Util.Security;
+using Security = Norbetec.Config.ConfigManager;
+using OAuthTokens = Norbetec.Config.OAuthTokens;
 
 namespace Norbetec.UI
 {
@@ -24,6 +27,7 @@ namespace Norbetec.UI
         private OAuthFramework oAuthFramework;
         private OAuthTokens oAuthTokens = new OAuthTokens();
         private EmailOptions emailOptions;
+        private Settings config;
 
         private IContainer components;
         private TextBox tbFrom;
@@ -85,6 +89,19 @@ namespace Norbetec.UI
         {
             get { return emailOptions; }
             set { emailOptions = value; }
+        }
+
+        /// <summary>
+        /// The settings whose EmailOptions the dialog edits.
+        /// </summary>
+        public Settings Config
+        {
+            get { return config; }
+            set
+            {
+                config = value;
+                emailOptions = value.EmailOptions;
+            }
         }
 
 
@@ -364,6 +381,73 @@ namespace Norbetec.UI
             HideGmailProgress();
             oAuthTokens = ToOAuthTokens(e);
             new TokenManager().SaveOAuthTokens(oAuthTokens);
+        }
+
+        private void btnGmailSignIn_Click(object sender, EventArgs e)
+        {
+            ShowGmailProgress();
+            oAuthFramework = new OAuthFramework();
+            oAuthFramework.OAuthCompleted += new OAuthFramework.OAuthCompletedEventHandler(GmailOAuthCompleted);
+            oAuthFramework.Authorize(OAuthType.Google);
+        }
+
+        private void OutlookOAuthCompleted(object sender, OAuthCompletedEventArgs e)
+        {
+            HideOutlookProgress();
+            oAuthTokens = ToOAuthTokens(e);
+            new TokenManager().SaveOAuthTokens(oAuthTokens);
+        }
+
+        private void btnGmailCancel_Click(object sender, EventArgs e)
+        {
+            HideGmailProgress();
+        }
+
+        private void btnOutlookCancel_Click(object sender, EventArgs e)
+        {
+            HideOutlookProgress();
+        }
+
+        private static OAuthTokens ToOAuthTokens(OAuthCompletedEventArgs e)
+        {
+            return new OAuthTokens
+            {
+                AccessToken = e.Tokens.AccessToken,
+                RefreshToken = e.Tokens.RefreshToken,
+                ExpiryTime = e.Tokens.ExpiryTime
+            };
+        }
+
+        /// <summary>
+        /// The mail servers (MX records) of the domain, most preferred first.
+        /// </summary>
+        private static string[] GetMailServers(string host)
+        {
+            return new LookupClient().Query(host, QueryType.MX).Answers.MxRecords()
+                .OrderBy(mx => mx.Preference).Select(mx => mx.Exchange.Value.TrimEnd('.')).ToArray();
+        }
+
+        private void ShowWaitForm()
+        {
+            Norbetec.Common.WaitFormHelper.ShowWaitForm(this);
+        }
+
+        private void CloseWaitForm()
+        {
+            Norbetec.Common.WaitFormHelper.CloseWaitForm();
+        }
+
+        /// <summary>
+        /// A port choice picked by the user sets the port; the radios set while loading leave the
+        /// saved port as it is.
+        /// </summary>
+        private void lbnSmtpPort_CheckedChanged(object sender, EventArgs e)
+        {
+            RadioButton radio = (RadioButton)sender;
+            if (radio.Checked && radio.Focused)
+            {
+                nudPort.Value = radio == lbnSmtp465 ? 465 : radio == lbnSmtp587 ? 587 : 25;
+            }
         }
     }
 }

@@ -33,32 +33,32 @@ namespace Norbetec.UI
 
         public DataTable DataSource
         {
-            get { return uOPl2O5sWE; }
-            set { uOPl2O5sWE = value; }
+            get { return globalQueryTable; }
+            set { globalQueryTable = value; }
         }
 
         public string FileName
         {
-            get { return CjXlIOJkNu; }
-            set { CjXlIOJkNu = value; }
+            get { return fileName; }
+            set { fileName = value; }
         }
 
         public bool Open
         {
-            get { return NAQlR0WEn1; }
-            internal set { NAQlR0WEn1 = value; }
+            get { return open; }
+            internal set { open = value; }
         }
 
         public Dictionary<string, List<string>> TablesAndFields
         {
-            get { return dN8l09NEZf; }
-            set { dN8l09NEZf = value; }
+            get { return tables; }
+            set { tables = value; }
         }
 
         public string FileToOpen
         {
-            get { return Qyjl1no1qr; }
-            set { Qyjl1no1qr = value; }
+            get { return fileToOpen; }
+            set { fileToOpen = value; }
         }
 
         #endregion
@@ -70,9 +70,9 @@ namespace Norbetec.UI
             InitializeComponent();
             // The command factory is wrapped with the file path so the editor's own commands see
             // the same file given here.
-            GlJlAvcthi.ReplaceService<IRichEditCommandFactoryService>(new CustomRichEditCommandFactoryService(GlJlAvcthi, GlJlAvcthi.GetService<IRichEditCommandFactoryService>(), fileToOpen));
-            XAolYu0dRv = new InsertMergeFieldForm();
-            TPolqoyQiL = fileToOpen;
+            richEditControl.ReplaceService<IRichEditCommandFactoryService>(new CustomRichEditCommandFactoryService(richEditControl, richEditControl.GetService<IRichEditCommandFactoryService>(), fileToOpen));
+            insertMergeFieldForm = new InsertMergeFieldForm();
+            initialDirectory = fileToOpen;
         }
         #endregion
 
@@ -82,8 +82,8 @@ namespace Norbetec.UI
             SetSpellChecker(AppDomain.CurrentDomain.BaseDirectory);
 
             InsertMergeFieldForm insertMergeFieldForm = new InsertMergeFieldForm() { TablesAndFields = this.TablesAndFields };
-            insertMergeFieldForm.SetModifier(GlJlAvcthi.Document);
-            this.XAolYu0dRv = insertMergeFieldForm;
+            insertMergeFieldForm.SetModifier(richEditControl.Document);
+            this.insertMergeFieldForm = insertMergeFieldForm;
             insertMergeFieldForm.Show();
 
             // Loading resets Modified to false so that opening a file alone never triggers the
@@ -91,9 +91,9 @@ namespace Norbetec.UI
             // extension.
             if (FileToOpen != null)
             {
-                GlJlAvcthi.LoadDocument(FileToOpen, DocumentFormat.Doc);
-                GlJlAvcthi.Options.DocumentSaveOptions.CurrentFileName = FileToOpen;
-                GlJlAvcthi.Modified = false;
+                richEditControl.LoadDocument(FileToOpen, DocumentFormat.Doc);
+                richEditControl.Options.DocumentSaveOptions.CurrentFileName = FileToOpen;
+                richEditControl.Modified = false;
             }
         }
 
@@ -109,7 +109,7 @@ namespace Norbetec.UI
             spellCheckerOpenOfficeDictionary.GrammarPath = Path.Combine(lang, "index.aff");
             spellCheckerOpenOfficeDictionary.DictionaryPath = Path.Combine(lang, "index.dic");
             spellCheckerOpenOfficeDictionary.Culture = new System.Globalization.CultureInfo("tr-TR");
-            RVXW1A7tIV.Dictionaries.Add(spellCheckerOpenOfficeDictionary);
+            spellChecker.Dictionaries.Add(spellCheckerOpenOfficeDictionary);
 
 			DevExpress.XtraSpellChecker.SpellCheckerOpenOfficeDictionary secondOpenOfficeDictionary;
 
@@ -117,7 +117,7 @@ namespace Norbetec.UI
             secondOpenOfficeDictionary.GrammarPath = Path.Combine(lang, "en.aff");
             secondOpenOfficeDictionary.DictionaryPath = Path.Combine(lang, "en.dic");
             secondOpenOfficeDictionary.Culture = new System.Globalization.CultureInfo("en-US");
-            RVXW1A7tIV.Dictionaries.Add(secondOpenOfficeDictionary);
+            spellChecker.Dictionaries.Add(secondOpenOfficeDictionary);
         }
 
       
@@ -134,8 +134,8 @@ namespace Norbetec.UI
         /// </summary>
         private void MailMergeForm_FormClosing(object sender, FormClosingEventArgs e)
         {
-            FileName = GlJlAvcthi.Options.DocumentSaveOptions.CurrentFileName;
-            if (GlJlAvcthi.Modified)
+            FileName = richEditControl.Options.DocumentSaveOptions.CurrentFileName;
+            if (richEditControl.Modified)
             {
                 if (MessageBox.Show("Görünüm dosyasında değişiklik yapılmış. Dosyayı kaydetmek ister misiniz?", Application.ProductName, MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
                 {
@@ -144,9 +144,9 @@ namespace Norbetec.UI
             }
             // The companion picker is closed whenever this handler runs, even when the close above
             // was cancelled, so it may have to be reopened from the ribbon.
-            if (XAolYu0dRv != null)
+            if (insertMergeFieldForm != null)
             {
-                XAolYu0dRv.Close();
+                insertMergeFieldForm.Close();
             }
         }
 
@@ -154,13 +154,13 @@ namespace Norbetec.UI
         {
             // The data table is bound on Shown rather than Load, so a DataSource assigned after
             // construction but before the window appears is still used.
-            GlJlAvcthi.Options.MailMerge.DataSource = this.DataSource;
+            richEditControl.Options.MailMerge.DataSource = this.DataSource;
 
             // Open can only be set from inside this assembly; when true, the document given to the
             // constructor is opened through the custom command instead of the Load path.
             if (Open)
             {
-                CustomOpenDocumentCommand open = new CustomOpenDocumentCommand(GlJlAvcthi, TPolqoyQiL);
+                CustomOpenDocumentCommand open = new CustomOpenDocumentCommand(richEditControl, initialDirectory);
                 open.Execute();
             }
         }
@@ -171,22 +171,27 @@ namespace Norbetec.UI
         /// </summary>
         private void mergeFieldsListBarButtonItem1_ItemClick(object sender, ItemClickEventArgs e)
         {
-            if (XAolYu0dRv != null)
+            if (insertMergeFieldForm != null)
             {
-                XAolYu0dRv.Close();
+                insertMergeFieldForm.Close();
             }
-            XAolYu0dRv = new InsertMergeFieldForm();
-            XAolYu0dRv.TablesAndFields = this.TablesAndFields;
-            XAolYu0dRv.SetModifier(GlJlAvcthi.Document);
-            XAolYu0dRv.Show();
+            insertMergeFieldForm = new InsertMergeFieldForm();
+            insertMergeFieldForm.TablesAndFields = this.TablesAndFields;
+            insertMergeFieldForm.SetModifier(richEditControl.Document);
+            insertMergeFieldForm.Show();
+        }
+
+        private void checkSpellingItem_ItemClick(object sender, ItemClickEventArgs e)
+        {
+            spellChecker.Check(richEditControl);
         }
         #endregion
 
         protected override void Dispose(bool disposing)
         {
-            if (disposing && (c8TlVOIGJY != null))
+            if (disposing && (components != null))
             {
-                c8TlVOIGJY.Dispose();
+                components.Dispose();
             }
             base.Dispose(disposing);
         }

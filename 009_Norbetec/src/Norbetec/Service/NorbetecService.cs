@@ -2037,7 +2037,7 @@ namespace Norbetec.Service
                                 field.ValueFormat.FormatString = "c";
                             }
                             else if (genericField.FieldType == GenericFieldType.DateTime
-                                || genericField.FieldType == GenericFieldType.DueDate
+                                || genericField.FieldType == GenericFieldType.AnnualEvent
                                 || genericField.FieldType == GenericFieldType.Date)
                             {
                                 // Date fields are grouped by month and year and shown as the full
@@ -2675,7 +2675,7 @@ namespace Norbetec.Service
                 IsLoggingIn = true;
                 Logger.Instance.Log("Logging in to Act. Connection Type: " + config.ConnectionType);
                 _act.Login(config.DatabaseLocation, config.DatabaseName, config.Username,
-                           ConfigManager.Decrypt(config.Password), config.ConnectionType);
+                           ConfigManager.Decrypt(config.Password), (ActConnectionType)config.ConnectionType);
 
                 _act.Initialize();
                 Logger.Instance.Log("Logged in successfully");
