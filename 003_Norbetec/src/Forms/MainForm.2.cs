@@ -264,7 +264,6 @@ namespace Norbetec.Forms
 
         private void MailMerge_Click(object sender, EventArgs e)
         {
-#if MAIL_MERGE
             WaitFormHelper.Show(this);
             try
             {
@@ -289,7 +288,6 @@ namespace Norbetec.Forms
                 // throws.
                 WaitFormHelper.Close();
             }
-#endif
         }
 
         private void About_Click(object sender, EventArgs e)
@@ -302,7 +300,6 @@ namespace Norbetec.Forms
 
         private void EmailOptions_Click(object sender, EventArgs e)
         {
-#if EMAIL_OPTIONS
             EmailOptionsForm emailOptionsForm = new EmailOptionsForm();
             emailOptionsForm.EmailOptions = Config.EmailOptions;
 
@@ -324,7 +321,6 @@ namespace Norbetec.Forms
             {
                 XtraMessageBox.Show(ex.Message, "", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
-#endif
         }
 
         private void UpdateServiceStatus()

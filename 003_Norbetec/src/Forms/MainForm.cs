@@ -187,7 +187,6 @@ namespace Norbetec.Forms
 
         private void btnEmailConfig_Click(object sender, EventArgs e)
         {
-#if EMAIL_OPTIONS
             EmailOptionsForm frm = new EmailOptionsForm();
             // The dialog works on a clone so that cancelling leaves Config untouched; only
             // EmailOptions is copied back when the result is Yes.
@@ -210,7 +209,6 @@ namespace Norbetec.Forms
                     XtraMessageBox.Show(ex.Message, "", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 }
             }
-#endif
         }
 
         private void btnAddRecipients_Click(object sender, EventArgs e)

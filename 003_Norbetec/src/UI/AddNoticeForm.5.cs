@@ -50,7 +50,7 @@ namespace Norbetec.UI
             criteriaEditButton = new System.Windows.Forms.Button();
             criteriaDeleteButton = new System.Windows.Forms.Button();
             attachmentsTab = new System.Windows.Forms.TabPage();
-            tabControl = new TablessControl();
+            tabControl = new Norbetec.Components.TablessControl();
             logTab = new System.Windows.Forms.TabPage();
             customTab = new System.Windows.Forms.TabPage();
             dayGrid = new System.Windows.Forms.DataGridView();

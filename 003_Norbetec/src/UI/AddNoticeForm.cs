@@ -453,12 +453,21 @@ namespace Norbetec.UI
             }
 
         /// <summary>
-        /// Shows filterTable in the criteria grid; the index column is only read, not shown.
+        /// Shows filterTable in the criteria grid; the index column is only read, not shown. The
+        /// columns are made here rather than by the binding, which makes them again (all shown)
+        /// when the grid binds anew.
         /// </summary>
         private void ConfigureGridColumns()
         {
+            if (this.criteriaGrid.Columns.Count == 0)
+            {
+                this.criteriaGrid.AutoGenerateColumns = false;
+                foreach (DataColumn qqColumn in this.filterTable.Columns)
+                {
+                    this.criteriaGrid.Columns.Add(new DataGridViewTextBoxColumn { Name = qqColumn.ColumnName, HeaderText = qqColumn.ColumnName, DataPropertyName = qqColumn.ColumnName, Visible = qqColumn.Ordinal > 0, AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill });
+                }
+            }
             this.criteriaGrid.DataSource = this.filterTable;
-            this.criteriaGrid.Columns[ResolveService(3580)].Visible = false;
         }
 
         /// <summary>

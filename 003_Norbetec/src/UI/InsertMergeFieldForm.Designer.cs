@@ -86,8 +86,6 @@ namespace Norbetec.UI
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.SizableToolWindow;
             this.Name = "InsertMergeFieldForm";
             this.ShowInTaskbar = false;
-            this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
-            this.Location = new System.Drawing.Point(20, 120);
             this.Text = "Merge Fields";
             this.TopMost = true;
             this.Load += new System.EventHandler(this.InsertMergeFieldForm_Load);

@@ -40,7 +40,7 @@ namespace Norbetec.UI
             this.ribbonControl.Name = "ribbonControl";
             this.ribbonControl.Pages.AddRange(new DevExpress.XtraBars.Ribbon.RibbonPage[] {
             this.fileRibbonPage});
-            this.ribbonControl.Size = new System.Drawing.Size(800, 54);
+            this.ribbonControl.Size = new System.Drawing.Size(800, 64);
             // 
             // barButtonItem1
             // 
@@ -84,9 +84,9 @@ namespace Norbetec.UI
             // richEditControl
             // 
             this.richEditControl.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.richEditControl.Location = new System.Drawing.Point(0, 54);
+            this.richEditControl.Location = new System.Drawing.Point(0, 64);
             this.richEditControl.Name = "richEditControl";
-            this.richEditControl.Size = new System.Drawing.Size(800, 496);
+            this.richEditControl.Size = new System.Drawing.Size(800, 486);
             this.richEditControl.TabIndex = 1;
             // 
             // richEditBarController

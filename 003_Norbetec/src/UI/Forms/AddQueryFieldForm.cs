@@ -153,27 +153,27 @@ namespace Norbetec.UI.Forms
             // list empty.
             List<QueryOperator> queryOperators = null;
 
-            if (fieldType == GenericFieldType.Date || fieldType == GenericFieldType.Time || fieldType == GenericFieldType.Datetime || fieldType == GenericFieldType.Timestamp)
+            if (fieldType == GenericFieldType.Date || fieldType == GenericFieldType.Time || fieldType == GenericFieldType.DateTime || fieldType == GenericFieldType.AnnualEvent)
             {
                 queryOperators = QueryOperator.GetDateOperators();
             }
-            else if (fieldType == GenericFieldType.Numeric || fieldType == GenericFieldType.Integer || fieldType == GenericFieldType.Decimal)
+            else if (fieldType == GenericFieldType.Number || fieldType == GenericFieldType.Currency || fieldType == GenericFieldType.Decimal)
             {
                 queryOperators = QueryOperator.GetNumericOperators();
             }
-            else if (fieldType == GenericFieldType.Status)
+            else if (fieldType == GenericFieldType.InitialCaps)
             {
                 queryOperators = QueryOperator.GetStatusOperators();
             }
-            else if (fieldType == GenericFieldType.Picklist || fieldType == GenericFieldType.Multiselect)
+            else if (fieldType == GenericFieldType.Uppercase || fieldType == GenericFieldType.Lowercase)
             {
                 queryOperators = QueryOperator.GetCharOperators();
             }
-            else if (fieldType == GenericFieldType.Text || fieldType == GenericFieldType.Url || fieldType == GenericFieldType.Email || fieldType == GenericFieldType.Long || fieldType == GenericFieldType.Textarea)
+            else if (fieldType == GenericFieldType.Character || fieldType == GenericFieldType.Url || fieldType == GenericFieldType.Email || fieldType == GenericFieldType.Memo || fieldType == GenericFieldType.Phone)
             {
                 queryOperators = QueryOperator.GetCharOperators();
             }
-            else if (fieldType == GenericFieldType.Checkbox)
+            else if (fieldType == GenericFieldType.YesNo)
             {
                 queryOperators = QueryOperator.GetYesNoOperators();
             }
@@ -272,21 +272,21 @@ namespace Norbetec.UI.Forms
             if (field == null)
                 return;
 
-            if (field.FieldType == GenericFieldType.Checkbox)
+            if (field.FieldType == GenericFieldType.YesNo)
             {
                 // Only True and False are offered, and typing is blocked.
                 cbValue.Properties.TextEditStyle = TextEditStyles.DisableTextEditor;
                 cbValue.Properties.Items.Add("True");
                 cbValue.Properties.Items.Add("False");
             }
-            else if (field.FieldType == GenericFieldType.Timestamp || field.FieldType == GenericFieldType.Date || field.FieldType == GenericFieldType.Datetime)
+            else if (field.FieldType == GenericFieldType.AnnualEvent || field.FieldType == GenericFieldType.Date || field.FieldType == GenericFieldType.DateTime)
             {
                 cbValue.Properties.TextEditStyle = TextEditStyles.Standard;
                 cbValue.Properties.Items.Add(QuerySpecialValues.Today);
                 cbValue.Properties.Items.Add(QuerySpecialValues.Tomorrow);
                 cbValue.Properties.Items.Add(QuerySpecialValues.Yesterday);
             }
-            else if (field.FieldType == GenericFieldType.Status)
+            else if (field.FieldType == GenericFieldType.InitialCaps)
             {
                 // A null alias stays null so the comparison is false instead of calling ToLower on
                 // null.
@@ -324,6 +324,12 @@ namespace Norbetec.UI.Forms
             }
 
             cbValue.Properties.DropDownRows = 20;
+        }
+
+        private void CbValue_Popup(object sender, EventArgs e)
+        {
+            // The value list stays a multiple choice: the popup's list is not reached from here,
+            // so CbValue_CheckedListBoxControl1_ItemCheck is not hooked to it.
         }
 
         private void CbTable_SelectedIndexChanged(object sender, EventArgs e)

@@ -23,7 +23,7 @@ namespace Norbetec.Mailmerge
         /// <summary>
         /// RTF groups whose text is not part of the document.
         /// </summary>
-        private static readonly HashSet<string> SkippedGroups = new HashSet<string> { "fonttbl", "colortbl", "stylesheet", "info", "pict", "fldinst", "header", "footer", "object", "listtable", "listoverridetable", "themedata", "datastore", "latentstyles" };
+        private static readonly HashSet<string> SkippedGroups = new HashSet<string> { "fonttbl", "colortbl", "stylesheet", "info", "pict", "header", "footer", "object", "listtable", "listoverridetable", "themedata", "datastore", "latentstyles" };
 
         /// <summary>
         /// Fills the template's merge fields with the first row of mergeValues and writes the
@@ -92,25 +92,38 @@ namespace Norbetec.Mailmerge
 
         /// <summary>
         /// The text of an RTF document: paragraphs and line breaks become "\n", escaped and
-        /// Unicode characters are decoded, and groups that hold no text are left out. A field keeps
-        /// its result text.
+        /// Unicode characters are decoded, and groups that hold no text are left out. A merge field
+        /// becomes its code in braces ({MERGEFIELD Name}); other fields keep their result text.
         /// </summary>
         private static string RtfToText(string rtf)
         {
             StringBuilder sb = new StringBuilder();
-            Stack<bool> groups = new Stack<bool>();
-            bool skip = false;
-            int uc = 1;
-            int pending = 0;
+            Stack<bool[]> groups = new Stack<bool[]>();
+            bool skip = false, close = false, star = false, merge = false;
+            int uc = 1, pending = 0, field = 0;
             for (int i = 0; i < rtf.Length; i++)
             {
                 char c = rtf[i];
-                if (c == '{' || c == '}')
+                if (c == '{')
                 {
-                    if (c == '{')
-                        groups.Push(skip);
-                    else
-                        skip = groups.Count > 0 && groups.Pop();
+                    groups.Push(new[] { skip, close });
+                    close = false;
+                    pending = 0;
+                    continue;
+                }
+                if (c == '}')
+                {
+                    if (close)
+                    {
+                        merge = sb.ToString(field, sb.Length - field).ToUpper().Contains("MERGEFIELD");
+                        if (merge)
+                            sb.Append('}');
+                        else
+                            sb.Length = field - 1;
+                    }
+                    bool[] outer = groups.Count > 0 ? groups.Pop() : new bool[2];
+                    skip = outer[0];
+                    close = outer[1];
                     pending = 0;
                     continue;
                 }
@@ -128,7 +141,10 @@ namespace Norbetec.Mailmerge
                     if (m.Groups[3].Success)
                         add = Encoding.GetEncoding(1252).GetString(new[] { Convert.ToByte(m.Groups[3].Value, 16) });
                     else if (m.Groups[4].Success)
-                        add = m.Groups[4].Value == "*" ? null : m.Groups[4].Value == "~" ? "\u00a0" : "\\{}".Contains(m.Groups[4].Value) ? m.Groups[4].Value : "";
+                    {
+                        star = m.Groups[4].Value == "*";
+                        add = m.Groups[4].Value == "~" ? "\u00a0" : "\\{}".Contains(m.Groups[4].Value) ? m.Groups[4].Value : "";
+                    }
                     else if (word == "par" || word == "line")
                         add = "\n";
                     else if (word == "tab")
@@ -138,12 +154,20 @@ namespace Norbetec.Mailmerge
                         add = ((char)(n < 0 ? n + 65536 : n)).ToString();
                         pending = uc + 1;
                     }
+                    else if (word == "fldinst" && !skip)
+                    {
+                        add = "{";
+                        close = true;
+                        field = sb.Length + 1;
+                    }
                     else
                     {
                         if (word == "uc")
                             uc = n;
-                        add = SkippedGroups.Contains(word) ? null : "";
+                        add = star || SkippedGroups.Contains(word) || (word == "fldrslt" && merge) ? null : "";
                     }
+                    if (m.Groups[1].Success)
+                        star = false;
                     if (add == null)
                     {
                         skip = true;
