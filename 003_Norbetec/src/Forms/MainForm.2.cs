@@ -30,16 +30,14 @@ namespace Norbetec.Forms
     {
         private void EditNotice_Click(object sender, EventArgs e)
         {
-#if NOTICE_EDITOR
             if (gridViewNotice.FocusedRowHandle < 0)
             {
                 return;
             }
 
-            using (ConfigureNoticeWizardForm wizard = new ConfigureNoticeWizardForm())
+            using (AddNoticeForm wizard = new AddNoticeForm())
             {
-                wizard.Connection = ActManager.Instance.Connection;
-                wizard.EmailOptions = Config.EmailOptions;
+                wizard.InitialDirectory = ActManager.Instance.GetTemplatesFolder();
 
                 int rowHandle = gridViewNotice.FocusedRowHandle;
                 // The list position comes from the row's "Index" column, not from the row handle.
@@ -55,17 +53,16 @@ namespace Norbetec.Forms
                     options.NoticeType = NoticeType.EmailNotice;
                 }
 
-                wizard.NoticeOptions = options;
-                wizard.IsEditMode = true;
+                wizard.SetNoticeOptions(options);
 
-                if (wizard.ShowDialog() == DialogResult.OK)
+                if (wizard.ShowDialog() == DialogResult.Yes)
                 {
                     try
                     {
                         // Removing and re-inserting at the same index keeps the notice's place in
                         // the order.
                         Config.NoticeOptions.RemoveAt(index);
-                        Config.NoticeOptions.Insert(index, wizard.NoticeOptions);
+                        Config.NoticeOptions.Insert(index, wizard.GetNoticeOptions());
                         populateGrid();
                         BindingGrid1();
                     }
@@ -75,7 +72,6 @@ namespace Norbetec.Forms
                     }
                 }
             }
-#endif
         }
 
         private void RunNotice_Click(object sender, EventArgs e)

@@ -213,18 +213,16 @@ namespace Norbetec.Forms
 
         private void btnAddRecipients_Click(object sender, EventArgs e)
         {
-#if NOTICE_EDITOR
-            ConfigureNoticeWizardForm wizard = new ConfigureNoticeWizardForm();
+            AddNoticeForm wizard = new AddNoticeForm();
 
             try
             {
-                wizard.Language = LocalizationManager.ToLanguage(LocalizationManager.CurrentLanguageISO);
-                // The wizard also gets a clone, so Config changes only through the Add below after
-                // the wizard returns OK.
-                wizard.Config = Config.Clone();
-                // Any result other than OK, including closing the window, discards the wizard's
+                wizard.SetNoticeOptions(new NoticeOptions());
+                // Templates are browsed from the database's templates folder.
+                wizard.InitialDirectory = Norbetec.Db.ActManager.Instance.GetTemplatesFolder();
+                // Any result other than Yes, including closing the window, discards the wizard's
                 // work; the finally block still disposes the wizard.
-                if (wizard.ShowDialog() != DialogResult.OK)
+                if (wizard.ShowDialog() != DialogResult.Yes)
                 {
                     return;
                 }
@@ -232,7 +230,7 @@ namespace Norbetec.Forms
                 try
                 {
                     //Add new notice to the list
-                    Config.NoticeOptions.Add((NoticeOptions)wizard.Notices);
+                    Config.NoticeOptions.Add(wizard.GetNoticeOptions());
 
                     // The table already exists, so only the rows are rebuilt and rebound; the new
                     // notice shows at the end with the next index.
@@ -253,7 +251,6 @@ namespace Norbetec.Forms
                     wizard.Dispose();
                 }
             }
-#endif
         }
 
         private void btnSaveConfig_Click(object sender, EventArgs e)

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
-using System.Linq;
 using System.Windows.Forms;
 using Norbetec.Components;
 using Norbetec.Config;
@@ -409,13 +408,10 @@ namespace Norbetec.UI
                 this.activityCheckList.SetItemChecked(qqIndex, this.noticeSettings.DOMList.Contains(this.activityCheckList.GetItemText(this.activityCheckList.Items[qqIndex])));
                 }
 
-            // The field lists are stored as "A;B;".
-            foreach (DevExpress.XtraEditors.Controls.CheckedListBoxItem qqItem in this.contactEmailFields.Properties.Items) {
-                qqItem.CheckState = this.noticeSettings.ListOfContactEmailFields.Split(';').Contains(qqItem.Value?.ToString()) ? CheckState.Checked : CheckState.Unchecked;
-                }
-            foreach (DevExpress.XtraEditors.Controls.CheckedListBoxItem qqItem in this.contactFieldsEdit.Properties.Items) {
-                qqItem.CheckState = this.noticeSettings.ListOfCustomEmailFields.Split(';').Contains(qqItem.Value?.ToString()) ? CheckState.Checked : CheckState.Unchecked;
-                }
+            // The field lists are stored as "A;B;"; the editors take the values joined by their
+            // separator and check those items.
+            this.contactEmailFields.EditValue = string.Join(this.contactEmailFields.Properties.SeparatorChar.ToString(), this.noticeSettings.ListOfContactEmailFields.TrimEnd(';').Split(';'));
+            this.contactFieldsEdit.EditValue = string.Join(this.contactFieldsEdit.Properties.SeparatorChar.ToString(), this.noticeSettings.ListOfCustomEmailFields.TrimEnd(';').Split(';'));
 
             PopulateCriteriaGrid();
             ConfigureGridColumns();
