@@ -352,6 +352,9 @@ namespace Norbetec.Db
                     mKhArat5iC.CustomEntityFieldsToSelect = null;
                     entity = mKhArat5iC.GetCustomEntityByID(databaseTableName, id);
                 }
+                // An id that loads no record (such as an unset Guid.Empty) gives no entity.
+                if (entity == null)
+                    continue;
 
                 genericEntity.Id = entity.ID;
                 // Web service timestamps are converted to local time. ConvertEntityList copies SDK

@@ -129,7 +129,7 @@ namespace Norbetec.Db
             else if (ActConnectionType == ActConnectionType.Api)
             {
                 ActApi.Classes.Activity activity = GetAwaiActivityById(id);
-                return MapFromAwaiActivity(activity);
+                return activity == null ? null : MapFromAwaiActivity(activity);
             }
             return null;
         }
