@@ -84,7 +84,7 @@ namespace Norbetec.Tests
             Assert.True(server.Wait(15000));
             Assert.Contains("Subject: Renewal report", server.Result);
             Assert.Contains(Convert.ToBase64String(Encoding.ASCII.GetBytes("Contact,Renewal")), server.Result);
-            Assert.Contains("Renewals due", server.Result);
+            Assert.Contains("Renewals due", MimeKit.MimeMessage.Load(new MemoryStream(Encoding.ASCII.GetBytes(server.Result))).HtmlBody);
         }
 
         [Fact]

@@ -12,6 +12,11 @@ namespace Norbetec.Config
         public BeforeOrAfter BeforeOrAfter { get; set; }
         public bool IsSelected { get; set; }
 
+        /// <summary>
+        /// The day of the week or of the month a day-of-week/day-of-month notice runs on.
+        /// </summary>
+        public string DowDomValue { get; set; }
+
         public DayObject()
         {
         }
@@ -42,7 +47,7 @@ namespace Norbetec.Config
 
         public override string ToString()
         {
-            return Day + " " + BeforeOrAfter;
+            return DowDomValue ?? Day + " " + BeforeOrAfter;
         }
     }
 }

@@ -252,9 +252,9 @@ namespace Norbetec.UI
 				return;
 			}
 
-			// The comparison ignores case. For "last received", a category in categoryComboBox is
+			// The comparison ignores case. For the custom-table type, a table in categoryComboBox is
 			// also required.
-			if (categoryComboBox3.Text.ToLower() == "last received")
+			if (categoryComboBox3.Text.ToLower() == ResolveService(3762))
 			{
 				if (string.IsNullOrEmpty(categoryComboBox.Text))
 				{

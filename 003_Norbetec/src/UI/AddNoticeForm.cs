@@ -555,7 +555,7 @@ namespace Norbetec.UI
 
         // A day of the week or of the month is day 0 of its trigger; DayObject keeps no text for it.
         private static void SetDayObjectDowDomFlag(DayObject pDay, bool pValue) { pDay.IsSelected = pValue; }
-        private static void SetDayObjectDowDomValue(DayObject pDay, string pValue) { }
+        private static void SetDayObjectDowDomValue(DayObject pDay, string pValue) { pDay.DowDomValue = pValue; }
 
         private static string GetActivityTypeName(ActivitySetting pActivity) { return pActivity.ActivityCategory; }
         private static DayObject GetDaySetting(ActivitySetting pActivity) { return pActivity.DaySetting; }

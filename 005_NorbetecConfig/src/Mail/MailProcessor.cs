@@ -16,7 +16,8 @@ namespace Automation.SmartNotice.Mail
     /// <summary>
     /// Sends the program's e-mail to the SMTP server of the mail settings. An SMTP account logs in
     /// with its user name and password (System.Net.Mail; through MailKit when SSL starts on connect,
-    /// which System.Net.Mail cannot do); a Gmail or Outlook account logs in with its access token
+    /// which System.Net.Mail cannot do, and for an MHT body, whose parts Mono's System.Net.Mail puts
+    /// outside the MIME parts); a Gmail or Outlook account logs in with its access token
     /// (XOAUTH2, MailKit). Every Send* method returns false on failure and leaves the reason in
     /// LastError.
     /// </summary>
@@ -180,7 +181,7 @@ namespace Automation.SmartNotice.Mail
                         message.Attachments.Add(new System.Net.Mail.Attachment(attachmentPath));
                     }
 
-                    if (EmailType == EmailType.SMTP && !UseSSL)
+                    if (EmailType == EmailType.SMTP && !UseSSL && message.AlternateViews.Count == 0)
                     {
                         GetSmtpClient().Send(message);
                     }
@@ -211,6 +212,10 @@ namespace Automation.SmartNotice.Mail
             if (e is SmtpFailedRecipientException one)
             {
                 return one.FailedRecipient + ": " + (int)one.StatusCode + " " + one.Message;
+            }
+            if (e is MailKit.Net.Smtp.SmtpCommandException refused && refused.Mailbox != null)
+            {
+                return refused.Mailbox.Address + ": " + (int)refused.StatusCode + " " + refused.Message;
             }
             return e.InnerException == null ? e.Message : e.Message + " " + e.InnerException.Message;
         }

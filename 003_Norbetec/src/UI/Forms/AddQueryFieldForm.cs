@@ -221,6 +221,7 @@ namespace Norbetec.UI.Forms
             if (string.IsNullOrEmpty(cbFieldName.Text))
             {
                 XtraMessageBox.Show("Please verify the entered query values are valid", "", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                return;
             }
 
             if (string.IsNullOrEmpty(cbOperator.Text))

@@ -1,0 +1,144 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using DevExpress.XtraEditors;
+using DevExpress.XtraGrid.Views.Grid;
+using Newtonsoft.Json;
+using Norbetec.Config;
+using Norbetec.Config.Enums;
+using Norbetec.Db;
+using Norbetec.Db.Enums;
+using Norbetec.Forms;
+using Norbetec.UI;
+using Norbetec.UI.Forms;
+using Xunit;
+
+namespace Norbetec.Tests
+{
+    /// <summary>
+    /// The notice editor behind the licence check, on the Act! stand-in's sample database (web API).
+    /// </summary>
+    [Collection("ActManager")]
+    public class NoticeEditorTests
+    {
+        static readonly string SampleDb = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../stubs/Act/sample-db.json"));
+        readonly List<string> messages = new List<string>();
+
+        public NoticeEditorTests()
+        {
+            ActManager.Instance.Login(SampleDb, "Sample", "alice", "secret", ActConnectionType.Api);
+            ActManager.Instance.Initialize();
+        }
+
+        static T Get<T>(object o, string name) => (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+
+        static void Click(object o, string button) => Get<Button>(o, button).PerformClick();
+
+        /// <summary>
+        /// Runs open, which shows a window modally, and hands that window to act once shown (outside
+        /// the timer's tick, which does not fire again while it runs); the dialogs it opens then go
+        /// to answer, and each message box is recorded and closed.
+        /// </summary>
+        void Run(Action open, Action<Form> act, Action<Form> answer = null)
+        {
+            var known = Application.OpenForms.Cast<Form>().ToList();
+            bool acted = false;
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().Except(known).Where(f => f.Visible).ToList())
+                {
+                    known.Add(f);
+                    if (f.GetType().Name == "MessageBoxForm") { messages.Add(Get<string>(f, "msgbox_text")); f.DialogResult = DialogResult.OK; }
+                    else if (!acted) { acted = true; f.BeginInvoke(act, f); }
+                    else answer?.Invoke(f);
+                }
+            };
+            timer.Start();
+            try { open(); } finally { timer.Dispose(); }
+        }
+
+        [Fact]
+        public void ANoticeSetUpInTheEditorComesBackWithItsValues()
+        {
+            var editor = new AddNoticeForm();
+            editor.SetNoticeOptions(new NoticeOptions());
+            int days = 7;
+            Run(() => editor.ShowDialog(), f =>
+            {
+                // A button clicks only on the page shown.
+                Get<TabControl>(f, "mainTabs").SelectedIndex = 1;
+                Get<ComboBox>(f, "categoryComboBox").SelectedItem = "Policies";
+                Get<ComboBox>(f, "categoryComboBox3").SelectedIndex = 2;
+                Click(f, "criteriaDeleteButton");
+                Get<TabControl>(f, "mainTabs").SelectedIndex = 2;
+                Get<ComboBox>(f, "reportComboBox").SelectedIndex = 0;
+                Get<ComboBox>(f, "dateFieldComboBox").SelectedItem = "Expiry Date";
+                Click(f, "historyClearButton");
+                Click(f, "historyClearButton");
+                Get<TextBox>(f, "filePathTextBox").Text = "renewal.rtf";
+                Click(f, "addButton");
+            }, d =>
+            {
+                if (d is DayForm day) { Get<NumericUpDown>(day, "nudDay").Value = days++; Click(day, "okBtn"); }
+                if (d is AddQueryFieldForm q)
+                {
+                    Get<ComboBoxEdit>(q, "cbFieldName").Text = "Policy Name";
+                    Get<CheckedComboBoxEdit>(q, "cbValue").Text = "Home";
+                    Click(q, "applyQueryDetailsBtn");
+                }
+            });
+
+            NoticeOptions n = editor.GetNoticeOptions();
+            Assert.Equal(DialogResult.Yes, editor.DialogResult);
+            Assert.Equal(new object[] { RecordType.CustomTable, "Policies", "Expiry Date", "Date Field", "renewal.rtf" }, new object[] { n.RecordType, n.TableName, n.RenewalField, n.TriggerType, n.TemplatePath });
+            Assert.Equal(new[] { new DayObject(7, BeforeOrAfter.Before), new DayObject(8, BeforeOrAfter.Before) }, n.DaySettings);
+            CriteriaObject c = n.QueryList.Single();
+            Assert.Equal("Policy Name EqualTo Home", c.FieldName + " " + c.OperatorObject + " " + c.Value);
+        }
+
+        [Fact]
+        public void EditingANoticeAndCancellingLeavesItUnchanged()
+        {
+            var main = new MainForm { Config = new Settings() };
+            main.Config.NoticeOptions.Add(new NoticeOptions { Name = "Renewal", TriggerType = "Date Field" });
+            string before = JsonConvert.SerializeObject(main.Config.NoticeOptions);
+            main.Show();
+            Get<GridView>(main, "gridViewNotice").FocusedRowHandle = 0;
+            Run(() => typeof(MainForm).GetMethod("EditNotice_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { null, EventArgs.Empty }), f =>
+            {
+                Get<TextBox>(f, "titleTextBox").Text = "Changed";
+                Get<TabControl>(f, "mainTabs").SelectedIndex = 2;
+                Click(f, "historyClearButton");
+                Click(f, "removeButton");
+            }, d => Click(d, "okBtn"));
+
+            Assert.Equal(before, JsonConvert.SerializeObject(main.Config.NoticeOptions));
+            typeof(MainForm).GetField("_saved", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(main, true);
+            main.Close();
+        }
+
+        [Fact]
+        public void SavingWithoutARecordTypeShowsTheFormsMessageAndKeepsTheNotice()
+        {
+            var notice = new NoticeOptions();
+            var editor = new AddNoticeForm();
+            editor.SetNoticeOptions(notice);
+            Run(() => editor.ShowDialog(), f =>
+            {
+                Get<ComboBox>(f, "categoryComboBox3").SelectedIndex = -1;
+                Get<ComboBox>(f, "reportComboBox").SelectedIndex = 0;
+                Get<TextBox>(f, "titleTextBox").Text = "Renewal";
+                Click(f, "addButton");
+                Click(f, "removeButton");
+            });
+
+            Assert.Equal(new[] { "The date field settings are incomplete." }, messages);
+            Assert.Equal(DialogResult.Cancel, editor.DialogResult);
+            Assert.Null(notice.Name);
+        }
+    }
+}
