@@ -64,10 +64,11 @@ namespace Norbetec.Tests
         [Fact]
         public void ANoticeSetUpInTheEditorComesBackWithItsValues()
         {
-            var editor = new AddNoticeForm();
-            editor.SetNoticeOptions(new NoticeOptions());
+            // Added through the main window, which opens the editor on a new notice.
+            var main = new MainForm { Config = new Settings() };
+            main.Show();
             int days = 7;
-            Run(() => editor.ShowDialog(), f =>
+            Run(() => typeof(MainForm).GetMethod("btnAddRecipients_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { null, EventArgs.Empty }), f =>
             {
                 // A button clicks only on the page shown.
                 Get<TabControl>(f, "mainTabs").SelectedIndex = 1;
@@ -92,12 +93,13 @@ namespace Norbetec.Tests
                 }
             });
 
-            NoticeOptions n = editor.GetNoticeOptions();
-            Assert.Equal(DialogResult.Yes, editor.DialogResult);
+            NoticeOptions n = main.Config.NoticeOptions.Single();
             Assert.Equal(new object[] { RecordType.CustomTable, "Policies", "Expiry Date", "Date Field", "renewal.rtf" }, new object[] { n.RecordType, n.TableName, n.RenewalField, n.TriggerType, n.TemplatePath });
             Assert.Equal(new[] { new DayObject(7, BeforeOrAfter.Before), new DayObject(8, BeforeOrAfter.Before) }, n.DaySettings);
             CriteriaObject c = n.QueryList.Single();
             Assert.Equal("Policy Name EqualTo Home", c.FieldName + " " + c.OperatorObject + " " + c.Value);
+            typeof(MainForm).GetField("_saved", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(main, true);
+            main.Close();
         }
 
         [Fact]
