@@ -1,4 +1,3 @@
-using Newtonsoft.Json;
 using Norbetec.Config.Enums;
 
 namespace Norbetec.Config
@@ -26,10 +25,6 @@ namespace Norbetec.Config
             Day = day;
             BeforeOrAfter = beforeOrAfter;
         }
-
-        // The names ActManager uses for the same values; they are not written to the file.
-        [JsonIgnore] public int Days { get { return Day; } set { Day = value; } }
-        [JsonIgnore] public BeforeOrAfter BeforeAfter { get { return BeforeOrAfter; } set { BeforeOrAfter = value; } }
 
         /// <summary>
         /// Two days are equal when offset and side match, so a notice's list holds each day once.

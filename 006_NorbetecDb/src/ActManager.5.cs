@@ -244,13 +244,13 @@ namespace Norbetec.Db
                     int daysOffset = 0;
                     // Before offsets are positive and After offsets negative, so 5 days After
                     // gives -5, and that must equal eventOffset for the setting to apply.
-                    if (I.DaySetting.BeforeAfter == BeforeOrAfter.Before)
+                    if (I.DaySetting.BeforeOrAfter == BeforeOrAfter.Before)
                     {
-                        daysOffset = I.DaySetting.Days;
+                        daysOffset = I.DaySetting.Day;
                     }
                     else
                     {
-                        daysOffset = I.DaySetting.Days * -1;
+                        daysOffset = I.DaySetting.Day * -1;
                     }
 
                     // Only the first matching setting creates an activity, because the method

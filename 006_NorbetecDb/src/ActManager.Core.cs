@@ -87,8 +87,6 @@ namespace Norbetec.Db
 
         public ActConnectionType ConnectionType => ActConnectionType;
 
-        public ActConnectionType Connection => ActConnectionType;
-
         public bool IsLoggedIn { get; private set; }
 
         public List<GenericCustomTable> CustomTables { get; private set; }

@@ -306,8 +306,8 @@ namespace Norbetec.Db
         [MethodImpl(MethodImplOptions.NoInlining)]
         void LoadDatabaseFields()
         {
-            // Keys are upper case, matching the casing GetEntityFields expects, so lookups must
-            // also use upper-case names.
+            // Keys are upper case, matching the casing GetEntityFields expects; lookups ignore
+            // case.
             DatabaseFields = new Dictionary<string, List<GenericField>>(StringComparer.OrdinalIgnoreCase)
             {
                 { "CONTACT", GetEntityFields("CONTACT") },

@@ -2,7 +2,6 @@ using Norbetec.Common;
 using Norbetec.License;
 using Norbetec.Localization;
 using System;
-using System.Windows.Forms;
 
 namespace Norbetec.Forms
 {

@@ -40,13 +40,13 @@ namespace Norbetec.Forms
                 wizard.InitialDirectory = ActManager.Instance.GetTemplatesFolder();
 
                 int rowHandle = gridViewNotice.FocusedRowHandle;
-                // The list position comes from the row's "Index" column, not from the row handle.
+                // The list position comes from the row's "ID" column, not from the row handle.
                 int index = int.Parse(gridViewNotice.GetDataRow(rowHandle)["ID"].ToString());
 
                 // Edits go to a clone, so cancelling the wizard leaves the stored notice
                 // unchanged.
                 NoticeOptions options = (NoticeOptions)Config.NoticeOptions[index].Clone();
-                // Legacy notices are opened as Standard, so saving from the wizard converts them
+                // Legacy notices are opened as e-mail notices, so saving from the wizard converts them
                 // to that type.
                 if (options.IsLegacy)
                 {

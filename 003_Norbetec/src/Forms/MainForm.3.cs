@@ -127,8 +127,8 @@ namespace Norbetec.Forms
 			if (gridViewNotice.FocusedRowHandle < 0)
 				return;
 
-			// Selected row handles are used directly as indexes into Config.NoticeOptions, which
-			// assumes grid rows map one-to-one to that list in order.
+			// Selected row handles are turned into data-source indexes into Config.NoticeOptions,
+			// so a filtered grid still changes the notices shown.
 			foreach (int i in gridViewNotice.GetSelectedRows())
 			{
 				Check(Config.NoticeOptions[gridViewNotice.GetDataSourceRowIndex(i)], true);

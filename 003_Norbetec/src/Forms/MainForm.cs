@@ -162,7 +162,7 @@ namespace Norbetec.Forms
             repo.TextEditStyle = TextEditStyles.HideTextEditor;
             col.ColumnEdit = repo;
             // Width and MinWidth of 200 are set together so the column cannot be shrunk until the
-            // six 16 by 16 buttons are cut off.
+            // four 16 by 16 buttons are cut off.
             col.Width = 200;
             col.MinWidth = 200;
             col.ShowButtonMode = ShowButtonModeEnum.ShowAlways;
@@ -192,7 +192,7 @@ namespace Norbetec.Forms
             // EmailOptions is copied back when the result is Yes.
             frm.Config = Config.Clone();
 
-            // The dialog is expected to return Yes on confirm, not OK, unlike the wizard below.
+            // The dialog is expected to return Yes on confirm, not OK, like the wizard below.
             if (frm.ShowDialog() == System.Windows.Forms.DialogResult.Yes)
             {
                 try

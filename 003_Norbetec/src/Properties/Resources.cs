@@ -15,11 +15,7 @@ namespace Norbetec.Properties
         internal static string ttEdit => "Edit";
         internal static string ttTest => "Test";
         internal static string ttClone => "Clone";
-        internal static string ttResend => "Resend";
-        internal static string ttInfo => "Info";
         internal static string ttDelete => "Delete";
-        internal static string msgTypeSms => "SMS";
-        internal static string msgTypeEmail => "Email";
         internal static string WhatsNew => "<p>What's New</p>";
 
         internal static Bitmap AppIcon => new Bitmap(16, 16);
@@ -31,8 +27,6 @@ namespace Norbetec.Properties
         internal static SvgImage EditSq_src => new SvgImage();
         internal static SvgImage TestSquare_src => new SvgImage();
         internal static SvgImage ClonSq_src => new SvgImage();
-        internal static SvgImage ResendSq_src => new SvgImage();
-        internal static SvgImage InfoSq_src => new SvgImage();
         internal static SvgImage DeleteSq_src => new SvgImage();
         internal static SvgImage svg_Outlook => new SvgImage();
         internal static SvgImage svg_Smtp => new SvgImage();

@@ -553,7 +553,7 @@ namespace Norbetec.UI
         private static QueryOperator GetCustomFilterComparisonOperator(CriteriaObject pCriteria) { return pCriteria.OperatorObject; }
         private static string GetCustomFilterValue(CriteriaObject pCriteria) { return pCriteria.Value; }
 
-        // A day of the week or of the month is day 0 of its trigger; DayObject keeps no text for it.
+        // A day of the week or of the month is day 0 of its trigger; DayObject keeps its text.
         private static void SetDayObjectDowDomFlag(DayObject pDay, bool pValue) { pDay.IsSelected = pValue; }
         private static void SetDayObjectDowDomValue(DayObject pDay, string pValue) { pDay.DowDomValue = pValue; }
 

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using Norbetec.Db;
 using Norbetec.Db.Entities;
-using Norbetec.Db.Helpers;
 using DevExpress.XtraBars.Ribbon;
 
 namespace Norbetec.UI.Forms

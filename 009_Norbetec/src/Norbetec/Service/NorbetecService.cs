@@ -429,7 +429,7 @@ namespace Norbetec.Service
 
                         if (notice.NoticeType == Config.Enums.NoticeType.ActivityNotice)
                         {
-                            // Timer notices are driven by activities: each activity id returned
+                            // Activity notices are driven by activities: each activity id returned
                             // for the notice yields one queued email per contact on that activity.
                             HashSet<Guid> lstActivityIDsToProcess = _act.GetActivityNoticeIds(notice);
                             ProcessActivityNoticeList(notice, lstActivityIDsToProcess);
@@ -1942,7 +1942,7 @@ namespace Norbetec.Service
                         GenericEntity contact = new GenericEntity();
                         if (type == Config.Enums.RecordType.Contact)
                         {
-                            // For non-segmented KPIs, columnField is null, so the requested field
+                            // For Simple KPIs, columnField is null, so the requested field
                             // list contains a null entry.
                             contact = _act.GetContactById(id, new List<string> { kpiField.FieldDisplayName, columnField?.FieldDisplayName, valueField.FieldDisplayName });
                         }
@@ -1967,7 +1967,7 @@ namespace Norbetec.Service
                     pivotGridControl.RetrieveFields();
 
                     // RetrieveFields creates a field for every column. All are hidden first, then
-                    // only the KPI row field and, for segmented KPIs, the column field are made
+                    // only the KPI row field and, for Complex KPIs, the column field are made
                     // visible.
                     foreach (PivotGridField field in pivotGridControl.Fields)
                     {
@@ -2245,8 +2245,8 @@ namespace Norbetec.Service
                 {
                     File.Delete(path);
                 }
-                // After a successful send, the pause is DelayEmailsBy milliseconds, as in every
-                // other sleep. Zero or negative skips the pause.
+                // After a successful send, the pause is DelayEmailsBy milliseconds, as in the other
+                // DelayEmailsBy sleeps. Zero or negative skips the pause.
                 if (config.EmailOptions.DelayEmailsBy > 0)
                 {
                     Thread.Sleep(config.EmailOptions.DelayEmailsBy);
