@@ -7,6 +7,7 @@ using Xunit;
 
 namespace Norbetec.Tests
 {
+    [Collection("ActManager")]
     public class EmailOptionsTests
     {
         static T Find<T>(Form form, string name) where T : Control => (T)form.Controls.Find(name, true)[0];

@@ -9,6 +9,7 @@ using Xunit;
 
 namespace Norbetec.Tests
 {
+    [Collection("ActManager")]
     public class MailMergeFormTests
     {
         [Fact]
