@@ -10,6 +10,7 @@ using Newtonsoft.Json;
 using Norbetec.Config;
 using Norbetec.Config.Enums;
 using Norbetec.Db;
+using Norbetec.Db.Entities;
 using Norbetec.Db.Enums;
 using Norbetec.Forms;
 using Norbetec.UI;
@@ -121,6 +122,83 @@ namespace Norbetec.Tests
             Assert.Equal(before, JsonConvert.SerializeObject(main.Config.NoticeOptions));
             typeof(MainForm).GetField("_saved", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(main, true);
             main.Close();
+        }
+
+        /// <summary>
+        /// Opens the editor on the notice, lets act set it up and saves it.
+        /// </summary>
+        void Save(NoticeOptions notice, Action<Form> act = null, Action<Form> answer = null)
+        {
+            var editor = new AddNoticeForm();
+            editor.SetNoticeOptions(notice);
+            Run(() => editor.ShowDialog(), f => { act?.Invoke(f); Click(f, "addButton"); }, answer);
+        }
+
+        [Fact]
+        public void AReportToAnAddressIsSavedAsAReportNoticeInTheBodyAndShownAgain()
+        {
+            var notice = new NoticeOptions();
+            Save(notice, f =>
+            {
+                Get<ComboBox>(f, "categoryComboBox3").SelectedIndex = 0;
+                Get<TabControl>(f, "mainTabs").SelectedIndex = 3;
+                Get<RadioButton>(f, "allUsersRadioButton").Checked = true;
+                Get<CheckBox>(f, "includeSubfoldersCheckBox").Checked = true;
+                Get<TextBox>(f, "keywordTextBox").Text = "boss@example.com";
+                Click(f, "languageButton");
+            }, d =>
+            {
+                Get<CheckedListBox>(d, "clbColumns").SetItemChecked(0, true);
+                Get<CheckedListBox>(d, "clbColumns").SetItemChecked(5, true);
+                Click(d, "okBtn");
+            });
+            Assert.Equal(new object[] { NoticeType.EmailReportNotice, true, Frequency.Daily, "boss@example.com", "Contact:Contact,Contact:Status" },
+                new object[] { notice.NoticeType, notice.ReportAsBody, notice.Frequency, notice.ReportEmailAddress, string.Join(",", notice.ReportColumns) });
+
+            // A report notice that another editor saved without the flag is shown, and saved, as one.
+            notice.SendReportToEmail = false;
+            Save(notice);
+            Assert.Equal(NoticeType.EmailReportNotice, notice.NoticeType);
+        }
+
+        [Fact]
+        public void ChosenEmailFieldsGiveEachAddress()
+        {
+            var notice = new NoticeOptions();
+            Save(notice, f =>
+            {
+                Get<ComboBox>(f, "categoryComboBox3").SelectedIndex = 0;
+                Get<CheckBox>(f, "allowSnoozeCheckBox").Checked = true;
+                Get<CheckBox>(f, "isRecurringCheckBox").Checked = true;
+                Get<CheckedComboBoxEdit>(f, "contactEmailFields").Text = "Personal E-mail";
+            });
+
+            GenericEntity jane = ActManager.Instance.GetContactById(new Guid("00000000-0000-0000-0000-0000000000c4"));
+            Assert.Equal(new[] { "jane.doe@example.com", "jane@home.example.org" },
+                ActManager.Instance.GetEmailAddressByFields(jane, notice.UsePrimaryEmailField, notice.UseContactEmailFields, notice.ListOfContactEmailFields, false, notice.ListOfCustomEmailFields, "", null));
+        }
+
+        [Fact]
+        public void ARecordTypeAndTriggerTheEditorDoesNotListAreKept()
+        {
+            var notice = new NoticeOptions { Name = "Status changed", RecordType = RecordType.Company, TriggerType = "Field Change" };
+            Save(notice);
+            Assert.Equal(new object[] { RecordType.Company, "Field Change" }, new object[] { notice.RecordType, notice.TriggerType });
+        }
+
+        [Fact]
+        public void TheCriteriaDialogKeepsOneValueTicked()
+        {
+            var query = new AddQueryFieldForm("Contact") { SelectedTableIndex = 1 };
+            query.Show();
+            Get<ComboBoxEdit>(query, "cbFieldName").Text = "Status";
+            CheckedComboBoxEdit value = Get<CheckedComboBoxEdit>(query, "cbValue");
+            value.DroppedDown = true;
+            Application.DoEvents();
+            value.InternalListBox.SetItemChecked(0, true);
+            value.InternalListBox.SetItemChecked(1, true);
+            Assert.Equal("Prospect", value.Text);
+            query.Close();
         }
 
         [Fact]

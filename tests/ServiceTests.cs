@@ -7,8 +7,10 @@ using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Threading;
 using System.Threading.Tasks;
+using EVLEVAN.Logging;
 using MimeKit;
 using Newtonsoft.Json.Linq;
 using Norbetec.Config;
@@ -170,13 +172,25 @@ namespace Norbetec.Tests
             JObject data = JObject.Parse(File.ReadAllText(db));
             data["contacts"][3]["fields"]["Status"] = "Customer";
             File.WriteAllText(db, data.ToString());
-            ActManager.Instance.Login(db, "Test", "alice", "secret", ActConnectionType.Api);
-            ActManager.Instance.Initialize();
 
             Call("FieldChangeTimer_Elapsed", null, null);
             Call("EmailQueueTimer_Elapsed", null, null);
 
             Assert.Equal("cid@example.com", smtp.Take(2, 3000).Single().To.ToString());
+        }
+
+        [Fact]
+        public void NoticeWhoseTemplateIsMissingLogsTheErrorForEachContactAndMailsNothing()
+        {
+            NoticeOptions notice = Notice("Renewal");
+            notice.TemplatePath = Path.Combine(dir, "missing.rtf");
+            Logger.Instance.Initialize("Test", 30, false, dir);
+
+            Call("ProcessNotice", notice);
+
+            Assert.Empty(smtp.Take(1, 1000));
+            string log = File.ReadAllText(Path.Combine(dir, "Test_" + DateTime.Today.ToString("yyyy-MM-dd") + ".log"));
+            Assert.Equal(2, Regex.Matches(log, @"\[Error\] Error loading template\.").Count);
         }
 
         [Fact]

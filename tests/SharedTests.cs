@@ -6,6 +6,7 @@ using Xunit;
 
 namespace Norbetec.Tests
 {
+    [Collection("ActManager")]
     public class SharedTests
     {
         [Fact]

@@ -191,7 +191,7 @@ namespace Norbetec.Db
 				{
 					if( !string.IsNullOrEmpty( customFieldIds ) )
 					{
-						foreach( var fieldId in customFieldIds.Split( ',' ).ToList() )
+						foreach( var fieldId in customFieldIds.Split( ';' ).ToList() )
 						{
 							if( string.IsNullOrEmpty( fieldId ) )
 							{
@@ -202,8 +202,8 @@ namespace Norbetec.Db
 							var primaryContactProp = GetFieldByDisplayName( TableName.CONTACT, fieldId.Trim() );
 							
 							// Null values are added to the result as they are, so callers may
-							// receive null entries. Custom field ids are trimmed before lookup,
-							// but empty entries between commas are skipped.
+							// receive null entries. The notice stores the fields as "A;B;"; ids are
+							// trimmed before lookup, and empty entries are skipped.
 							returnWay.Add( entity.GetValueByFieldAliasName( primaryContactProp.FieldAlias )?.ToString() );
 						}
 					}
@@ -216,7 +216,7 @@ namespace Norbetec.Db
 					{
 						if( !string.IsNullOrEmpty( opportunityCustomFields ) )
 						{
-							foreach( var fieldName in opportunityCustomFields.Split( ',' ).ToList() )
+							foreach( var fieldName in opportunityCustomFields.Split( ';' ).ToList() )
 							{
 								if( string.IsNullOrEmpty( fieldName ) )
 								{

@@ -1,5 +1,6 @@
 // Stand-in for the Act! database that the Act! SDK and the Act! web API read and write.
-// The whole database is one JSON file, loaded into memory at log-on and written back after every change.
+// The whole database is one JSON file, loaded into memory at log-on, read again when another program has changed it,
+// and written back after every change.
 // Top-level keys (camelCase): about (free text), meta (e.g. {"Version": "..."}), templateFolder, users, teams, fields (schema per entity:
 // "Contact", "Company", "Group", "Opportunity" and each custom table name), customTables, contacts, companies, groups,
 // opportunities, customRecords (table name -> records), activityTypes, priorities, activities, historyTypes, histories,
@@ -39,6 +40,9 @@ namespace Act.Stubs
 
         [JsonIgnore] public string FilePath { get; private set; }
 
+        /// <summary>The file's time and length as this store last read or wrote it.</summary>
+        (DateTime, long) stamp;
+
         static JsonSerializerSettings Settings => new JsonSerializerSettings
         {
             ContractResolver = new DefaultContractResolver { NamingStrategy = new CamelCaseNamingStrategy() },
@@ -52,6 +56,7 @@ namespace Act.Stubs
         public static ActStore Open(string path)
         {
             var store = new ActStore { FilePath = Path.GetFullPath(path) };
+            store.stamp = store.FileStamp();
             JsonConvert.PopulateObject(File.ReadAllText(store.FilePath), store, Settings);
             foreach (var entity in store.Fields.Keys)
                 foreach (var rec in store.RecordsOf(entity))
@@ -63,7 +68,35 @@ namespace Act.Stubs
         public void Save()
         {
             lock (this)
+            {
                 File.WriteAllText(FilePath, JsonConvert.SerializeObject(this, Settings));
+                stamp = FileStamp();
+            }
+        }
+
+        (DateTime, long) FileStamp()
+        {
+            var info = new FileInfo(FilePath);
+            return info.Exists ? (info.LastWriteTimeUtc, info.Length) : default;
+        }
+
+        /// <summary>
+        /// This store as the database is now: the file is read again when another program (another
+        /// user of the database) has changed it since this store last read or wrote it.
+        /// </summary>
+        public ActStore Current()
+        {
+            lock (this)
+            {
+                if (!stamp.Equals(FileStamp()))
+                {
+                    var read = Open(FilePath);
+                    foreach (var property in GetType().GetProperties())
+                        property.SetValue(this, property.GetValue(read));
+                    stamp = read.stamp;
+                }
+            }
+            return this;
         }
 
         public List<StoreField> FieldsOf(string entity) =>

@@ -302,6 +302,9 @@ namespace DevExpress.XtraEditors
 
         public event EventHandler Popup;
 
+        /// <summary>The checked list of the popup last opened; null before the first.</summary>
+        public CheckedListBoxControl InternalListBox { get; private set; }
+
         protected override void OnTextChanged(EventArgs e)
         {
             if (!writing)
@@ -354,6 +357,7 @@ namespace DevExpress.XtraEditors
             dropDown.Items.Add(new ToolStripControlHost(list) { Margin = Padding.Empty, Padding = Padding.Empty, AutoSize = false, Size = list.Size });
             dropDown.Closed += (s, e) => BeginInvoke(new Action(dropDown.Dispose));
             dropDown.Show(this, new Point(0, Height));
+            InternalListBox = list;
             Popup?.Invoke(this, EventArgs.Empty);
         }
     }

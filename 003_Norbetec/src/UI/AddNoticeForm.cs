@@ -253,7 +253,11 @@ namespace Norbetec.UI
             this.noticeSettings.TemplatePath = this.filePathTextBox.Text;
             this.noticeSettings.NoticeEnabled = this.enabledCheckBox.Checked;
             this.noticeSettings.TableName = this.categoryComboBox.Text;
-            this.noticeSettings.RecordType = RecordTypes[this.categoryComboBox3.SelectedIndex];
+            // A record type or trigger that the boxes do not list (a notice the service runs but this
+            // form cannot make) is kept as it is.
+            if (this.categoryComboBox3.SelectedIndex >= 0) {
+                this.noticeSettings.RecordType = RecordTypes[this.categoryComboBox3.SelectedIndex];
+                }
             this.noticeSettings.RenewalField = this.dateFieldComboBox.Text;
             this.noticeSettings.RecordHistory = this.filterOptionCheckBox.Checked;
 
@@ -267,6 +271,13 @@ namespace Norbetec.UI
             this.noticeSettings.Frequency = (Frequency)this.languageComboBox.SelectedIndex;
             this.noticeSettings.SendEmailToContact = this.dailyRadioButton.Checked;
             this.noticeSettings.SendReportToEmail = this.allUsersRadioButton.Checked;
+
+            // The service runs a notice by its kind: a report to an address is a report notice, sent
+            // in the body unless it is set to go as an attachment. Other kinds keep theirs.
+            if (this.noticeSettings.NoticeType == NoticeType.EmailNotice || this.noticeSettings.NoticeType == NoticeType.EmailReportNotice) {
+                this.noticeSettings.NoticeType = this.allUsersRadioButton.Checked ? NoticeType.EmailReportNotice : NoticeType.EmailNotice;
+                }
+            this.noticeSettings.ReportAsBody |= this.allUsersRadioButton.Checked && !this.noticeSettings.ReportAsAttachment;
             this.noticeSettings.DoesNotNeedDateField = this.includeSubfoldersCheckBox.Checked;
             this.noticeSettings.UsePrimaryEmailField = this.allowSnoozeCheckBox.Checked;
             this.noticeSettings.UseContactEmailFields = this.isRecurringCheckBox.Checked;
@@ -306,7 +317,9 @@ namespace Norbetec.UI
 
             // Stores the displayed trigger text. The date-field check above tests the selected
             // index of the same combo box.
-            this.noticeSettings.TriggerType = this.reportComboBox.Text;
+            if (this.reportComboBox.SelectedIndex >= 0) {
+                this.noticeSettings.TriggerType = this.reportComboBox.Text;
+                }
 
             /*--- Write Contact Email Fields -------------------------------*/
             this.noticeSettings.ListOfContactEmailFields = "";
@@ -391,7 +404,7 @@ namespace Norbetec.UI
             this.keywordTextBox.Text = this.noticeSettings.ReportEmailAddress;
             this.languageComboBox.SelectedIndex = (int)this.noticeSettings.Frequency;
             // The two radio buttons exclude each other; the daily one is checked by default.
-            this.allUsersRadioButton.Checked = this.noticeSettings.SendReportToEmail;
+            this.allUsersRadioButton.Checked = this.noticeSettings.SendReportToEmail || this.noticeSettings.NoticeType == NoticeType.EmailReportNotice;
             this.includeSubfoldersCheckBox.Checked = this.noticeSettings.DoesNotNeedDateField;
             this.allowSnoozeCheckBox.Checked = this.noticeSettings.UsePrimaryEmailField;
             this.isRecurringCheckBox.Checked = this.noticeSettings.UseContactEmailFields;

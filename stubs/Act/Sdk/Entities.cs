@@ -66,6 +66,8 @@ namespace Act.Framework.MutableEntities
         {
             lock (Fw.Store)
             {
+                // The record as stored now: the file may have been read again since this copy was made.
+                Rec = Fw.Store.Find(Table, Rec.Id) ?? Rec;
                 Rec.Fields = new Dictionary<string, object>(Values, StringComparer.OrdinalIgnoreCase);
                 Rec.Access = Access;
                 Rec.Accessors = AccessorIds.ToList();

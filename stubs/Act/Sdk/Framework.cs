@@ -43,8 +43,8 @@ namespace Act.Framework
             CalendarDelegates = new CalendarDelegateManager(this);
         }
 
-        /// <summary>The open database; every manager call before a successful log-on fails.</summary>
-        internal ActStore Store => store ?? throw new InvalidOperationException("Not logged on to an Act! database.");
+        /// <summary>The open database as it is now; every manager call before a successful log-on fails.</summary>
+        internal ActStore Store => store?.Current() ?? throw new InvalidOperationException("Not logged on to an Act! database.");
 
         public ContactManager Contacts { get; }
         public CompanyManager Companies { get; }

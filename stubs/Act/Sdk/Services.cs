@@ -45,8 +45,8 @@ namespace Act.Framework.Histories
                     Rec.Attachment = Attachment.Data;
                 }
                 Rec.Edited = DateTime.Now;
-                if (!store.Histories.Contains(Rec))
-                    store.Histories.Add(Rec);
+                store.Histories.RemoveAll(h => h.Id == Rec.Id);
+                store.Histories.Add(Rec);
             }
             store.Save();
         }

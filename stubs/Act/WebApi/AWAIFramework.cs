@@ -40,7 +40,7 @@ namespace AWAI.Framework
         public List<FieldSelection> CustomEntityFieldsToSelect { get; set; }
         public RestDAL RestDAL => new RestDAL(Store);
 
-        ActStore Store => me != null ? store : throw new UnauthorizedAccessException("401: not logged in to the Act! web API.");
+        ActStore Store => me != null ? store.Current() : throw new UnauthorizedAccessException("401: not logged in to the Act! web API.");
 
         /// <summary>The database file the address points at.</summary>
         static string DatabaseFile(string address)

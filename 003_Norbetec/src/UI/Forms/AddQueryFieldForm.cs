@@ -329,8 +329,8 @@ namespace Norbetec.UI.Forms
 
         private void CbValue_Popup(object sender, EventArgs e)
         {
-            // The value list stays a multiple choice: the popup's list is not reached from here,
-            // so CbValue_CheckedListBoxControl1_ItemCheck is not hooked to it.
+            cbValue.InternalListBox.ItemCheck -= CbValue_CheckedListBoxControl1_ItemCheck;
+            cbValue.InternalListBox.ItemCheck += CbValue_CheckedListBoxControl1_ItemCheck;
         }
 
         private void CbTable_SelectedIndexChanged(object sender, EventArgs e)

@@ -27,10 +27,16 @@ namespace Norbetec.Mailmerge
 
         /// <summary>
         /// Fills the template's merge fields with the first row of mergeValues and writes the
-        /// result as an MHT file (one HTML part) in the temp folder. Returns its path.
+        /// result as an MHT file (one HTML part) in the temp folder. Returns its path, where no file
+        /// is written when the template does not exist.
         /// </summary>
         public string PerformMailMergeToMHT(string templatePath, DataTable mergeValues)
         {
+            string path = Path.Combine(Path.GetTempPath(), "Norbetec", Guid.NewGuid() + ".mht");
+            if (!File.Exists(templatePath))
+            {
+                return path;
+            }
             string text = File.ReadAllText(templatePath);
             bool rtf = text.StartsWith("{\\rtf");
             bool html = !rtf && text.TrimStart().StartsWith("<");
@@ -50,7 +56,6 @@ namespace Norbetec.Mailmerge
                 body = "<html><body>" + HttpUtility.HtmlEncode(body).Replace("\n", "<br/>") + "</body></html>";
             }
 
-            string path = Path.Combine(Path.GetTempPath(), "Norbetec", Guid.NewGuid() + ".mht");
             Directory.CreateDirectory(Path.GetDirectoryName(path));
             File.WriteAllText(path, "MIME-Version: 1.0\r\nContent-Type: text/html; charset=\"utf-8\"\r\nContent-Transfer-Encoding: 8bit\r\n\r\n" + body, new UTF8Encoding(false));
             return path;
