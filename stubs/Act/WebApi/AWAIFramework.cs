@@ -188,8 +188,8 @@ namespace AWAI.Framework
             var rec = Store.Find(table, id) ?? throw new ArgumentException("No record " + id + " in " + table);
             lock (store)
             {
-                foreach (var pair in values.Where(p => Store.Field(table, p.Key) != null))
-                    rec.Fields[pair.Key] = ActStore.Coerce(Store.Field(table, pair.Key), pair.Value);
+                foreach (var pair in values.Where(p => store.Field(table, p.Key) != null))
+                    rec.Fields[pair.Key] = ActStore.Coerce(store.Field(table, pair.Key), pair.Value);
                 rec.Edited = DateTime.Now;
             }
             store.Save();
@@ -208,9 +208,10 @@ namespace AWAI.Framework
         bool Matches(string table, StoreRecord rec, List<FilterCriteria> criteria) =>
             criteria == null || ActStore.Evaluate(criteria.Select(c => (c.AndOr == AndOr.Or ? '|' : '&', c.LeftBracket, Test(table, rec, c), c.RightBracket)));
 
+        /// <summary>Tests one record of a query, which has already brought the store up to date.</summary>
         bool Test(string table, StoreRecord rec, FilterCriteria c)
         {
-            var stored = Store.Value(table, rec, c.FieldName);
+            var stored = store.Value(table, rec, c.FieldName);
             var value = c.Value != null && c.Value.Length > 1 && c.Value[0] == '\'' && c.Value[c.Value.Length - 1] == '\''
                 ? c.Value.Substring(1, c.Value.Length - 2).Replace("''", "'") : c.Value;
             var text = stored is DateTime ? null : Convert.ToString(stored, CultureInfo.InvariantCulture) ?? "";
