@@ -194,6 +194,17 @@ namespace Norbetec.Tests
         }
 
         [Fact]
+        public void ReportForActWithoutTheReportingToolLeavesNoPasswordFile()
+        {
+            NoticeOptions notice = Notice("Renewal");
+            notice.R4AReportName = "R4A" + Guid.NewGuid().ToString("N");
+            notice.R4APassword = ConfigManager.Encrypt("secret");
+
+            Assert.Throws<TargetInvocationException>(() => Call("CreateR4AReport", notice));
+            Assert.False(File.Exists(Path.Combine(Path.GetTempPath(), notice.R4AReportName + ".XML")));
+        }
+
+        [Fact]
         public void NoticeNamedInManualRunFolderRuns()
         {
             string request = Path.Combine(ConfigManager.TriggerFolder, "1");

@@ -499,9 +499,13 @@ namespace DevExpress.Utils {
 		}
 
 		protected virtual void OnChanged() {
-			// The format is cleared even while updates are locked, so a later read reflects the
-			// changed settings.
+			// The format is cleared, and held brushes and pens are rebuilt, even while updates are
+			// locked, so a later read reflects the changed settings.
 			ClearStringFormat();
+			if(resCounter != 0) {
+				InternalReleaseResources();
+				InternalCreateResources();
+			}
 			if(lockUpdate > 0)return;
 			if(Changed != null) Changed(this, new EventArgs());
 		}
@@ -560,6 +564,12 @@ namespace DevExpress.Utils {
 		}
 
 		protected virtual void InternalReleaseResources() {
+			// Brushes and pens from an attached cache belong to the cache, so they are dropped,
+			// not disposed.
+			if(Cache != null) {
+				backBrush = foreBrush = null;
+				backPen = forePen = null;
+			}
 			if(backBrush != null) backBrush.Dispose();
 			backBrush = null;
 			if(foreBrush != null) foreBrush.Dispose();

@@ -18,8 +18,8 @@ namespace VelbeRio
 
                 foreach (var kvp in rk.GetValueNames())
                 {
-                    var value = rk.GetValue(kvp, "");
-                    newAct.SetValue(kvp, value);
+                    var value = rk.GetValue(kvp, "", RegistryValueOptions.DoNotExpandEnvironmentNames);
+                    newAct.SetValue(kvp, value, rk.GetValueKind(kvp));
                     rkSoftware.Close();
                 }
             }

@@ -20,7 +20,7 @@ namespace Norbetec.Config
         public override bool Equals(object o)
         {
             var w = o as LimitedAccessItem;
-            if (w == null || !Name.Equals(w.Name)) return false;
+            if (w == null || !string.Equals(Name, w.Name)) return false;
             var x = LimitedAccessItemType;
             return x.Equals(w.LimitedAccessItemType);
         }

@@ -87,7 +87,7 @@ namespace DevExpress.Utils.Drawing {
 
 
 		protected Hashtable SolidBrushes { get { return solidBrushes; } }
-		protected Hashtable Pens { get { return solidBrushes; } }
+		protected Hashtable Pens { get { return pens; } }
 		protected Hashtable GradientBrushes { get { return gradientBrushes; } }
 
 		protected void ClearHashtable(Hashtable hash) {

@@ -2268,7 +2268,7 @@ namespace Norbetec.Service
             string paramsText = Resources.R4ASettings;
             // The {settings} and {report} placeholders of the resource template are filled with
             // the connection details and the output path. The decrypted passwords are written to
-            // the parameter file, which is deleted after the run.
+            // the parameter file, which is deleted after the run, or when it fails.
             paramsText = paramsText.Replace("{settings}",
                                             string.Format(
                                                 "ini=\"{0}\" user=\"{1}\" password=\"{2}\" ActUserName=\"{3}\" ActPassword=\"{4}\" filename=\"{6}\" output=\"file\" database=\"{7}\" ",
@@ -2278,29 +2278,35 @@ namespace Norbetec.Service
                                                           notice.R4AReportName, workingPath));
 
             File.WriteAllText(parameterFilePath, paramsText, Encoding.Default);
-            // The reporting tool's folder is read from the current user's registry hive. When it
-            // is absent, the exception propagates and that contact's email is not sent.
-            string runString = (string)Registry.GetValue("HKEY_CURRENT_USER\\Software\\ReportingSolution", "SFQuery Location", null);
-            if (runString != null)
+            try
             {
-                Process proc = new Process();
-                string ExecuteLocation = Path.Combine(runString, "sfquery.exe");
-                proc.StartInfo.FileName = ExecuteLocation;
-                proc.StartInfo.Arguments = String.Format("  \"parameters={0}\" noshow exit", parameterFilePath);
-                Logger.Instance.Log("Starting Reporting4Act Process.");
-                proc.Start();
-                // Blocks until the reporting process exits, so the PDF is complete before it is
-                // attached. Its exit code is only logged.
-                proc.WaitForExit();
-                Logger.Instance.Log("R4A Exit code: " + proc.ExitCode);
+                // The reporting tool's folder is read from the current user's registry hive. When it
+                // is absent, the exception propagates and that contact's email is not sent.
+                string runString = (string)Registry.GetValue("HKEY_CURRENT_USER\\Software\\ReportingSolution", "SFQuery Location", null);
+                if (runString != null)
+                {
+                    Process proc = new Process();
+                    string ExecuteLocation = Path.Combine(runString, "sfquery.exe");
+                    proc.StartInfo.FileName = ExecuteLocation;
+                    proc.StartInfo.Arguments = String.Format("  \"parameters={0}\" noshow exit", parameterFilePath);
+                    Logger.Instance.Log("Starting Reporting4Act Process.");
+                    proc.Start();
+                    // Blocks until the reporting process exits, so the PDF is complete before it is
+                    // attached. Its exit code is only logged.
+                    proc.WaitForExit();
+                    Logger.Instance.Log("R4A Exit code: " + proc.ExitCode);
+                }
+                else
+                {
+                    throw new Exception("Reporting4Act installation path not found in registry.");
+                }
+            }
+            finally
+            {
                 if (File.Exists(parameterFilePath))
                 {
                     File.Delete(parameterFilePath);
                 }
-            }
-            else
-            {
-                throw new Exception("Reporting4Act installation path not found in registry.");
             }
             return workingPath;
         }

@@ -19,7 +19,6 @@ namespace Norbetec.Service
 
             ResolveEventHandler myResolveEventHandler = null;
             string sWindowsDir = Environment.GetEnvironmentVariable("windir");
-            string filePath = "";
 
             myResolveEventHandler = new ResolveEventHandler((sender, args) =>
             {
@@ -29,7 +28,7 @@ namespace Norbetec.Service
                 // binding failure applies.
                 if (name.Name == "Act.Framework" || name.Name == "Act.Shared.Collections" || name.Name == "Act.Data" || name.Name == "Act.Shared.ComponentModel")
                 {
-                    filePath = Path.Combine(sWindowsDir, @"Microsoft.NET\assembly\GAC_MSIL\" + name.Name + @"\");
+                    string filePath = Path.Combine(sWindowsDir, @"Microsoft.NET\assembly\GAC_MSIL\" + name.Name + @"\");
                     // Throws DirectoryNotFoundException when the assembly is not installed in the
                     // GAC.
                     foreach (string item in Directory.GetDirectories(filePath))  // inside this are more folders

@@ -187,17 +187,17 @@ namespace Automation.SmartNotice.Service
           hyVQcTw803.Log($"Updating field {fieldAction.FieldName}");
           fieldDescriptor = null;
 
-          if (fieldAction.Entity.ToUpper() == "Contact.")
+          if (fieldAction.Entity.ToUpper() == "CONTACT.")
           {
             fieldDescriptor = (MutableEntityFieldDescriptor)ctManager.GetContactFieldDescriptor(fieldAction.FieldName);
             entity = contact;
           }
-          else if (fieldAction.Entity.ToUpper() == "Opportunity.")
+          else if (fieldAction.Entity.ToUpper() == "OPPORTUNITY.")
           {
             fieldDescriptor = (MutableEntityFieldDescriptor)ctManager.GetOpportunityFieldDescriptor(fieldAction.FieldName);
             entity = updatedOpportunity;
           }
-          else if (fieldAction.Entity.ToUpper() == "Custom Entity." || fieldAction.Entity.ToUpper() == "CustomEntity.")
+          else if (fieldAction.Entity.ToUpper() == "CUSTOM ENTITY." || fieldAction.Entity.ToUpper() == "CUSTOMENTITY.")
           {
             fieldDescriptor = (MutableEntityFieldDescriptor)ctManager.GetCustomTableFieldDescriptor(fieldAction.FieldName, item.CustomTableName);
             entity = updatedCustomEntity;

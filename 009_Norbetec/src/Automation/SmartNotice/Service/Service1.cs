@@ -33,14 +33,14 @@ namespace Automation.SmartNotice.Service
       {
          SyncDB tDB = null;
 
+         // Reentrancy guard: a run can take longer than the timer interval, so a tick that
+         // arrives while a run is still in progress returns at once, before the try whose finally
+         // clears the flag. The flag is set only after the licence check.
+         if (serviceIsRunning)
+            return;
+
          try
          {
-            // Reentrancy guard: a run can take longer than the timer interval, so a tick that
-            // arrives while a run is still in progress returns at once. The flag is set only after
-            // the licence check and is cleared in the outer finally.
-            if (serviceIsRunning)
-               return;
-
 
             if (!IsLicenseValid(GetLicense()))
             {
@@ -775,8 +775,8 @@ namespace Automation.SmartNotice.Service
          }
          finally
          {
-            // The flag is cleared on every exit from the try, including the early returns, so the
-            // next tick is not blocked.
+            // The flag is cleared on every exit from the try, including the early returns after
+            // the guard, so the next tick is not blocked.
             serviceIsRunning = false;
          }
       }
