@@ -368,8 +368,8 @@ namespace Norbetec.Forms
 		{
 			int SelectedIndex = GetSelectedIndex(temp);
 
-			// The upper bound here is ProgramHelper.MAX_NUMBER, not the row count.
-			if (SelectedIndex < ProgramHelper.MAX_NUMBER)
+			// The last row has no row below it to swap with.
+			if (SelectedIndex < temp.DataRowCount - 1)
 			{
 				SwitchDatabaseRows(SelectedIndex, SelectedIndex + 1);
 			}
@@ -415,6 +415,9 @@ namespace Norbetec.Forms
 					row[10] = form.NoticeOptions.ToFile;
 					row[11] = form.NoticeOptions.FileName;
 					dsNotices.Notices.Rows.Add(row);
+
+					//and to the settings
+					ConfigManager.Instance.Settings.Notices.Add(form.NoticeOptions);
 				}
 			}
 			catch (Exception ex)
@@ -434,11 +437,15 @@ namespace Norbetec.Forms
 				int dsNoticesIndex = gvNotices.GetDataSourceRowIndex(selectedIndex);
 				DataRow keyRow = dsNotices.Notices.Rows[dsNoticesIndex];
 				// Notices are matched to settings by name. FindIndex returns -1 when no entry has
-				// this name, and indexing with -1 would throw.
+				// this name, and then there is nothing to edit.
 				string name = keyRow[ProgramHelper.MAIN_NOTICE_TABLE_COL_NAME].ToString();
 				Settings settings = ConfigManager.Instance.Settings;
 
 				var index = settings.Notices.FindIndex(delegate (NoticeOptions option) { return option.Name == name; });
+				if (index == -1)
+				{
+					return;
+				}
 
 				//Show the Wizard form.
 				ConfigureNoticeWizardForm form = new ConfigureNoticeWizardForm();
@@ -475,9 +482,9 @@ namespace Norbetec.Forms
 					{
 						// Looks up the current Windows user in the domain by account name and
 						// shows that user's e-mail as the recipient. This needs the machine to be
-						// joined to a domain.
+						// joined to a domain. A user not found there leaves the recipient empty.
 						UserPrincipal user = UserPrincipal.FindByIdentity(new PrincipalContext(ContextType.Domain, Environment.UserDomainName), IdentityType.SamAccountName, Environment.UserName);
-						row[4] = user.EmailAddress;
+						row[4] = user?.EmailAddress;
 					}
 					else
 					{
@@ -520,8 +527,8 @@ namespace Norbetec.Forms
 					form.GeneralSettings = Config.EmailOptions;
 					form.InitialDirectory = ActManager.Instance.GetTemplatesFolder();
 
-					// The first wizard's result is only used to create the process for the copy.
-					// The row and the settings entry added below come from the second wizard.
+					// The copy goes through both wizards. The row and the settings entry added
+					// below come from the second one.
 					if (form.ShowDialog() == DialogResult.OK)
 					{
 						//Add the new notice using the same name
@@ -532,9 +539,9 @@ namespace Norbetec.Forms
 
 						//and store the same type notice for the new original notice
 						ConfigureNoticeWizardForm form2 = new ConfigureNoticeWizardForm();
-						// The second wizard is given the stored settings entry itself, not a copy,
-						// and opens in loading mode.
-						form2.NoticeOptions = settings.Notices[index];
+						// The second wizard is given the copy from the first one, not the stored
+						// original, and opens in loading mode.
+						form2.NoticeOptions = form.NoticeOptions;
 						form2.GeneralSettings = Config.EmailOptions;
 						form2.InitialDirectory = ActManager.Instance.GetTemplatesFolder();
 						form2.IsLoading = true;
@@ -733,9 +740,9 @@ namespace Norbetec.Forms
 
 			gCtrlNotices.DataSource = bSrcNotices;
 
-			// The settings list is reordered to match, using the order number and the focused
-			// index, each shifted down by one.
-			ConfigManager.Instance.SwitchSettingsEntries(FirstIndex - 1, FirstStart - 1);
+			// The settings list is reordered to match: the later swapped row's order number,
+			// shifted down by one, and the position just before it.
+			ConfigManager.Instance.SwitchSettingsEntries(FirstIndex - 1, FirstIndex - 2);
 		}
 
 		#endregion Functions

@@ -193,7 +193,7 @@ namespace Norbetec.Forms
             // 
             this.btni_DropBottomLink.Caption = "DropBottomLink";
             this.btni_DropBottomLink.CategoryGuid = new System.Guid("3168b2ef-ef5f-4698-94f3-42597028dd8b");
-            this.btni_DropBottomLink.Id = 18;
+            this.btni_DropBottomLink.Id = 3;
             this.btni_DropBottomLink.LargeImage = Resources.SAs9t8mcp();
             this.btni_DropBottomLink.Name = "btni_DropBottomLink";
             // 
@@ -306,7 +306,7 @@ namespace Norbetec.Forms
             // btni_ViewFile
             // 
             resources.ApplyResources(this.btni_ViewFile, "btni_ViewFile");
-            this.btni_ViewFile.Id = 14;
+            this.btni_ViewFile.Id = 7;
             this.btni_ViewFile.LargeImage = Resources.fi4CRRbjO();
             this.btni_ViewFile.Name = "btni_ViewFile";
             // 
@@ -340,7 +340,7 @@ namespace Norbetec.Forms
             // btnI_ReadTermsNote
             // 
             resources.ApplyResources(this.btnI_ReadTermsNote, "btnI_ReadTermsNote");
-            this.btnI_ReadTermsNote.Id = 19;
+            this.btnI_ReadTermsNote.Id = 25;
             this.btnI_ReadTermsNote.LargeImage = Resources.akm5r0lIc();
             this.btnI_ReadTermsNote.Name = "btnI_ReadTermsNote";
             // 

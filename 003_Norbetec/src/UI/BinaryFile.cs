@@ -78,7 +78,7 @@ namespace Norbetec.UI {
 
 			OpenFileDialog dialog = new OpenFileDialog();
 			dialog.    Filter = Res.GetString(33980);
-			dialog.    CheckFileExists = false;
+			dialog.    CheckFileExists = true;
 			dialog.    CheckPathExists = true;
 			dialog.    DereferenceLinks = true;
 			dialog.    ValidateNames = true;

@@ -15,9 +15,9 @@ namespace Norbetec.UI
 		{
 			OpenFileDialog openFileDialog = new OpenFileDialog();
 			openFileDialog.Filter = "";
-			// Set to false, so a typed name that does not exist still returns OK and reaches the
-			// load call.
-			openFileDialog.CheckFileExists = false;
+			// A typed name that does not exist is refused by the dialog and never reaches the load
+			// call.
+			openFileDialog.CheckFileExists = true;
 			openFileDialog.CheckPathExists = true;
 			openFileDialog.DereferenceLinks = true;
 			openFileDialog.ValidateNames = true;

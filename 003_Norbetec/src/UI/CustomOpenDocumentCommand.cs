@@ -10,9 +10,9 @@ namespace Norbetec.UI
         {
             System.Windows.Forms.OpenFileDialog fileDlg = new System.Windows.Forms.OpenFileDialog();
             fileDlg.Filter = OPTION_CONSTANTS.DEFAULT_FILTER;
-            // With CheckFileExists false, a typed name that does not exist is passed on to the
-            // load call.
-            fileDlg.CheckFileExists = false;
+            // A typed name that does not exist is refused by the dialog, so only existing files
+            // reach the load call.
+            fileDlg.CheckFileExists = true;
             fileDlg.CheckPathExists = true;
             fileDlg.DereferenceLinks = true;
             fileDlg.ValidateNames = true;

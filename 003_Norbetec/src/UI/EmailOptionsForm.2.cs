@@ -258,6 +258,9 @@ namespace Norbetec.UI
                 nt.AccessToken = tokens.AccessToken;
                 nt.RefreshToken = tokens.RefreshToken;
                 nt.ExpiresAt = tokens.ExpiresAt;
+                // The credentials go with the renewed tokens, for the next test and renewal.
+                nt.ClientIdAndSecret = tokens.ClientIdAndSecret;
+                nt.Tag = clientIdAndSecret;
                 newTokens = nt;
             }
 

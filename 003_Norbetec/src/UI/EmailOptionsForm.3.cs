@@ -117,11 +117,11 @@ namespace Norbetec.UI
                 {
                     if (kvp.Value == "Google_OAuth_Completed")
                     {
-                        chkAccounts.Properties.Items[($"{OAuthType.Google},{i}")].CheckState = i == config.ActiveConfigIndex ? CheckState.Checked : CheckState.Unchecked;
+                        chkAccounts.Properties.Items.Add($"{OAuthType.Google},{i}", i == config.ActiveConfigIndex ? CheckState.Checked : CheckState.Unchecked);
                         i++;
                     } else if (kvp.Value == "Microsoft_OAuth_Completed")
                     {
-                        chkAccounts.Properties.Items[($"{OAuthType.Microsoft},{i}")].CheckState = i == config.ActiveConfigIndex ? CheckState.Checked : CheckState.Unchecked;
+                        chkAccounts.Properties.Items.Add($"{OAuthType.Microsoft},{i}", i == config.ActiveConfigIndex ? CheckState.Checked : CheckState.Unchecked);
                         i++;
                     }
                 }
@@ -153,9 +153,9 @@ namespace Norbetec.UI
         }
 
         /// <summary>
-        /// SelectedIndex is used twice: as a position in ConfigMap and as an OAuthType value. The
-        /// active index is saved only when the map entry at that position reads
-        /// "&lt;provider&gt;_OAuth_Completed" for the provider whose enum value equals the index.
+        /// The list holds one item per completed account, in ConfigMap order, as LoadAccounts
+        /// numbers them. The active index is saved only when SelectedIndex is one of those items,
+        /// not one of the plain sign-in choices.
         /// </summary>
         async void chkAccount_OnChecked(object sender, EventArgs e)
         {
@@ -164,7 +164,7 @@ namespace Norbetec.UI
                 dataLayoutControl.BeginUpdate();
                 var stringChkValue = Enum.GetName(typeof(OAuthType), chkAccounts.SelectedIndex);
                 var config = new TokenManager("kt-api-token-manager").LoadConfig();
-                if(config.ConfigMap.Values.ElementAt(chkAccounts.SelectedIndex) == $"{Enum.GetName(typeof(OAuthType), chkAccounts.SelectedIndex)}_OAuth_Completed")
+                if(chkAccounts.SelectedIndex >= 0 && chkAccounts.SelectedIndex < config.ConfigMap.Values.Count(v => v == "Google_OAuth_Completed" || v == "Microsoft_OAuth_Completed"))
                 {
                     config.ActiveConfigIndex = chkAccounts.SelectedIndex;
                     var hasSaved = new TokenManager("kt-api-token-manager").SaveConfig(config);

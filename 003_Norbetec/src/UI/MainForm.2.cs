@@ -154,57 +154,66 @@ namespace Norbetec.UI
             // notice that already has query lines is never converted twice.
             if (current.QueryList.Count == 0)
             {
-                if (current.Criteria.Count > 0)
+                try
                 {
-                    foreach (CustomFilterCriteria filter in current.Criteria)
+                    if (current.Criteria.Count > 0)
                     {
-                        // Stored operator names are mapped to their QueryOperator text before
-                        // matching, so the lookup below can find them.
-                        if (filter.Operator == "NotIn")
-                            filter.Operator = (new QueryOperator(QueryOperatorEnum.NotIn)).ToString();
-                        if (filter.Operator == "LastModifiedDateTime")
-                            filter.Operator = (new QueryOperator(QueryOperatorEnum.When)).ToString();
-
-                        if (current.RecordType == (string)ResolveByIndex(37318))
-                            current.RecordType = CRecordType.Opportunity.ToString();
-
-                        List<QueryOperator> operators = QueryOperator.GetAllOperators();
-                        QueryOperatorEnum queryLineOperator = QueryOperatorEnum.Invalid;
-
-                        // An operator is first matched by its display text ignoring case; if none
-                        // matches, the enum name is tried next. The last match in the list wins.
-                        foreach (QueryOperator op in operators)
+                        foreach (CustomFilterCriteria filter in current.Criteria)
                         {
-                            if (op.ToString().ToLower() == filter.Operator.ToLower())
-                                queryLineOperator = op.QueryOperatorEnum;
-                        }
+                            // Stored operator names are mapped to their QueryOperator text before
+                            // matching, so the lookup below can find them.
+                            if (filter.Operator == "NotIn")
+                                filter.Operator = (new QueryOperator(QueryOperatorEnum.NotIn)).ToString();
+                            if (filter.Operator == "LastModifiedDateTime")
+                                filter.Operator = (new QueryOperator(QueryOperatorEnum.When)).ToString();
 
-                        if (queryLineOperator == QueryOperatorEnum.Invalid)
-                        {
+                            if (current.RecordType == (string)ResolveByIndex(37318))
+                                current.RecordType = CRecordType.Opportunity.ToString();
+
+                            List<QueryOperator> operators = QueryOperator.GetAllOperators();
+                            QueryOperatorEnum queryLineOperator = QueryOperatorEnum.Invalid;
+
+                            // An operator is first matched by its display text ignoring case; if none
+                            // matches, the enum name is tried next. The last match in the list wins.
                             foreach (QueryOperator op in operators)
                             {
-                                QueryOperatorEnum queryOperator = op.QueryOperatorEnum;
-                                if (queryOperator.ToString().ToString().ToLower() == filter.Operator.ToLower())
+                                if (op.ToString().ToLower() == filter.Operator.ToLower())
                                     queryLineOperator = op.QueryOperatorEnum;
                             }
+
+                            if (queryLineOperator == QueryOperatorEnum.Invalid)
+                            {
+                                foreach (QueryOperator op in operators)
+                                {
+                                    QueryOperatorEnum queryOperator = op.QueryOperatorEnum;
+                                    if (queryOperator.ToString().ToString().ToLower() == filter.Operator.ToLower())
+                                        queryLineOperator = op.QueryOperatorEnum;
+                                }
+                            }
+
+                            // A single criterion with no recognizable operator aborts the whole edit;
+                            // the catch below shows the message and opens no wizard.
+                            if (queryLineOperator == QueryOperatorEnum.Invalid)
+                                throw new Exception("Operator/FieldName/ScalarType not valid!");
+
+                            List<QueryLineItem> queryList = current.QueryList;
+                            QueryLineItem queryLine = new QueryLineItem();
+                            queryLine.Operator = new QueryOperator(queryLineOperator);
+                            queryLine.Text = "( ";
+                            queryLine.FieldName = filter.Name;
+                            // Enum.Parse throws if RecordType is not a CRecordType name, which is why
+                            // the record type is remapped first.
+                            queryLine.FieldType = (CRecordType)Enum.Parse(typeof(CRecordType), current.RecordType);
+                            queryLine.FieldValue = filter.Persister;
+                            queryList.Add(queryLine);
                         }
-
-                        // A single criterion with no recognizable operator aborts the whole edit;
-                        // the exception is not caught inside this method.
-                        if (queryLineOperator == QueryOperatorEnum.Invalid)
-                            throw new Exception("Operator/FieldName/ScalarType not valid!");
-
-                        List<QueryLineItem> queryList = current.QueryList;
-                        QueryLineItem queryLine = new QueryLineItem();
-                        queryLine.Operator = new QueryOperator(queryLineOperator);
-                        queryLine.Text = "( ";
-                        queryLine.FieldName = filter.Name;
-                        // Enum.Parse throws if RecordType is not a CRecordType name, which is why
-                        // the record type is remapped first.
-                        queryLine.FieldType = (CRecordType)Enum.Parse(typeof(CRecordType), current.RecordType);
-                        queryLine.FieldValue = filter.Persister;
-                        queryList.Add(queryLine);
                     }
+                }
+                catch (Exception ex)
+                {
+                    MessageBox.Show(ex.Message, "", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    form.Dispose();
+                    return;
                 }
             }
 

@@ -194,9 +194,13 @@ namespace Norbetec.UI
 
             // The second lookup keeps both result sets alive at the second measurement, so the
             // figure covers two loads plus the Except pass.
-            engine.LookupAllRecords("Contacts", columns).Tables[0].AsEnumerable().Except(table.AsEnumerable(), DataRowComparer.Default);
+            DataTable second = engine.LookupAllRecords("Contacts", columns).Tables[0];
+            List<DataRow> difference = second.AsEnumerable().Except(table.AsEnumerable(), DataRowComparer.Default).ToList();
 
             float usedMegabytes = (GC.GetTotalMemory(true) - before) / 1048576f;
+            GC.KeepAlive(table);
+            GC.KeepAlive(second);
+            GC.KeepAlive(difference);
         }
         void MoveNoticeUp(object sender, EventArgs e)
         {

@@ -270,6 +270,7 @@ namespace Norbetec.UI
 					MessageBox.Show(ex.Message, "", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 				}
 			}
+			form.Dispose();
 		}
 
 		private void ConfigureNotices(object sender, EventArgs e)

@@ -15,7 +15,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using static Norbetec.Config.Enums;
+using Norbetec.Config.Enums;
 
 namespace Norbetec.UI.Forms
 {

@@ -260,8 +260,12 @@ namespace Norbetec.UI.Forms
 
 			this.NoticeOptions.RDBNoticeSettings = this.rdbNoticeSettings;
 			this.NoticeOptions.ReportTitle = this.textReportTitle.Text;
-			// Throws FormatException on empty or non-numeric text, like the activity count.
-			this.NoticeOptions.MaxRows = Convert.ToInt32(this.textMaxRows.Text);
+			// An empty box keeps the earlier value; non-numeric text throws FormatException, like
+			// the activity count.
+			if (!string.IsNullOrEmpty(this.textMaxRows.Text))
+			{
+				this.NoticeOptions.MaxRows = Convert.ToInt32(this.textMaxRows.Text);
+			}
 			this.NoticeOptions.SortField = this.textSortField.Text;
 			this.NoticeOptions.GroupField = this.textGroupField.Text;
 

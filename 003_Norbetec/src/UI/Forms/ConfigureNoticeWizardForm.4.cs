@@ -33,15 +33,14 @@ namespace Norbetec.UI.Forms
 
         private void cbDontSendEmail_CheckedChanged(object sender, EventArgs e)
         {
-            // The address editor is enabled exactly when the checkbox is checked, whatever its
-            // caption says.
-            fteEmailAddresses.Enabled = chkDontSendEmail.Checked;
+            // The address editor is enabled only while e-mail is to be sent.
+            fteEmailAddresses.Enabled = !chkDontSendEmail.Checked;
         }
 
         private void cbEnableEtf_CheckedChanged(object sender, EventArgs e)
         {
-            // The program name choice follows the checked state of cbDontGenerateExport.
-            cbExportToProgramName.Enabled = cbDontGenerateExport.Checked;
+            // The program name choice is enabled only while an export is to be generated.
+            cbExportToProgramName.Enabled = !cbDontGenerateExport.Checked;
         }
 
         private void btnAdd_Click(object sender, EventArgs e)
@@ -232,11 +231,11 @@ namespace Norbetec.UI.Forms
             if (gvCriteria.GetFocusedRow() == null)
                 return;
 
-            // The focused row handle is used directly as a list index; this holds only while the
-            // grid shows _Criteria unsorted and unfiltered, so row handle N is list item N.
-            CriteriaObject oCriteria = _Criteria[iSelectedRowHandle];
+            // The focused row handle is turned into its list index, so a sorted or filtered grid
+            // still edits the criterion shown.
+            CriteriaObject oCriteria = _Criteria[gvCriteria.GetDataSourceRowIndex(iSelectedRowHandle)];
 
-            AddQueryFieldForm OfrmAddQueryField = new AddQueryFieldForm(
+            using AddQueryFieldForm OfrmAddQueryField = new AddQueryFieldForm(
                 sClassName, oCriteria.FieldName,
                 oCriteria.Operator, oCriteria.Value);
             OfrmAddQueryField.cbObjectType.SelectedIndex = cbObjectType.SelectedIndex;

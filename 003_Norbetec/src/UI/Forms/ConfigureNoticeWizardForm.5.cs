@@ -67,7 +67,7 @@ namespace Norbetec.UI.Forms
 
         private void bbiEditDay_ItemClick(object sender, EventArgs e)
         {
-            DayForm f = new DayForm();
+            using DayForm f = new DayForm();
 
             System.Windows.Forms.DataGridViewSelectedRowCollection dgvrc = cLmJYD6PGi.SelectedRows;
 
@@ -139,6 +139,7 @@ namespace Norbetec.UI.Forms
             NZL3liZ7KB.Properties.Items.Clear();
             lBj3hsDA59.Properties.Items.Clear();
             Yl03G3so9v.Properties.Items.Clear();
+            U0f3PlXEEn.Properties.Items.Clear();
 
             if (string.IsNullOrEmpty(a))
                 return;
@@ -187,7 +188,7 @@ namespace Norbetec.UI.Forms
             if (sQRimvtiTU?.Count > 1)
                 Yl03G3so9v.SelectedIndex = 0;
 
-            // This list is not cleared at the top, so every reload appends another five entries.
+            // These five entries are fixed too; the list is cleared at the top like the others.
             U0f3PlXEEn.Properties.Items.Add("");
             U0f3PlXEEn.Properties.Items.Add("");
             U0f3PlXEEn.Properties.Items.Add("");

@@ -53,7 +53,7 @@ namespace Norbetec.UI.Forms
         private void btnEditActivity_Click(object sender, EventArgs e)
         {
             List<DayObject> daySettings = NoticeOptions.DaySettings;
-            ActivityForm af = new ActivityForm();
+            using ActivityForm af = new ActivityForm();
 
             // The selected default activity decides which days the activity dialog receives. Index
             // 0 passes the notice's stored day settings as they are, not a copy.
@@ -165,7 +165,7 @@ namespace Norbetec.UI.Forms
                 return;
             }
 
-            UpdateFieldForm updateFieldForm = new UpdateFieldForm
+            using UpdateFieldForm updateFieldForm = new UpdateFieldForm
             {
                 MonitoredField = cmbAssignmentMethod.Text,
             };

@@ -190,7 +190,7 @@ namespace Norbetec.UI.Forms
 								break;
 						}
 
-						if (Convert.ToString(cbxRecTypes.SelectedItem) == "Updated")
+						if (Convert.ToString(cbxRecTypes.SelectedItem) == "Updated Only")
 						{
 							cbxCompareField.Text = NoticeOptions.RecUpdateSelectType;
 						}

@@ -55,6 +55,7 @@ namespace Norbetec.UI.Forms
             // the chosen kind. A branch that leaves a setting alone gets this default, not the
             // value from an earlier pass.
             _pnlKindHint.Visible = true;
+            _lblCustomHint.Visible = false;
             _pnlDateOptions.Visible = true;
             _pnlFieldOptions.Visible = true;
             _pnlStatusOptions.Visible = true;
@@ -138,9 +139,8 @@ namespace Norbetec.UI.Forms
             }
             else if (_rbCustom.Checked)
             {
-                // Only this branch turns on the custom hint and the confirmation page, and neither
-                // the baseline nor any other branch turns them off again. They stay in that state
-                // after the user goes back and picks another kind.
+                // Only this branch turns on the custom hint; the baseline above turns it off again
+                // for any other kind. The confirmation page is never hidden by the loop above.
                 _lblCustomHint.Visible = true;
                 _wpConfirmation.Visible = true;
                 _wpCustomQuery.Visible = true;
