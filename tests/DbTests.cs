@@ -2,23 +2,29 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using Newtonsoft.Json.Linq;
 using Norbetec.Config;
 using Norbetec.Config.Enums;
 using Norbetec.Db;
 using Norbetec.Db.Entities;
 using Norbetec.Db.Enums;
+using Norbetec.Db.Sdk;
 using Xunit;
 
 namespace Norbetec.Tests
 {
     /// <summary>
-    /// ActManager over a small database file of the Act! stand-in (Jane's renewal is 5 days away, John's 6).
+    /// ActManager over a small database file of the Act! stand-in (Jane's renewal is 5 days away, John's 6, Old Roe's
+    /// was a year ago today).
     /// </summary>
     [Collection("ActManager")]
     public class DbTests : IDisposable
     {
         static readonly Guid Jane = new Guid("00000000-0000-0000-0000-0000000000c1");
+        static readonly Guid John = new Guid("00000000-0000-0000-0000-0000000000c2");
+        static readonly Guid Old = new Guid("00000000-0000-0000-0000-0000000000c3");
+        static readonly Guid Call = new Guid("00000000-0000-0000-0000-0000000000e1");
         readonly string db = Path.Combine(Path.GetTempPath(), "dbtests-" + Guid.NewGuid() + ".json");
         ActManager act = ActManager.Instance;
 
@@ -26,7 +32,7 @@ namespace Norbetec.Tests
         {
             string Day(int n) => DateTime.Today.AddDays(n).ToString("yyyy-MM-dd'T'HH:mm:ss");
             File.WriteAllText(db, (@"{
- 'users': [ { 'id': '00000000-0000-0000-0000-0000000000a1', 'login': 'alice', 'password': 'secret', 'displayName': 'Alice', 'contactId': '" + Jane + @"' },
+ 'users': [ { 'id': '00000000-0000-0000-0000-0000000000a1', 'login': 'alice', 'password': 'secret', 'displayName': 'Alice', 'contactId': '" + Jane + @"', 'lastLogOn': '" + Day(0) + @"' },
             { 'id': '00000000-0000-0000-0000-0000000000a2', 'login': 'bob', 'password': 'b', 'displayName': 'Bob' } ],
  'fields': { 'Company': [], 'Group': [], 'Opportunity': [ { 'name': 'Name', 'alias': 'NAME', 'displayName': 'Name' } ],
    'Contact': [ { 'name': 'Contact', 'alias': 'CONTACT', 'displayName': 'Contact' }, { 'name': 'Status', 'alias': 'STATUS', 'displayName': 'Status' },
@@ -34,7 +40,8 @@ namespace Norbetec.Tests
    'Policies': [ { 'name': 'Premium', 'alias': 'PREMIUM', 'displayName': 'Premium', 'type': 'Currency' } ] },
  'customTables': [ { 'name': 'Policies', 'displayName': 'Insurance Policies' } ],
  'contacts': [ { 'id': '" + Jane + @"', 'fields': { 'Contact': 'Jane Doe', 'Status': 'Customer', 'RenewalDate': '" + Day(5) + @"' } },
-               { 'id': '00000000-0000-0000-0000-0000000000c2', 'fields': { 'Contact': 'John Roe', 'RenewalDate': '" + Day(6) + @"' } } ],
+               { 'id': '00000000-0000-0000-0000-0000000000c2', 'fields': { 'Contact': 'John Roe', 'RenewalDate': '" + Day(6) + @"' } },
+               { 'id': '" + Old + @"', 'fields': { 'Contact': 'Old Roe', 'RenewalDate': '" + DateTime.Today.AddYears(-1).ToString("yyyy-MM-dd") + @"' } } ],
  'activityTypes': [ { 'id': 1, 'name': 'Call' } ], 'priorities': [ 'High' ], 'historyTypes': [ { 'id': 1, 'name': 'E-mail Sent' } ]
 }").Replace('\'', '"'));
         }
@@ -49,6 +56,19 @@ namespace Norbetec.Tests
         }
 
         JToken Stored(string list) => JObject.Parse(File.ReadAllText(db))[list];
+
+        void Change(Action<JObject> change)
+        {
+            JObject store = JObject.Parse(File.ReadAllText(db));
+            change(store);
+            File.WriteAllText(db, store.ToString());
+        }
+
+        /// <summary>Alice's call, scheduled by Bob, that started the given time ago.</summary>
+        void AddCall(TimeSpan ago) => Change(store => store["activities"] = JArray.Parse("[ { 'id': '" + Call + "', 'type': 'Call', 'scheduledBy': 'bob', 'scheduledFor': 'alice', 'start': '" + (DateTime.Now - ago).ToString("yyyy-MM-dd'T'HH:mm:ss") + "' } ]"));
+
+        static CriteriaObject Criterion(QueryOperatorEnum op, string value, string andOr) =>
+            new CriteriaObject { FieldName = "Renewal Date", OperatorObject = new QueryOperator(op), Value = value, AndOr = andOr };
 
         [Fact]
         public void WebApiLoginAndInitializeLoadTheSchema()
@@ -71,6 +91,41 @@ namespace Norbetec.Tests
         {
             LogIn();
             Assert.Equal(new[] { Jane }, act.GetRenewalRecords(RecordType.Contact, "Contact", 5, "Renewal Date", new List<CriteriaObject>()));
+        }
+
+        [Fact]
+        public void DaysBeforeAndAfterTodayCountBackAndForward()
+        {
+            LogIn();
+            var criteria = new List<CriteriaObject> { Criterion(QueryOperatorEnum.DaysBeforeToday, "400", "And"), Criterion(QueryOperatorEnum.DaysAfterToday, "5", "And") };
+            Assert.Equal(new[] { Jane, Old }, act.GetRenewalRecords(RecordType.Contact, "Contact", 0, "", criteria).OrderBy(id => id));
+        }
+
+        [Fact]
+        public void ThisMonthJoinedWithOrIsThisMonthOfThisYear()
+        {
+            LogIn();
+            var criteria = new List<CriteriaObject> { Criterion(QueryOperatorEnum.DaysBeforeToday, "1", "And"), Criterion(QueryOperatorEnum.CurrentMonth, null, "Or") };
+            Assert.Equal(new[] { Jane, John }, act.GetRenewalRecords(RecordType.Contact, "Contact", 0, "", criteria).OrderBy(id => id));
+        }
+
+        [Fact]
+        public void ThisMonthOnAnAnnualEventIsThisMonthOfAnyYear()
+        {
+            Change(store =>
+            {
+                ((JArray)store["fields"]["Contact"]).Add(JObject.Parse("{ 'name': 'BirthDate', 'alias': 'BIRTH', 'displayName': 'Birth Date', 'type': 'AnnualEvent' }"));
+                store["contacts"][2]["fields"]["BirthDate"] = DateTime.Today.AddYears(-30).ToString("yyyy-MM-dd");
+            });
+            LogIn();
+            var criteria = new List<CriteriaObject> { new CriteriaObject { FieldName = "Birth Date", OperatorObject = new QueryOperator(QueryOperatorEnum.CurrentMonth), AndOr = "And" } };
+            Assert.Equal(new[] { Old }, act.GetRenewalRecords(RecordType.Contact, "Contact", 0, "", criteria));
+        }
+
+        [Fact]
+        public void ColumnsThatDifferOnlyInCaseAreOneColumn()
+        {
+            Assert.Single(new HashSet<CustomizeColumnsObject> { new CustomizeColumnsObject(RecordType.Contact, "Renewal Date"), new CustomizeColumnsObject(RecordType.Contact, "renewal date") });
         }
 
         [Fact]
@@ -100,6 +155,42 @@ namespace Norbetec.Tests
         }
 
         [Fact]
+        public void EmailFieldsGiveOnlyTheAddressesThatAreThere()
+        {
+            LogIn();
+            Assert.Equal(new[] { "John Roe" }, act.GetEmailAddressByFields(act.GetContactById(John), false, true, "Status;No Such Field;Contact;", false, "", "", null));
+        }
+
+        [Fact]
+        public void ActivityIsScheduledForItsUser()
+        {
+            AddCall(TimeSpan.Zero);
+            LogIn();
+            Assert.Equal(new Guid("00000000-0000-0000-0000-0000000000a1"), act.GetActivityById(Call).ScheduledForId);
+        }
+
+        [Theory]
+        [InlineData(ActConnectionType.Api)]
+        [InlineData(ActConnectionType.Sdk)]
+        public void ActivityNoticeFiresTheSetTimeAfterTheStart(ActConnectionType type)
+        {
+            // The notice matches to the minute: stay clear of the next one.
+            if (DateTime.Now.Second > 50)
+                Thread.Sleep(10000);
+            AddCall(TimeSpan.FromHours(2));
+            LogIn(type);
+            var notice = new NoticeOptions { ActivityTriggerType = ActivityTriggerType.SpecificTime, ActivityTriggerTime = 2, ActivityTriggerTimeType = ActivityTriggerTimeType.Hours };
+            Assert.Equal(new[] { Call }, act.GetActivityNoticeIds(notice));
+        }
+
+        [Fact]
+        public void UserLoginReportListsTheActiveUsersNotSeenForThatManyDays()
+        {
+            LogIn();
+            Assert.Equal(new[] { "bob" }, act.GetUserLoginsForDbReport(new NoticeOptions { DatabaseReportXDays = 30 }).Select(u => u.Name));
+        }
+
+        [Fact]
         public void FieldUpdateChangesTheContact()
         {
             LogIn(ActConnectionType.Sdk);
@@ -107,6 +198,17 @@ namespace Norbetec.Tests
             notice.FieldUpdateActions.Add(new FieldUpdateObject { RecordType = "Contact", FieldName = "Status", Value = "Former" });
             act.UpdateActFields(notice, new GenericEntity { Id = Jane }, null, null);
             Assert.Equal("Former", (string)Stored("contacts")[0]["fields"]["Status"]);
+        }
+
+        [Fact]
+        public void FieldUpdateKeepsItsRelativeDateForTheNextRecord()
+        {
+            LogIn(ActConnectionType.Sdk);
+            var notice = new NoticeOptions();
+            notice.FieldUpdateActions.Add(new FieldUpdateObject { RecordType = "Contact", FieldName = "Renewal Date", Value = "<<tomorrow>>" });
+            act.UpdateActFields(notice, new GenericEntity { Id = Jane }, null, null);
+            Assert.Equal(DateTime.Today.AddDays(1), DateTime.Parse((string)Stored("contacts")[0]["fields"]["RenewalDate"]).Date);
+            Assert.Equal("<<tomorrow>>", notice.FieldUpdateActions[0].Value);
         }
     }
 }

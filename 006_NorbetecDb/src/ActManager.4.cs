@@ -113,6 +113,7 @@ namespace Norbetec.Db
                 MutableEntityFieldDescriptor fieldDescriptor = null;
                 var fieldsToParse = DatabaseFields[(sectionAlias).ToUpper()];
 
+                genericEntity.Id = e.ID;
                 genericEntity.CreateDate = e.Created;
                 genericEntity.EditDate = e.LastModified;
                 genericEntity.RecordCreator = e.RecordCreator;
@@ -171,7 +172,7 @@ namespace Norbetec.Db
 
         /// <summary>
         /// Builds filter criteria from configured criteria. Each one maps to one filter, except
-        /// MonthIs, which maps to two.
+        /// MonthIs on a field that is not an annual event, which maps to two.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private List<FilterCriteria> GetFilterCriteria(List<CriteriaObject> criteria, List<GenericField> databaseFields)
@@ -303,19 +304,25 @@ namespace Norbetec.Db
                 FilterCriteria newFilter = new FilterCriteria();
 
                 // MonthIs also gets an extra YearIs criterion for the current year, added just
-                // before it with And. Without it the month would match that month in every year.
-                // For example, a query run in month 3 filters on month "3" and on this year.
-                if (q.OperatorObject.Operator == QueryOperatorEnum.CurrentMonth)
+                // before it; without it the month would match that month in every year, as it
+                // should only on an annual event. For example, a query run in month 3 filters on
+                // month "3" and on this year. The year takes the criterion's AndOr and left
+                // bracket, the month follows it with And, and the two are bracketed together.
+                if (q.OperatorObject.Operator == QueryOperatorEnum.CurrentMonth && dbField.FieldType != GenericFieldType.AnnualEvent)
                 {
                     newFilter = new FilterCriteria()
                     {
-                        AndOr = AndOr.And,
+                        AndOr = filterCritiera.AndOr,
+                        LeftBracket = filterCritiera.LeftBracket + Lookup.Strings2.W5nUoON1dI(1524),
                         FieldName = filterCritiera.FieldName,
                         IsCustomField = filterCritiera.IsCustomField,
                         Operator = Operator.YearIs,
                         Value = DateTime.Now.Year.ToString()
                     };
 
+                    filterCritiera.AndOr = AndOr.And;
+                    filterCritiera.LeftBracket = null;
+                    filterCritiera.RightBracket = Lookup.Strings2.W5nUoON1dI(1530) + filterCritiera.RightBracket;
                     filterCriteria.Add(newFilter);
                 }
 

@@ -95,10 +95,9 @@ namespace Norbetec.Db
 
                 if (!alreadyContains)
                 {
-                    // The extra column is always created as a Contact column, whatever the record
-                    // type. If no field with that display name is found, the lookup returns null
-                    // and reading DisplayName throws.
-                    CustomizeColumnsObject cco = new CustomizeColumnsObject(RecordType.Contact, mefd.DisplayName);
+                    // The extra column is created for the queried record type. If no field with
+                    // that display name is found, the column takes the filter name as given.
+                    CustomizeColumnsObject cco = new CustomizeColumnsObject(recordType, mefd?.DisplayName ?? filter);
 
                     columns.Add(cco);
                 }

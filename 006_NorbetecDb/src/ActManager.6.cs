@@ -201,10 +201,14 @@ namespace Norbetec.Db
 							Logger.Instance.Log( "Primary Email Address Custom Field Name - " + fieldId );
 							var primaryContactProp = GetFieldByDisplayName( TableName.CONTACT, fieldId.Trim() );
 							
-							// Null values are added to the result as they are, so callers may
-							// receive null entries. The notice stores the fields as "A;B;"; ids are
-							// trimmed before lookup, and empty entries are skipped.
-							returnWay.Add( entity.GetValueByFieldAliasName( primaryContactProp.FieldAlias )?.ToString() );
+							// A field that is not found or holds no value adds nothing. The notice
+							// stores the fields as "A;B;"; ids are trimmed before lookup, and empty
+							// entries are skipped.
+							var customAddress = primaryContactProp == null ? null : entity.GetValueByFieldAliasName( primaryContactProp.FieldAlias )?.ToString();
+							if( !string.IsNullOrEmpty( customAddress ) )
+							{
+								returnWay.Add( customAddress );
+							}
 						}
 					}
 				}
@@ -225,8 +229,12 @@ namespace Norbetec.Db
 
 								Logger.Instance.Log( "Primary Email Address Opp Name - " + fieldName );
 								// Opportunity fields are looked up by display name, while contact
-								// fields are looked up by alias.
-								returnWay.Add( opportunity.GetValueByFieldDisplayName( fieldName.Trim() )?.ToString() );
+								// fields are looked up by alias; an empty one adds nothing.
+								var oppAddress = opportunity.GetValueByFieldDisplayName( fieldName.Trim() )?.ToString();
+								if( !string.IsNullOrEmpty( oppAddress ) )
+								{
+									returnWay.Add( oppAddress );
+								}
 							}
 						}
 					}
@@ -307,30 +315,31 @@ namespace Norbetec.Db
 				if (field != null)
 				{
 					var fieldType = GetGenericFieldType(field);
+					var newValue = (string)GetFieldUpdateValue(option);
 					if (fieldType == GenericFieldType.Date || fieldType == GenericFieldType.DateTime ||
 					    fieldType == GenericFieldType.AnnualEvent)
 					{
 						var valueToAssign = ToLowerText(GetFieldUpdateValue(option));
 						// Relative date tokens are only resolved for date, date-time and
-						// annual-event fields. The option's stored value is overwritten, so later
-						// runs see the resolved date instead of the token.
+						// annual-event fields. The resolved date is written, and the option keeps
+						// the token for later records and runs.
 						if (AreStringsEqual(valueToAssign, GetStringResource(2942)))
 						{
 							// This token resolves to the current time minus one day, keeping the
 							// time of day.
-							SetFieldUpdateValue(option, SubtractTimeSpan(GetCurrentTime(), ConvertDaysToTimeSpan(1d)).ToString());
+							newValue = SubtractTimeSpan(GetCurrentTime(), ConvertDaysToTimeSpan(1d)).ToString();
 						}
 						else if (AreStringsEqual(valueToAssign, GetStringResource(2964)))
 						{
-							SetFieldUpdateValue(option, GetCurrentTime().ToString());
+							newValue = GetCurrentTime().ToString();
 						}
 						else if (AreStringsEqual(valueToAssign, "<<tomorrow>>"))
 						{
-							SetFieldUpdateValue(option, AddTimeSpan(GetCurrentTime(), ConvertDaysToTimeSpan(1d)).ToString());
+							newValue = AddTimeSpan(GetCurrentTime(), ConvertDaysToTimeSpan(1d)).ToString();
 						}
 					}
 
-					AssignFieldValue(entity, field, (string)GetFieldUpdateValue(option));
+					AssignFieldValue(entity, field, newValue);
 				}
 				else
 				{

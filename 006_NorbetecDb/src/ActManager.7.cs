@@ -207,9 +207,9 @@ namespace Norbetec.Db
                 }
 
                 // The AnnualEvent, Date, DateTime and Time types get the yesterday/today/tomorrow
-                // words turned into real dates. The new value is written
-                // back into fieldUpdate itself, so the notice options keep the converted date
-                // string.
+                // words turned into real dates. The converted date string is written, and
+                // fieldUpdate keeps the word for later records and runs.
+                var newValue = fieldUpdate.Value;
                 if (fieldDefinition.DataType == FieldDataType.AnnualEvent || fieldDefinition.DataType == FieldDataType.Date || fieldDefinition.DataType == FieldDataType.DateTime || fieldDefinition.DataType == FieldDataType.Time)
                 {
                     // Each word is compared after ToLower, so it matches only if the localized
@@ -218,14 +218,14 @@ namespace Norbetec.Db
                     // current culture, which is the same culture that DateTime.Parse reads back in
                     // SetMutableFieldValue.
                     if (fieldUpdate.Value.ToLower() == LocalizableStrings.Yesterday)
-                        fieldUpdate.Value = DateTime.Now.Subtract(TimeSpan.FromDays(1d)).ToString();
+                        newValue = DateTime.Now.Subtract(TimeSpan.FromDays(1d)).ToString();
                     else if (fieldUpdate.Value.ToLower() == LocalizableStrings.Today)
-                        fieldUpdate.Value = DateTime.Now.ToString();
+                        newValue = DateTime.Now.ToString();
                     else if (fieldUpdate.Value.ToLower() == LocalizableStrings.Tomorrow)
-                        fieldUpdate.Value = DateTime.Now.Add(TimeSpan.FromDays(1d)).ToString();
+                        newValue = DateTime.Now.Add(TimeSpan.FromDays(1d)).ToString();
                 }
 
-                SetMutableFieldValue(mutableEntity, fieldDefinition, fieldUpdate.Value);
+                SetMutableFieldValue(mutableEntity, fieldDefinition, newValue);
                 // Each field update is saved on its own, one Update per action. A conversion
                 // failure is only logged inside SetMutableFieldValue, so Update still runs with
                 // the field left unchanged.

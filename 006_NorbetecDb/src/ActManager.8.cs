@@ -207,11 +207,11 @@ namespace Norbetec.Db
                         }
                         else if (pNotice.ActivityTriggerType == ActivityTriggerType.SpecificTime)
                         {
-                            // AfterStartTime subtracts the configured offset from the start time,
-                            // so the compare time lies before the start by that many minutes.
+                            // AfterStartTime adds the configured offset to the start time, so the
+                            // compare time lies after the start by that many minutes.
                             // Example: start 10:00, trigger 2 hours gives 120 minutes and a
-                            // compare time of 08:00.
-                            var oCompareDate = oTask.StartTime.LocalDateTime - TimeSpan.FromMinutes(oTriggerMinutes);
+                            // compare time of 12:00.
+                            var oCompareDate = oTask.StartTime.LocalDateTime + TimeSpan.FromMinutes(oTriggerMinutes);
                             if (DateTime.Now.Date == oCompareDate.Date)
                             {
                                 if (oCompareDate.Hour == DateTime.Now.Hour)
@@ -322,7 +322,7 @@ namespace Norbetec.Db
                         }
                         else if (pNotice.ActivityTriggerType == ActivityTriggerType.SpecificTime)
                         {
-                            var oCompareDate = oTask.StartTime - TimeSpan.FromMinutes(oTriggerMinutes);
+                            var oCompareDate = oTask.StartTime + TimeSpan.FromMinutes(oTriggerMinutes);
                             if (DateTime.Now.Date == oCompareDate.Date)
                             {
                                 if (oCompareDate.Hour == DateTime.Now.Hour)

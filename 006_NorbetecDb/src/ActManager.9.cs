@@ -457,9 +457,9 @@ namespace Norbetec.Db
                 var users = mKhArat5iC.GetUsers();
                 foreach (ActApi.Classes.User user in users)
                 {
-                    // In API mode, only users whose status reads "inactive", ignoring case, go on
-                    // to the date check.
-                    if(user.Status.ToLower() != "inactive")
+                    // In API mode, only users whose status reads "active", ignoring case, go on
+                    // to the date check, as the SDK lists only the active users.
+                    if(user.Status.ToLower() != "active")
                     {
                         continue;
                     }

@@ -105,7 +105,6 @@ namespace Norbetec.Db
         internal static object GetFieldName(object update) { return ((FieldUpdateObject)update).FieldName; }
         internal static object GetRecordType(object update) { return ((FieldUpdateObject)update).RecordType; }
         internal static object GetFieldUpdateValue(object update) { return ((FieldUpdateObject)update).Value; }
-        internal static void SetFieldUpdateValue(object update, string value) { ((FieldUpdateObject)update).Value = value; }
         internal static object GetContactTableName() { return TableName.CONTACT; }
         internal static object GetOpportunityTableName() { return TableName.OPPORTUNITY; }
         internal static object GetNoticeTableName(object notice) { return ((NoticeOptions)notice).TableName; }

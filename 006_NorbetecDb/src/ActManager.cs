@@ -135,11 +135,13 @@ namespace Norbetec.Db
             else if (p_html.StartsWith((string)GetStringResource(448)))
             {
                 // Convert RTF to plain text
-                System.Windows.Forms.RichTextBox rtBox = new System.Windows.Forms.RichTextBox();
-                // Assigning Rtf parses the markup, and Text then gives the plain characters
-                // without formatting codes.
-                rtBox.Rtf = p_html;
-                output = rtBox.Text;
+                using (System.Windows.Forms.RichTextBox rtBox = new System.Windows.Forms.RichTextBox())
+                {
+                    // Assigning Rtf parses the markup, and Text then gives the plain characters
+                    // without formatting codes.
+                    rtBox.Rtf = p_html;
+                    output = rtBox.Text;
+                }
             }
             else
             {

@@ -32,7 +32,7 @@ namespace Norbetec.Db.Sdk
         }
         public override int GetHashCode()
         {
-            return this.ToString().GetHashCode();
+            return this.ToString().ToLower().GetHashCode();
         }
 
     }

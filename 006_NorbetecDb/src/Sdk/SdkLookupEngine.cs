@@ -113,31 +113,31 @@ namespace Norbetec.Db.Sdk
             if (entity is Contact contact)
             {
                 strQuery = ConstructSelectQuery(customizedColumns, tableName, RecordType.Contact);
-                strQuery = strQuery + " WHERE ParentId = " + contact.ID + ";";
+                strQuery = strQuery + " WHERE ParentId = ?;";
             }
 
             if (entity is Company acom)
             {
                 strQuery = ConstructSelectQuery(customizedColumns, tableName, RecordType.Company);
-                strQuery = strQuery + " WHERE ParentId = " + acom.ID + ";";
+                strQuery = strQuery + " WHERE ParentId = ?;";
             }
 
             if (entity is Group group)
             {
                 strQuery = ConstructSelectQuery(customizedColumns, tableName, RecordType.Group);
-                strQuery = strQuery + " WHERE GroupId = " + group.ID + ";";
+                strQuery = strQuery + " WHERE GroupId = ?;";
             }
 
             if (entity is Opportunity oppo)
             {
                 strQuery = ConstructSelectQuery(customizedColumns, tableName, RecordType.Opportunity);
-                strQuery = strQuery + " WHERE OpportunityId = " + oppo.ID + ";";
+                strQuery = strQuery + " WHERE OpportunityId = ?;";
             }
 
             var dataSet = new DataSet();
             using (var adap = new OleDbDataAdapter(strQuery, Connection))
             {
-
+                adap.SelectCommand.Parameters.AddWithValue("@id", entity.ID);
                 adap.Fill(dataSet, tableName);
                 return dataSet;
             }
@@ -199,7 +199,7 @@ namespace Norbetec.Db.Sdk
                         checkType = $"{TableName.OPPORTUNITY}";
                         setStype.Add(checkType);
                     }
-                    else if (obj.RecordType == RecordType.Generic)
+                    else if (obj.RecordType == RecordType.Generic || obj.RecordType == RecordType.CustomTable)
                     {
                         checkType = tableName;
                     }
@@ -236,6 +236,8 @@ namespace Norbetec.Db.Sdk
                 setStype.Add($"{TableName.OPPORTUNITY}");
             }
 
+            setStype.RemoveWhere(t => string.Equals(t, tableName, StringComparison.OrdinalIgnoreCase));
+
             if (setStype.Count == 0)
             {
                 strQuery = " FROM [" + tableName + "]";
@@ -250,7 +252,6 @@ namespace Norbetec.Db.Sdk
 
         private static string GetQueryFromAggregatedParentRecordIds(HashSet<string> listOfTables, string tableName, RecordType recType)
         {
-            string rcd = tableName;
             tableName = tableName.Replace(" ", "");
 
             var tableQuery = "";
@@ -264,14 +265,14 @@ namespace Norbetec.Db.Sdk
                 if (isSingleEntity)
                 {
                     tableQuery = string.Format(
-                        "FROM {0} INNER JOIN {1} ON {0}.ParentId = {1}.ID WHERE {1}.Name LIKE '%{2}%'",
-                        tableName, ltmp, rcd);
+                        "FROM {0} INNER JOIN {1} ON {0}.ParentId = {1}.ID",
+                        tableName, ltmp);
                 }
                 else
                 {
                     tableQuery = string.Format(
-                        "FROM {0} INNER JOIN {1} ON {0}.ParentId = {1}.ID WHERE {0}.Name LIKE '%{2}%'",
-                        tableName, ltmp, rcd);
+                        "FROM {0} INNER JOIN {1} ON {0}.ParentId = {1}.ID",
+                        tableName, ltmp);
                 }
             }
             else if (listOfTable.Count == 2)
@@ -281,14 +282,14 @@ namespace Norbetec.Db.Sdk
                 if (isSingleEntity)
                 {
                     tableQuery = string.Format(
-                        "FROM {0} INNER JOIN {1} ON {0}.ParentId = {1}.ID INNER JOIN {2} ON {0}.ParentId = {2}.ID WHERE {1}.Name LIKE '%{3}%'",
-                        tableName, ltmp, ltmp1, rcd);
+                        "FROM {0} INNER JOIN {1} ON {0}.ParentId = {1}.ID INNER JOIN {2} ON {0}.ParentId = {2}.ID",
+                        tableName, ltmp, ltmp1);
                 }
                 else
                 {
                     tableQuery = string.Format(
-                        "FROM {0} LEFT JOIN {1} ON {0}.ParentId = {1}.ID LEFT JOIN {2} ON {0}.ParentId = {2}.ID WHERE {0}.Name LIKE '%{3}%'",
-                        tableName, ltmp, ltmp1, rcd);
+                        "FROM {0} LEFT JOIN {1} ON {0}.ParentId = {1}.ID LEFT JOIN {2} ON {0}.ParentId = {2}.ID",
+                        tableName, ltmp, ltmp1);
                 }
             }
             else if (listOfTable.Count == 3)
@@ -299,14 +300,14 @@ namespace Norbetec.Db.Sdk
                 if (isSingleEntity)
                 {
                     tableQuery = string.Format(
-                        "FROM {0} INNER JOIN {1} ON {0}.ParentId = {1}.ID INNER JOIN {2} ON {0}.ParentId = {2}.ID INNER JOIN {3} ON {0}.ParentId = {3}.ID WHERE {1}.Name LIKE '%{4}%'",
-                        tableName, ltmp, ltmp1, ltmp2, rcd);
+                        "FROM {0} INNER JOIN {1} ON {0}.ParentId = {1}.ID INNER JOIN {2} ON {0}.ParentId = {2}.ID INNER JOIN {3} ON {0}.ParentId = {3}.ID",
+                        tableName, ltmp, ltmp1, ltmp2);
                 }
                 else
                 {
                     tableQuery = string.Format(
-                        "FROM {0} LEFT JOIN {1} ON {0}.ParentId = {1}.ID LEFT JOIN {2} ON {0}.ParentId = {2}.ID LEFT JOIN {3} ON {0}.ParentId = {3}.ID WHERE {0}.Name LIKE '%{4}%'",
-                        tableName, ltmp, ltmp1, ltmp2, rcd);
+                        "FROM {0} LEFT JOIN {1} ON {0}.ParentId = {1}.ID LEFT JOIN {2} ON {0}.ParentId = {2}.ID LEFT JOIN {3} ON {0}.ParentId = {3}.ID",
+                        tableName, ltmp, ltmp1, ltmp2);
                 }
             }
             else if (listOfTable.Count == 4)
@@ -317,8 +318,8 @@ namespace Norbetec.Db.Sdk
                 var ltmp3 = listOfTable.ElementAt(3);
                 tableQuery =
                     string.Format(
-                        "FROM {0} LEFT JOIN {1} ON {0}.ParentId = {1}.ID LEFT JOIN {2} ON {0}.ParentId = {2}.ID LEFT JOIN {3} ON {0}.ParentId = {3}.ID LEFT JOIN {4} ON {0}.ParentId = {4}.ID WHERE {0}.Name LIKE '%{5}%'",
-                        tableName, ltmp, ltmp1, ltmp2, ltmp3, rcd);
+                        "FROM {0} LEFT JOIN {1} ON {0}.ParentId = {1}.ID LEFT JOIN {2} ON {0}.ParentId = {2}.ID LEFT JOIN {3} ON {0}.ParentId = {3}.ID LEFT JOIN {4} ON {0}.ParentId = {4}.ID",
+                        tableName, ltmp, ltmp1, ltmp2, ltmp3);
             }
 
             if (tableQuery != "")
@@ -391,11 +392,11 @@ namespace Norbetec.Db.Sdk
             }
             else if (cloumn.RecordType == RecordType.Group)
             {
-                targetTableName = TableName.GROUP;
+                targetTableName = "GROUP";
             }
             else if (cloumn.RecordType == RecordType.Company)
             {
-                targetTableName = TableName.COMPANY;
+                targetTableName = "COMPANY";
             }
             else
             {
@@ -418,6 +419,14 @@ namespace Norbetec.Db.Sdk
                 else if (queryLine.RecordType == RecordType.Opportunity)
                 {
                     targetTableName = TableName.OPPORTUNITY;
+                }
+                else if (queryLine.RecordType == RecordType.Group)
+                {
+                    targetTableName = "GROUP";
+                }
+                else if (queryLine.RecordType == RecordType.Company)
+                {
+                    targetTableName = "COMPANY";
                 }
                 else
                 {
@@ -459,9 +468,14 @@ namespace Norbetec.Db.Sdk
                         var searchDateStr = PrepareValue(queryLine.Value);
                         genericField = GetActField(queryLine, tableName);
 
+                        if (genericField == null)
+                        {
+                            throw new Exception("Field not found: " + queryLine.FieldName);
+                        }
+
                         if ((genericField != null) && genericField.FieldAlias == null)
                         {
-                            displayName = genericField.FieldDisplayName.Replace(" ", "[Contact]");
+                            displayName = genericField.FieldDisplayName.Replace(" ", "");
                         }
                         else
                         {
@@ -663,12 +677,14 @@ namespace Norbetec.Db.Sdk
 
                             case QueryOperatorEnum.LastMonth:
                                 conditionPart = conditionPart + "(DATEPART(month, [" + displayName + "]) = " +
-                                                DateTime.Now.AddMonths(-1).Month + ")";
+                                                DateTime.Now.AddMonths(-1).Month + (genericField.FieldType == GenericFieldType.AnnualEvent ? "" :
+                                                " AND DATEPART(year, [" + displayName + "]) = " + DateTime.Now.AddMonths(-1).Year) + ")";
                                 break;
 
                             case QueryOperatorEnum.NextMonth:
                                 conditionPart = conditionPart + "(DATEPART(month, [" + displayName + "]) = " +
-                                                DateTime.Now.AddMonths(1).Month + ")";
+                                                DateTime.Now.AddMonths(1).Month + (genericField.FieldType == GenericFieldType.AnnualEvent ? "" :
+                                                " AND DATEPART(year, [" + displayName + "]) = " + DateTime.Now.AddMonths(1).Year) + ")";
                                 break;
 
                             case QueryOperatorEnum.YearEquals:
