@@ -202,6 +202,44 @@ namespace Norbetec.Tests
         }
 
         [Fact]
+        public void ApplyingTheCriteriaDialogWithoutAFieldShowsTheMessageAndKeepsItOpen()
+        {
+            var query = new AddQueryFieldForm("Policies") { SelectedTableIndex = 2 };
+            string operatorText = null;
+            Run(() => query.ShowDialog(), f =>
+            {
+                // Another table empties the field; the operator of the field before stays.
+                Get<ComboBoxEdit>(f, "cbFieldName").Text = "Policy Name";
+                Get<ComboBoxEdit>(f, "cbTable").SelectedIndex = 1;
+                operatorText = Get<ComboBoxEdit>(f, "cbOperator").Text;
+                Click(f, "applyQueryDetailsBtn");
+                f.Close();
+            });
+
+            Assert.NotEmpty(operatorText);
+            Assert.Equal(new[] { "Please verify the entered query values are valid" }, messages);
+            Assert.Equal(DialogResult.Cancel, query.DialogResult);
+        }
+
+        [Fact]
+        public void TheActivityGridTitlesEachColumnByWhatItShows()
+        {
+            var notice = new NoticeOptions();
+            notice.ActivitySettings.Add(new ActivitySetting { ActivityCategory = "Call", DaySetting = new DayObject(7, BeforeOrAfter.Before), Priority = "High", ScheduleWith = "alice", Regarding = "Renewal" });
+            var editor = new AddNoticeForm();
+            editor.SetNoticeOptions(notice);
+            string shown = null;
+            Run(() => editor.ShowDialog(), f =>
+            {
+                DataGridView grid = Get<DataGridView>(f, "activityGrid");
+                shown = string.Join(", ", grid.Columns.Cast<DataGridViewColumn>().Select(c => c.HeaderText + ": " + grid.Rows[0].Cells[c.Index].Value));
+                Click(f, "removeButton");
+            });
+
+            Assert.Equal("Type: Call, Day: 7 Before, Schedule with: alice, Subject: Renewal", shown);
+        }
+
+        [Fact]
         public void SavingWithoutARecordTypeShowsTheFormsMessageAndKeepsTheNotice()
         {
             var notice = new NoticeOptions();

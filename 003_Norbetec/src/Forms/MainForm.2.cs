@@ -296,7 +296,7 @@ namespace Norbetec.Forms
 
         private void EmailOptions_Click(object sender, EventArgs e)
         {
-            EmailOptionsForm emailOptionsForm = new EmailOptionsForm();
+            using EmailOptionsForm emailOptionsForm = new EmailOptionsForm();
             emailOptionsForm.EmailOptions = Config.EmailOptions;
 
             // Only a Yes result applies the options; any other result discards the edits.

@@ -187,7 +187,7 @@ namespace Norbetec.Forms
 
         private void btnEmailConfig_Click(object sender, EventArgs e)
         {
-            EmailOptionsForm frm = new EmailOptionsForm();
+            using EmailOptionsForm frm = new EmailOptionsForm();
             // The dialog works on a clone so that cancelling leaves Config untouched; only
             // EmailOptions is copied back when the result is Yes.
             frm.Config = Config.Clone();

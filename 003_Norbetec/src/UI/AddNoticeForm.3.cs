@@ -16,7 +16,7 @@ namespace Norbetec.UI
 		private void AddActivity(object a, System.EventArgs b)
 		{
 			var days = noticeSettings.DaySettings;
-			ActivityForm activityForm = new ActivityForm();
+			using ActivityForm activityForm = new ActivityForm();
 			// Each report type chooses which days the activity dialog offers. Index 0 passes the
 			// form's own DaySettings list itself. Indexes 1 and 2 build new days from the checked
 			// items of contactFieldsList or activityCheckList. Any other index, including -1 when nothing
@@ -78,17 +78,17 @@ namespace Norbetec.UI
 		{
 			activityGrid.Rows.Clear();
 			activityGrid.Columns.Clear();
-			activityGrid.Columns.Add("Name", Lang.Activity_Name);
 			activityGrid.Columns.Add("Type", Lang.Activity_Type);
-			activityGrid.Columns.Add("Priority", Lang.Activity_Priority);
+			activityGrid.Columns.Add("Day", Lang.Activity_Day);
+			activityGrid.Columns.Add("ScheduleWith", Lang.Activity_ScheduleWith);
 			activityGrid.Columns.Add("Subject", Lang.Activity_Subject);
 			foreach (ActivitySetting activitySetting in noticeSettings.ActivitySettings)
 			{
 				int rowId = activityGrid.Rows.Add();
 				DataGridViewRow dataGridViewRow = activityGrid.Rows[rowId];
-				// Cells are filled by position, so the four header texts do not match what each
-				// column holds. The first column holds the activity type name, the second the day
-				// setting, the third the schedule-with value and the fourth the regarding value.
+				// Cells are filled by position, in the order of the columns above: the activity
+				// type name, the day setting, the schedule-with value and the regarding value (the
+				// activity's subject).
 				dataGridViewRow.Cells[0].Value = GetActivityTypeName(activitySetting);
 				dataGridViewRow.Cells[1].Value = GetDaySetting(activitySetting);
 				dataGridViewRow.Cells[2].Value = GetScheduleWith(activitySetting);
@@ -117,7 +117,7 @@ namespace Norbetec.UI
 
 		private void AddDay(object a, System.EventArgs b)
 		{
-			DayForm dayForm = new DayForm();
+			using DayForm dayForm = new DayForm();
 			if (dayForm.ShowDialog() != DialogResult.OK) return;
 			var item = (DayObject)dayForm.Day;
 			// Contains uses DayObject equality. A day that equals one already in the list is
@@ -129,7 +129,7 @@ namespace Norbetec.UI
 
 		private void EditDay(object a, System.EventArgs b)
 		{
-			DayForm dayForm = new DayForm();
+			using DayForm dayForm = new DayForm();
 			var selectedRows = dayGrid.SelectedRows;
 			if (selectedRows == null || selectedRows.Count <= 0)
 			{
@@ -164,7 +164,7 @@ namespace Norbetec.UI
 
 		private void EditActivity(object a, EventArgs b)
 		{
-			ActivityForm activityForm = new ActivityForm();
+			using ActivityForm activityForm = new ActivityForm();
 			List<DayObject> days = noticeSettings.DaySettings;
 			if (reportComboBox.SelectedIndex == 0)
 			{

@@ -14,7 +14,7 @@ namespace Norbetec.UI
         /// </summary>
         private void ConfigureReportColumnsClick(object sender, EventArgs e)
         {
-            ReportColumnSettingsForm form = new ReportColumnSettingsForm();
+            using ReportColumnSettingsForm form = new ReportColumnSettingsForm();
             form.RecordType = categoryComboBox3.Text;
             form.CustomTableName = categoryComboBox.Text;
             form.ContactFields = GetFieldNames(TableName.CONTACT);
@@ -160,7 +160,7 @@ namespace Norbetec.UI
                 MessageBox.Show(ResolveService(3930), GetContactCollection(), MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return;
             }
-            UpdateFieldForm form = new UpdateFieldForm();
+            using UpdateFieldForm form = new UpdateFieldForm();
             form.Processor = Processor;
             form.TableName = categoryComboBox.Text;
             if (categoryComboBox3.Text == ResolveService(4734))
@@ -199,7 +199,7 @@ namespace Norbetec.UI
         {
             if (logGrid.SelectedCells.Count > 0)
             {
-                UpdateFieldForm form = new UpdateFieldForm();
+                using UpdateFieldForm form = new UpdateFieldForm();
                 int rowIndex = logGrid.SelectedCells[0].RowIndex;
                 DataGridViewRow row = logGrid.Rows[rowIndex];
                 // The grid is rebuilt from FieldUpdateActions in list order with no sorting, so

@@ -202,7 +202,7 @@ namespace Norbetec.UI
             {
             string qqMyPath;
 
-            OpenFileDialog qqFileDialog = new OpenFileDialog();
+            using OpenFileDialog qqFileDialog = new OpenFileDialog();
             // A null or empty InitialDirectory leaves the dialog at its default folder.
             qqFileDialog.InitialDirectory = this.InitialDirectory;
             // Filter text is a description and pattern pair separated by "|". This one allows any

@@ -19,10 +19,10 @@ namespace Norbetec.UI
 
         protected override void ExecuteCore()
         {
-            OpenFileDialog openFileDialog = new OpenFileDialog
+            using OpenFileDialog openFileDialog = new OpenFileDialog
             {
                 Filter = "Word Document|*.doc|Todos os arquivos (*.*)|*.*",
-                CheckFileExists = false,
+                CheckFileExists = true,
                 CheckPathExists = true,
                 DereferenceLinks = true,
                 ValidateNames = true,

@@ -22,7 +22,7 @@ namespace Norbetec.UI
         /// </summary>
         protected override void ExecuteCore()
         {
-            SaveFileDialog saveFileDialog = new SaveFileDialog
+            using SaveFileDialog saveFileDialog = new SaveFileDialog
             {
                 Filter = "Word Document|*.doc|Todos os arquivos (*.*)|*.*",
                 FileName = "NovoArquivo.doc",

@@ -34,7 +34,7 @@ namespace Norbetec.UI
                 return;
             }
 
-            SaveFileDialog saveFileDialog = new SaveFileDialog
+            using SaveFileDialog saveFileDialog = new SaveFileDialog
             {
                 Filter = "Word Document|*.doc|Todos os arquivos (*.*)|*.*",
                 FileName = "NovoArquivo.doc",

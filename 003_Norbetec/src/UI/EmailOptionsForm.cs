@@ -187,9 +187,10 @@ namespace Norbetec.UI
 
                 var p = processor;
                 p.Initialize();
-                // The checks run in a fixed order. Only when the sender test fails are the
-                // recipient and then the server tested. If both pass, the detailed EmailException
-                // is shown.
+                // The sender test sends the test message to the recipient through the server, so a
+                // wrong sender, recipient or server fails it; only then are the recipient and then
+                // the server tested, to tell which. If both pass, the detailed EmailException is
+                // shown.
                 if (!p.TestFromSettings())
                 {
                     if (!p.TestToSettings())
@@ -204,7 +205,7 @@ namespace Norbetec.UI
                     }
                     else
                     {
-                        var frmerror = new EmailErrorForm();
+                        using var frmerror = new EmailErrorForm();
                         frmerror.Text = "";
                         frmerror.EmailException = p.EmailException;
                         frmerror.ShowDialog();

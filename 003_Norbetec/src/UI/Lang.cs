@@ -6,9 +6,9 @@ namespace Norbetec.UI
     internal static class Lang
     {
         internal static string Timer_ReminderAfterMustBeTime => "Please choose when the notice is triggered first.";
-        internal static string Activity_Name => "Name";
         internal static string Activity_Type => "Type";
-        internal static string Activity_Priority => "Priority";
+        internal static string Activity_Day => "Day";
+        internal static string Activity_ScheduleWith => "Schedule with";
         internal static string Activity_Subject => "Subject";
         internal static string Question_RemoveDayRule => "Remove the day rule";
         internal static string Question_RemoveActivityRule => "Remove the activity rule?";

@@ -128,18 +128,19 @@ namespace Norbetec.UI
         }
 
         /// <summary>
-        /// Closing is cancelled unless the user answers Yes, so "No" keeps the window open rather
-        /// than discarding changes; nothing here saves the document. FileName is captured first so
-        /// callers can read the current file even after a cancelled close.
+        /// Answering Yes saves the document as the Save command does; a save that did not happen
+        /// (its dialog cancelled) keeps the window open. "No" closes it without saving. FileName is
+        /// captured first so callers can read the current file even after a cancelled close.
         /// </summary>
         private void MailMergeForm_FormClosing(object sender, FormClosingEventArgs e)
         {
             FileName = richEditControl.Options.DocumentSaveOptions.CurrentFileName;
             if (richEditControl.Modified)
             {
-                if (MessageBox.Show("Görünüm dosyasında değişiklik yapılmış. Dosyayı kaydetmek ister misiniz?", Application.ProductName, MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
+                if (MessageBox.Show("Görünüm dosyasında değişiklik yapılmış. Dosyayı kaydetmek ister misiniz?", Application.ProductName, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                 {
-                    e.Cancel = true;
+                    richEditControl.CreateCommand(RichEditCommandId.FileSave).Execute();
+                    e.Cancel = richEditControl.Modified;
                 }
             }
             // The companion picker is closed whenever this handler runs, even when the close above

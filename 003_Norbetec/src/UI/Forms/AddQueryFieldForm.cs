@@ -104,14 +104,16 @@ namespace Norbetec.UI.Forms
         {
             int index = -1;
 
-            // If no item matches, the loop ends on the last index, not -1. With an empty list the
-            // index stays -1.
+            // If no item matches, the loop ends on the last index, so that is set back to -1 and no
+            // field is selected. With an empty list the index stays -1.
             foreach (object item in cbFieldName.Properties.Items)
             {
                 index++;
                 if (item.ToString() == m_selectedFieldDbName)
                     break;
             }
+            if (index >= 0 && cbFieldName.Properties.Items[index].ToString() != m_selectedFieldDbName)
+                index = -1;
 
             // This raises CbFieldName_SelectedIndexChanged, which already fills the operators and
             // values; the calls below run those steps again.
