@@ -16,10 +16,10 @@ namespace VelbeRio
                 RegistryKey rkSoftware = Registry.LocalMachine.OpenSubKey("SOFTWARE", true);
                 RegistryKey newAct = rkSoftware.CreateSubKey(@"Act\Install");
 
-                foreach (var kvp in rk.GetValueNames())
+                foreach (var valueName in rk.GetValueNames())
                 {
-                    var value = rk.GetValue(kvp, "", RegistryValueOptions.DoNotExpandEnvironmentNames);
-                    newAct.SetValue(kvp, value, rk.GetValueKind(kvp));
+                    var value = rk.GetValue(valueName, "", RegistryValueOptions.DoNotExpandEnvironmentNames);
+                    newAct.SetValue(valueName, value, rk.GetValueKind(valueName));
                     rkSoftware.Close();
                 }
             }
