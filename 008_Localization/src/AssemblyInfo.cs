@@ -2,3 +2,6 @@ using System.Reflection;
 using System.Runtime.CompilerServices;
 
 
+#if !WINDOWS_PHONE
+[assembly: AssemblyConfiguration("")]
+#endif
