@@ -61,7 +61,7 @@ namespace DevExpress.Utils.Drawing {
 			object id = GetPenHash(color, width);
 			Pen pen = Pens[id] as Pen;
 			if(pen != null) return pen;
-			pen = new Pen(color, (float)width);
+			pen = new Pen(color, width);
 			Pens[id] = pen;
 			return pen;
 		}
