@@ -1,5 +1,4 @@
 using System;
-using System.Runtime.CompilerServices;
 using System.IO;
 using Norreren.Utilities;
 
@@ -9,7 +8,6 @@ namespace Norbetec.Config
     {
         public string sConfigPath;
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public ConfigManager()
         {
             this.sConfigPath = Path.Combine(ConfigurationManagerCsts.CONFIG_FOLDER, ConfigurationManagerCsts.J_SON_CONFIG_FILE_PATH);
@@ -19,7 +17,6 @@ namespace Norbetec.Config
         /// Method that Loads Application Configuration Settings
         /// </summary>
         /// <returns>The loaded settings, or null when the config file is missing</returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public Settings Load()
         {
             try
@@ -51,7 +48,6 @@ namespace Norbetec.Config
         /// Save Configurationfile
         /// </summary>
         /// <returns>True when the file was written</returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public Boolean Save(Settings ConfigurationItem)
         {
             try

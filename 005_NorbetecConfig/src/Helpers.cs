@@ -34,7 +34,6 @@ namespace Norbetec.Config
             return Assembly.GetExecutingAssembly();
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetAssemblyLocationOf(object o)
         {
             // Location is an empty string when the assembly was loaded from bytes rather than from
@@ -42,13 +41,11 @@ namespace Norbetec.Config
             return ((Assembly)o).Location;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetVersionInfo(object o)
         {
             return FileVersionInfo.GetVersionInfo((string)o);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetProductVersion(object o)
         {
             // ProductVersion can be null when the file has no version resource, so callers may

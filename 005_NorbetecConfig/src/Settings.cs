@@ -1,5 +1,4 @@
 using System;
-using System.Runtime.CompilerServices;
 using System.Collections.Generic;
 using Newtonsoft.Json;
 using Norbetec.Config.Enums;
@@ -21,12 +20,10 @@ namespace Norbetec.Config
 
         public string DatabaseLocation
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return this._databasePath;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 this._databasePath = value;
@@ -35,12 +32,10 @@ namespace Norbetec.Config
 
         public string Username
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return this._username;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 this._username = value;
@@ -49,12 +44,10 @@ namespace Norbetec.Config
 
         public string Password
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return this._password;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 this._password = value;
@@ -63,12 +56,10 @@ namespace Norbetec.Config
 
         public EmailOptions EmailOptions
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return this._emailOptions;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 this._emailOptions = value;
@@ -77,12 +68,10 @@ namespace Norbetec.Config
 
         public List<NoticeOptions> NoticeOptions
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return this._noticeOptions;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 this._noticeOptions = value;
@@ -96,7 +85,6 @@ namespace Norbetec.Config
 
         public string DatabaseName { get; set; }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public Settings()
         {
             this.EmailOptions = new EmailOptions();

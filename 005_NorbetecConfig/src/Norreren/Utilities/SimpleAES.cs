@@ -1,5 +1,4 @@
 using System;
-using System.Runtime.CompilerServices;
 using System.Text;
 using System.IO;
 using System.Security.Cryptography;
@@ -22,7 +21,6 @@ namespace Norreren.Utilities
         /// Generates an encryption key.
         /// </summary>
         /// <returns>The encryption key.</returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static byte[] GenerateEncryptionKey()
         {
             //Generate a Key.
@@ -34,7 +32,6 @@ namespace Norreren.Utilities
         /// Generates a unique encryption vector
         /// </summary>
         /// <returns>The encryption vector.</returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static byte[] GenerateEncryptionVector()
         {
             //Generate a Vector
@@ -49,7 +46,6 @@ namespace Norreren.Utilities
         /// </summary>
         /// <param name="plainText">Text to be encrypted</param>
         /// <returns>Returns encrypted string</returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public string EncryptToString(string plainText)
         {
             return ByteArrToString(Encrypt(plainText));
@@ -62,7 +58,6 @@ namespace Norreren.Utilities
         /// </summary>
         /// <param name="plainText">Text to be encrypted</param>
         /// <returns>Returns encrypted byte array</returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public byte[] Encrypt(string plainText)
         {
             //Translates our text value into a byte array.
@@ -98,7 +93,6 @@ namespace Norreren.Utilities
         /// </summary>
         /// <param name="encryptedText">Text to be decrypted</param>
         /// <returns>Returns decrypted string</returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public string DecryptString(string encryptedText)
         {
             if (string.IsNullOrEmpty(encryptedText))
@@ -115,7 +109,6 @@ namespace Norreren.Utilities
         /// </summary>
         /// <param name="cipherText">Text to be Decrypted</param>
         /// <returns>Returns decrypted string</returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public string Decrypt(byte[] cipherText)
         {
             //Used to stream the data in and out of the CryptoStream.
@@ -143,7 +136,6 @@ namespace Norreren.Utilities
             return encoder.GetString(decryptedBytes);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public SimpleAES()
         {
             encoder = new UTF8Encoding();
@@ -154,7 +146,6 @@ namespace Norreren.Utilities
             encryptor = rm.CreateEncryptor(encryptionKey, encryptionVector);
             decryptor = rm.CreateDecryptor(encryptionKey, encryptionVector);
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public byte[] StrToByteArray(string str)
         {
             if (str.Length == 0)
@@ -176,7 +167,6 @@ namespace Norreren.Utilities
             while (i < str.Length);
             return byteArr;
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public string ByteArrToString(byte[] byteArr)
         {
             byte val;
