@@ -10,7 +10,7 @@ namespace Norbetec.Config
 
         public ConfigManager()
         {
-            this.sConfigPath = Path.Combine(ConfigurationManagerCsts.CONFIG_FOLDER, ConfigurationManagerCsts.J_SON_CONFIG_FILE_PATH);
+            this.sConfigPath = Path.Combine(ConfigurationManagerConstants.CONFIG_FOLDER, ConfigurationManagerConstants.JSON_CONFIG_FILE_PATH);
         }
 
         /// <summary>
@@ -41,7 +41,7 @@ namespace Norbetec.Config
             }
             catch (Exception ex)
             {
-                throw new Exception(ConfigurationManagerCsts.GET_CONGIFURATION_SETTINGS_ERROR + ex.Message, ex);
+                throw new Exception(ConfigurationManagerConstants.GET_CONGIFURATION_SETTINGS_ERROR + ex.Message, ex);
             }
         }
         /// <summary>
@@ -72,7 +72,7 @@ namespace Norbetec.Config
             }
             catch (System.Exception ex)
             {
-                throw new System.Exception(ConfigurationManagerCsts.SAVING_CONFIGURATION_FILE_ERROR + ex.Message, ex);
+                throw new System.Exception(ConfigurationManagerConstants.SAVING_CONFIGURATION_FILE_ERROR + ex.Message, ex);
             }
         }
 
@@ -90,7 +90,7 @@ namespace Norbetec.Config
         /// </summary>
         public static string TriggerFolder
         {
-            get { return Path.Combine(ConfigurationManagerCsts.CONFIG_FOLDER, ConfigurationManagerCsts.TRIGGER_FOLDER); }
+            get { return Path.Combine(ConfigurationManagerConstants.CONFIG_FOLDER, ConfigurationManagerConstants.TRIGGER_FOLDER); }
         }
 
         /// <summary>

@@ -8,7 +8,7 @@ namespace Norbetec.Config
     /// </summary>
     public class TokenManager
     {
-        private readonly string _path = Path.Combine(ConfigurationManagerCsts.CONFIG_FOLDER, ConfigurationManagerCsts.TOKEN_FILE_PATH);
+        private readonly string _path = Path.Combine(ConfigurationManagerConstants.CONFIG_FOLDER, ConfigurationManagerConstants.TOKEN_FILE_PATH);
 
         /// <summary>
         /// Returns null when no tokens were saved yet.

@@ -61,8 +61,8 @@ namespace Norbetec.Forms
                 // are what the window finally shows.
                 this.Text = ProgramHelper.ProgramName + "" + ProgramHelper.GetVersion();
 
-                if (!Directory.Exists(ConfigurationManagerCsts.CONFIG_FOLDER))
-                    Directory.CreateDirectory(ConfigurationManagerCsts.CONFIG_FOLDER);
+                if (!Directory.Exists(ConfigurationManagerConstants.CONFIG_FOLDER))
+                    Directory.CreateDirectory(ConfigurationManagerConstants.CONFIG_FOLDER);
 
                 // Assign settings to the UI
                 LoadSettings();

@@ -139,8 +139,8 @@ namespace Norreren.Utilities
         public SimpleAES()
         {
             encoder = new UTF8Encoding();
-            encryptionKey = StrToByteArray(SimpleAESCsts.KEY);
-            encryptionVector = StrToByteArray(SimpleAESCsts.VECTOR);
+            encryptionKey = StrToByteArray(SimpleAESConstants.KEY);
+            encryptionVector = StrToByteArray(SimpleAESConstants.VECTOR);
             //Get a encryptor that uses the Key and Vector
             RijndaelManaged rm = new RijndaelManaged();
             encryptor = rm.CreateEncryptor(encryptionKey, encryptionVector);
@@ -150,7 +150,7 @@ namespace Norreren.Utilities
         {
             if (str.Length == 0)
             {
-                throw new Exception(SimpleAESCsts.STR_TO_BYTE_ARRAY_ERROR);
+                throw new Exception(SimpleAESConstants.STR_TO_BYTE_ARRAY_ERROR);
             }
 
             byte val;
@@ -177,11 +177,11 @@ namespace Norreren.Utilities
                 val = byteArr[i];
                 if (val < (byte)10)
                 {
-                    tempStr += SimpleAESCsts.ZERO + SimpleAESCsts.ZERO + val.ToString();
+                    tempStr += SimpleAESConstants.ZERO + SimpleAESConstants.ZERO + val.ToString();
                 }
                 else if (val < (byte)100)
                 {
-                    tempStr += SimpleAESCsts.ZERO + val.ToString();
+                    tempStr += SimpleAESConstants.ZERO + val.ToString();
                 }
                 else
                 {

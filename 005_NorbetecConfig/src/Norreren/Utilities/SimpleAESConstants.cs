@@ -3,7 +3,7 @@ namespace Norreren.Utilities
     /// <summary>
     /// Key and vector of SimpleAES (32 and 16 bytes, three digits per byte) and its texts.
     /// </summary>
-    public static class SimpleAESCsts
+    public static class SimpleAESConstants
     {
         public const string KEY = "088050232171067062065074219182212076219173052250070052021085070106087234105180214223026035047063";
         public const string VECTOR = "247172238160093216190152173209205056020169126000";
