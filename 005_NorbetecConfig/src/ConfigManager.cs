@@ -33,8 +33,7 @@ namespace Norbetec.Config
                             sReturn += line;
                         }
                     }
-                    Settings oCongurationItem = Newtonsoft.Json.JsonConvert.DeserializeObject<Settings>(sReturn);
-                    return oCongurationItem;
+                    return Newtonsoft.Json.JsonConvert.DeserializeObject<Settings>(sReturn);
                 }
                 // No config file, return null
                 return null;

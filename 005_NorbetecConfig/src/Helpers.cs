@@ -17,13 +17,12 @@ namespace Norbetec.Config
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static string GetVersion()
         {
-            var maybeWrappedAssembly = GetExecutingAssembly();
+            var assembly = GetExecutingAssembly();
 
-            var assemblyLocation = GetAssemblyLocationOf(maybeWrappedAssembly);
+            var assemblyLocation = GetAssemblyLocationOf(assembly);
             var version = GetVersionInfo(assemblyLocation);
-            var productVersion = GetProductVersion(version);
 
-            return (string)productVersion;
+            return (string)GetProductVersion(version);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -21,8 +21,7 @@ namespace Norbetec.Config
         {
             var w = o as LimitedAccessItem;
             if (w == null || !string.Equals(Name, w.Name)) return false;
-            var x = LimitedAccessItemType;
-            return x.Equals(w.LimitedAccessItemType);
+            return LimitedAccessItemType.Equals(w.LimitedAccessItemType);
         }
 
         /// <summary>

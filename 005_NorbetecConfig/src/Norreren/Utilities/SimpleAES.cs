@@ -171,7 +171,6 @@ namespace Norreren.Utilities
         {
             byte val;
             string tempStr = string.Empty;
-            tempStr = "";
             for (int i = 0; i <= byteArr.GetUpperBound(0); i++)
             {
                 val = byteArr[i];
