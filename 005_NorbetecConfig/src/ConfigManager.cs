@@ -1,5 +1,4 @@
 using System;
-using System.Runtime.CompilerServices;
 using System.IO;
 using Norreren.Utilities;
 
@@ -9,17 +8,15 @@ namespace Norbetec.Config
     {
         public string sConfigPath;
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public ConfigManager()
         {
-            this.sConfigPath = Path.Combine(ConfigurationManagerCsts.CONFIG_FOLDER, ConfigurationManagerCsts.J_SON_CONFIG_FILE_PATH);
+            this.sConfigPath = Path.Combine(ConfigurationManagerConstants.CONFIG_FOLDER, ConfigurationManagerConstants.JSON_CONFIG_FILE_PATH);
         }
 
         /// <summary>
         /// Method that Loads Application Configuration Settings
         /// </summary>
         /// <returns>The loaded settings, or null when the config file is missing</returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public Settings Load()
         {
             try
@@ -36,22 +33,20 @@ namespace Norbetec.Config
                             sReturn += line;
                         }
                     }
-                    Settings oCongurationItem = Newtonsoft.Json.JsonConvert.DeserializeObject<Settings>(sReturn);
-                    return oCongurationItem;
+                    return Newtonsoft.Json.JsonConvert.DeserializeObject<Settings>(sReturn);
                 }
                 // No config file, return null
                 return null;
             }
             catch (Exception ex)
             {
-                throw new Exception(ConfigurationManagerCsts.GET_CONGIFURATION_SETTINGS_ERROR + ex.Message, ex);
+                throw new Exception(ConfigurationManagerConstants.GET_CONGIFURATION_SETTINGS_ERROR + ex.Message, ex);
             }
         }
         /// <summary>
         /// Save Configurationfile
         /// </summary>
         /// <returns>True when the file was written</returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public Boolean Save(Settings ConfigurationItem)
         {
             try
@@ -76,7 +71,7 @@ namespace Norbetec.Config
             }
             catch (System.Exception ex)
             {
-                throw new System.Exception(ConfigurationManagerCsts.SAVING_CONFIGURATION_FILE_ERROR + ex.Message, ex);
+                throw new System.Exception(ConfigurationManagerConstants.SAVING_CONFIGURATION_FILE_ERROR + ex.Message, ex);
             }
         }
 
@@ -94,7 +89,7 @@ namespace Norbetec.Config
         /// </summary>
         public static string TriggerFolder
         {
-            get { return Path.Combine(ConfigurationManagerCsts.CONFIG_FOLDER, ConfigurationManagerCsts.TRIGGER_FOLDER); }
+            get { return Path.Combine(ConfigurationManagerConstants.CONFIG_FOLDER, ConfigurationManagerConstants.TRIGGER_FOLDER); }
         }
 
         /// <summary>

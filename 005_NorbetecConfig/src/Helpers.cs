@@ -17,13 +17,12 @@ namespace Norbetec.Config
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static string GetVersion()
         {
-            var maybeWrappedAssembly = GetExecutingAssembly();
+            var assembly = GetExecutingAssembly();
 
-            var assemblyLocation = GetAssemblyLocationOf(maybeWrappedAssembly);
+            var assemblyLocation = GetAssemblyLocationOf(assembly);
             var version = GetVersionInfo(assemblyLocation);
-            var productVersion = GetProductVersion(version);
 
-            return (string)productVersion;
+            return (string)GetProductVersion(version);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -34,7 +33,6 @@ namespace Norbetec.Config
             return Assembly.GetExecutingAssembly();
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetAssemblyLocationOf(object o)
         {
             // Location is an empty string when the assembly was loaded from bytes rather than from
@@ -42,13 +40,11 @@ namespace Norbetec.Config
             return ((Assembly)o).Location;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetVersionInfo(object o)
         {
             return FileVersionInfo.GetVersionInfo((string)o);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetProductVersion(object o)
         {
             // ProductVersion can be null when the file has no version resource, so callers may
