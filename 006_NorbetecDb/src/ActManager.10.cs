@@ -102,8 +102,8 @@ namespace Norbetec.Db
                     // Pages through the web API results; the offset grows by the page size after
                     // every request, so the same filter must be sent each time for the pages to
                     // line up.
-                    List<History> list = ActManager.mKhArat5iC.GetHistories(filter, num2);
-                    num2 += ActManager.mKhArat5iC.RecordsPerPage;
+                    List<History> list = ActManager.awaiFramework.GetHistories(filter, num2);
+                    num2 += ActManager.awaiFramework.RecordsPerPage;
                     // The loop ends on the first null or empty page, so a short but non-empty last
                     // page still triggers one more request before stopping.
                     if (list == null || list.Count == 0)
@@ -113,7 +113,7 @@ namespace Norbetec.Db
                     histories.AddRange(list);
                 }
                 // Users are read once and matched in memory below instead of once per history.
-                List<User> users = ActManager.mKhArat5iC.GetUsers();
+                List<User> users = ActManager.awaiFramework.GetUsers();
                 using (List<History>.Enumerator enumerator2 = histories.GetEnumerator())
                 {
                     while (enumerator2.MoveNext())
@@ -167,8 +167,8 @@ namespace Norbetec.Db
             {
                 // Activities are requested for every user returned by the API, so the report
                 // covers all users' schedules, not just the current user's.
-                List<AWAI.Framework.Classes.User> users = ActManager.mKhArat5iC.GetUsers();
-                foreach (AWAI.Framework.Classes.Activity item in ActManager.mKhArat5iC.GetActivitiesScheduledForUsers((from user in users
+                List<AWAI.Framework.Classes.User> users = ActManager.awaiFramework.GetUsers();
+                foreach (AWAI.Framework.Classes.Activity item in ActManager.awaiFramework.GetActivitiesScheduledForUsers((from user in users
                                                                                                                        select user.ID).ToList(), false, DateTimeOffset.Now.AddDays((int)options.DatabaseReportXDays * -1), DateTimeOffset.Now))
                 {
                     GenericActivity result = MapFromAwaiActivity(item);
@@ -191,7 +191,7 @@ namespace Norbetec.Db
             actFramework = null;
             instance = null;
             isInitialized = false;
-            ActManager.mKhArat5iC = null;
+            ActManager.awaiFramework = null;
             // The logger is fetched once and shared by all instances.
             logger = (KQC.Logging.Logger)GetLogger();
             oleDbConnection = null;

@@ -169,7 +169,7 @@ namespace Norbetec.Db
             switch (ActConnectionType)
             {
                 case ActConnectionType.Service:
-                    contact = (AWAI.Framework.Classes.Contact)GetContactById2(mKhArat5iC, CurrentUserId);
+                    contact = (AWAI.Framework.Classes.Contact)GetContactById2(awaiFramework, CurrentUserId);
                     result = BuildGenericEntity(contact, "");
                     break;
 
@@ -208,18 +208,18 @@ namespace Norbetec.Db
             {
                 // The page size is cut to 1 so only one opportunity is fetched. It is then set
                 // back to 50 before anything else uses the connection.
-                SetRecordsPerPage(mKhArat5iC, 1);
+                SetRecordsPerPage(awaiFramework, 1);
 
-                list2 = mKhArat5iC.GetOpportunities(0);
+                list2 = awaiFramework.GetOpportunities(0);
 
-                SetRecordsPerPage(mKhArat5iC, 50);
+                SetRecordsPerPage(awaiFramework, 50);
 
                 if (list2 != null && list2.Count > 0)
                 {
                     // Clearing the field selection before the by-id fetch brings back the full
                     // record, so every mapped field can be read.
-                    mKhArat5iC.OpportunityFieldsToSelect = null;
-                    tempSale = (AWAI.Framework.Classes.Opportunity)GetOpportunityById2(mKhArat5iC, list2[0].Id);
+                    awaiFramework.OpportunityFieldsToSelect = null;
+                    tempSale = (AWAI.Framework.Classes.Opportunity)GetOpportunityById2(awaiFramework, list2[0].Id);
                     result = BuildGenericEntity(tempSale, "");
                 }
             }
@@ -251,16 +251,16 @@ namespace Norbetec.Db
             }
             else if (ActConnectionType == ActConnectionType.Service)
             {
-                SetRecordsPerPage(mKhArat5iC, 1);
+                SetRecordsPerPage(awaiFramework, 1);
 
-                list2 = mKhArat5iC.GetOpportunities(0);
+                list2 = awaiFramework.GetOpportunities(0);
 
-                SetRecordsPerPage(mKhArat5iC, 50);
+                SetRecordsPerPage(awaiFramework, 50);
 
                 if (list2 != null && list2.Count > 0)
                 {
-                    mKhArat5iC.OpportunityFieldsToSelect = null;
-                    sale = (AWAI.Framework.Classes.Opportunity)GetOpportunityById2(mKhArat5iC, list2[0].Id);
+                    awaiFramework.OpportunityFieldsToSelect = null;
+                    sale = (AWAI.Framework.Classes.Opportunity)GetOpportunityById2(awaiFramework, list2[0].Id);
                     result = BuildGenericEntity(sale, "");
                 }
             }
@@ -365,7 +365,7 @@ namespace Norbetec.Db
                 {
                     Alias = field.FieldAlias,
                     DisplayName = field.FieldDisplayName,
-                    Value = mKhArat5iC.GetFieldValue(obj, field.Name)
+                    Value = awaiFramework.GetFieldValue(obj, field.Name)
                 });
 
             return temp;

@@ -98,7 +98,7 @@ namespace Norbetec.Db
             }
             else if (ActConnectionType == ActConnectionType.WebService)
             {
-                AllHistoryTypes = mKhArat5iC.GetHistoryTypes().Where(at => at.IsActive).Select(at => at.Name).ToList();
+                AllHistoryTypes = awaiFramework.GetHistoryTypes().Where(at => at.IsActive).Select(at => at.Name).ToList();
             }
             return AllHistoryTypes;
         }
@@ -157,7 +157,7 @@ namespace Norbetec.Db
             }
             else if (ActConnectionType == ActConnectionType.WebService)
             {
-                AllActivityTypes = mKhArat5iC.GetActivityTypes().Where(at => at.IsActive).Select(at => at.Name).ToList();
+                AllActivityTypes = awaiFramework.GetActivityTypes().Where(at => at.IsActive).Select(at => at.Name).ToList();
             }
             return AllActivityTypes;
         }
@@ -180,7 +180,7 @@ namespace Norbetec.Db
             }
             else if (ActConnectionType == ActConnectionType.WebService)
             {
-                AllPriorities = mKhArat5iC.GetPriorities(true).Select(p => p.Name).ToList();
+                AllPriorities = awaiFramework.GetPriorities(true).Select(p => p.Name).ToList();
             }
 
             return AllPriorities;
@@ -204,7 +204,7 @@ namespace Norbetec.Db
             }
             else if (ActConnectionType == ActConnectionType.WebService)
             {
-                AllUsers = mKhArat5iC.GetUsers().Select(u => u.UserLogOn).ToList();
+                AllUsers = awaiFramework.GetUsers().Select(u => u.UserLogOn).ToList();
             }
             return AllUsers;
         }
@@ -222,7 +222,7 @@ namespace Norbetec.Db
             }
             else if (ActConnectionType == ActConnectionType.WebService)
             {
-                mKhArat5iC.GetTeams().ForEach(t=> {
+                awaiFramework.GetTeams().ForEach(t=> {
                     teams.Add(new GenericUserTeam { Id = t.Id, Name = t.Name });
                 });
             }
@@ -252,7 +252,7 @@ namespace Norbetec.Db
             }
             else if (ActConnectionType == ActConnectionType.WebService)
             {
-                return mKhArat5iC.GetPickListValues(field.PicklistId).Select(v => v.Value).ToList();
+                return awaiFramework.GetPickListValues(field.PicklistId).Select(v => v.Value).ToList();
             }
             return values;
         }
@@ -339,18 +339,18 @@ namespace Norbetec.Db
                 {
                     // The field selection is cleared before each fetch so no earlier setting
                     // carries into this one.
-                    mKhArat5iC.ContactFieldsToSelect = null;
-                    entity = mKhArat5iC.GetContactByID(id);
+                    awaiFramework.ContactFieldsToSelect = null;
+                    entity = awaiFramework.GetContactByID(id);
                 }
                 else if (recordType == RecordType.Opportunity)
                 {
-                    mKhArat5iC.OpportunityFieldsToSelect = null;
-                    entity = mKhArat5iC.GetOpportunityByID(id);
+                    awaiFramework.OpportunityFieldsToSelect = null;
+                    entity = awaiFramework.GetOpportunityByID(id);
                 }
                 else if (recordType == RecordType.CustomTable)
                 {
-                    mKhArat5iC.CustomEntityFieldsToSelect = null;
-                    entity = mKhArat5iC.GetCustomEntityByID(databaseTableName, id);
+                    awaiFramework.CustomEntityFieldsToSelect = null;
+                    entity = awaiFramework.GetCustomEntityByID(databaseTableName, id);
                 }
                 // An id that loads no record (such as an unset Guid.Empty) gives no entity.
                 if (entity == null)
@@ -413,17 +413,17 @@ namespace Norbetec.Db
                         var contact = entity as Contact;
                         Logger.Instance.Log("getting contact value: " + field.Name);
                         // The value is read by the field's Name, not its display name or alias.
-                        fieldValue.Value = mKhArat5iC.GetFieldValue(contact, field.Name);
+                        fieldValue.Value = awaiFramework.GetFieldValue(contact, field.Name);
                     }
                     else if (recordType == RecordType.Opportunity)
                     {
                         var op = entity as Opportunity;
-                        fieldValue.Value = mKhArat5iC.GetFieldValue(op, field.Name);
+                        fieldValue.Value = awaiFramework.GetFieldValue(op, field.Name);
                     }
                     else if (recordType == RecordType.CustomTable)
                     {
                         var ce = entity as CustomEntity;
-                        fieldValue.Value = mKhArat5iC.GetFieldValue(ce, field.Name);
+                        fieldValue.Value = awaiFramework.GetFieldValue(ce, field.Name);
                     }
                     genericEntity.Fields.Add(fieldValue);
                 }

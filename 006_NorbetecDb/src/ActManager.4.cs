@@ -461,7 +461,7 @@ namespace Norbetec.Db
 
             // Pages hold 500 records, so offsets run 0, 500, 1000 and so on, until an empty or
             // null page ends the loop.
-            mKhArat5iC.RecordsPerPage = 500;
+            awaiFramework.RecordsPerPage = 500;
 
             // The date criteria come first and the configured criteria follow. The first
             // configured criterion's AndOr joins the two groups.
@@ -471,7 +471,7 @@ namespace Norbetec.Db
             {
                 if (recordType == RecordType.Contact)
                 {
-                    mKhArat5iC.ContactFieldsToSelect = new List<FieldSelection>() {
+                    awaiFramework.ContactFieldsToSelect = new List<FieldSelection>() {
                         new FieldSelection(Lookup.Strings2.W5nUoON1dI(1536))
                     };
 
@@ -479,48 +479,48 @@ namespace Norbetec.Db
 
                     // With no criteria at all, the unfiltered overload returns every record, page
                     // by page.
-                    contacts = additionalCriteria.Count == 0 ? mKhArat5iC.GetContacts(offSet) : mKhArat5iC.GetContacts(additionalCriteria, offSet);
+                    contacts = additionalCriteria.Count == 0 ? awaiFramework.GetContacts(offSet) : awaiFramework.GetContacts(additionalCriteria, offSet);
 
                     if (contacts == null || contacts.Count == 0)
                         break;
 
                     ids.UnionWith(contacts.Select(c => c.ID));
 
-                    offSet += mKhArat5iC.RecordsPerPage;
+                    offSet += awaiFramework.RecordsPerPage;
                 }
                 else if (recordType == RecordType.Opportunity)
                 {
-                    mKhArat5iC.OpportunityFieldsToSelect = new List<FieldSelection>() {
+                    awaiFramework.OpportunityFieldsToSelect = new List<FieldSelection>() {
                         new FieldSelection(Lookup.Strings2.W5nUoON1dI(1536))
                     };
 
                     List<Opportunity> opportunities = null;
 
-                    opportunities = additionalCriteria.Count == 0 ? mKhArat5iC.GetOpportunities(offSet) : mKhArat5iC.GetOpportunities(additionalCriteria, offSet);
+                    opportunities = additionalCriteria.Count == 0 ? awaiFramework.GetOpportunities(offSet) : awaiFramework.GetOpportunities(additionalCriteria, offSet);
 
                     if (opportunities == null || opportunities.Count == 0)
                         break;
 
                     ids.UnionWith(opportunities.Select(c => c.ID));
 
-                    offSet += mKhArat5iC.RecordsPerPage;
+                    offSet += awaiFramework.RecordsPerPage;
                 }
                 else if (recordType == RecordType.CustomTable)
                 {
-                    mKhArat5iC.CustomEntityFieldsToSelect = new List<FieldSelection>() {
+                    awaiFramework.CustomEntityFieldsToSelect = new List<FieldSelection>() {
                         new FieldSelection(Lookup.Strings2.W5nUoON1dI(1536))
                     };
 
                     List<AWAI.Framework.Classes.CustomEntity> customEntities = null;
 
-                    customEntities = additionalCriteria.Count == 0 ? mKhArat5iC.GetCustomEntities(sectionAlias, offSet) : mKhArat5iC.GetCustomEntities(sectionAlias, additionalCriteria, offSet);
+                    customEntities = additionalCriteria.Count == 0 ? awaiFramework.GetCustomEntities(sectionAlias, offSet) : awaiFramework.GetCustomEntities(sectionAlias, additionalCriteria, offSet);
 
                     if (customEntities == null || customEntities.Count == 0)
                         break;
 
                     ids.UnionWith(customEntities.Select(c => c.ID));
 
-                    offSet += mKhArat5iC.RecordsPerPage;
+                    offSet += awaiFramework.RecordsPerPage;
                 }
                 else
                 {

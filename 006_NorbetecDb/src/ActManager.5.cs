@@ -236,7 +236,7 @@ namespace Norbetec.Db
 
             try
             {
-                AWAI.Framework.Classes.Contact contact = (AWAI.Framework.Classes.Contact)ActManager.mKhArat5iC.LoadEntityFromId(contactId);
+                AWAI.Framework.Classes.Contact contact = (AWAI.Framework.Classes.Contact)ActManager.awaiFramework.LoadEntityFromId(contactId);
 
                 foreach (ActivitySetting I in noticeOptions.ActivitySettings)
                 {
@@ -282,7 +282,7 @@ namespace Norbetec.Db
                         endDateEventDate = new DateTime(endDateEventDate.Year, endDateEventDate.Month, endDateEventDate.Day, I.TimeEndTime.Hour, I.TimeEndTime.Minute, I.TimeEndTime.Second, 0);
 
                         // loop through the users until we find the one that matches and set the UserId variable
-                        foreach (AWAI.Framework.Classes.User user in ActManager.mKhArat5iC.GetUsers())
+                        foreach (AWAI.Framework.Classes.User user in ActManager.awaiFramework.GetUsers())
                         {
                             // With record manager scheduling, the login name must match exactly,
                             // including case; otherwise the configured user is matched
@@ -348,13 +348,13 @@ namespace Norbetec.Db
                         Logger.Instance.Log("Start : Creating Activity");
 
                         // create the activity
-                        newActivity = (Activity)ActManager.mKhArat5iC.InsertActivity(newActivity);
+                        newActivity = (Activity)ActManager.awaiFramework.InsertActivity(newActivity);
 
                         Logger.Instance.Log("End : Creating Activity");
 
                         // The organizer is set in a separate call after the insert, so a failure
                         // here leaves the activity created and falls through to the catch.
-                        ActManager.mKhArat5iC.ReassignActivityOrganizer(newActivity.Id, assignedUserId);
+                        ActManager.awaiFramework.ReassignActivityOrganizer(newActivity.Id, assignedUserId);
                         return returnValue;
                     }
                 }

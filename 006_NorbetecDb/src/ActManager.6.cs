@@ -297,18 +297,18 @@ namespace Norbetec.Db
 					field = GetFieldByDisplayName((string)GetContactTableName(), (string)GetFieldName(option));
 					// When a record type matches none of these, entity keeps its value from the
 					// previous option, or null on the first one.
-					entity = (AWAI.Framework.Classes.EntityBase)GetContactById2(mKhArat5iC, GetGenericEntityId(contact));
+					entity = (AWAI.Framework.Classes.EntityBase)GetContactById2(awaiFramework, GetGenericEntityId(contact));
 				}
 				else if (AreStringsEqual(recordType, GetStringResource(2824)))
 				{
 					field = GetFieldByDisplayName((string)GetOpportunityTableName(), (string)GetFieldName(option));
-					entity = (AWAI.Framework.Classes.EntityBase)GetOpportunityById2(mKhArat5iC, GetGenericEntityId(opportunity));
+					entity = (AWAI.Framework.Classes.EntityBase)GetOpportunityById2(awaiFramework, GetGenericEntityId(opportunity));
 				}
 				else if (AreStringsEqual(recordType, GetStringResource(2850)) ||
 				         AreStringsEqual(recordType, GetStringResource(2878)))
 				{
 					field = GetFieldByDisplayName((string)GetNoticeTableName(o), (string)GetFieldName(option));
-					entity = (AWAI.Framework.Classes.EntityBase)GetCustomEntityById2(mKhArat5iC, GetNoticeTableName(o), GetGenericEntityId(customEntity));
+					entity = (AWAI.Framework.Classes.EntityBase)GetCustomEntityById2(awaiFramework, GetNoticeTableName(o), GetGenericEntityId(customEntity));
 				}
 
 				// Confirm found good
@@ -352,16 +352,16 @@ namespace Norbetec.Db
 				// is saved after every single field update.
 				if (entity is AWAI.Framework.Classes.Contact)
 				{
-					UpdateContact2(mKhArat5iC, GetEntityId(entity), (AWAI.Framework.Classes.Contact)(object)entity);
+					UpdateContact2(awaiFramework, GetEntityId(entity), (AWAI.Framework.Classes.Contact)(object)entity);
 				}
 				else if (entity is AWAI.Framework.Classes.Opportunity)
 				{
-					UpdateOpportunity2(mKhArat5iC, GetEntityId(entity), (AWAI.Framework.Classes.Opportunity)(object)entity);
+					UpdateOpportunity2(awaiFramework, GetEntityId(entity), (AWAI.Framework.Classes.Opportunity)(object)entity);
 				}
 				else if (entity is AWAI.Framework.Classes.CustomEntity)
 				{
 					var customRecord = (AWAI.Framework.Classes.CustomEntity)(object)entity;
-					UpdateCustomEntity2(mKhArat5iC, GetNoticeTableName(o), GetEntityId(entity), customRecord);
+					UpdateCustomEntity2(awaiFramework, GetNoticeTableName(o), GetEntityId(entity), customRecord);
 				}
 			}
 		}

@@ -41,12 +41,12 @@ namespace Norbetec.Db
             {
                 // FirstOrDefault takes the first user whose login matches exactly, so the
                 // comparison is case-sensitive.
-                var user = mKhArat5iC.GetUsers().FirstOrDefault(u => u.Username == rmName);
+                var user = awaiFramework.GetUsers().FirstOrDefault(u => u.Username == rmName);
 
                 if (user == null)
                     throw new Exception("Could not find record manager " + rmName);
 
-                AWAI.Framework.Classes.Contact contact = mKhArat5iC.GetContactById(user.Recordid);
+                AWAI.Framework.Classes.Contact contact = awaiFramework.GetContactById(user.Recordid);
                 // Both null and empty e-mail map to an empty string here.
                 if (string.IsNullOrEmpty(contact.Email))
                     return "";
@@ -66,7 +66,7 @@ namespace Norbetec.Db
                 return emailContact.Email;
             }
             if (ActConnectionType == ActConnectionType.Awai)
-                return mKhArat5iC.GetUserById(id).Email;
+                return awaiFramework.GetUserById(id).Email;
             return "";
         }
 
@@ -127,7 +127,7 @@ namespace Norbetec.Db
                     case GenericFieldType.Phone:
                     case GenericFieldType.Url:
                     case GenericFieldType.Memo:
-                        mKhArat5iC.SetFieldValue(entity, fieldDefinition.Name, fieldValue);
+                        awaiFramework.SetFieldValue(entity, fieldDefinition.Name, fieldValue);
                         break;
                     case GenericFieldType.AnnualEvent:
                     case GenericFieldType.Date:
@@ -136,25 +136,25 @@ namespace Norbetec.Db
                         // DateTime.Parse uses the current culture, so the same text can give
                         // different dates on different machines.
                         datetimeResult = DateTime.Parse(fieldValue);
-                        mKhArat5iC.SetFieldValue(entity, fieldDefinition.Name, datetimeResult);
+                        awaiFramework.SetFieldValue(entity, fieldDefinition.Name, datetimeResult);
                         break;
                     case GenericFieldType.Currency:
                     case GenericFieldType.Decimal:
                         decimalResult = Convert.ToDecimal(fieldValue);
-                        mKhArat5iC.SetFieldValue(entity, fieldDefinition.Name, decimalResult);
+                        awaiFramework.SetFieldValue(entity, fieldDefinition.Name, decimalResult);
                         break;
                     case GenericFieldType.Number:
                         intResult = Convert.ToInt32(fieldValue);
-                        mKhArat5iC.SetFieldValue(entity, fieldDefinition.Name, intResult);
+                        awaiFramework.SetFieldValue(entity, fieldDefinition.Name, intResult);
                         break;
                     case GenericFieldType.YesNo:
                         // Any text other than "true", "checked" or the localized true value sets
                         // the field to false, and that includes an empty string. A null fieldValue
                         // throws on ToLower, and the catch below only logs it.
                         if (fieldValue.ToLower() == "true" || fieldValue.ToLower() == "checked" || fieldValue == LocalizableStrings.BoolTrueValue)
-                            mKhArat5iC.SetFieldValue(entity, fieldDefinition.Name, true);
+                            awaiFramework.SetFieldValue(entity, fieldDefinition.Name, true);
                         else
-                            mKhArat5iC.SetFieldValue(entity, fieldDefinition.Name, false);
+                            awaiFramework.SetFieldValue(entity, fieldDefinition.Name, false);
                         break;
                     // Field types not listed above are skipped without any log entry.
                     default:

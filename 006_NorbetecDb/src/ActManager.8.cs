@@ -93,7 +93,7 @@ namespace Norbetec.Db
                 {
                     // Unlike the SDK branch this match is case sensitive; when nothing matches
                     // oHistType is null and the exception goes to the catch below.
-                    var oHistType = mKhArat5iC.GetHistoryTypes().FirstOrDefault(x => x.Description == pNotice.HistoryType);
+                    var oHistType = awaiFramework.GetHistoryTypes().FirstOrDefault(x => x.Description == pNotice.HistoryType);
                     var oHist = new History() { Contacts = new List<ContactLink>() { new ContactLink() { ID = pEntity.Id } }, HistoryTypeID = oHistType.ID };
                     oHist.StartTime = DateTimeOffset.Now;
                     oHist.EndTime = DateTimeOffset.Now;
@@ -101,11 +101,11 @@ namespace Norbetec.Db
                     oHist.Details = Strings.AUTOR_SEND_EMAIL_NOTICATION_COMPLETE;
                     // The attachment needs the id the server gives the saved history, so saving
                     // has to come first.
-                    var oSavedHist = mKhArat5iC.Save(oHist, GetTextHistoryFormat());
+                    var oSavedHist = awaiFramework.Save(oHist, GetTextHistoryFormat());
                     if (pAttachFile)
                     {
                         var oFilePath = pFileName;
-                        mKhArat5iC.CreateAttachmentForHistory(oSavedHist.ID, File.ReadAllBytes(oFilePath), (string)GetStringResource(3330));
+                        awaiFramework.CreateAttachmentForHistory(oSavedHist.ID, File.ReadAllBytes(oFilePath), (string)GetStringResource(3330));
                     }
                 }
             }
@@ -135,10 +135,10 @@ namespace Norbetec.Db
         {
             var oUsers = new List<User>();
             var oActIdsSet = new HashSet<Guid>();
-            if (pNotice.ActivityUsersToInclude == ActivityUsersToInclude.AllUsers) { oUsers = mKhArat5iC.GetUsers(); }
+            if (pNotice.ActivityUsersToInclude == ActivityUsersToInclude.AllUsers) { oUsers = awaiFramework.GetUsers(); }
             else
             {
-                var oAllUsers = mKhArat5iC.GetUsers();
+                var oAllUsers = awaiFramework.GetUsers();
                 foreach (var u in oAllUsers)
                 {
                     // A user is added once for every selected name that matches, so a name listed
@@ -159,7 +159,7 @@ namespace Norbetec.Db
                 // The fixed early start date together with the first-uncleared call requests the
                 // user's uncleared activities from that date onward; the time window itself is
                 // applied below in memory.
-                var oTaskList = mKhArat5iC.GetActivitiesScheduledForUserFirstUncleared(oUser.ID, new DateTime(1970, 1, 1));
+                var oTaskList = awaiFramework.GetActivitiesScheduledForUserFirstUncleared(oUser.ID, new DateTime(1970, 1, 1));
                 if (pNotice.ActivityTypesToInclude != ActivityTypesToInclude.AllActivityTypes)
                 {
                     // Filtering is by type description, so the selected type names must match the
@@ -375,12 +375,12 @@ namespace Norbetec.Db
                 {
                     // The owner id returned is the API user id, whereas the SDK path returns the
                     // user's contact id.
-                    var oUser = mKhArat5iC.GetUserByID(oTask.ScheduledForID);
+                    var oUser = awaiFramework.GetUserByID(oTask.ScheduledForID);
                     oIds.Add(oUser.ID);
                 }
                 else if (pNotice.ActivitySendEmailTo == ActivitySendEmailTo.UserAndContacts)
                 {
-                    var oUser = mKhArat5iC.GetUserByID(oTask.ScheduledForID);
+                    var oUser = awaiFramework.GetUserByID(oTask.ScheduledForID);
                     oIds.Add(oUser.ID);
                     foreach (var oContact in oTask.Contacts)
                     {
@@ -396,7 +396,7 @@ namespace Norbetec.Db
         {
             try
             {
-                return mKhArat5iC.GetActivityByID(pActId);
+                return awaiFramework.GetActivityByID(pActId);
             }
             catch (Exception ex)
             {
@@ -472,35 +472,35 @@ namespace Norbetec.Db
             // Pages are requested with a growing skip offset (0, 50, 100, ...) that is advanced by
             // RecordsPerPage after each non-empty page; the loop ends only when a page comes back
             // null or empty, so every matching record is held in memory before the table is built.
-            mKhArat5iC.RecordsPerPage = 50;
+            awaiFramework.RecordsPerPage = 50;
             while (true)
             {
                 if (pEntityName.ToUpper() == TableName.CONTACT)
                 {
                     var oConList = (List<Contact>)null;
                     if (pCriteriaList.Count == 0)
-                    { oConList = mKhArat5iC.GetContacts(oRecordsPerPage); }
-                    else { oConList = mKhArat5iC.GetContacts(pCriteriaList, oRecordsPerPage); }
+                    { oConList = awaiFramework.GetContacts(oRecordsPerPage); }
+                    else { oConList = awaiFramework.GetContacts(pCriteriaList, oRecordsPerPage); }
                     if (oConList == null || oConList.Count == 0) { break; }
-                    else { oData.AddRange(oConList); oRecordsPerPage += mKhArat5iC.RecordsPerPage; }
+                    else { oData.AddRange(oConList); oRecordsPerPage += awaiFramework.RecordsPerPage; }
                 }
                 else if (pEntityName.ToUpper() == TableName.OPPORTUNITY)
                 {
                     var oOppList = (List<Opportunity>)null;
                     if (pCriteriaList.Count == 0)
-                    { oOppList = mKhArat5iC.GetOpportunities(oRecordsPerPage); }
-                    else { oOppList = mKhArat5iC.GetOpportunities(pCriteriaList, oRecordsPerPage); }
+                    { oOppList = awaiFramework.GetOpportunities(oRecordsPerPage); }
+                    else { oOppList = awaiFramework.GetOpportunities(pCriteriaList, oRecordsPerPage); }
                     if (oOppList == null || oOppList.Count == 0) { break; }
-                    else { oData.AddRange(oOppList); oRecordsPerPage += mKhArat5iC.RecordsPerPage; }
+                    else { oData.AddRange(oOppList); oRecordsPerPage += awaiFramework.RecordsPerPage; }
                 }
                 else
                 {
                     var oCustList = (List<CustomEntity>)null;
                     if (pCriteriaList.Count == 0)
-                    { oCustList = mKhArat5iC.GetCustomEntities(pEntityName, oRecordsPerPage); }
-                    else { oCustList = mKhArat5iC.GetCustomEntities(pEntityName, pCriteriaList, oRecordsPerPage); }
+                    { oCustList = awaiFramework.GetCustomEntities(pEntityName, oRecordsPerPage); }
+                    else { oCustList = awaiFramework.GetCustomEntities(pEntityName, pCriteriaList, oRecordsPerPage); }
                     if (oCustList == null || oCustList.Count == 0) { break; }
-                    else { oData.AddRange(oCustList); oRecordsPerPage += mKhArat5iC.RecordsPerPage; }
+                    else { oData.AddRange(oCustList); oRecordsPerPage += awaiFramework.RecordsPerPage; }
                 }
             }
 
@@ -514,7 +514,7 @@ namespace Norbetec.Db
             {
                 var row = output.NewRow();
                 row[0] = item.ID;
-                row[1] = mKhArat5iC.GetFieldValue(item, oField.Name);
+                row[1] = awaiFramework.GetFieldValue(item, oField.Name);
                 output.Rows.Add(row);
             }
             return output;

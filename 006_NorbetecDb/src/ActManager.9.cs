@@ -219,7 +219,7 @@ namespace Norbetec.Db
         [MethodImpl(MethodImplOptions.NoInlining)]
         public string GetApiVersion()
         {
-            return (string)mKhArat5iC.RestDAL.GetMetaValue("Version");
+            return (string)awaiFramework.RestDAL.GetMetaValue("Version");
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -240,7 +240,7 @@ namespace Norbetec.Db
                 // makes it shared with the resolved users and teams, even if none of them resolve.
                 if (limitedAccessItems.Count == 0)
                 {
-                    mKhArat5iC.UpdateAccessorsForContact(contactId, new ActApi.Classes.Accessors.AccessLevel()
+                    awaiFramework.UpdateAccessorsForContact(contactId, new ActApi.Classes.Accessors.AccessLevel()
                     {
                         Type = "Private"
                     });
@@ -253,7 +253,7 @@ namespace Norbetec.Db
                         {
                             // The user list is fetched again for each item. A user matches by
                             // logon name or by ID, and the first match is used.
-                            User accessorUser = mKhArat5iC.GetUsers().FirstOrDefault(user => user.Username == item.Name || user.ID == item.Id);
+                            User accessorUser = awaiFramework.GetUsers().FirstOrDefault(user => user.Username == item.Name || user.ID == item.Id);
                             if (accessorUser != null)
                             {
                                 accessors.Add(new ActApi.Classes.Accessors.Accessor()
@@ -266,7 +266,7 @@ namespace Norbetec.Db
                         else if (item.LimitedAccessItemType == LimitedAccessItemType.Team)
                         {
                             // A team matches by its Description or by its ID.
-                            ActApi.Classes.Team accessorTeam = mKhArat5iC.GetTeams().FirstOrDefault(team => team.Description == item.Name || team.Id == item.Id);
+                            ActApi.Classes.Team accessorTeam = awaiFramework.GetTeams().FirstOrDefault(team => team.Description == item.Name || team.Id == item.Id);
                             if (accessorTeam != null)
                             {
                                 accessors.Add(new ActApi.Classes.Accessors.Accessor()
@@ -277,7 +277,7 @@ namespace Norbetec.Db
                             }
                         }
                     });
-                    mKhArat5iC.UpdateAccessorsForContact(contactId, new ActApi.Classes.Accessors.AccessLevel()
+                    awaiFramework.UpdateAccessorsForContact(contactId, new ActApi.Classes.Accessors.AccessLevel()
                     {
                         Type = "Shared",
                         Accessors = accessors
@@ -338,7 +338,7 @@ namespace Norbetec.Db
                 // An empty list makes the opportunity private. A non-empty list makes it shared.
                 if (limitedAccessItems.Count == 0)
                 {
-                    mKhArat5iC.UpdateAccessorsForOpportunity(contactId, new ActApi.Classes.Accessors.AccessLevel()
+                    awaiFramework.UpdateAccessorsForOpportunity(contactId, new ActApi.Classes.Accessors.AccessLevel()
                     {
                         Type = "Private"
                     });
@@ -349,7 +349,7 @@ namespace Norbetec.Db
                     limitedAccessItems.ForEach(item => {
                         if (item.LimitedAccessItemType == LimitedAccessItemType.User)
                         {
-                            User accessorUser = mKhArat5iC.GetUsers().FirstOrDefault(user => user.Username == item.Name || user.ID == item.Id);
+                            User accessorUser = awaiFramework.GetUsers().FirstOrDefault(user => user.Username == item.Name || user.ID == item.Id);
                             if (accessorUser != null)
                             {
                                 accessors.Add(new ActApi.Classes.Accessors.Accessor()
@@ -361,7 +361,7 @@ namespace Norbetec.Db
                         }
                         else if (item.LimitedAccessItemType == LimitedAccessItemType.Team)
                         {
-                            ActApi.Classes.Team accessorTeam = mKhArat5iC.GetTeams().FirstOrDefault(team => team.Description == item.Name || team.Id == item.Id);
+                            ActApi.Classes.Team accessorTeam = awaiFramework.GetTeams().FirstOrDefault(team => team.Description == item.Name || team.Id == item.Id);
                             if (accessorTeam != null)
                             {
                                 accessors.Add(new ActApi.Classes.Accessors.Accessor()
@@ -372,7 +372,7 @@ namespace Norbetec.Db
                             }
                         }
                     });
-                    mKhArat5iC.UpdateAccessorsForOpportunity(contactId, new ActApi.Classes.Accessors.AccessLevel()
+                    awaiFramework.UpdateAccessorsForOpportunity(contactId, new ActApi.Classes.Accessors.AccessLevel()
                     {
                         Type = "Shared",
                         Accessors = accessors
@@ -419,12 +419,12 @@ namespace Norbetec.Db
                 // Limits the API reply to the Id field for this one query. The selection is reset
                 // to null afterwards so later opportunity reads get all fields. If
                 // GetOpportunities throws, the reset is skipped.
-                mKhArat5iC.OpportunityFieldsToSelect = new List<FieldSelection>()
+                awaiFramework.OpportunityFieldsToSelect = new List<FieldSelection>()
                 {
                     new FieldSelection("Id")
                 };
-                List<ActApi.Classes.Opportunity> opps = mKhArat5iC.GetOpportunities(criteria);
-                mKhArat5iC.OpportunityFieldsToSelect = null;
+                List<ActApi.Classes.Opportunity> opps = awaiFramework.GetOpportunities(criteria);
+                awaiFramework.OpportunityFieldsToSelect = null;
                 results = opps?.Select(opp => opp.Id).ToList();
             }
             return results;
@@ -454,7 +454,7 @@ namespace Norbetec.Db
             }
             else if (ActConnectionType == ActConnectionType.Api)
             {
-                var users = mKhArat5iC.GetUsers();
+                var users = awaiFramework.GetUsers();
                 foreach (ActApi.Classes.User user in users)
                 {
                     // In API mode, only users whose status reads "active", ignoring case, go on

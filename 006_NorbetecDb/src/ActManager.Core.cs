@@ -29,7 +29,7 @@ namespace Norbetec.Db
         static ActFramework actFramework;
         static ActManager instance;
         static bool isInitialized;
-        static AWAIFramework mKhArat5iC;
+        static AWAIFramework awaiFramework;
         static KQC.Logging.Logger logger;
         static OleDbConnection oleDbConnection;
 
@@ -106,7 +106,7 @@ namespace Norbetec.Db
         /// </summary>
         public Guid CurrentUserId => ActConnectionType == ActConnectionType.Sdk
             ? ((Act.Framework.Contacts.Contact)GetUserContact2(GetCurrentUser(ActFwk))).ID
-            : mKhArat5iC.GetUserByID(GetCurrentUserId(mKhArat5iC)).Recordid;
+            : awaiFramework.GetUserByID(GetCurrentUserId(awaiFramework)).Recordid;
 
         /// <summary>
         /// The version of the local database, or the one the web API reports.

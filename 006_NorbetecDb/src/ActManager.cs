@@ -161,7 +161,7 @@ namespace Norbetec.Db
             if (ActConnectionType == ActConnectionType.Command)
             {
                 // Getting all custom tables
-                var tables = mKhArat5iC.GetCustomTables();
+                var tables = awaiFramework.GetCustomTables();
                 // A null result leaves CustomTables as an empty list rather than null.
                 if (tables == null)
                     return;
@@ -272,7 +272,7 @@ namespace Norbetec.Db
             else if (ActConnectionType == ActConnectionType.Command)
             {
                 // Getting ACT! fields
-                var actFields = mKhArat5iC.GetFields(entityName);
+                var actFields = awaiFramework.GetFields(entityName);
 
                 // recording fields for export and generating the output
                 foreach (var field in actFields)
@@ -381,9 +381,9 @@ namespace Norbetec.Db
             // Command-line connection
             if (cnx == ActConnectionType.Command)
             {
-                mKhArat5iC = new AWAIFramework(p_location, p_database, p_user, p_password, null);
+                awaiFramework = new AWAIFramework(p_location, p_database, p_user, p_password, null);
                 // The flag follows the result of TryLogIn, so wrong credentials leave it false.
-                IsLoggedIn = TryLogIn(mKhArat5iC);
+                IsLoggedIn = TryLogIn(awaiFramework);
             }
 
             // Try to login to SDK if
