@@ -49,13 +49,13 @@ namespace Norbetec.Db
                 // shifts by the offset.
                 DateTime fromDate = DateTime.Now - TimeSpan.FromDays((int)options.DatabaseReportXDays);
                 string separator = "";
-                string prefix = Lookup.Strings2.W5nUoON1dI(1200);
+                string prefix = Lookup.Strings2.Get(1200);
                 string criteria = "";
-                separator = Lookup.Strings2.W5nUoON1dI(3582);
+                separator = Lookup.Strings2.Get(3582);
                 // The same date format is used for both bounds so the lower and upper limits
                 // compare consistently in the lookup query.
-                criteria = criteria + Lookup.Strings2.W5nUoON1dI(3612) + prefix + Lookup.Strings2.W5nUoON1dI(3620) + fromDate.ToString(Lookup.Strings2.W5nUoON1dI(3638)) + separator + Lookup.Strings2.W5nUoON1dI(3662) + prefix + Lookup.Strings2.W5nUoON1dI(3680) + DateTime.Now.ToString(Lookup.Strings2.W5nUoON1dI(3638)) + separator + Lookup.Strings2.W5nUoON1dI(3698);
-                string sql = Lookup.Strings2.W5nUoON1dI(3706) + criteria;
+                criteria = criteria + Lookup.Strings2.Get(3612) + prefix + Lookup.Strings2.Get(3620) + fromDate.ToString(Lookup.Strings2.Get(3638)) + separator + Lookup.Strings2.Get(3662) + prefix + Lookup.Strings2.Get(3680) + DateTime.Now.ToString(Lookup.Strings2.Get(3638)) + separator + Lookup.Strings2.Get(3698);
+                string sql = Lookup.Strings2.Get(3706) + criteria;
                 // The lookup returns only ids; each history is then loaded separately through the
                 // framework so the report carries full history objects rather than raw rows.
                 List<Guid> ids = (from row in sdkLookupEngine.LookupSql(sql).Tables[0].Select()
@@ -91,7 +91,7 @@ namespace Norbetec.Db
                 {
                     new FilterCriteria
                     {
-                        FieldName = Lookup.Strings2.W5nUoON1dI(1226),
+                        FieldName = Lookup.Strings2.Get(1226),
                         Operator = Operator.GreaterThanOrEquals,
                         Value = AWAI.Shared.Helpers.DateTimeOffsetToODataString(DateTime.Now.AddDays((int)options.DatabaseReportXDays * -1))
                     }
@@ -143,11 +143,11 @@ namespace Norbetec.Db
             {
                 DateTime fromDate = DateTime.Now - TimeSpan.FromDays((int)options.DatabaseReportXDays);
                 string separator = "";
-                string prefix = Lookup.Strings2.W5nUoON1dI(1200);
+                string prefix = Lookup.Strings2.Get(1200);
                 string criteria = "";
-                separator = Lookup.Strings2.W5nUoON1dI(3582);
-                criteria = criteria + Lookup.Strings2.W5nUoON1dI(3612) + prefix + Lookup.Strings2.W5nUoON1dI(3620) + fromDate.ToString(Lookup.Strings2.W5nUoON1dI(3638)) + separator + Lookup.Strings2.W5nUoON1dI(3662) + prefix + Lookup.Strings2.W5nUoON1dI(3680) + DateTime.Now.ToString(Lookup.Strings2.W5nUoON1dI(3638)) + separator + Lookup.Strings2.W5nUoON1dI(3698);
-                string sql = Lookup.Strings2.W5nUoON1dI(3782) + criteria;
+                separator = Lookup.Strings2.Get(3582);
+                criteria = criteria + Lookup.Strings2.Get(3612) + prefix + Lookup.Strings2.Get(3620) + fromDate.ToString(Lookup.Strings2.Get(3638)) + separator + Lookup.Strings2.Get(3662) + prefix + Lookup.Strings2.Get(3680) + DateTime.Now.ToString(Lookup.Strings2.Get(3638)) + separator + Lookup.Strings2.Get(3698);
+                string sql = Lookup.Strings2.Get(3782) + criteria;
                 List<Guid> ids = (from row in sdkLookupEngine.LookupSql(sql).Tables[0].Select()
                                   select new Guid(row[0].ToString())).ToList();
                 // With no matching ids the empty list is returned without calling the framework.
@@ -261,7 +261,7 @@ namespace Norbetec.Db
         internal static Guid GetCurrentUserId(object framework) { return ((AWAIFramework)framework).CurrentUserID; }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetStringResource(int index) { return Lookup.Strings2.W5nUoON1dI(index); }
+        internal static object GetStringResource(int index) { return Lookup.Strings2.Get(index); }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void WriteLog(object log, object message) { ((KQC.Logging.Logger)log).Log((string)message); }

@@ -62,7 +62,7 @@ namespace Norbetec.Db
                     // still returned without it.
                     if (fieldDescriptor == null)
                     {
-                        Logger.Instance.Log(Lookup.Strings2.W5nUoON1dI(838) + f.FieldDisplayName);
+                        Logger.Instance.Log(Lookup.Strings2.Get(838) + f.FieldDisplayName);
                         continue;
                     }
 
@@ -125,7 +125,7 @@ namespace Norbetec.Db
 
                     if (fieldDescriptor == null)
                     {
-                        Logger.Instance.Log(Lookup.Strings2.W5nUoON1dI(838) + f.FieldDisplayName);
+                        Logger.Instance.Log(Lookup.Strings2.Get(838) + f.FieldDisplayName);
                         continue;
                     }
 
@@ -167,7 +167,7 @@ namespace Norbetec.Db
             if (s == null)
                 return null;
 
-            return s.Replace(Lookup.Strings2.W5nUoON1dI(968), Lookup.Strings2.W5nUoON1dI(974));
+            return s.Replace(Lookup.Strings2.Get(968), Lookup.Strings2.Get(974));
         }
 
         /// <summary>
@@ -183,14 +183,14 @@ namespace Norbetec.Db
             {
                 // A null operator is rejected here, before GetFilterOpertor reads it.
                 if (q.OperatorObject == null)
-                    throw new Exception(Lookup.Strings2.W5nUoON1dI(982));
+                    throw new Exception(Lookup.Strings2.Get(982));
 
                 // The field lookup ignores case by upper-casing both names. An unknown field stops
                 // the whole query with an exception rather than being skipped.
                 var dbField = databaseFields.FirstOrDefault(d => d.FieldDisplayName.ToUpper() == q.FieldName.ToUpper());
 
                 if (dbField == null)
-                    throw new Exception(Lookup.Strings2.W5nUoON1dI(1114) + q.FieldName);
+                    throw new Exception(Lookup.Strings2.Get(1114) + q.FieldName);
 
                 Operator op = GetFilterOpertor(q.OperatorObject);
 
@@ -198,7 +198,7 @@ namespace Norbetec.Db
                 // configured criterion. Enum.Parse here is case-sensitive and throws on an unknown
                 // name.
                 if (string.IsNullOrEmpty(q.AndOr))
-                    q.AndOr = Lookup.Strings2.W5nUoON1dI(1152);
+                    q.AndOr = Lookup.Strings2.Get(1152);
 
                 FilterCriteria filterCritiera = new FilterCriteria()
                 {
@@ -215,13 +215,13 @@ namespace Norbetec.Db
                 // These two aliases filter on a different field name than the one the field
                 // definition gives. The swap happens before type handling, so the TinyInt check
                 // below still sees dbField.Name.
-                if (dbField.FieldAlias?.ToUpper() == Lookup.Strings2.W5nUoON1dI(1162))
+                if (dbField.FieldAlias?.ToUpper() == Lookup.Strings2.Get(1162))
                 {
-                    filterCritiera.FieldName = Lookup.Strings2.W5nUoON1dI(1184);
+                    filterCritiera.FieldName = Lookup.Strings2.Get(1184);
                 }
-                else if (dbField.FieldAlias?.ToUpper() == Lookup.Strings2.W5nUoON1dI(1200))
+                else if (dbField.FieldAlias?.ToUpper() == Lookup.Strings2.Get(1200))
                 {
-                    filterCritiera.FieldName = Lookup.Strings2.W5nUoON1dI(1226);
+                    filterCritiera.FieldName = Lookup.Strings2.Get(1226);
                 }
 
                 if (dbField.FieldType == GenericFieldType.Date || dbField.FieldType == GenericFieldType.DateTime || dbField.FieldType == GenericFieldType.AnnualEvent)
@@ -255,15 +255,15 @@ namespace Norbetec.Db
                     // Text-like fields are escaped with QuoteField and then wrapped in the same
                     // delimiter that QuoteField escapes. Numeric types are left out here so they
                     // stay unwrapped.
-                    filterCritiera.Value = Lookup.Strings2.W5nUoON1dI(968) + QuoteField(q.Value) + Lookup.Strings2.W5nUoON1dI(968);
+                    filterCritiera.Value = Lookup.Strings2.Get(968) + QuoteField(q.Value) + Lookup.Strings2.Get(968);
                 }
                 else if (dbField.FieldType == GenericFieldType.TinyInt)
                 {
                     // The field-name comparison here is lower-case only, and a match swaps in a
                     // different filter field name.
-                    if (dbField.Name.ToLower() == Lookup.Strings2.W5nUoON1dI(1244))
+                    if (dbField.Name.ToLower() == Lookup.Strings2.Get(1244))
                     {
-                        filterCritiera.FieldName = Lookup.Strings2.W5nUoON1dI(1292);
+                        filterCritiera.FieldName = Lookup.Strings2.Get(1292);
                     }
 
                     string filterValue = filterCritiera.Value;
@@ -274,22 +274,22 @@ namespace Norbetec.Db
                     {
                         case var status when
                             status == QuerySpecialStatus.Active.ToString().ToLower():
-                            filterValue = Lookup.Strings2.W5nUoON1dI(1308);
+                            filterValue = Lookup.Strings2.Get(1308);
                             break;
 
                         case var status when
                             status == QuerySpecialStatus.Inactive.ToString().ToLower():
-                            filterValue = Lookup.Strings2.W5nUoON1dI(1324);
+                            filterValue = Lookup.Strings2.Get(1324);
                             break;
 
                         case var status when
                             status == QuerySpecialStatus.Suspended.ToString().ToLower():
-                            filterValue = Lookup.Strings2.W5nUoON1dI(1356);
+                            filterValue = Lookup.Strings2.Get(1356);
                             break;
 
                         case var status when
                             status == QuerySpecialStatus.Deceased.ToString().ToLower():
-                            filterValue = Lookup.Strings2.W5nUoON1dI(1390);
+                            filterValue = Lookup.Strings2.Get(1390);
                             break;
                     }
 
@@ -313,7 +313,7 @@ namespace Norbetec.Db
                     newFilter = new FilterCriteria()
                     {
                         AndOr = filterCritiera.AndOr,
-                        LeftBracket = filterCritiera.LeftBracket + Lookup.Strings2.W5nUoON1dI(1524),
+                        LeftBracket = filterCritiera.LeftBracket + Lookup.Strings2.Get(1524),
                         FieldName = filterCritiera.FieldName,
                         IsCustomField = filterCritiera.IsCustomField,
                         Operator = Operator.YearIs,
@@ -322,7 +322,7 @@ namespace Norbetec.Db
 
                     filterCritiera.AndOr = AndOr.And;
                     filterCritiera.LeftBracket = null;
-                    filterCritiera.RightBracket = Lookup.Strings2.W5nUoON1dI(1530) + filterCritiera.RightBracket;
+                    filterCritiera.RightBracket = Lookup.Strings2.Get(1530) + filterCritiera.RightBracket;
                     filterCriteria.Add(newFilter);
                 }
 
@@ -386,7 +386,7 @@ namespace Norbetec.Db
                 default:
                     // Any operator not listed throws, so each new QueryOperatorEnum value needs a
                     // case here.
-                    throw new Exception(Lookup.Strings2.W5nUoON1dI(1414) + qq.Operator.ToString() + Lookup.Strings2.W5nUoON1dI(1442));
+                    throw new Exception(Lookup.Strings2.Get(1414) + qq.Operator.ToString() + Lookup.Strings2.Get(1442));
             }
         }
 
@@ -411,7 +411,7 @@ namespace Norbetec.Db
                 // This lookup compares display names with exact case, unlike the lookup in
                 // GetFilterCriteria.
                 if (renewalDbField == null)
-                    throw new Exception(Lookup.Strings2.W5nUoON1dI(1114) + customQueryFieldName);
+                    throw new Exception(Lookup.Strings2.Get(1114) + customQueryFieldName);
 
                 // An annual event matches on day and month only, bracketed together, so any year
                 // matches. With an offset of 30, the day and month are taken from the date 30 days
@@ -422,7 +422,7 @@ namespace Norbetec.Db
                     {
                         new FilterCriteria
                         {
-                            LeftBracket = Lookup.Strings2.W5nUoON1dI(1524),
+                            LeftBracket = Lookup.Strings2.Get(1524),
                             FieldName = renewalDbField.Name,
                             IsCustomField = renewalDbField.IsCustom,
                             Operator = Operator.DayIs,
@@ -436,7 +436,7 @@ namespace Norbetec.Db
                             Operator=Operator.MonthIs,
                             Value = DateTime.Now.AddDays(customQueryDateOffset).Month.ToString(),
                             AndOr = AndOr.And,
-                            RightBracket = Lookup.Strings2.W5nUoON1dI(1530)
+                            RightBracket = Lookup.Strings2.Get(1530)
                         }
                     };
                 }
@@ -472,7 +472,7 @@ namespace Norbetec.Db
                 if (recordType == RecordType.Contact)
                 {
                     awaiFramework.ContactFieldsToSelect = new List<FieldSelection>() {
-                        new FieldSelection(Lookup.Strings2.W5nUoON1dI(1536))
+                        new FieldSelection(Lookup.Strings2.Get(1536))
                     };
 
                     List<Contact> contacts = null;
@@ -491,7 +491,7 @@ namespace Norbetec.Db
                 else if (recordType == RecordType.Opportunity)
                 {
                     awaiFramework.OpportunityFieldsToSelect = new List<FieldSelection>() {
-                        new FieldSelection(Lookup.Strings2.W5nUoON1dI(1536))
+                        new FieldSelection(Lookup.Strings2.Get(1536))
                     };
 
                     List<Opportunity> opportunities = null;
@@ -508,7 +508,7 @@ namespace Norbetec.Db
                 else if (recordType == RecordType.CustomTable)
                 {
                     awaiFramework.CustomEntityFieldsToSelect = new List<FieldSelection>() {
-                        new FieldSelection(Lookup.Strings2.W5nUoON1dI(1536))
+                        new FieldSelection(Lookup.Strings2.Get(1536))
                     };
 
                     List<AWAI.Framework.Classes.CustomEntity> customEntities = null;

@@ -353,7 +353,7 @@ namespace Norbetec.Db
             // even if no member has that value.
             if (!Enum.TryParse(p_value, true, out T result))
             {
-                throw new ArgumentException(Lookup.Strings2.W5nUoON1dI(576) + p_value + " does not match any " + typeof(T).Name);
+                throw new ArgumentException(Lookup.Strings2.Get(576) + p_value + " does not match any " + typeof(T).Name);
             }
             return result;
         }

@@ -8,7 +8,7 @@ namespace Norbetec.Db
     {
         internal static class Strings2
         {
-            internal static string W5nUoON1dI(int id)
+            internal static string Get(int id)
             {
                 return "Q" + id;
             }
