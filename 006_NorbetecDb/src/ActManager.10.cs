@@ -13,7 +13,6 @@ using System.Collections.Generic;
 using System.Data.OleDb;
 using System.IO;
 using System.Linq;
-using System.Runtime.CompilerServices;
 using System.Threading;
 using AWAI.Framework.Classes;
 
@@ -21,7 +20,6 @@ namespace Norbetec.Db
 {
     public sealed partial class ActManager
     {
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private Act.Framework.Histories.History GetHistoryById(Guid historyId)
         {
             // Looks up a single history by id through a static text filter; no sort order is
@@ -38,7 +36,6 @@ namespace Norbetec.Db
             return null;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public List<GenericHistory> GetHistoriesForDbReport(NoticeOptions options)
         {
             List<GenericHistory> reportItems = new List<GenericHistory>();
@@ -135,7 +132,6 @@ namespace Norbetec.Db
             return reportItems;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public List<GenericActivity> GetActivitiesForDbReport(NoticeOptions options)
         {
             List<GenericActivity> reportItems = new List<GenericActivity>();
@@ -201,7 +197,6 @@ namespace Norbetec.Db
         /// Adds an entry to the shared custom table list built from a web API custom table, copying
         /// only its name and display name.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void AddCustomTable(AWAI.Framework.Classes.CustomEntities.CustomTable table)
         {
             // This adds to the list held by the property, so the entry is visible to all readers
@@ -217,219 +212,158 @@ namespace Norbetec.Db
         /// Must only be called by the thread that entered the monitor on this object; otherwise it
         /// throws.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void ExitMonitor(object target) { Monitor.Exit(target); }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         internal static bool AlwaysTrue() { return true; }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         internal static bool AlwaysFalse() { return false; }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         internal static DateTime GetCurrentTime() { return DateTime.Now; }
 
         /// <summary>
         /// These helpers take the framework as object and cast it; passing the wrong framework type
         /// throws an invalid cast exception.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         internal static DateTime GetLastLoginTime(object framework) { return ((AWAIFramework)framework).LastLoginTime; }
 
         /// <summary>
         /// Returns true when the two times are equal, not only when the first is earlier.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         internal static bool IsNotAfter(DateTime first, DateTime second) { return first <= second; }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         internal static bool IsFrameworkLoggedIn(object framework) { return ((AWAIFramework)framework).IsLoggedIn; }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetActFramework() { return ActFwk; }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetCurrentDatabase(object framework) { return ((ActFramework)framework).CurrentDatabase; }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetCurrentUser(object framework) { return ((ActFramework)framework).CurrentUser; }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         internal static Guid GetUserId2(object user) { return ((Act.Framework.Users.User)user).ID; }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         internal static Guid GetCurrentUserId(object framework) { return ((AWAIFramework)framework).CurrentUserID; }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetStringResource(int index) { return Lookup.Strings2.Get(index); }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void WriteLog(object log, object message) { ((KQC.Logging.Logger)log).Log((string)message); }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetDefaultInstance() { return Instance; }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         internal static System.Data.ConnectionState GetConnectionState(object connection) { return ((System.Data.Common.DbConnection)connection).State; }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetOleDbConnection(object framework) { return ((ActFramework)framework).CurrentACTOLEDB2; }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void CloseOleDbConnection(object connection) { ((OleDbConnection)connection).Close(); }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void OpenConnection(object connection) { ((System.Data.Common.DbConnection)connection).Open(); }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetSdkInstance() { return SdkLookupEngine.GetInstance; }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void InitializeSdkEngine(object engine, object connection) { ((SdkLookupEngine)engine).Initialize((OleDbConnection)connection); }
 
         /// <summary>
         /// The thin wrappers from here on take and return object and cast to the expected type, so
         /// a wrong argument type fails at run time, not at compile time.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         internal static System.Type ResolveType(System.RuntimeTypeHandle handle) { return System.Type.GetTypeFromHandle(handle); }
 
         /// <summary>
         /// Throws when the text matches no member of the enum type.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object ParseEnum(System.Type enumType, object value, bool ignoreCase) { return System.Enum.Parse(enumType, (string)value, ignoreCase); }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetActivityTypeName(object activity) { return ((GenericActivity)activity).ActivityTypeName; }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetActivityDetails(object activity) { return ((GenericActivity)activity).Details; }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         internal static DateTimeOffset GetActivityEndTime(object activity) { return ((GenericActivity)activity).EndTime; }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetActivityPriorityName2(object activity) { return ((GenericActivity)activity).ActivityPriorityName; }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetActivitySubject(object activity) { return ((GenericActivity)activity).Subject; }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetActivityScheduledBy2(object activity) { return ((GenericActivity)activity).ScheduledBy; }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetActivityScheduledFor(object activity) { return ((GenericActivity)activity).ScheduledFor; }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         internal static DateTimeOffset GetActivityStartTime(object activity) { return ((GenericActivity)activity).StartTime; }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetActivityLocation(object activity) { return ((GenericActivity)activity).Location; }
 
         /// <summary>
         /// A null value counts as empty here, unlike the other string helpers, which throw on null.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         internal static bool IsNullOrEmptyString(object value) { return string.IsNullOrEmpty((string)value); }
 
         /// <summary>
         /// Uses the current culture for the comparison, as the single-argument overload does.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         internal static bool StringStartsWith(object value, object prefix) { return ((string)value).StartsWith((string)prefix); }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetRichEditDocument(object server) { return ((DevExpress.XtraRichEdit.RichEditDocumentServer)server).Document; }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object AppendHtml(object document, object html) { return ((DevExpress.XtraRichEdit.API.Native.SubDocument)document).AppendHtmlText((string)html); }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetRichText(object server) { return ((DevExpress.XtraRichEdit.RichEditDocumentServer)server).Text; }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void DisposeObject(object target) { ((System.IDisposable)target).Dispose(); }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void SetRtf(object box, object rtf) { ((System.Windows.Forms.RichTextBox)box).Rtf = (string)rtf; }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetControlText(object control) { return ((System.Windows.Forms.Control)control).Text; }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetCustomEntities(object framework) { return ((ActFramework)framework).CustomEntities; }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetCustomSubEntities2(object manager) { return ((Act.Framework.CustomEntities.CustomEntityManager)manager).GetCustomSubEntities(); }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetDescriptorName(object descriptor) { return ((Act.Framework.CustomEntities.CustomEntityDescriptor)descriptor).Name; }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void SetTableName(object table, object name) { ((GenericCustomTable)table).TableName = (string)name; }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetDescriptorDisplayName(object descriptor) { return ((Act.Framework.CustomEntities.CustomEntityDescriptor)descriptor).DisplayName; }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void SetDisplayName(object table, object name) { ((GenericCustomTable)table).DisplayName = (string)name; }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetTableName(object table) { return ((GenericCustomTable)table).TableName; }
 
         /// <summary>
         /// Upper-cases using the current culture.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object ToUpperString(object value) { return ((string)value).ToUpper(); }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void LogOn2(object framework, object userName, object password, object database) { ((ActFramework)framework).LogOn((string)userName, (string)password, (string)database); }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetDatabaseLockedMessage() { return Strings.ActManager_Login_Database_is_locked_; }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         internal static bool TryLogIn(object framework) { return ((AWAIFramework)framework).LogIn(); }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetSpecialFolderPath(System.Environment.SpecialFolder folder) { return System.Environment.GetFolderPath(folder); }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object CombinePath(object first, object second) { return System.IO.Path.Combine((string)first, (string)second); }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         internal static bool DirectoryExists(object path) { return Directory.Exists((string)path); }
 
         /// <summary>
         /// Creating a folder that already exists does nothing and returns its directory info.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object EnsureDirectory(object path) { return System.IO.Directory.CreateDirectory((string)path); }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetSupplementalFileManager(object framework) { return ((ActFramework)framework).SupplementalFileManager; }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetWorkgroup(object manager) { return ((Act.Framework.SupplementalFiles.SupplementalFileManager)manager).Workgroup; }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetTypePath2(object workgroup, Act.Framework.SupplementalFiles.SupplementalType type, bool flag) { return ((Act.Framework.SupplementalFiles.Workgroup)workgroup).GetTypePath(type, flag); }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         internal static int GetStringLength(object value) { return ((string)value).Length; }
 
         /// <summary>
         /// Throws when start and length run past the end of the string.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object SubstringOf(object value, int start, int length) { return ((string)value).Substring(start, length); }
 
         /// <summary>
         /// Ordinal, case-sensitive comparison; throws if the first value is null.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         internal static bool StringEquals(object value, object other) { return ((string)value).Equals((string)other); }
     }
 }

@@ -27,7 +27,6 @@ namespace Norbetec.Db
         /// Turns custom sub-records into generic records with system dates, owners, field values
         /// and linked contacts. Null input gives an empty list.
         /// </summary>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private List<GenericEntity> GetGenericEntities(CustomEntityList<CustomSubEntity> entities, string sectionAlias, List<string> fieldDisplayNames = null)
         {
             var result = new List<GenericEntity>();
@@ -99,7 +98,6 @@ namespace Norbetec.Db
         /// <summary>
         /// Same conversion over every field of the section, with no display-name filter.
         /// </summary>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private List<GenericEntity> GetGenericEntities(CustomEntityList<CustomSubEntity> entities, string sectionAlias)
         {
             var result = new List<GenericEntity>();
@@ -159,7 +157,6 @@ namespace Norbetec.Db
             return result;
         }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private string QuoteField(string s)
         {
             // Null passes through as null, and the delimiter inside the value is replaced by its
@@ -174,7 +171,6 @@ namespace Norbetec.Db
         /// Builds filter criteria from configured criteria. Each one maps to one filter, except
         /// MonthIs on a field that is not an annual event, which maps to two.
         /// </summary>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private List<FilterCriteria> GetFilterCriteria(List<CriteriaObject> criteria, List<GenericField> databaseFields)
         {
             var filterCriteria = new List<FilterCriteria>();
@@ -332,7 +328,6 @@ namespace Norbetec.Db
             return filterCriteria;
         }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private Operator GetFilterOpertor(QueryOperator qq)
         {
             var o = qq.Operator;
@@ -394,7 +389,6 @@ namespace Norbetec.Db
         /// Collects the ids of all matching records of the given type, paging until the data source
         /// returns no more.
         /// </summary>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private List<Guid> GetEntityIds(RecordType recordType, string sectionAlias, int customQueryDateOffset, string customQueryFieldName, List<CriteriaObject> criteria)
         {
             // A HashSet keeps an id once even if it comes back on more than one page. The order of
@@ -532,7 +526,6 @@ namespace Norbetec.Db
             return ids.ToList();
         }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private EntityList ExecuteQueryForRecord(RecordType recordType, string sectionAlias, int customQueryDateOffset, string customQueryFieldName, List<CriteriaObject> criteria)
         {
             var ids = QueryRecordIds(recordType, sectionAlias, customQueryDateOffset, customQueryFieldName, criteria);

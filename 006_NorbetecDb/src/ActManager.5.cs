@@ -30,7 +30,6 @@ namespace Norbetec.Db
         /// </summary>
         /// <returns>List of record IDs</returns>
         ///
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private List<Guid> QueryRecordIds(RecordType recordType, string tableName, int offset, string filter, List<CriteriaObject> criteriaList)
         {
             List<CriteriaObject> QueryValues = new List<CriteriaObject>();
@@ -133,7 +132,6 @@ namespace Norbetec.Db
             return recordKeys;
         }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private ContactFieldDescriptor FindContactField(string localizationKey)
         {
             // Fields are matched by display name, case-insensitively, and the first match wins;
@@ -150,7 +148,6 @@ namespace Norbetec.Db
             return null;
         }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private MutableEntityFieldDescriptor FindMutableField(string localizationKey)
         {
             foreach (MutableEntityFieldDescriptor field in ActFwk.Opportunities.GetMutableEntityFieldDescriptors())
@@ -165,7 +162,6 @@ namespace Norbetec.Db
             return null;
         }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private MutableEntityFieldDescriptor FindCustomEntityField(string tableName, string localizationKey)
         {
             try
@@ -202,7 +198,6 @@ namespace Norbetec.Db
         /// <param name="eventOffset">the event offset value</param>
         /// <param name="targetOpportunity">the associated opportunity</param>
         /// <returns>true if contact needs to be set to inactive</returns>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public bool CreateActivity(NoticeOptions noticeOptions, Guid contactId, int eventOffset, GenericEntity targetOpportunity)
         {
             // A connection type that is neither Sdk nor API creates nothing and reports that the
@@ -227,7 +222,6 @@ namespace Norbetec.Db
         /// <param name="eventOffset">the event offset value</param>
         /// <param name="targetOpportunity">the associated opportunity</param>
         /// <returns>true if contact needs to be set to inactive</returns>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private bool CreateActivitiesForContact(NoticeOptions noticeOptions, Guid contactId, int eventOffset, GenericEntity targetOpportunity)
         {
             // Becomes true only when the applied setting asks for the contact to be set inactive;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Runtime.CompilerServices;
 
 using Act.Framework.Activities;
 using Act.Framework.CalendarDelegates;
@@ -22,7 +21,6 @@ namespace Norbetec.Db
 {
 	public sealed partial class ActManager
 	{
-		[MethodImpl( MethodImplOptions.NoInlining )]
 		private bool AppendActivities( NoticeOptions pOptions, Guid pContactGuid, int pDayOffsetNegated,
 		                               GenericEntity pRelatedOpportunityEntity )
 		{
@@ -162,7 +160,6 @@ namespace Norbetec.Db
 			return valueApplied;
 		}
 
-		[MethodImpl( MethodImplOptions.NoInlining )]
 		public List<string> GetEmailAddressByFields( GenericEntity entity, bool useDefaultContact, bool useCustom,
 		                                             string customFieldIds, bool useOpportunity,
 		                                             string opportunityCustomFields, string opportunityFields,
@@ -255,7 +252,6 @@ namespace Norbetec.Db
 			return returnWay;
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void UpdateActFields(NoticeOptions o, GenericEntity contact, GenericEntity acc, GenericEntity opp)
 		{
 		    // A null list means there is nothing to update. Connection types other than Sdk and
@@ -279,7 +275,6 @@ namespace Norbetec.Db
 		    
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void ApplyFieldUpdates(NoticeOptions o, GenericEntity contact, GenericEntity opportunity, GenericEntity customEntity)
 		{
 			WriteLog(GetLogger(), Resources.WinActDb_UpdateActFields_Updating_ACT__fields_);

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Runtime.CompilerServices;
 using Act.Framework.CustomEntities;
 using Act.Framework.Database;
 using Act.Shared.Collections;
@@ -104,7 +103,6 @@ namespace Norbetec.Db
         /// <param name="entity">The entity.</param>
         /// <param name="fieldDefinition">The field definition.</param>
         /// <param name="fieldValue">The field value.</param>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void AssignFieldValue(EntityBase entity, GenericField fieldDefinition, string fieldValue)
         {
             // Every failure here is logged and swallowed, so the caller never learns that the
@@ -174,7 +172,6 @@ namespace Norbetec.Db
         /// <param name="entity">The contact whose record is changed.</param>
         /// <param name="secondaryEntity">The opportunity whose record is changed.</param>
         /// <param name="tertiaryEntity">The custom record whose record is changed.</param>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void ApplyFieldUpdates2(NoticeOptions noticeOptions, GenericEntity entity, GenericEntity secondaryEntity, GenericEntity tertiaryEntity)
         {
             Log.LogDebug(LocalizableStrings.FileActManager, LocalizableStrings.ApplyingFieldUpdates);
@@ -239,7 +236,6 @@ namespace Norbetec.Db
         /// <param name="entity">The entity that we are changing.</param>
         /// <param name="fieldDefinition">The field descriptor.</param>
         /// <param name="fieldValue">The field value.</param>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void SetMutableFieldValue(MutableEntity entity, MutableEntityFieldDescriptor fieldDefinition, string fieldValue)
         {
             try

@@ -15,13 +15,11 @@ using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Linq;
-using System.Runtime.CompilerServices;
 
 namespace Norbetec.Db
 {
     public sealed partial class ActManager
     {
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public GenericEntity GetOpportunityById(Guid pId, List<string> pDisplayNames = null)
         {
             var oEntity = new GenericEntity();
@@ -41,7 +39,6 @@ namespace Norbetec.Db
             return oEntity;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public GenericEntity GetCustomEntityById(string pTableName, Guid pId, List<string> pDisplayNames = null)
         {
             var oEntity = new GenericEntity();
@@ -62,7 +59,6 @@ namespace Norbetec.Db
             return oEntity;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void CreateHistory(GenericEntity pEntity, NoticeOptions pNotice, bool pAttachFile, string pFileName)
         {
             try
@@ -118,7 +114,6 @@ namespace Norbetec.Db
         }
 
         #region Activities
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public HashSet<Guid> GetActivityNoticeIds(NoticeOptions pNotice)
         {
             // For an unknown connection type the result is an empty set.
@@ -130,7 +125,6 @@ namespace Norbetec.Db
             return oActIdsSet;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private HashSet<Guid> GetAwaiActivityNoticeIds(NoticeOptions pNotice)
         {
             var oUsers = new List<User>();
@@ -228,7 +222,6 @@ namespace Norbetec.Db
             return oActIdsSet;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private HashSet<Guid> GetSdkActivityNoticeIds(NoticeOptions pNotice)
         {
             var oUsers = new List<Act.Framework.Users.User>();
@@ -339,7 +332,6 @@ namespace Norbetec.Db
             return oActIdsSet;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public List<Guid> GetActivityContactIds(NoticeOptions pNotice, Guid pId)
         {
             if (ActConnectionType == ActConnectionType.Sdk)
@@ -354,7 +346,6 @@ namespace Norbetec.Db
             return new List<Guid>();
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private List<Guid> GetAwaiActivityContactIds(NoticeOptions pNotice, Guid pId)
         {
             var oTask = GetAwaiActivityById(pId);
@@ -391,7 +382,6 @@ namespace Norbetec.Db
            return oIds;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private AWAI.Framework.Classes.Activity GetAwaiActivityById(Guid pActId)
         {
             try
@@ -405,7 +395,6 @@ namespace Norbetec.Db
             return null;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private List<Guid> GetSdkActivityContactIds(NoticeOptions pNotice, Guid pId)
         {
             var oActivity = GetActivityByIdSdk(pId);
@@ -439,7 +428,6 @@ namespace Norbetec.Db
             return oIds;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public Act.Framework.Activities.Activity GetActivityByIdSdk(Guid id)
         {
             try
@@ -462,7 +450,6 @@ namespace Norbetec.Db
         }
         #endregion
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public DataTable GetNativeEntityDataSetApi(string pEntityName, List<CriteriaObject> pCriteria, string pNativeName)
         {
             var oFully = GetAllFields(pEntityName);

@@ -12,7 +12,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using System.Runtime.CompilerServices;
 using CoreAct = global::Act.Framework;
 using ActApi = global::AWAI.Framework;
 
@@ -20,7 +19,6 @@ namespace Norbetec.Db
 {
     public sealed partial class ActManager
     {
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public System.Data.DataTable GetNativeEntityDataSetSdk(RecordType recordType, string entityName, List<CriteriaObject> withCriteria, string resultField)
         {
             DataSet ds = null;
@@ -89,7 +87,6 @@ namespace Norbetec.Db
             return null;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public System.Data.DataTable GetNativeEntityDataSet(RecordType recordType, string entityName, List<CriteriaObject> withCriteria, string resultField)
         {
             // Returns null when the connection type is neither Sdk nor Api. Callers must expect a
@@ -105,7 +102,6 @@ namespace Norbetec.Db
             return null;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         GenericField FindMatchingField(CustomizeColumnsObject resultCol, string entityName)
         {
             foreach (GenericField f in GetAllFields(entityName))
@@ -118,7 +114,6 @@ namespace Norbetec.Db
             return null;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public GenericActivity GetActivityById(Guid id)
         {
             if (ActConnectionType == ActConnectionType.Sdk)
@@ -134,7 +129,6 @@ namespace Norbetec.Db
             return null;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         GenericActivity MapFromAwaiActivity(ActApi.Classes.Activity activity)
         {
             GenericActivity ga = new GenericActivity();
@@ -173,7 +167,6 @@ namespace Norbetec.Db
             return ga;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         GenericActivity MapFromActActivity(CoreAct.Activities.Activity activity)
         {
             // The user list is loaded once per call, so both lookups below reuse it.
@@ -216,13 +209,11 @@ namespace Norbetec.Db
             return ga;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public string GetApiVersion()
         {
             return (string)awaiFramework.RestDAL.GetMetaValue("Version");
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void SetContactLimitedAccess(Guid contactId, List<LimitedAccessItem> limitedAccessItems)
         {
             if (ActConnectionType == ActConnectionType.Sdk)
@@ -286,7 +277,6 @@ namespace Norbetec.Db
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         List<CoreAct.MutableEntities.Accessor> BuildAccessors(List<LimitedAccessItem> limitedAccessItems)
         {
             List<CoreAct.MutableEntities.Accessor> accessors = new List<CoreAct.MutableEntities.Accessor>();
@@ -322,7 +312,6 @@ namespace Norbetec.Db
             return accessors;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void SetOpportunityLimitedAccess(Guid contactId, List<LimitedAccessItem> limitedAccessItems)
         {
             if (ActConnectionType == ActConnectionType.Sdk)
@@ -381,7 +370,6 @@ namespace Norbetec.Db
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public List<Guid> GetOppsIdsForDbReport(NoticeOptions cfg)
         {
             List<Guid> results = new List<Guid>();
@@ -430,7 +418,6 @@ namespace Norbetec.Db
             return results;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public List<GenericUserTeam> GetUserLoginsForDbReport(NoticeOptions cfg)
         {
             List<GenericUserTeam> results = new List<GenericUserTeam>();

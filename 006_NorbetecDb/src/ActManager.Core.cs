@@ -7,7 +7,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.OleDb;
-using System.Runtime.CompilerServices;
 using System.Threading;
 
 namespace Norbetec.Db
@@ -124,7 +123,6 @@ namespace Norbetec.Db
         /// connection and hands it to the SQL lookup engine; then the custom tables and the fields
         /// of every table are loaded and the cached pick lists dropped.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void Initialize()
         {
             Monitor.Enter(initLock);
@@ -161,7 +159,6 @@ namespace Norbetec.Db
         /// contact, opportunity and custom record (custom table named by tableName), plus the
         /// sender's own record (USER.) and the activity (ACTIVITY.). The last argument is not read.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public DataTable CreateMergeTable(GenericEntity user, GenericEntity contact, GenericEntity opportunity, GenericEntity customEntity, string tableName, GenericActivity activity, object options)
         {
             DataTable result = CreateMergeTableNoData();
@@ -191,7 +188,6 @@ namespace Norbetec.Db
         /// Sample merge data for the template editor: the user's own record as user and contact,
         /// and the first opportunity.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public DataTable GetSampleData()
         {
             GenericEntity me = BuildCurrentEntity();

@@ -3,7 +3,6 @@ using Act.Framework.ComponentModel;
 using Act.Framework.CustomEntities;
 using Act.Framework.MutableEntities;
 using System;
-using System.Runtime.CompilerServices;
 using System.Collections.Generic;
 using AWAI.Framework.Classes;
 using Norbetec.Db.Entities;
@@ -22,7 +21,6 @@ namespace Norbetec.Db
     {
         #region Public Methods
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public string GetActvityFieldValue(string p_field, GenericActivity p_activity)
         {
             // A null activity yields an empty string rather than an exception, so callers can fill
@@ -88,7 +86,6 @@ namespace Norbetec.Db
         /// </summary>
         /// <param name="p_links"></param>
         /// <returns></returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         string FormatContactLinks(List<EntityLink> p_links)
         {
             string output = "";
@@ -110,7 +107,6 @@ namespace Norbetec.Db
         /// </summary>
         /// <param name="p_html"></param>
         /// <returns></returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         [STAThread]
         string StripRichText(string p_html)
         {
@@ -150,7 +146,6 @@ namespace Norbetec.Db
             return output;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         void LoadCustomTables()
         {
             // The list is replaced on every call, so a reload never keeps tables from an earlier
@@ -197,7 +192,6 @@ namespace Norbetec.Db
         /// </summary>
         /// <param name="entityName"></param>
         /// <returns></returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         List<GenericField> GetEntityFields(string entityName)
         {
             // getting entity name in all uppercase
@@ -305,7 +299,6 @@ namespace Norbetec.Db
         /// <summary>
         /// Gets all field names in all database entities
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         void LoadDatabaseFields()
         {
             // Keys are upper case, matching the casing GetEntityFields expects; lookups ignore
@@ -340,7 +333,6 @@ namespace Norbetec.Db
         /// <typeparam name="T"></typeparam>
         /// <param name="p_value"></param>
         /// <returns></returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static T ParseEnum<T>(string p_value)
             where T : struct, Enum
         {
@@ -366,7 +358,6 @@ namespace Norbetec.Db
         /// <param name="p_user"></param>
         /// <param name="p_password"></param>
         /// <returns></returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public bool Login(string p_location, string p_database, string p_user, string p_password, ActConnectionType p_connectionType)
         {
             // Clearing the flag first means a failed login never leaves an earlier success
@@ -409,7 +400,6 @@ namespace Norbetec.Db
             return IsLoggedIn;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public string GetTemplatesFolder()
         {
             // create the path to the
