@@ -24,14 +24,14 @@ namespace Norbetec.Db
         {
             // Looks up a single history by id through a static text filter; no sort order is
             // applied, so if more than one row matched, the first returned is taken.
-            Act.Framework.Histories.HistoryList histories = (Act.Framework.Histories.HistoryList)GetHistories2(GetHistories3(GetActFramework()), new Act.Framework.Histories.HistorySortCriteria[0], new Act.Framework.IFilterCriteria[1]
+            Act.Framework.Histories.HistoryList histories = (Act.Framework.Histories.HistoryList)GetFilteredHistories(GetHistories(GetActFramework()), new Act.Framework.Histories.HistorySortCriteria[0], new Act.Framework.IFilterCriteria[1]
             {
                 new Act.Framework.StaticTextFilterCriteria((string)FormatText(GetStringResource(3544), historyId))
             });
             // A null list and an empty list both yield null, so callers only need one check.
             if ((object)histories == null)
                 return null;
-            if (GetDataCount(histories) != 0)
+            if (GetHistoryCount(histories) != 0)
                 return (Act.Framework.Histories.History)GetHistoryAt(histories, 0);
             return null;
         }
@@ -239,7 +239,7 @@ namespace Norbetec.Db
 
         internal static object GetCurrentUser(object framework) { return ((ActFramework)framework).CurrentUser; }
 
-        internal static Guid GetUserId2(object user) { return ((Act.Framework.Users.User)user).ID; }
+        internal static Guid GetUserId(object user) { return ((Act.Framework.Users.User)user).ID; }
 
         internal static Guid GetCurrentUserId(object framework) { return ((AWAIFramework)framework).CurrentUserID; }
 
@@ -278,11 +278,11 @@ namespace Norbetec.Db
 
         internal static DateTimeOffset GetActivityEndTime(object activity) { return ((GenericActivity)activity).EndTime; }
 
-        internal static object GetActivityPriorityName2(object activity) { return ((GenericActivity)activity).ActivityPriorityName; }
+        internal static object GetActivityPriorityName(object activity) { return ((GenericActivity)activity).ActivityPriorityName; }
 
         internal static object GetActivitySubject(object activity) { return ((GenericActivity)activity).Subject; }
 
-        internal static object GetActivityScheduledBy2(object activity) { return ((GenericActivity)activity).ScheduledBy; }
+        internal static object GetActivityScheduledBy(object activity) { return ((GenericActivity)activity).ScheduledBy; }
 
         internal static object GetActivityScheduledFor(object activity) { return ((GenericActivity)activity).ScheduledFor; }
 
@@ -314,7 +314,7 @@ namespace Norbetec.Db
 
         internal static object GetCustomEntities(object framework) { return ((ActFramework)framework).CustomEntities; }
 
-        internal static object GetCustomSubEntities2(object manager) { return ((Act.Framework.CustomEntities.CustomEntityManager)manager).GetCustomSubEntities(); }
+        internal static object GetCustomSubEntities(object manager) { return ((Act.Framework.CustomEntities.CustomEntityManager)manager).GetCustomSubEntities(); }
 
         internal static object GetDescriptorName(object descriptor) { return ((Act.Framework.CustomEntities.CustomEntityDescriptor)descriptor).Name; }
 
@@ -331,7 +331,7 @@ namespace Norbetec.Db
         /// </summary>
         internal static object ToUpperString(object value) { return ((string)value).ToUpper(); }
 
-        internal static void LogOn2(object framework, object userName, object password, object database) { ((ActFramework)framework).LogOn((string)userName, (string)password, (string)database); }
+        internal static void LogOn(object framework, object database, object userName, object password) { ((ActFramework)framework).LogOn((string)database, (string)userName, (string)password); }
 
         internal static object GetDatabaseLockedMessage() { return Strings.ActManager_Login_Database_is_locked_; }
 
@@ -352,7 +352,7 @@ namespace Norbetec.Db
 
         internal static object GetWorkgroup(object manager) { return ((Act.Framework.SupplementalFiles.SupplementalFileManager)manager).Workgroup; }
 
-        internal static object GetTypePath2(object workgroup, Act.Framework.SupplementalFiles.SupplementalType type, bool flag) { return ((Act.Framework.SupplementalFiles.Workgroup)workgroup).GetTypePath(type, flag); }
+        internal static object GetTypePath(object workgroup, Act.Framework.SupplementalFiles.SupplementalType type, bool flag) { return ((Act.Framework.SupplementalFiles.Workgroup)workgroup).GetTypePath(type, flag); }
 
         internal static int GetStringLength(object value) { return ((string)value).Length; }
 

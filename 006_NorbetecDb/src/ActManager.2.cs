@@ -169,12 +169,12 @@ namespace Norbetec.Db
             switch (ActConnectionType)
             {
                 case ActConnectionType.Service:
-                    contact = (AWAI.Framework.Classes.Contact)GetContactById2(awaiFramework, CurrentUserId);
+                    contact = (AWAI.Framework.Classes.Contact)GetAwaiContactById(awaiFramework, CurrentUserId);
                     result = BuildGenericEntity(contact, "");
                     break;
 
                 case ActConnectionType.Sdk:
-                    result = ToGenericEntity((Act.Framework.Entities.Entity)GetUserContact2(GetCurrentUser(GetActFramework())), "");
+                    result = ToGenericEntity((Act.Framework.Entities.Entity)GetUserContact(GetCurrentUser(GetActFramework())), "");
                     break;
 
                 default:
@@ -219,7 +219,7 @@ namespace Norbetec.Db
                     // Clearing the field selection before the by-id fetch brings back the full
                     // record, so every mapped field can be read.
                     awaiFramework.OpportunityFieldsToSelect = null;
-                    tempSale = (AWAI.Framework.Classes.Opportunity)GetOpportunityById2(awaiFramework, list2[0].Id);
+                    tempSale = (AWAI.Framework.Classes.Opportunity)GetAwaiOpportunityById(awaiFramework, list2[0].Id);
                     result = BuildGenericEntity(tempSale, "");
                 }
             }
@@ -260,7 +260,7 @@ namespace Norbetec.Db
                 if (list2 != null && list2.Count > 0)
                 {
                     awaiFramework.OpportunityFieldsToSelect = null;
-                    sale = (AWAI.Framework.Classes.Opportunity)GetOpportunityById2(awaiFramework, list2[0].Id);
+                    sale = (AWAI.Framework.Classes.Opportunity)GetAwaiOpportunityById(awaiFramework, list2[0].Id);
                     result = BuildGenericEntity(sale, "");
                 }
             }
@@ -281,7 +281,7 @@ namespace Norbetec.Db
             tableAlias = tableAlias.ToUpper();
 
             if (obj is Act.Framework.Contacts.Contact)
-                fields = (MutableEntityFieldDescriptor[])GetMutableFieldDescriptors(GetContacts2(GetActFramework()));
+                fields = (MutableEntityFieldDescriptor[])GetMutableFieldDescriptors(GetContacts(GetActFramework()));
             else if (obj is Company)
                 fields = (MutableEntityFieldDescriptor[])GetMutableFieldDescriptors(GetCompanies(GetActFramework()));
             else if (obj is Group)

@@ -28,7 +28,7 @@ namespace Norbetec.Db
 			try
 			{
 				// The contact is read as the first row of a lookup by its id.
-				var entity = (Contact)GetContactAt( GetSortedContactsById( GetContacts2( GetActFramework() ), new SortCriteria[0],
+				var entity = (Contact)GetContactAt( GetSortedContactsById( GetContacts( GetActFramework() ), new SortCriteria[0],
 				                                                           new Guid[]
 				                                                           {
 					                                                           pContactGuid
@@ -66,9 +66,9 @@ namespace Norbetec.Db
 						continue;
 					}
 
-					// The return value reports whether any matching setting has do-not-send-email
+					// The return value reports whether any matching setting has contact-inactive
 					// set. It stays true even if creating that activity later fails.
-					if( GetDoNotSendEmail( actionToApply ) )
+					if( GetContactInactive( actionToApply ) )
 					{
 						valueApplied = true;
 					}
@@ -79,8 +79,8 @@ namespace Norbetec.Db
 					// Start and end days are counted back from today's date by the configured
 					// number of days. With today the 10th and a start value of 2, the activity
 					// starts on the 8th; a negative value moves it forward.
-					var startDay = SubtractTimeSpan( today, ConvertDaysToTimeSpan( GetStartDate( actionToApply ) ) );
-					var endDay   = SubtractTimeSpan( today, ConvertDaysToTimeSpan( GetEndDate( actionToApply ) ) );
+					var startDay = SubtractTimeSpan( today, ConvertDaysToTimeSpan( GetStartDays( actionToApply ) ) );
+					var endDay   = SubtractTimeSpan( today, ConvertDaysToTimeSpan( GetEndDays( actionToApply ) ) );
 					// Only the date part of startDay is kept; the time of day comes from the
 					// setting's start time, with milliseconds forced to zero.
 					var startDate = new DateTime( startDay.Year, startDay.Month, startDay.Day,
@@ -97,10 +97,10 @@ namespace Norbetec.Db
 						// The schedule-with name is matched against each managed user's contact
 						// name, ignoring case. The first match wins, so duplicate names resolve to
 						// whichever user comes first.
-						if( AreStringsEqual( ToLowerText( GetUserContact2( user ).ToString() ),
+						if( AreStringsEqual( ToLowerText( GetUserContact( user ).ToString() ),
 						                     ToLowerText( GetScheduleWith( actionToApply ) ) ) )
 						{
-							currentUserGuid = GetUserId2( user );
+							currentUserGuid = GetUserId( user );
 							break;
 						}
 					}
@@ -124,7 +124,7 @@ namespace Norbetec.Db
 					SetTemplateIsAlarmed( activityTemplate, IsAlarmEnabled( actionToApply ) );
 					SetTemplateLeadMinutes( activityTemplate, GetAlarm( actionToApply ) );
 					SetActivityType( activityTemplate,
-					                 FindActivityType( GetActivities( GetActFramework() ), GetActivityTypeName2( actionToApply ) ) );
+					                 FindActivityType( GetActivities( GetActFramework() ), GetActivityCategory( actionToApply ) ) );
 					SetActivityPriority( activityTemplate,
 					                     FindActivityPriority( GetActivities( GetActFramework() ), GetPriority( actionToApply ) ) );
 
@@ -264,7 +264,7 @@ namespace Norbetec.Db
 		    switch (ActConnectionType)
 		    {
                 case ActConnectionType.Sdk:
-		            ApplyFieldUpdates2(o, contact, acc, opp);
+		            ApplySdkFieldUpdates(o, contact, acc, opp);
                     break;
                 case ActConnectionType.WebApi:
                     ApplyFieldUpdates(o, contact, acc, opp);
@@ -292,18 +292,18 @@ namespace Norbetec.Db
 					field = GetFieldByDisplayName((string)GetContactTableName(), (string)GetFieldName(option));
 					// When a record type matches none of these, entity keeps its value from the
 					// previous option, or null on the first one.
-					entity = (AWAI.Framework.Classes.EntityBase)GetContactById2(awaiFramework, GetGenericEntityId(contact));
+					entity = (AWAI.Framework.Classes.EntityBase)GetAwaiContactById(awaiFramework, GetGenericEntityId(contact));
 				}
 				else if (AreStringsEqual(recordType, GetStringResource(2824)))
 				{
 					field = GetFieldByDisplayName((string)GetOpportunityTableName(), (string)GetFieldName(option));
-					entity = (AWAI.Framework.Classes.EntityBase)GetOpportunityById2(awaiFramework, GetGenericEntityId(opportunity));
+					entity = (AWAI.Framework.Classes.EntityBase)GetAwaiOpportunityById(awaiFramework, GetGenericEntityId(opportunity));
 				}
 				else if (AreStringsEqual(recordType, GetStringResource(2850)) ||
 				         AreStringsEqual(recordType, GetStringResource(2878)))
 				{
 					field = GetFieldByDisplayName((string)GetNoticeTableName(o), (string)GetFieldName(option));
-					entity = (AWAI.Framework.Classes.EntityBase)GetCustomEntityById2(awaiFramework, GetNoticeTableName(o), GetGenericEntityId(customEntity));
+					entity = (AWAI.Framework.Classes.EntityBase)GetAwaiCustomEntityById(awaiFramework, GetNoticeTableName(o), GetGenericEntityId(customEntity));
 				}
 
 				// Confirm found good
@@ -347,16 +347,16 @@ namespace Norbetec.Db
 				// is saved after every single field update.
 				if (entity is AWAI.Framework.Classes.Contact)
 				{
-					UpdateContact2(awaiFramework, GetEntityId(entity), (AWAI.Framework.Classes.Contact)(object)entity);
+					UpdateAwaiContact(awaiFramework, GetEntityId(entity), (AWAI.Framework.Classes.Contact)entity);
 				}
 				else if (entity is AWAI.Framework.Classes.Opportunity)
 				{
-					UpdateOpportunity2(awaiFramework, GetEntityId(entity), (AWAI.Framework.Classes.Opportunity)(object)entity);
+					UpdateAwaiOpportunity(awaiFramework, GetEntityId(entity), (AWAI.Framework.Classes.Opportunity)entity);
 				}
 				else if (entity is AWAI.Framework.Classes.CustomEntity)
 				{
-					var customRecord = (AWAI.Framework.Classes.CustomEntity)(object)entity;
-					UpdateCustomEntity2(awaiFramework, GetNoticeTableName(o), GetEntityId(entity), customRecord);
+					var customRecord = (AWAI.Framework.Classes.CustomEntity)entity;
+					UpdateAwaiCustomEntity(awaiFramework, GetNoticeTableName(o), GetEntityId(entity), customRecord);
 				}
 			}
 		}

@@ -172,7 +172,7 @@ namespace Norbetec.Db
         /// <param name="entity">The contact whose record is changed.</param>
         /// <param name="secondaryEntity">The opportunity whose record is changed.</param>
         /// <param name="tertiaryEntity">The custom record whose record is changed.</param>
-        private void ApplyFieldUpdates2(NoticeOptions noticeOptions, GenericEntity entity, GenericEntity secondaryEntity, GenericEntity tertiaryEntity)
+        private void ApplySdkFieldUpdates(NoticeOptions noticeOptions, GenericEntity entity, GenericEntity secondaryEntity, GenericEntity tertiaryEntity)
         {
             Log.LogDebug(LocalizableStrings.FileActManager, LocalizableStrings.ApplyingFieldUpdates);
 
@@ -249,7 +249,7 @@ namespace Norbetec.Db
                     case FieldDataType.DateTime:
                     case FieldDataType.Time:
                         // This parses with the current culture, which is the one
-                        // ApplyFieldUpdates2 used to format the converted words.
+                        // ApplySdkFieldUpdates used to format the converted words.
                         var t = DateTime.Parse(fieldValue);
                         fieldDefinition.SetValue(entity, t);
                         break;

@@ -104,7 +104,7 @@ namespace Norbetec.Db
         /// The id of the logged-in user's own contact record (My Record).
         /// </summary>
         public Guid CurrentUserId => ActConnectionType == ActConnectionType.Sdk
-            ? ((Act.Framework.Contacts.Contact)GetUserContact2(GetCurrentUser(ActFwk))).ID
+            ? ((Act.Framework.Contacts.Contact)GetUserContact(GetCurrentUser(ActFwk))).ID
             : awaiFramework.GetUserByID(GetCurrentUserId(awaiFramework)).Recordid;
 
         /// <summary>

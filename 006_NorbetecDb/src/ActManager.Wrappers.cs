@@ -36,14 +36,14 @@ namespace Norbetec.Db
         internal static object FormatText(object format, object arg) { return string.Format((string)format, arg); }
 
         // SDK framework and managers
-        internal static object GetContacts2(object framework) { return ((ActFramework)framework).Contacts; }
+        internal static object GetContacts(object framework) { return ((ActFramework)framework).Contacts; }
         internal static object GetCompanies(object framework) { return ((ActFramework)framework).Companies; }
         internal static object GetGroups(object framework) { return ((ActFramework)framework).Groups; }
         internal static object GetOpportunityList(object framework) { return ((ActFramework)framework).Opportunities; }
         internal static object GetActivities(object framework) { return ((ActFramework)framework).Activities; }
         internal static object GetUsers(object framework) { return ((ActFramework)framework).Users; }
         internal static object GetCalendarDelegates(object framework) { return ((ActFramework)framework).CalendarDelegates; }
-        internal static object GetHistories3(object framework) { return ((ActFramework)framework).Histories; }
+        internal static object GetHistories(object framework) { return ((ActFramework)framework).Histories; }
         internal static object GetMutableFieldDescriptors(object manager) { return ((MutableEntityManager)manager).GetMutableEntityFieldDescriptors(); }
         internal static object FindEntityDescriptor(object manager, string name) { return ((CustomEntityManager)manager).GetEntityDescriptor(name); }
         internal static object GetSortedContactsById(object manager, SortCriteria[] sort, Guid[] ids) { return ((ContactManager)manager).GetContactsByID(sort, ids); }
@@ -51,11 +51,11 @@ namespace Norbetec.Db
         internal static object GetSortedOpportunities(object manager, SortCriteria[] sort) { return ((OpportunityManager)manager).GetOpportunities(sort); }
         internal static object GetSortedOpportunitiesById(object manager, SortCriteria[] sort, Guid[] ids) { return ((OpportunityManager)manager).GetOpportunitiesByID(sort, ids); }
         internal static object GetOpportunityAt(object list, int index) { return ((OpportunityList)list)[index]; }
-        internal static object GetUserContact2(object user) { return ((Act.Framework.Users.User)user).Contact; }
+        internal static object GetUserContact(object user) { return ((Act.Framework.Users.User)user).Contact; }
         internal static object GetManagedUsers(object manager) { return ((UserManager)manager).GetManagedUsers(); }
         internal static object GetGrantorByAccessorId(object delegates, Guid userId) { return ((CalendarDelegateManager)delegates).GetGrantorByAccessorId(userId); }
-        internal static object GetHistories2(object manager, HistorySortCriteria[] sort, IFilterCriteria[] filters) { return ((HistoryManager)manager).GetHistories(sort, filters); }
-        internal static int GetDataCount(object list) { return ((HistoryList)list).Count; }
+        internal static object GetFilteredHistories(object manager, HistorySortCriteria[] sort, IFilterCriteria[] filters) { return ((HistoryManager)manager).GetHistories(sort, filters); }
+        internal static int GetHistoryCount(object list) { return ((HistoryList)list).Count; }
         internal static object GetHistoryAt(object list, int index) { return ((HistoryList)list)[index]; }
 
         // SDK activity template
@@ -80,9 +80,9 @@ namespace Norbetec.Db
         internal static object GetDaySetting(object setting) { return ((ActivitySetting)setting).DaySetting; }
         internal static BeforeOrAfter GetBeforeOrAfter(object day) { return ((DayObject)day).BeforeOrAfter; }
         internal static int GetDay(object day) { return ((DayObject)day).Day; }
-        internal static bool GetDoNotSendEmail(object setting) { return ((ActivitySetting)setting).ContactInactive; }
-        internal static int GetStartDate(object setting) { return ((ActivitySetting)setting).DueDaysInSchedulerCalendar; }
-        internal static int GetEndDate(object setting) { return ((ActivitySetting)setting).EndInDays; }
+        internal static bool GetContactInactive(object setting) { return ((ActivitySetting)setting).ContactInactive; }
+        internal static int GetStartDays(object setting) { return ((ActivitySetting)setting).DueDaysInSchedulerCalendar; }
+        internal static int GetEndDays(object setting) { return ((ActivitySetting)setting).EndInDays; }
         internal static DateTime GetStartTime(object setting) { return ((ActivitySetting)setting).Time; }
         internal static DateTime GetEndTime(object setting) { return ((ActivitySetting)setting).TimeEndTime; }
         internal static object GetScheduleWith(object setting) { return ((ActivitySetting)setting).ScheduleWith; }
@@ -90,7 +90,7 @@ namespace Norbetec.Db
         internal static object GetRegarding(object setting) { return ((ActivitySetting)setting).Regarding; }
         internal static bool IsAlarmEnabled(object setting) { return ((ActivitySetting)setting).IsAlarmEnabled; }
         internal static int GetAlarm(object setting) { return ((ActivitySetting)setting).Alarm; }
-        internal static object GetActivityTypeName2(object setting) { return ((ActivitySetting)setting).ActivityCategory; }
+        internal static object GetActivityCategory(object setting) { return ((ActivitySetting)setting).ActivityCategory; }
         internal static object GetPriority(object setting) { return ((ActivitySetting)setting).Priority; }
 
         // Dates and text
@@ -113,12 +113,12 @@ namespace Norbetec.Db
         internal static object GetTableDisplayName(object table) { return ((GenericCustomTable)table).DisplayName; }
 
         // Web-API client
-        internal static object GetContactById2(object framework, Guid id) { return ((AWAIFramework)framework).GetContactByID(id); }
-        internal static object GetOpportunityById2(object framework, Guid id) { return ((AWAIFramework)framework).GetOpportunityByID(id); }
-        internal static object GetCustomEntityById2(object framework, object table, Guid id) { return ((AWAIFramework)framework).GetCustomEntityByID((string)table, id); }
-        internal static void UpdateContact2(object framework, Guid id, AWAI.Framework.Classes.Contact contact) { ((AWAIFramework)framework).UpdateContact(id, contact); }
-        internal static void UpdateOpportunity2(object framework, Guid id, AWAI.Framework.Classes.Opportunity opportunity) { ((AWAIFramework)framework).UpdateOpportunity(id, opportunity); }
-        internal static void UpdateCustomEntity2(object framework, object table, Guid id, object entity) { ((AWAIFramework)framework).UpdateCustomEntity((string)table, id, entity); }
+        internal static object GetAwaiContactById(object framework, Guid id) { return ((AWAIFramework)framework).GetContactByID(id); }
+        internal static object GetAwaiOpportunityById(object framework, Guid id) { return ((AWAIFramework)framework).GetOpportunityByID(id); }
+        internal static object GetAwaiCustomEntityById(object framework, object table, Guid id) { return ((AWAIFramework)framework).GetCustomEntityByID((string)table, id); }
+        internal static void UpdateAwaiContact(object framework, Guid id, AWAI.Framework.Classes.Contact contact) { ((AWAIFramework)framework).UpdateContact(id, contact); }
+        internal static void UpdateAwaiOpportunity(object framework, Guid id, AWAI.Framework.Classes.Opportunity opportunity) { ((AWAIFramework)framework).UpdateOpportunity(id, opportunity); }
+        internal static void UpdateAwaiCustomEntity(object framework, object table, Guid id, object entity) { ((AWAIFramework)framework).UpdateCustomEntity((string)table, id, entity); }
         internal static void SetRecordsPerPage(object framework, int count) { ((AWAIFramework)framework).RecordsPerPage = count; }
         internal static Guid GetEntityId(object entity) { return ((EntityBase)entity).ID; }
         internal static HistoryFormat GetTextHistoryFormat() { return HistoryFormat.Text; }

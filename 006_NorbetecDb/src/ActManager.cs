@@ -35,7 +35,7 @@ namespace Norbetec.Db
             switch (fieldEnum)
             {
                 case ActivityFieldEnum.ScheduledBy:
-                    return (string)GetActivityScheduledBy2(p_activity);
+                    return (string)GetActivityScheduledBy(p_activity);
                 case ActivityFieldEnum.ScheduledFor:
                     return (string)GetActivityScheduledFor(p_activity);
                 case ActivityFieldEnum.ActivityType:
@@ -49,7 +49,7 @@ namespace Norbetec.Db
                     // before display; an empty value comes back as null, not an empty string.
                     return StripRichText((string)GetActivityDetails(p_activity));
                 case ActivityFieldEnum.Priority:
-                    return (string)GetActivityPriorityName2(p_activity);
+                    return (string)GetActivityPriorityName(p_activity);
                 case ActivityFieldEnum.StartDate:
                     // The stored time is an offset value; LocalDateTime shifts it to this
                     // machine's time zone before formatting, so the shown date can differ from the
@@ -167,7 +167,7 @@ namespace Norbetec.Db
                 CustomEntityDescriptor[] customEntityDescriptors;
                 // Only the name and display name of each descriptor are copied into the generic
                 // table.
-                customEntityDescriptors = (CustomEntityDescriptor[])GetCustomSubEntities2(ActFwk.CustomEntities);
+                customEntityDescriptors = (CustomEntityDescriptor[])GetCustomSubEntities(ActFwk.CustomEntities);
                 if (customEntityDescriptors == null)
                     return;
                 CustomEntityDescriptor[] arrCustom = customEntityDescriptors;
@@ -384,7 +384,7 @@ namespace Norbetec.Db
                 // Log-In
                 try
                 {
-                    LogOn2(ActFwk, p_location, p_user, p_password);
+                    LogOn(ActFwk, p_location, p_user, p_password);
                     IsLoggedIn = true;
                 }
                 catch (LockedDatabaseException)
@@ -408,7 +408,7 @@ namespace Norbetec.Db
 
             if (ActConnectionType == ActConnectionType.Sdk)
             {
-                filePath = (string)GetTypePath2(GetWorkgroup(ActFwk.SupplementalFileManager), SupplementalType.LetterTemplate, true);
+                filePath = (string)GetTypePath(GetWorkgroup(ActFwk.SupplementalFileManager), SupplementalType.LetterTemplate, true);
                 // The path is made to end with a backslash so callers can append a file name
                 // directly; an empty path would make Substring throw here.
                 var subString = filePath.Substring(filePath.Length - 1, 1);
