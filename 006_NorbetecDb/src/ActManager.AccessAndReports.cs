@@ -211,7 +211,7 @@ namespace Norbetec.Db
 
         public string GetApiVersion()
         {
-            return (string)awaiFramework.RestDAL.GetMetaValue("Version");
+            return awaiFramework.RestDAL.GetMetaValue("Version");
         }
 
         public void SetContactLimitedAccess(Guid contactId, List<LimitedAccessItem> limitedAccessItems)

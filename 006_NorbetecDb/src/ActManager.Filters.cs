@@ -70,7 +70,7 @@ namespace Norbetec.Db
                         Alias = fieldDescriptor.Alias,
                         DisplayName = fieldDescriptor.DisplayName,
                         Value = fieldDescriptor.GetValue(e),
-                        FieldType = ParseEnum<GenericFieldType>(((DBFieldDescriptor)fieldDescriptor).ACTFieldType.ToString())
+                        FieldType = ParseEnum<GenericFieldType>(fieldDescriptor.ACTFieldType.ToString())
                     });
 
                     genericEntity.ContactLinks = new List<EntityLink>();
@@ -132,7 +132,7 @@ namespace Norbetec.Db
                         Alias = fieldDescriptor.Alias,
                         DisplayName = fieldDescriptor.DisplayName,
                         Value = fieldDescriptor.GetValue(e),
-                        FieldType = ParseEnum<GenericFieldType>(((DBFieldDescriptor)fieldDescriptor).ACTFieldType.ToString())
+                        FieldType = ParseEnum<GenericFieldType>(fieldDescriptor.ACTFieldType.ToString())
                     });
 
                     genericEntity.ContactLinks = new List<EntityLink>();

@@ -29,7 +29,7 @@ namespace Norbetec.Db
                 new Act.Framework.StaticTextFilterCriteria((string)FormatText(GetStringResource(3544), historyId))
             });
             // A null list and an empty list both yield null, so callers only need one check.
-            if ((object)histories == null)
+            if (histories == null)
                 return null;
             if (GetHistoryCount(histories) != 0)
                 return (Act.Framework.Histories.History)GetHistoryAt(histories, 0);

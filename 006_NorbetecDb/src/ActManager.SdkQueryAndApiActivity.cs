@@ -342,7 +342,7 @@ namespace Norbetec.Db
                         Logger.Instance.Log("Start : Creating Activity");
 
                         // create the activity
-                        newActivity = (Activity)ActManager.awaiFramework.InsertActivity(newActivity);
+                        newActivity = ActManager.awaiFramework.InsertActivity(newActivity);
 
                         Logger.Instance.Log("End : Creating Activity");
 

@@ -89,14 +89,13 @@ namespace Norbetec.Db.Sdk
             List<CustomizeColumnsObject> customizedColumns, string childField, string parentFieldValue)
         {
             var dataSet = new DataSet();
-            List<CustomizeColumnsObject> customizedColumns1 = customizedColumns;
             var queryLineItems = new List<CriteriaObject>(){new CriteriaObject()
             {
                 FieldName =  childField,
                 OperatorObject = new QueryOperator(QueryOperatorEnum.EqualTo),
                 Value = parentFieldValue
     } };
-            using (var adap = new OleDbDataAdapter(CreateGenericQueryString(customizedColumns1, queryLineItems, tableName), Connection))
+            using (var adap = new OleDbDataAdapter(CreateGenericQueryString(customizedColumns, queryLineItems, tableName), Connection))
             {
                 adap.SelectCommand.CommandTimeout = 180;
 
