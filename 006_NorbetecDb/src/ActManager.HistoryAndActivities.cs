@@ -453,7 +453,7 @@ namespace Norbetec.Db
         public DataTable GetNativeEntityDataSetApi(string pEntityName, List<CriteriaObject> pCriteria, string pNativeName)
         {
             var oFully = GetAllFields(pEntityName);
-            var oRecordsPerPage = 0;
+            var oOffset = 0;
             var pCriteriaList = GetFilterCriteria(pCriteria, oFully);
             var oData = new List<EntityBase>();
             // Pages are requested with a growing skip offset (0, 50, 100, ...) that is advanced by
@@ -466,28 +466,28 @@ namespace Norbetec.Db
                 {
                     var oConList = (List<Contact>)null;
                     if (pCriteriaList.Count == 0)
-                    { oConList = awaiFramework.GetContacts(oRecordsPerPage); }
-                    else { oConList = awaiFramework.GetContacts(pCriteriaList, oRecordsPerPage); }
+                    { oConList = awaiFramework.GetContacts(oOffset); }
+                    else { oConList = awaiFramework.GetContacts(pCriteriaList, oOffset); }
                     if (oConList == null || oConList.Count == 0) { break; }
-                    else { oData.AddRange(oConList); oRecordsPerPage += awaiFramework.RecordsPerPage; }
+                    else { oData.AddRange(oConList); oOffset += awaiFramework.RecordsPerPage; }
                 }
                 else if (pEntityName.ToUpper() == TableName.OPPORTUNITY)
                 {
                     var oOppList = (List<Opportunity>)null;
                     if (pCriteriaList.Count == 0)
-                    { oOppList = awaiFramework.GetOpportunities(oRecordsPerPage); }
-                    else { oOppList = awaiFramework.GetOpportunities(pCriteriaList, oRecordsPerPage); }
+                    { oOppList = awaiFramework.GetOpportunities(oOffset); }
+                    else { oOppList = awaiFramework.GetOpportunities(pCriteriaList, oOffset); }
                     if (oOppList == null || oOppList.Count == 0) { break; }
-                    else { oData.AddRange(oOppList); oRecordsPerPage += awaiFramework.RecordsPerPage; }
+                    else { oData.AddRange(oOppList); oOffset += awaiFramework.RecordsPerPage; }
                 }
                 else
                 {
                     var oCustList = (List<CustomEntity>)null;
                     if (pCriteriaList.Count == 0)
-                    { oCustList = awaiFramework.GetCustomEntities(pEntityName, oRecordsPerPage); }
-                    else { oCustList = awaiFramework.GetCustomEntities(pEntityName, pCriteriaList, oRecordsPerPage); }
+                    { oCustList = awaiFramework.GetCustomEntities(pEntityName, oOffset); }
+                    else { oCustList = awaiFramework.GetCustomEntities(pEntityName, pCriteriaList, oOffset); }
                     if (oCustList == null || oCustList.Count == 0) { break; }
-                    else { oData.AddRange(oCustList); oRecordsPerPage += awaiFramework.RecordsPerPage; }
+                    else { oData.AddRange(oCustList); oOffset += awaiFramework.RecordsPerPage; }
                 }
             }
 

@@ -93,14 +93,14 @@ namespace Norbetec.Db
                         Value = AWAI.Shared.Helpers.DateTimeOffsetToODataString(DateTime.Now.AddDays((int)options.DatabaseReportXDays * -1))
                     }
                 };
-                int num2 = 0;
+                int offset = 0;
                 while (true)
                 {
                     // Pages through the web API results; the offset grows by the page size after
                     // every request, so the same filter must be sent each time for the pages to
                     // line up.
-                    List<History> list = ActManager.awaiFramework.GetHistories(filter, num2);
-                    num2 += ActManager.awaiFramework.RecordsPerPage;
+                    List<History> list = ActManager.awaiFramework.GetHistories(filter, offset);
+                    offset += ActManager.awaiFramework.RecordsPerPage;
                     // The loop ends on the first null or empty page, so a short but non-empty last
                     // page still triggers one more request before stopping.
                     if (list == null || list.Count == 0)
@@ -111,11 +111,11 @@ namespace Norbetec.Db
                 }
                 // Users are read once and matched in memory below instead of once per history.
                 List<User> users = ActManager.awaiFramework.GetUsers();
-                using (List<History>.Enumerator enumerator2 = histories.GetEnumerator())
+                using (List<History>.Enumerator enumerator = histories.GetEnumerator())
                 {
-                    while (enumerator2.MoveNext())
+                    while (enumerator.MoveNext())
                     {
-                        var hist = enumerator2.Current;
+                        var hist = enumerator.Current;
                         GenericHistory item = new GenericHistory
                         {
                             Id = hist.ID,
