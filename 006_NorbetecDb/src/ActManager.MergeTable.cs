@@ -199,7 +199,7 @@ namespace Norbetec.Db
 
             if (ActConnectionType == ActConnectionType.Sdk)
             {
-                list = (OpportunityList)GetSortedOpportunities(GetOpportunityList(GetActFramework()), new SortCriteria[0]);
+                list = (OpportunityList)GetSortedOpportunities(GetOpportunities(GetActFramework()), new SortCriteria[0]);
 
                 if (list != null && list.Count > 0)
                     result = ToGenericEntity(list[0], "");
@@ -242,7 +242,7 @@ namespace Norbetec.Db
 
             if (ActConnectionType == ActConnectionType.Sdk)
             {
-                list = (OpportunityList)GetSortedOpportunities(GetOpportunityList(GetActFramework()), new SortCriteria[0]);
+                list = (OpportunityList)GetSortedOpportunities(GetOpportunities(GetActFramework()), new SortCriteria[0]);
 
                 if (list != null && list.Count > 0)
                 {
@@ -287,7 +287,7 @@ namespace Norbetec.Db
             else if (obj is Group)
                 fields = (MutableEntityFieldDescriptor[])GetMutableFieldDescriptors(GetGroups(GetActFramework()));
             else if (obj is Act.Framework.Opportunities.Opportunity)
-                fields = (MutableEntityFieldDescriptor[])GetMutableFieldDescriptors(GetOpportunityList(GetActFramework()));
+                fields = (MutableEntityFieldDescriptor[])GetMutableFieldDescriptors(GetOpportunities(GetActFramework()));
             else if (obj is CustomSubEntity)
             {
                 customTable = (CustomEntityDescriptor)FindEntityDescriptor(GetCustomEntities(GetActFramework()), tableAlias);

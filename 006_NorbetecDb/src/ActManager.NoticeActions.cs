@@ -37,7 +37,7 @@ namespace Norbetec.Db
 				{
 					// The result of this lookup is discarded; the related opportunity is fetched
 					// again further down when it is attached to the activity.
-					GetOpportunityAt( GetSortedOpportunitiesById( GetOpportunityList( GetActFramework() ), new SortCriteria[0],
+					GetOpportunityAt( GetSortedOpportunitiesById( GetOpportunities( GetActFramework() ), new SortCriteria[0],
 					                                              new Guid[]
 					                                              {
 						                                              GetGenericEntityId( pRelatedOpportunityEntity )
@@ -133,7 +133,7 @@ namespace Norbetec.Db
 						// The opportunity list is rebuilt for every matching setting and attached
 						// so the activity is linked to the related opportunity.
 						var relatedOpportunities = (OpportunityList)GetSortedOpportunitiesById(
-						                                                                       GetOpportunityList( GetActFramework() ),
+						                                                                       GetOpportunities( GetActFramework() ),
 						                                                                       new SortCriteria[0],
 						                                                                       new Guid[]
 						                                                                       {

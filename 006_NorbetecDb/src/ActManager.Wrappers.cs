@@ -39,7 +39,7 @@ namespace Norbetec.Db
         internal static object GetContacts(object framework) { return ((ActFramework)framework).Contacts; }
         internal static object GetCompanies(object framework) { return ((ActFramework)framework).Companies; }
         internal static object GetGroups(object framework) { return ((ActFramework)framework).Groups; }
-        internal static object GetOpportunityList(object framework) { return ((ActFramework)framework).Opportunities; }
+        internal static object GetOpportunities(object framework) { return ((ActFramework)framework).Opportunities; }
         internal static object GetActivities(object framework) { return ((ActFramework)framework).Activities; }
         internal static object GetUsers(object framework) { return ((ActFramework)framework).Users; }
         internal static object GetCalendarDelegates(object framework) { return ((ActFramework)framework).CalendarDelegates; }
