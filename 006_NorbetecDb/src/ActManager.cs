@@ -170,10 +170,9 @@ namespace Norbetec.Db
                 customEntityDescriptors = (CustomEntityDescriptor[])GetCustomSubEntities(ActFwk.CustomEntities);
                 if (customEntityDescriptors == null)
                     return;
-                CustomEntityDescriptor[] arrCustom = customEntityDescriptors;
-                for (int i = 0; i < arrCustom.Length; i++)
+                for (int i = 0; i < customEntityDescriptors.Length; i++)
                 {
-                    var r = arrCustom[i];
+                    var r = customEntityDescriptors[i];
 
                     // Creating a generic custom table
                     var customTable = new GenericCustomTable();
