@@ -3,7 +3,6 @@ using Act.Framework.ComponentModel;
 using Act.Framework.CustomEntities;
 using Act.Framework.MutableEntities;
 using System;
-using System.Runtime.CompilerServices;
 using System.Collections.Generic;
 using AWAI.Framework.Classes;
 using Norbetec.Db.Entities;
@@ -22,7 +21,6 @@ namespace Norbetec.Db
     {
         #region Public Methods
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public string GetActvityFieldValue(string p_field, GenericActivity p_activity)
         {
             // A null activity yields an empty string rather than an exception, so callers can fill
@@ -37,7 +35,7 @@ namespace Norbetec.Db
             switch (fieldEnum)
             {
                 case ActivityFieldEnum.ScheduledBy:
-                    return (string)GetActivityScheduledBy2(p_activity);
+                    return (string)GetActivityScheduledBy(p_activity);
                 case ActivityFieldEnum.ScheduledFor:
                     return (string)GetActivityScheduledFor(p_activity);
                 case ActivityFieldEnum.ActivityType:
@@ -51,7 +49,7 @@ namespace Norbetec.Db
                     // before display; an empty value comes back as null, not an empty string.
                     return StripRichText((string)GetActivityDetails(p_activity));
                 case ActivityFieldEnum.Priority:
-                    return (string)GetActivityPriorityName2(p_activity);
+                    return (string)GetActivityPriorityName(p_activity);
                 case ActivityFieldEnum.StartDate:
                     // The stored time is an offset value; LocalDateTime shifts it to this
                     // machine's time zone before formatting, so the shown date can differ from the
@@ -88,7 +86,6 @@ namespace Norbetec.Db
         /// </summary>
         /// <param name="p_links"></param>
         /// <returns></returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         string FormatContactLinks(List<EntityLink> p_links)
         {
             string output = "";
@@ -110,7 +107,6 @@ namespace Norbetec.Db
         /// </summary>
         /// <param name="p_html"></param>
         /// <returns></returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         [STAThread]
         string StripRichText(string p_html)
         {
@@ -150,7 +146,6 @@ namespace Norbetec.Db
             return output;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         void LoadCustomTables()
         {
             // The list is replaced on every call, so a reload never keeps tables from an earlier
@@ -161,7 +156,7 @@ namespace Norbetec.Db
             if (ActConnectionType == ActConnectionType.Command)
             {
                 // Getting all custom tables
-                var tables = mKhArat5iC.GetCustomTables();
+                var tables = awaiFramework.GetCustomTables();
                 // A null result leaves CustomTables as an empty list rather than null.
                 if (tables == null)
                     return;
@@ -172,13 +167,12 @@ namespace Norbetec.Db
                 CustomEntityDescriptor[] customEntityDescriptors;
                 // Only the name and display name of each descriptor are copied into the generic
                 // table.
-                customEntityDescriptors = (CustomEntityDescriptor[])GetCustomSubEntities2(ActFwk.CustomEntities);
+                customEntityDescriptors = (CustomEntityDescriptor[])GetCustomSubEntities(ActFwk.CustomEntities);
                 if (customEntityDescriptors == null)
                     return;
-                CustomEntityDescriptor[] arrCustom = customEntityDescriptors;
-                for (int i = 0; i < arrCustom.Length; i++)
+                for (int i = 0; i < customEntityDescriptors.Length; i++)
                 {
-                    var r = arrCustom[i];
+                    var r = customEntityDescriptors[i];
 
                     // Creating a generic custom table
                     var customTable = new GenericCustomTable();
@@ -197,7 +191,6 @@ namespace Norbetec.Db
         /// </summary>
         /// <param name="entityName"></param>
         /// <returns></returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         List<GenericField> GetEntityFields(string entityName)
         {
             // getting entity name in all uppercase
@@ -272,7 +265,7 @@ namespace Norbetec.Db
             else if (ActConnectionType == ActConnectionType.Command)
             {
                 // Getting ACT! fields
-                var actFields = mKhArat5iC.GetFields(entityName);
+                var actFields = awaiFramework.GetFields(entityName);
 
                 // recording fields for export and generating the output
                 foreach (var field in actFields)
@@ -305,7 +298,6 @@ namespace Norbetec.Db
         /// <summary>
         /// Gets all field names in all database entities
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         void LoadDatabaseFields()
         {
             // Keys are upper case, matching the casing GetEntityFields expects; lookups ignore
@@ -340,7 +332,6 @@ namespace Norbetec.Db
         /// <typeparam name="T"></typeparam>
         /// <param name="p_value"></param>
         /// <returns></returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static T ParseEnum<T>(string p_value)
             where T : struct, Enum
         {
@@ -353,7 +344,7 @@ namespace Norbetec.Db
             // even if no member has that value.
             if (!Enum.TryParse(p_value, true, out T result))
             {
-                throw new ArgumentException(Lookup.Strings2.W5nUoON1dI(576) + p_value + " does not match any " + typeof(T).Name);
+                throw new ArgumentException(Lookup.Strings2.Get(576) + p_value + " does not match any " + typeof(T).Name);
             }
             return result;
         }
@@ -366,7 +357,6 @@ namespace Norbetec.Db
         /// <param name="p_user"></param>
         /// <param name="p_password"></param>
         /// <returns></returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public bool Login(string p_location, string p_database, string p_user, string p_password, ActConnectionType p_connectionType)
         {
             // Clearing the flag first means a failed login never leaves an earlier success
@@ -381,9 +371,9 @@ namespace Norbetec.Db
             // Command-line connection
             if (cnx == ActConnectionType.Command)
             {
-                mKhArat5iC = new AWAIFramework(p_location, p_database, p_user, p_password, null);
+                awaiFramework = new AWAIFramework(p_location, p_database, p_user, p_password, null);
                 // The flag follows the result of TryLogIn, so wrong credentials leave it false.
-                IsLoggedIn = TryLogIn(mKhArat5iC);
+                IsLoggedIn = TryLogIn(awaiFramework);
             }
 
             // Try to login to SDK if
@@ -393,7 +383,7 @@ namespace Norbetec.Db
                 // Log-In
                 try
                 {
-                    LogOn2(ActFwk, p_location, p_user, p_password);
+                    LogOn(ActFwk, p_location, p_user, p_password);
                     IsLoggedIn = true;
                 }
                 catch (LockedDatabaseException)
@@ -409,7 +399,6 @@ namespace Norbetec.Db
             return IsLoggedIn;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public string GetTemplatesFolder()
         {
             // create the path to the
@@ -418,7 +407,7 @@ namespace Norbetec.Db
 
             if (ActConnectionType == ActConnectionType.Sdk)
             {
-                filePath = (string)GetTypePath2(GetWorkgroup(ActFwk.SupplementalFileManager), SupplementalType.LetterTemplate, true);
+                filePath = (string)GetTypePath(GetWorkgroup(ActFwk.SupplementalFileManager), SupplementalType.LetterTemplate, true);
                 // The path is made to end with a backslash so callers can append a file name
                 // directly; an empty path would make Substring throw here.
                 var subString = filePath.Substring(filePath.Length - 1, 1);

@@ -15,13 +15,11 @@ using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Linq;
-using System.Runtime.CompilerServices;
 
 namespace Norbetec.Db
 {
     public sealed partial class ActManager
     {
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public GenericEntity GetOpportunityById(Guid pId, List<string> pDisplayNames = null)
         {
             var oEntity = new GenericEntity();
@@ -41,7 +39,6 @@ namespace Norbetec.Db
             return oEntity;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public GenericEntity GetCustomEntityById(string pTableName, Guid pId, List<string> pDisplayNames = null)
         {
             var oEntity = new GenericEntity();
@@ -62,7 +59,6 @@ namespace Norbetec.Db
             return oEntity;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void CreateHistory(GenericEntity pEntity, NoticeOptions pNotice, bool pAttachFile, string pFileName)
         {
             try
@@ -93,7 +89,7 @@ namespace Norbetec.Db
                 {
                     // Unlike the SDK branch this match is case sensitive; when nothing matches
                     // oHistType is null and the exception goes to the catch below.
-                    var oHistType = mKhArat5iC.GetHistoryTypes().FirstOrDefault(x => x.Description == pNotice.HistoryType);
+                    var oHistType = awaiFramework.GetHistoryTypes().FirstOrDefault(x => x.Description == pNotice.HistoryType);
                     var oHist = new History() { Contacts = new List<ContactLink>() { new ContactLink() { ID = pEntity.Id } }, HistoryTypeID = oHistType.ID };
                     oHist.StartTime = DateTimeOffset.Now;
                     oHist.EndTime = DateTimeOffset.Now;
@@ -101,11 +97,11 @@ namespace Norbetec.Db
                     oHist.Details = Strings.AUTOR_SEND_EMAIL_NOTICATION_COMPLETE;
                     // The attachment needs the id the server gives the saved history, so saving
                     // has to come first.
-                    var oSavedHist = mKhArat5iC.Save(oHist, GetTextHistoryFormat());
+                    var oSavedHist = awaiFramework.Save(oHist, GetTextHistoryFormat());
                     if (pAttachFile)
                     {
                         var oFilePath = pFileName;
-                        mKhArat5iC.CreateAttachmentForHistory(oSavedHist.ID, File.ReadAllBytes(oFilePath), (string)GetStringResource(3330));
+                        awaiFramework.CreateAttachmentForHistory(oSavedHist.ID, File.ReadAllBytes(oFilePath), (string)GetStringResource(3330));
                     }
                 }
             }
@@ -118,7 +114,6 @@ namespace Norbetec.Db
         }
 
         #region Activities
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public HashSet<Guid> GetActivityNoticeIds(NoticeOptions pNotice)
         {
             // For an unknown connection type the result is an empty set.
@@ -130,15 +125,14 @@ namespace Norbetec.Db
             return oActIdsSet;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private HashSet<Guid> GetAwaiActivityNoticeIds(NoticeOptions pNotice)
         {
             var oUsers = new List<User>();
             var oActIdsSet = new HashSet<Guid>();
-            if (pNotice.ActivityUsersToInclude == ActivityUsersToInclude.AllUsers) { oUsers = mKhArat5iC.GetUsers(); }
+            if (pNotice.ActivityUsersToInclude == ActivityUsersToInclude.AllUsers) { oUsers = awaiFramework.GetUsers(); }
             else
             {
-                var oAllUsers = mKhArat5iC.GetUsers();
+                var oAllUsers = awaiFramework.GetUsers();
                 foreach (var u in oAllUsers)
                 {
                     // A user is added once for every selected name that matches, so a name listed
@@ -159,7 +153,7 @@ namespace Norbetec.Db
                 // The fixed early start date together with the first-uncleared call requests the
                 // user's uncleared activities from that date onward; the time window itself is
                 // applied below in memory.
-                var oTaskList = mKhArat5iC.GetActivitiesScheduledForUserFirstUncleared(oUser.ID, new DateTime(1970, 1, 1));
+                var oTaskList = awaiFramework.GetActivitiesScheduledForUserFirstUncleared(oUser.ID, new DateTime(1970, 1, 1));
                 if (pNotice.ActivityTypesToInclude != ActivityTypesToInclude.AllActivityTypes)
                 {
                     // Filtering is by type description, so the selected type names must match the
@@ -228,7 +222,6 @@ namespace Norbetec.Db
             return oActIdsSet;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private HashSet<Guid> GetSdkActivityNoticeIds(NoticeOptions pNotice)
         {
             var oUsers = new List<Act.Framework.Users.User>();
@@ -339,7 +332,6 @@ namespace Norbetec.Db
             return oActIdsSet;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public List<Guid> GetActivityContactIds(NoticeOptions pNotice, Guid pId)
         {
             if (ActConnectionType == ActConnectionType.Sdk)
@@ -354,7 +346,6 @@ namespace Norbetec.Db
             return new List<Guid>();
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private List<Guid> GetAwaiActivityContactIds(NoticeOptions pNotice, Guid pId)
         {
             var oTask = GetAwaiActivityById(pId);
@@ -375,12 +366,12 @@ namespace Norbetec.Db
                 {
                     // The owner id returned is the API user id, whereas the SDK path returns the
                     // user's contact id.
-                    var oUser = mKhArat5iC.GetUserByID(oTask.ScheduledForID);
+                    var oUser = awaiFramework.GetUserByID(oTask.ScheduledForID);
                     oIds.Add(oUser.ID);
                 }
                 else if (pNotice.ActivitySendEmailTo == ActivitySendEmailTo.UserAndContacts)
                 {
-                    var oUser = mKhArat5iC.GetUserByID(oTask.ScheduledForID);
+                    var oUser = awaiFramework.GetUserByID(oTask.ScheduledForID);
                     oIds.Add(oUser.ID);
                     foreach (var oContact in oTask.Contacts)
                     {
@@ -391,12 +382,11 @@ namespace Norbetec.Db
            return oIds;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private AWAI.Framework.Classes.Activity GetAwaiActivityById(Guid pActId)
         {
             try
             {
-                return mKhArat5iC.GetActivityByID(pActId);
+                return awaiFramework.GetActivityByID(pActId);
             }
             catch (Exception ex)
             {
@@ -405,7 +395,6 @@ namespace Norbetec.Db
             return null;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private List<Guid> GetSdkActivityContactIds(NoticeOptions pNotice, Guid pId)
         {
             var oActivity = GetActivityByIdSdk(pId);
@@ -439,7 +428,6 @@ namespace Norbetec.Db
             return oIds;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public Act.Framework.Activities.Activity GetActivityByIdSdk(Guid id)
         {
             try
@@ -462,45 +450,44 @@ namespace Norbetec.Db
         }
         #endregion
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public DataTable GetNativeEntityDataSetApi(string pEntityName, List<CriteriaObject> pCriteria, string pNativeName)
         {
             var oFully = GetAllFields(pEntityName);
-            var oRecordsPerPage = 0;
+            var oOffset = 0;
             var pCriteriaList = GetFilterCriteria(pCriteria, oFully);
             var oData = new List<EntityBase>();
             // Pages are requested with a growing skip offset (0, 50, 100, ...) that is advanced by
             // RecordsPerPage after each non-empty page; the loop ends only when a page comes back
             // null or empty, so every matching record is held in memory before the table is built.
-            mKhArat5iC.RecordsPerPage = 50;
+            awaiFramework.RecordsPerPage = 50;
             while (true)
             {
                 if (pEntityName.ToUpper() == TableName.CONTACT)
                 {
                     var oConList = (List<Contact>)null;
                     if (pCriteriaList.Count == 0)
-                    { oConList = mKhArat5iC.GetContacts(oRecordsPerPage); }
-                    else { oConList = mKhArat5iC.GetContacts(pCriteriaList, oRecordsPerPage); }
+                    { oConList = awaiFramework.GetContacts(oOffset); }
+                    else { oConList = awaiFramework.GetContacts(pCriteriaList, oOffset); }
                     if (oConList == null || oConList.Count == 0) { break; }
-                    else { oData.AddRange(oConList); oRecordsPerPage += mKhArat5iC.RecordsPerPage; }
+                    else { oData.AddRange(oConList); oOffset += awaiFramework.RecordsPerPage; }
                 }
                 else if (pEntityName.ToUpper() == TableName.OPPORTUNITY)
                 {
                     var oOppList = (List<Opportunity>)null;
                     if (pCriteriaList.Count == 0)
-                    { oOppList = mKhArat5iC.GetOpportunities(oRecordsPerPage); }
-                    else { oOppList = mKhArat5iC.GetOpportunities(pCriteriaList, oRecordsPerPage); }
+                    { oOppList = awaiFramework.GetOpportunities(oOffset); }
+                    else { oOppList = awaiFramework.GetOpportunities(pCriteriaList, oOffset); }
                     if (oOppList == null || oOppList.Count == 0) { break; }
-                    else { oData.AddRange(oOppList); oRecordsPerPage += mKhArat5iC.RecordsPerPage; }
+                    else { oData.AddRange(oOppList); oOffset += awaiFramework.RecordsPerPage; }
                 }
                 else
                 {
                     var oCustList = (List<CustomEntity>)null;
                     if (pCriteriaList.Count == 0)
-                    { oCustList = mKhArat5iC.GetCustomEntities(pEntityName, oRecordsPerPage); }
-                    else { oCustList = mKhArat5iC.GetCustomEntities(pEntityName, pCriteriaList, oRecordsPerPage); }
+                    { oCustList = awaiFramework.GetCustomEntities(pEntityName, oOffset); }
+                    else { oCustList = awaiFramework.GetCustomEntities(pEntityName, pCriteriaList, oOffset); }
                     if (oCustList == null || oCustList.Count == 0) { break; }
-                    else { oData.AddRange(oCustList); oRecordsPerPage += mKhArat5iC.RecordsPerPage; }
+                    else { oData.AddRange(oCustList); oOffset += awaiFramework.RecordsPerPage; }
                 }
             }
 
@@ -514,7 +501,7 @@ namespace Norbetec.Db
             {
                 var row = output.NewRow();
                 row[0] = item.ID;
-                row[1] = mKhArat5iC.GetFieldValue(item, oField.Name);
+                row[1] = awaiFramework.GetFieldValue(item, oField.Name);
                 output.Rows.Add(row);
             }
             return output;

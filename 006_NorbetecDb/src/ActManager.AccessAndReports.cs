@@ -12,7 +12,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using System.Runtime.CompilerServices;
 using CoreAct = global::Act.Framework;
 using ActApi = global::AWAI.Framework;
 
@@ -20,7 +19,6 @@ namespace Norbetec.Db
 {
     public sealed partial class ActManager
     {
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public System.Data.DataTable GetNativeEntityDataSetSdk(RecordType recordType, string entityName, List<CriteriaObject> withCriteria, string resultField)
         {
             DataSet ds = null;
@@ -89,7 +87,6 @@ namespace Norbetec.Db
             return null;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public System.Data.DataTable GetNativeEntityDataSet(RecordType recordType, string entityName, List<CriteriaObject> withCriteria, string resultField)
         {
             // Returns null when the connection type is neither Sdk nor Api. Callers must expect a
@@ -105,7 +102,6 @@ namespace Norbetec.Db
             return null;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         GenericField FindMatchingField(CustomizeColumnsObject resultCol, string entityName)
         {
             foreach (GenericField f in GetAllFields(entityName))
@@ -118,7 +114,6 @@ namespace Norbetec.Db
             return null;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public GenericActivity GetActivityById(Guid id)
         {
             if (ActConnectionType == ActConnectionType.Sdk)
@@ -134,7 +129,6 @@ namespace Norbetec.Db
             return null;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         GenericActivity MapFromAwaiActivity(ActApi.Classes.Activity activity)
         {
             GenericActivity ga = new GenericActivity();
@@ -173,7 +167,6 @@ namespace Norbetec.Db
             return ga;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         GenericActivity MapFromActActivity(CoreAct.Activities.Activity activity)
         {
             // The user list is loaded once per call, so both lookups below reuse it.
@@ -216,13 +209,11 @@ namespace Norbetec.Db
             return ga;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public string GetApiVersion()
         {
-            return (string)mKhArat5iC.RestDAL.GetMetaValue("Version");
+            return awaiFramework.RestDAL.GetMetaValue("Version");
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void SetContactLimitedAccess(Guid contactId, List<LimitedAccessItem> limitedAccessItems)
         {
             if (ActConnectionType == ActConnectionType.Sdk)
@@ -240,7 +231,7 @@ namespace Norbetec.Db
                 // makes it shared with the resolved users and teams, even if none of them resolve.
                 if (limitedAccessItems.Count == 0)
                 {
-                    mKhArat5iC.UpdateAccessorsForContact(contactId, new ActApi.Classes.Accessors.AccessLevel()
+                    awaiFramework.UpdateAccessorsForContact(contactId, new ActApi.Classes.Accessors.AccessLevel()
                     {
                         Type = "Private"
                     });
@@ -253,7 +244,7 @@ namespace Norbetec.Db
                         {
                             // The user list is fetched again for each item. A user matches by
                             // logon name or by ID, and the first match is used.
-                            User accessorUser = mKhArat5iC.GetUsers().FirstOrDefault(user => user.Username == item.Name || user.ID == item.Id);
+                            User accessorUser = awaiFramework.GetUsers().FirstOrDefault(user => user.Username == item.Name || user.ID == item.Id);
                             if (accessorUser != null)
                             {
                                 accessors.Add(new ActApi.Classes.Accessors.Accessor()
@@ -266,7 +257,7 @@ namespace Norbetec.Db
                         else if (item.LimitedAccessItemType == LimitedAccessItemType.Team)
                         {
                             // A team matches by its Description or by its ID.
-                            ActApi.Classes.Team accessorTeam = mKhArat5iC.GetTeams().FirstOrDefault(team => team.Description == item.Name || team.Id == item.Id);
+                            ActApi.Classes.Team accessorTeam = awaiFramework.GetTeams().FirstOrDefault(team => team.Description == item.Name || team.Id == item.Id);
                             if (accessorTeam != null)
                             {
                                 accessors.Add(new ActApi.Classes.Accessors.Accessor()
@@ -277,7 +268,7 @@ namespace Norbetec.Db
                             }
                         }
                     });
-                    mKhArat5iC.UpdateAccessorsForContact(contactId, new ActApi.Classes.Accessors.AccessLevel()
+                    awaiFramework.UpdateAccessorsForContact(contactId, new ActApi.Classes.Accessors.AccessLevel()
                     {
                         Type = "Shared",
                         Accessors = accessors
@@ -286,7 +277,6 @@ namespace Norbetec.Db
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         List<CoreAct.MutableEntities.Accessor> BuildAccessors(List<LimitedAccessItem> limitedAccessItems)
         {
             List<CoreAct.MutableEntities.Accessor> accessors = new List<CoreAct.MutableEntities.Accessor>();
@@ -322,7 +312,6 @@ namespace Norbetec.Db
             return accessors;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void SetOpportunityLimitedAccess(Guid contactId, List<LimitedAccessItem> limitedAccessItems)
         {
             if (ActConnectionType == ActConnectionType.Sdk)
@@ -338,7 +327,7 @@ namespace Norbetec.Db
                 // An empty list makes the opportunity private. A non-empty list makes it shared.
                 if (limitedAccessItems.Count == 0)
                 {
-                    mKhArat5iC.UpdateAccessorsForOpportunity(contactId, new ActApi.Classes.Accessors.AccessLevel()
+                    awaiFramework.UpdateAccessorsForOpportunity(contactId, new ActApi.Classes.Accessors.AccessLevel()
                     {
                         Type = "Private"
                     });
@@ -349,7 +338,7 @@ namespace Norbetec.Db
                     limitedAccessItems.ForEach(item => {
                         if (item.LimitedAccessItemType == LimitedAccessItemType.User)
                         {
-                            User accessorUser = mKhArat5iC.GetUsers().FirstOrDefault(user => user.Username == item.Name || user.ID == item.Id);
+                            User accessorUser = awaiFramework.GetUsers().FirstOrDefault(user => user.Username == item.Name || user.ID == item.Id);
                             if (accessorUser != null)
                             {
                                 accessors.Add(new ActApi.Classes.Accessors.Accessor()
@@ -361,7 +350,7 @@ namespace Norbetec.Db
                         }
                         else if (item.LimitedAccessItemType == LimitedAccessItemType.Team)
                         {
-                            ActApi.Classes.Team accessorTeam = mKhArat5iC.GetTeams().FirstOrDefault(team => team.Description == item.Name || team.Id == item.Id);
+                            ActApi.Classes.Team accessorTeam = awaiFramework.GetTeams().FirstOrDefault(team => team.Description == item.Name || team.Id == item.Id);
                             if (accessorTeam != null)
                             {
                                 accessors.Add(new ActApi.Classes.Accessors.Accessor()
@@ -372,7 +361,7 @@ namespace Norbetec.Db
                             }
                         }
                     });
-                    mKhArat5iC.UpdateAccessorsForOpportunity(contactId, new ActApi.Classes.Accessors.AccessLevel()
+                    awaiFramework.UpdateAccessorsForOpportunity(contactId, new ActApi.Classes.Accessors.AccessLevel()
                     {
                         Type = "Shared",
                         Accessors = accessors
@@ -381,7 +370,6 @@ namespace Norbetec.Db
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public List<Guid> GetOppsIdsForDbReport(NoticeOptions cfg)
         {
             List<Guid> results = new List<Guid>();
@@ -419,18 +407,17 @@ namespace Norbetec.Db
                 // Limits the API reply to the Id field for this one query. The selection is reset
                 // to null afterwards so later opportunity reads get all fields. If
                 // GetOpportunities throws, the reset is skipped.
-                mKhArat5iC.OpportunityFieldsToSelect = new List<FieldSelection>()
+                awaiFramework.OpportunityFieldsToSelect = new List<FieldSelection>()
                 {
                     new FieldSelection("Id")
                 };
-                List<ActApi.Classes.Opportunity> opps = mKhArat5iC.GetOpportunities(criteria);
-                mKhArat5iC.OpportunityFieldsToSelect = null;
+                List<ActApi.Classes.Opportunity> opps = awaiFramework.GetOpportunities(criteria);
+                awaiFramework.OpportunityFieldsToSelect = null;
                 results = opps?.Select(opp => opp.Id).ToList();
             }
             return results;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public List<GenericUserTeam> GetUserLoginsForDbReport(NoticeOptions cfg)
         {
             List<GenericUserTeam> results = new List<GenericUserTeam>();
@@ -454,7 +441,7 @@ namespace Norbetec.Db
             }
             else if (ActConnectionType == ActConnectionType.Api)
             {
-                var users = mKhArat5iC.GetUsers();
+                var users = awaiFramework.GetUsers();
                 foreach (ActApi.Classes.User user in users)
                 {
                     // In API mode, only users whose status reads "active", ignoring case, go on

@@ -169,12 +169,12 @@ namespace Norbetec.Db
             switch (ActConnectionType)
             {
                 case ActConnectionType.Service:
-                    contact = (AWAI.Framework.Classes.Contact)GetContactById2(mKhArat5iC, CurrentUserId);
+                    contact = (AWAI.Framework.Classes.Contact)GetAwaiContactById(awaiFramework, CurrentUserId);
                     result = BuildGenericEntity(contact, "");
                     break;
 
                 case ActConnectionType.Sdk:
-                    result = ToGenericEntity((Act.Framework.Entities.Entity)GetUserContact2(GetCurrentUser(GetActFramework())), "");
+                    result = ToGenericEntity((Act.Framework.Entities.Entity)GetUserContact(GetCurrentUser(GetActFramework())), "");
                     break;
 
                 default:
@@ -199,7 +199,7 @@ namespace Norbetec.Db
 
             if (ActConnectionType == ActConnectionType.Sdk)
             {
-                list = (OpportunityList)GetSortedOpportunities(GetOpportunityList(GetActFramework()), new SortCriteria[0]);
+                list = (OpportunityList)GetSortedOpportunities(GetOpportunities(GetActFramework()), new SortCriteria[0]);
 
                 if (list != null && list.Count > 0)
                     result = ToGenericEntity(list[0], "");
@@ -208,18 +208,18 @@ namespace Norbetec.Db
             {
                 // The page size is cut to 1 so only one opportunity is fetched. It is then set
                 // back to 50 before anything else uses the connection.
-                SetRecordsPerPage(mKhArat5iC, 1);
+                SetRecordsPerPage(awaiFramework, 1);
 
-                list2 = mKhArat5iC.GetOpportunities(0);
+                list2 = awaiFramework.GetOpportunities(0);
 
-                SetRecordsPerPage(mKhArat5iC, 50);
+                SetRecordsPerPage(awaiFramework, 50);
 
                 if (list2 != null && list2.Count > 0)
                 {
                     // Clearing the field selection before the by-id fetch brings back the full
                     // record, so every mapped field can be read.
-                    mKhArat5iC.OpportunityFieldsToSelect = null;
-                    tempSale = (AWAI.Framework.Classes.Opportunity)GetOpportunityById2(mKhArat5iC, list2[0].Id);
+                    awaiFramework.OpportunityFieldsToSelect = null;
+                    tempSale = (AWAI.Framework.Classes.Opportunity)GetAwaiOpportunityById(awaiFramework, list2[0].Id);
                     result = BuildGenericEntity(tempSale, "");
                 }
             }
@@ -242,7 +242,7 @@ namespace Norbetec.Db
 
             if (ActConnectionType == ActConnectionType.Sdk)
             {
-                list = (OpportunityList)GetSortedOpportunities(GetOpportunityList(GetActFramework()), new SortCriteria[0]);
+                list = (OpportunityList)GetSortedOpportunities(GetOpportunities(GetActFramework()), new SortCriteria[0]);
 
                 if (list != null && list.Count > 0)
                 {
@@ -251,16 +251,16 @@ namespace Norbetec.Db
             }
             else if (ActConnectionType == ActConnectionType.Service)
             {
-                SetRecordsPerPage(mKhArat5iC, 1);
+                SetRecordsPerPage(awaiFramework, 1);
 
-                list2 = mKhArat5iC.GetOpportunities(0);
+                list2 = awaiFramework.GetOpportunities(0);
 
-                SetRecordsPerPage(mKhArat5iC, 50);
+                SetRecordsPerPage(awaiFramework, 50);
 
                 if (list2 != null && list2.Count > 0)
                 {
-                    mKhArat5iC.OpportunityFieldsToSelect = null;
-                    sale = (AWAI.Framework.Classes.Opportunity)GetOpportunityById2(mKhArat5iC, list2[0].Id);
+                    awaiFramework.OpportunityFieldsToSelect = null;
+                    sale = (AWAI.Framework.Classes.Opportunity)GetAwaiOpportunityById(awaiFramework, list2[0].Id);
                     result = BuildGenericEntity(sale, "");
                 }
             }
@@ -281,13 +281,13 @@ namespace Norbetec.Db
             tableAlias = tableAlias.ToUpper();
 
             if (obj is Act.Framework.Contacts.Contact)
-                fields = (MutableEntityFieldDescriptor[])GetMutableFieldDescriptors(GetContacts2(GetActFramework()));
+                fields = (MutableEntityFieldDescriptor[])GetMutableFieldDescriptors(GetContacts(GetActFramework()));
             else if (obj is Company)
                 fields = (MutableEntityFieldDescriptor[])GetMutableFieldDescriptors(GetCompanies(GetActFramework()));
             else if (obj is Group)
                 fields = (MutableEntityFieldDescriptor[])GetMutableFieldDescriptors(GetGroups(GetActFramework()));
             else if (obj is Act.Framework.Opportunities.Opportunity)
-                fields = (MutableEntityFieldDescriptor[])GetMutableFieldDescriptors(GetOpportunityList(GetActFramework()));
+                fields = (MutableEntityFieldDescriptor[])GetMutableFieldDescriptors(GetOpportunities(GetActFramework()));
             else if (obj is CustomSubEntity)
             {
                 customTable = (CustomEntityDescriptor)FindEntityDescriptor(GetCustomEntities(GetActFramework()), tableAlias);
@@ -365,7 +365,7 @@ namespace Norbetec.Db
                 {
                     Alias = field.FieldAlias,
                     DisplayName = field.FieldDisplayName,
-                    Value = mKhArat5iC.GetFieldValue(obj, field.Name)
+                    Value = awaiFramework.GetFieldValue(obj, field.Name)
                 });
 
             return temp;

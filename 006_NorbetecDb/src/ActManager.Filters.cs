@@ -27,7 +27,6 @@ namespace Norbetec.Db
         /// Turns custom sub-records into generic records with system dates, owners, field values
         /// and linked contacts. Null input gives an empty list.
         /// </summary>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private List<GenericEntity> GetGenericEntities(CustomEntityList<CustomSubEntity> entities, string sectionAlias, List<string> fieldDisplayNames = null)
         {
             var result = new List<GenericEntity>();
@@ -62,7 +61,7 @@ namespace Norbetec.Db
                     // still returned without it.
                     if (fieldDescriptor == null)
                     {
-                        Logger.Instance.Log(Lookup.Strings2.W5nUoON1dI(838) + f.FieldDisplayName);
+                        Logger.Instance.Log(Lookup.Strings2.Get(838) + f.FieldDisplayName);
                         continue;
                     }
 
@@ -71,7 +70,7 @@ namespace Norbetec.Db
                         Alias = fieldDescriptor.Alias,
                         DisplayName = fieldDescriptor.DisplayName,
                         Value = fieldDescriptor.GetValue(e),
-                        FieldType = ParseEnum<GenericFieldType>(((DBFieldDescriptor)fieldDescriptor).ACTFieldType.ToString())
+                        FieldType = ParseEnum<GenericFieldType>(fieldDescriptor.ACTFieldType.ToString())
                     });
 
                     genericEntity.ContactLinks = new List<EntityLink>();
@@ -99,7 +98,6 @@ namespace Norbetec.Db
         /// <summary>
         /// Same conversion over every field of the section, with no display-name filter.
         /// </summary>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private List<GenericEntity> GetGenericEntities(CustomEntityList<CustomSubEntity> entities, string sectionAlias)
         {
             var result = new List<GenericEntity>();
@@ -125,7 +123,7 @@ namespace Norbetec.Db
 
                     if (fieldDescriptor == null)
                     {
-                        Logger.Instance.Log(Lookup.Strings2.W5nUoON1dI(838) + f.FieldDisplayName);
+                        Logger.Instance.Log(Lookup.Strings2.Get(838) + f.FieldDisplayName);
                         continue;
                     }
 
@@ -134,7 +132,7 @@ namespace Norbetec.Db
                         Alias = fieldDescriptor.Alias,
                         DisplayName = fieldDescriptor.DisplayName,
                         Value = fieldDescriptor.GetValue(e),
-                        FieldType = ParseEnum<GenericFieldType>(((DBFieldDescriptor)fieldDescriptor).ACTFieldType.ToString())
+                        FieldType = ParseEnum<GenericFieldType>(fieldDescriptor.ACTFieldType.ToString())
                     });
 
                     genericEntity.ContactLinks = new List<EntityLink>();
@@ -159,7 +157,6 @@ namespace Norbetec.Db
             return result;
         }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private string QuoteField(string s)
         {
             // Null passes through as null, and the delimiter inside the value is replaced by its
@@ -167,14 +164,13 @@ namespace Norbetec.Db
             if (s == null)
                 return null;
 
-            return s.Replace(Lookup.Strings2.W5nUoON1dI(968), Lookup.Strings2.W5nUoON1dI(974));
+            return s.Replace(Lookup.Strings2.Get(968), Lookup.Strings2.Get(974));
         }
 
         /// <summary>
         /// Builds filter criteria from configured criteria. Each one maps to one filter, except
         /// MonthIs on a field that is not an annual event, which maps to two.
         /// </summary>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private List<FilterCriteria> GetFilterCriteria(List<CriteriaObject> criteria, List<GenericField> databaseFields)
         {
             var filterCriteria = new List<FilterCriteria>();
@@ -183,14 +179,14 @@ namespace Norbetec.Db
             {
                 // A null operator is rejected here, before GetFilterOpertor reads it.
                 if (q.OperatorObject == null)
-                    throw new Exception(Lookup.Strings2.W5nUoON1dI(982));
+                    throw new Exception(Lookup.Strings2.Get(982));
 
                 // The field lookup ignores case by upper-casing both names. An unknown field stops
                 // the whole query with an exception rather than being skipped.
                 var dbField = databaseFields.FirstOrDefault(d => d.FieldDisplayName.ToUpper() == q.FieldName.ToUpper());
 
                 if (dbField == null)
-                    throw new Exception(Lookup.Strings2.W5nUoON1dI(1114) + q.FieldName);
+                    throw new Exception(Lookup.Strings2.Get(1114) + q.FieldName);
 
                 Operator op = GetFilterOpertor(q.OperatorObject);
 
@@ -198,7 +194,7 @@ namespace Norbetec.Db
                 // configured criterion. Enum.Parse here is case-sensitive and throws on an unknown
                 // name.
                 if (string.IsNullOrEmpty(q.AndOr))
-                    q.AndOr = Lookup.Strings2.W5nUoON1dI(1152);
+                    q.AndOr = Lookup.Strings2.Get(1152);
 
                 FilterCriteria filterCritiera = new FilterCriteria()
                 {
@@ -215,13 +211,13 @@ namespace Norbetec.Db
                 // These two aliases filter on a different field name than the one the field
                 // definition gives. The swap happens before type handling, so the TinyInt check
                 // below still sees dbField.Name.
-                if (dbField.FieldAlias?.ToUpper() == Lookup.Strings2.W5nUoON1dI(1162))
+                if (dbField.FieldAlias?.ToUpper() == Lookup.Strings2.Get(1162))
                 {
-                    filterCritiera.FieldName = Lookup.Strings2.W5nUoON1dI(1184);
+                    filterCritiera.FieldName = Lookup.Strings2.Get(1184);
                 }
-                else if (dbField.FieldAlias?.ToUpper() == Lookup.Strings2.W5nUoON1dI(1200))
+                else if (dbField.FieldAlias?.ToUpper() == Lookup.Strings2.Get(1200))
                 {
-                    filterCritiera.FieldName = Lookup.Strings2.W5nUoON1dI(1226);
+                    filterCritiera.FieldName = Lookup.Strings2.Get(1226);
                 }
 
                 if (dbField.FieldType == GenericFieldType.Date || dbField.FieldType == GenericFieldType.DateTime || dbField.FieldType == GenericFieldType.AnnualEvent)
@@ -255,15 +251,15 @@ namespace Norbetec.Db
                     // Text-like fields are escaped with QuoteField and then wrapped in the same
                     // delimiter that QuoteField escapes. Numeric types are left out here so they
                     // stay unwrapped.
-                    filterCritiera.Value = Lookup.Strings2.W5nUoON1dI(968) + QuoteField(q.Value) + Lookup.Strings2.W5nUoON1dI(968);
+                    filterCritiera.Value = Lookup.Strings2.Get(968) + QuoteField(q.Value) + Lookup.Strings2.Get(968);
                 }
                 else if (dbField.FieldType == GenericFieldType.TinyInt)
                 {
                     // The field-name comparison here is lower-case only, and a match swaps in a
                     // different filter field name.
-                    if (dbField.Name.ToLower() == Lookup.Strings2.W5nUoON1dI(1244))
+                    if (dbField.Name.ToLower() == Lookup.Strings2.Get(1244))
                     {
-                        filterCritiera.FieldName = Lookup.Strings2.W5nUoON1dI(1292);
+                        filterCritiera.FieldName = Lookup.Strings2.Get(1292);
                     }
 
                     string filterValue = filterCritiera.Value;
@@ -274,22 +270,22 @@ namespace Norbetec.Db
                     {
                         case var status when
                             status == QuerySpecialStatus.Active.ToString().ToLower():
-                            filterValue = Lookup.Strings2.W5nUoON1dI(1308);
+                            filterValue = Lookup.Strings2.Get(1308);
                             break;
 
                         case var status when
                             status == QuerySpecialStatus.Inactive.ToString().ToLower():
-                            filterValue = Lookup.Strings2.W5nUoON1dI(1324);
+                            filterValue = Lookup.Strings2.Get(1324);
                             break;
 
                         case var status when
                             status == QuerySpecialStatus.Suspended.ToString().ToLower():
-                            filterValue = Lookup.Strings2.W5nUoON1dI(1356);
+                            filterValue = Lookup.Strings2.Get(1356);
                             break;
 
                         case var status when
                             status == QuerySpecialStatus.Deceased.ToString().ToLower():
-                            filterValue = Lookup.Strings2.W5nUoON1dI(1390);
+                            filterValue = Lookup.Strings2.Get(1390);
                             break;
                     }
 
@@ -313,7 +309,7 @@ namespace Norbetec.Db
                     newFilter = new FilterCriteria()
                     {
                         AndOr = filterCritiera.AndOr,
-                        LeftBracket = filterCritiera.LeftBracket + Lookup.Strings2.W5nUoON1dI(1524),
+                        LeftBracket = filterCritiera.LeftBracket + Lookup.Strings2.Get(1524),
                         FieldName = filterCritiera.FieldName,
                         IsCustomField = filterCritiera.IsCustomField,
                         Operator = Operator.YearIs,
@@ -322,7 +318,7 @@ namespace Norbetec.Db
 
                     filterCritiera.AndOr = AndOr.And;
                     filterCritiera.LeftBracket = null;
-                    filterCritiera.RightBracket = Lookup.Strings2.W5nUoON1dI(1530) + filterCritiera.RightBracket;
+                    filterCritiera.RightBracket = Lookup.Strings2.Get(1530) + filterCritiera.RightBracket;
                     filterCriteria.Add(newFilter);
                 }
 
@@ -332,7 +328,6 @@ namespace Norbetec.Db
             return filterCriteria;
         }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private Operator GetFilterOpertor(QueryOperator qq)
         {
             var o = qq.Operator;
@@ -386,7 +381,7 @@ namespace Norbetec.Db
                 default:
                     // Any operator not listed throws, so each new QueryOperatorEnum value needs a
                     // case here.
-                    throw new Exception(Lookup.Strings2.W5nUoON1dI(1414) + qq.Operator.ToString() + Lookup.Strings2.W5nUoON1dI(1442));
+                    throw new Exception(Lookup.Strings2.Get(1414) + qq.Operator.ToString() + Lookup.Strings2.Get(1442));
             }
         }
 
@@ -394,7 +389,6 @@ namespace Norbetec.Db
         /// Collects the ids of all matching records of the given type, paging until the data source
         /// returns no more.
         /// </summary>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private List<Guid> GetEntityIds(RecordType recordType, string sectionAlias, int customQueryDateOffset, string customQueryFieldName, List<CriteriaObject> criteria)
         {
             // A HashSet keeps an id once even if it comes back on more than one page. The order of
@@ -411,7 +405,7 @@ namespace Norbetec.Db
                 // This lookup compares display names with exact case, unlike the lookup in
                 // GetFilterCriteria.
                 if (renewalDbField == null)
-                    throw new Exception(Lookup.Strings2.W5nUoON1dI(1114) + customQueryFieldName);
+                    throw new Exception(Lookup.Strings2.Get(1114) + customQueryFieldName);
 
                 // An annual event matches on day and month only, bracketed together, so any year
                 // matches. With an offset of 30, the day and month are taken from the date 30 days
@@ -422,7 +416,7 @@ namespace Norbetec.Db
                     {
                         new FilterCriteria
                         {
-                            LeftBracket = Lookup.Strings2.W5nUoON1dI(1524),
+                            LeftBracket = Lookup.Strings2.Get(1524),
                             FieldName = renewalDbField.Name,
                             IsCustomField = renewalDbField.IsCustom,
                             Operator = Operator.DayIs,
@@ -436,7 +430,7 @@ namespace Norbetec.Db
                             Operator=Operator.MonthIs,
                             Value = DateTime.Now.AddDays(customQueryDateOffset).Month.ToString(),
                             AndOr = AndOr.And,
-                            RightBracket = Lookup.Strings2.W5nUoON1dI(1530)
+                            RightBracket = Lookup.Strings2.Get(1530)
                         }
                     };
                 }
@@ -461,7 +455,7 @@ namespace Norbetec.Db
 
             // Pages hold 500 records, so offsets run 0, 500, 1000 and so on, until an empty or
             // null page ends the loop.
-            mKhArat5iC.RecordsPerPage = 500;
+            awaiFramework.RecordsPerPage = 500;
 
             // The date criteria come first and the configured criteria follow. The first
             // configured criterion's AndOr joins the two groups.
@@ -471,56 +465,56 @@ namespace Norbetec.Db
             {
                 if (recordType == RecordType.Contact)
                 {
-                    mKhArat5iC.ContactFieldsToSelect = new List<FieldSelection>() {
-                        new FieldSelection(Lookup.Strings2.W5nUoON1dI(1536))
+                    awaiFramework.ContactFieldsToSelect = new List<FieldSelection>() {
+                        new FieldSelection(Lookup.Strings2.Get(1536))
                     };
 
                     List<Contact> contacts = null;
 
                     // With no criteria at all, the unfiltered overload returns every record, page
                     // by page.
-                    contacts = additionalCriteria.Count == 0 ? mKhArat5iC.GetContacts(offSet) : mKhArat5iC.GetContacts(additionalCriteria, offSet);
+                    contacts = additionalCriteria.Count == 0 ? awaiFramework.GetContacts(offSet) : awaiFramework.GetContacts(additionalCriteria, offSet);
 
                     if (contacts == null || contacts.Count == 0)
                         break;
 
                     ids.UnionWith(contacts.Select(c => c.ID));
 
-                    offSet += mKhArat5iC.RecordsPerPage;
+                    offSet += awaiFramework.RecordsPerPage;
                 }
                 else if (recordType == RecordType.Opportunity)
                 {
-                    mKhArat5iC.OpportunityFieldsToSelect = new List<FieldSelection>() {
-                        new FieldSelection(Lookup.Strings2.W5nUoON1dI(1536))
+                    awaiFramework.OpportunityFieldsToSelect = new List<FieldSelection>() {
+                        new FieldSelection(Lookup.Strings2.Get(1536))
                     };
 
                     List<Opportunity> opportunities = null;
 
-                    opportunities = additionalCriteria.Count == 0 ? mKhArat5iC.GetOpportunities(offSet) : mKhArat5iC.GetOpportunities(additionalCriteria, offSet);
+                    opportunities = additionalCriteria.Count == 0 ? awaiFramework.GetOpportunities(offSet) : awaiFramework.GetOpportunities(additionalCriteria, offSet);
 
                     if (opportunities == null || opportunities.Count == 0)
                         break;
 
                     ids.UnionWith(opportunities.Select(c => c.ID));
 
-                    offSet += mKhArat5iC.RecordsPerPage;
+                    offSet += awaiFramework.RecordsPerPage;
                 }
                 else if (recordType == RecordType.CustomTable)
                 {
-                    mKhArat5iC.CustomEntityFieldsToSelect = new List<FieldSelection>() {
-                        new FieldSelection(Lookup.Strings2.W5nUoON1dI(1536))
+                    awaiFramework.CustomEntityFieldsToSelect = new List<FieldSelection>() {
+                        new FieldSelection(Lookup.Strings2.Get(1536))
                     };
 
                     List<AWAI.Framework.Classes.CustomEntity> customEntities = null;
 
-                    customEntities = additionalCriteria.Count == 0 ? mKhArat5iC.GetCustomEntities(sectionAlias, offSet) : mKhArat5iC.GetCustomEntities(sectionAlias, additionalCriteria, offSet);
+                    customEntities = additionalCriteria.Count == 0 ? awaiFramework.GetCustomEntities(sectionAlias, offSet) : awaiFramework.GetCustomEntities(sectionAlias, additionalCriteria, offSet);
 
                     if (customEntities == null || customEntities.Count == 0)
                         break;
 
                     ids.UnionWith(customEntities.Select(c => c.ID));
 
-                    offSet += mKhArat5iC.RecordsPerPage;
+                    offSet += awaiFramework.RecordsPerPage;
                 }
                 else
                 {
@@ -532,7 +526,6 @@ namespace Norbetec.Db
             return ids.ToList();
         }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private EntityList ExecuteQueryForRecord(RecordType recordType, string sectionAlias, int customQueryDateOffset, string customQueryFieldName, List<CriteriaObject> criteria)
         {
             var ids = QueryRecordIds(recordType, sectionAlias, customQueryDateOffset, customQueryFieldName, criteria);

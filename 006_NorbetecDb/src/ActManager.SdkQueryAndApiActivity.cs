@@ -30,7 +30,6 @@ namespace Norbetec.Db
         /// </summary>
         /// <returns>List of record IDs</returns>
         ///
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private List<Guid> QueryRecordIds(RecordType recordType, string tableName, int offset, string filter, List<CriteriaObject> criteriaList)
         {
             List<CriteriaObject> QueryValues = new List<CriteriaObject>();
@@ -133,7 +132,6 @@ namespace Norbetec.Db
             return recordKeys;
         }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private ContactFieldDescriptor FindContactField(string localizationKey)
         {
             // Fields are matched by display name, case-insensitively, and the first match wins;
@@ -150,7 +148,6 @@ namespace Norbetec.Db
             return null;
         }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private MutableEntityFieldDescriptor FindMutableField(string localizationKey)
         {
             foreach (MutableEntityFieldDescriptor field in ActFwk.Opportunities.GetMutableEntityFieldDescriptors())
@@ -165,7 +162,6 @@ namespace Norbetec.Db
             return null;
         }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private MutableEntityFieldDescriptor FindCustomEntityField(string tableName, string localizationKey)
         {
             try
@@ -202,7 +198,6 @@ namespace Norbetec.Db
         /// <param name="eventOffset">the event offset value</param>
         /// <param name="targetOpportunity">the associated opportunity</param>
         /// <returns>true if contact needs to be set to inactive</returns>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public bool CreateActivity(NoticeOptions noticeOptions, Guid contactId, int eventOffset, GenericEntity targetOpportunity)
         {
             // A connection type that is neither Sdk nor API creates nothing and reports that the
@@ -227,7 +222,6 @@ namespace Norbetec.Db
         /// <param name="eventOffset">the event offset value</param>
         /// <param name="targetOpportunity">the associated opportunity</param>
         /// <returns>true if contact needs to be set to inactive</returns>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private bool CreateActivitiesForContact(NoticeOptions noticeOptions, Guid contactId, int eventOffset, GenericEntity targetOpportunity)
         {
             // Becomes true only when the applied setting asks for the contact to be set inactive;
@@ -236,7 +230,7 @@ namespace Norbetec.Db
 
             try
             {
-                AWAI.Framework.Classes.Contact contact = (AWAI.Framework.Classes.Contact)ActManager.mKhArat5iC.LoadEntityFromId(contactId);
+                AWAI.Framework.Classes.Contact contact = (AWAI.Framework.Classes.Contact)ActManager.awaiFramework.LoadEntityFromId(contactId);
 
                 foreach (ActivitySetting I in noticeOptions.ActivitySettings)
                 {
@@ -282,7 +276,7 @@ namespace Norbetec.Db
                         endDateEventDate = new DateTime(endDateEventDate.Year, endDateEventDate.Month, endDateEventDate.Day, I.TimeEndTime.Hour, I.TimeEndTime.Minute, I.TimeEndTime.Second, 0);
 
                         // loop through the users until we find the one that matches and set the UserId variable
-                        foreach (AWAI.Framework.Classes.User user in ActManager.mKhArat5iC.GetUsers())
+                        foreach (AWAI.Framework.Classes.User user in ActManager.awaiFramework.GetUsers())
                         {
                             // With record manager scheduling, the login name must match exactly,
                             // including case; otherwise the configured user is matched
@@ -348,13 +342,13 @@ namespace Norbetec.Db
                         Logger.Instance.Log("Start : Creating Activity");
 
                         // create the activity
-                        newActivity = (Activity)ActManager.mKhArat5iC.InsertActivity(newActivity);
+                        newActivity = ActManager.awaiFramework.InsertActivity(newActivity);
 
                         Logger.Instance.Log("End : Creating Activity");
 
                         // The organizer is set in a separate call after the insert, so a failure
                         // here leaves the activity created and falls through to the catch.
-                        ActManager.mKhArat5iC.ReassignActivityOrganizer(newActivity.Id, assignedUserId);
+                        ActManager.awaiFramework.ReassignActivityOrganizer(newActivity.Id, assignedUserId);
                         return returnValue;
                     }
                 }
