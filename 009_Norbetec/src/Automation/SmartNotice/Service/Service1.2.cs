@@ -55,28 +55,28 @@ namespace Automation.SmartNotice.Service
 
       try
       {
-        hyVQcTw803.Log("Entering method PostNotifictions");
-        hyVQcTw803.Log($"Loading configuration from {ogQQe3JioB.sConfigPath}");
-        YG8QPQP7Sq = ogQQe3JioB.GetConfiguration();
+        logger.Log("Entering method PostNotifictions");
+        logger.Log($"Loading configuration from {configManager.sConfigPath}");
+        configuration = configManager.GetConfiguration();
 
-        // A missing token set becomes an empty one, so cERQpuw761 is never null after this point.
+        // A missing token set becomes an empty one, so oauthTokens is never null after this point.
         var tokens = new OAuthTokenManager().GetTokenSetObject();
         if (tokens == null)
           tokens = new OAuthTokens();
-        cERQpuw761 = tokens;
+        oauthTokens = tokens;
 
-        if (YG8QPQP7Sq == null)
+        if (configuration == null)
         {
-          hyVQcTw803.Log("Unable to load configuration.", Norreren.Utilities.LogLevel.ERROR);
+          logger.Log("Unable to load configuration.", Norreren.Utilities.LogLevel.ERROR);
           // A missing configuration is logged, then replaced by a default item so the following
           // code still runs.
-          YG8QPQP7Sq = new ConfigurationItem();
+          configuration = new ConfigurationItem();
         }
 
-        // While another pass holds zCOQlfxAtg, this pass polls once a second. If it had to wait at
+        // While another pass holds isLoggingOn, this pass polls once a second. If it had to wait at
         // all, it returns without trying to log on, leaving that work to the pass that held the
         // flag.
-        while (zCOQlfxAtg)
+        while (isLoggingOn)
         {
           wasBeingProcessed = true;
           Thread.Sleep(1000);
@@ -85,29 +85,29 @@ namespace Automation.SmartNotice.Service
         if (wasBeingProcessed)
           return;
 
-        if (JLqQyvDdNk == null)
-          JLqQyvDdNk = new ActFramework();
+        if (actFramework == null)
+          actFramework = new ActFramework();
 
         // An existing session is reused. LogOn is reached only when the framework is not yet
         // logged on.
-        if (JLqQyvDdNk.IsLoggedOn)
+        if (actFramework.IsLoggedOn)
           return;
 
         // The flag is raised before LogOn and cleared on both success and failure. A failed logon
         // therefore does not leave later passes waiting forever.
-        zCOQlfxAtg = true;
-        hyVQcTw803.Log("Logging on to the database.");
+        isLoggingOn = true;
+        logger.Log("Logging on to the database.");
 
         ISimpleEncryption encryption = new SimpleAES();
-        JLqQyvDdNk.LogOn(YG8QPQP7Sq.PadFile, YG8QPQP7Sq.ActUser, encryption.DecryptFromHexString(YG8QPQP7Sq.EncryptedActPassword));
+        actFramework.LogOn(configuration.PadFile, configuration.ActUser, encryption.DecryptFromHexString(configuration.EncryptedActPassword));
 
-        hyVQcTw803.Log("Logged on to the database.");
-        zCOQlfxAtg = false;
+        logger.Log("Logged on to the database.");
+        isLoggingOn = false;
       }
       catch (Exception ex)
       {
-        hyVQcTw803.Log(ex.ToString());
-        zCOQlfxAtg = false;
+        logger.Log(ex.ToString());
+        isLoggingOn = false;
       }
     }
 
@@ -179,12 +179,12 @@ namespace Automation.SmartNotice.Service
         if (item.FieldUpdateActions == null) return;
 
         var ctManager = new CustomTableManager(app);
-        hyVQcTw803.Log("Applying FieldUpdateActions");
+        logger.Log("Applying FieldUpdateActions");
         foreach (var fieldAction in item.FieldUpdateActions)
         {
           MutableEntityFieldDescriptor fieldDescriptor;
           entity = null;
-          hyVQcTw803.Log($"Updating field {fieldAction.FieldName}");
+          logger.Log($"Updating field {fieldAction.FieldName}");
           fieldDescriptor = null;
 
           if (fieldAction.Entity.ToUpper() == "CONTACT.")
@@ -224,7 +224,7 @@ namespace Automation.SmartNotice.Service
       catch (Exception ex)
       {
         // A failure in one action stops the remaining actions for this setting.
-        hyVQcTw803.Log($"ERROR: Updating {Environment.NewLine} {ex.ToString()}", LogLevel.ERROR);
+        logger.Log($"ERROR: Updating {Environment.NewLine} {ex.ToString()}", LogLevel.ERROR);
       }
     }
 
@@ -236,7 +236,7 @@ namespace Automation.SmartNotice.Service
       DateTime result;
       try
       {
-        hyVQcTw803.Log($"Getting value of {fieldDescriptor.Name}");
+        logger.Log($"Getting value of {fieldDescriptor.Name}");
         fieldDescriptor.GetValue(entity);
         var fieldDataType1 = fieldDescriptor.DataType;
         // Data types not listed here fall through without setting anything.
@@ -286,7 +286,7 @@ namespace Automation.SmartNotice.Service
       catch (Exception ex)
       {
         // Errors are logged, not rethrown, so the caller continues with the next action.
-        hyVQcTw803.Log($"ERROR: Setting Value {Environment.NewLine} {ex.ToString()}{Environment.NewLine}{ex.Message}{Environment.NewLine}{ex.StackTrace}", LogLevel.ERROR);
+        logger.Log($"ERROR: Setting Value {Environment.NewLine} {ex.ToString()}{Environment.NewLine}{ex.Message}{Environment.NewLine}{ex.StackTrace}", LogLevel.ERROR);
       }
     }
   }

@@ -59,7 +59,7 @@ namespace Automation.SmartNotice.Service
                 }
                 catch (Exception ex)
                 {
-                    hyVQcTw803.Log(DecryptString(6732) + column + DecryptString(2532) + ex.Message, LogLevel.ERROR);
+                    logger.Log(DecryptString(6732) + column + DecryptString(2532) + ex.Message, LogLevel.ERROR);
                 }
                 report += DecryptString(6842);
             }
@@ -101,11 +101,11 @@ namespace Automation.SmartNotice.Service
                                 string field = column.Split(new char[] { ':' })[1];
                                 // Field values are HTML-encoded before insertion; captions are
                                 // written as configured.
-                                report += WebUtility.HtmlEncode(Convert.ToString(gWBQfMVuGG.GetContactField(field, contact)));
+                                report += WebUtility.HtmlEncode(Convert.ToString(fieldReader.GetContactField(field, contact)));
                             }
                             catch (Exception ex)
                             {
-                                hyVQcTw803.Log(DecryptString(6918) + column + DecryptString(2532) + ex.Message, LogLevel.ERROR);
+                                logger.Log(DecryptString(6918) + column + DecryptString(2532) + ex.Message, LogLevel.ERROR);
                             }
                             report += DecryptString(6842);
                         }
@@ -153,11 +153,11 @@ namespace Automation.SmartNotice.Service
                                     // columns are filled here; contact-prefixed cells are left
                                     // empty but still emitted so the row keeps its column count.
                                     if (prefix.ToLower() == DecryptString(1752))
-                                        report += WebUtility.HtmlEncode(Convert.ToString(gWBQfMVuGG.GetOpportunityField(field, opp)));
+                                        report += WebUtility.HtmlEncode(Convert.ToString(fieldReader.GetOpportunityField(field, opp)));
                                 }
                                 catch (Exception ex)
                                 {
-                                    hyVQcTw803.Log(DecryptString(6918) + column + DecryptString(2532) + ex.Message, LogLevel.ERROR);
+                                    logger.Log(DecryptString(6918) + column + DecryptString(2532) + ex.Message, LogLevel.ERROR);
                                 }
                                 report += DecryptString(6842);
                             }
@@ -184,13 +184,13 @@ namespace Automation.SmartNotice.Service
                                         // is lower-cased before comparison; a prefix that matches
                                         // neither branch leaves the cell empty.
                                         if (prefix.ToLower() == DecryptString(1752))
-                                            report += WebUtility.HtmlEncode(Convert.ToString(gWBQfMVuGG.GetOpportunityField(field, opp)));
+                                            report += WebUtility.HtmlEncode(Convert.ToString(fieldReader.GetOpportunityField(field, opp)));
                                         else if (prefix.ToLower() == DecryptString(1734))
-                                            report += WebUtility.HtmlEncode(Convert.ToString(gWBQfMVuGG.GetContactField(field, contact)));
+                                            report += WebUtility.HtmlEncode(Convert.ToString(fieldReader.GetContactField(field, contact)));
                                     }
                                     catch (Exception ex)
                                     {
-                                        hyVQcTw803.Log(DecryptString(6918) + column + DecryptString(2532) + ex.Message, LogLevel.ERROR);
+                                        logger.Log(DecryptString(6918) + column + DecryptString(2532) + ex.Message, LogLevel.ERROR);
                                     }
                                     report += DecryptString(6842);
                                 }
@@ -236,11 +236,11 @@ namespace Automation.SmartNotice.Service
                                     // fields, whereas rows with a contact accept only the first of
                                     // them.
                                     if (prefix.ToLower() == DecryptString(3340) || prefix.ToLower() == DecryptString(2400))
-                                        report += WebUtility.HtmlEncode(Convert.ToString(gWBQfMVuGG.GetSubEntityField(field, settings.CustomEntityName, subEntity)));
+                                        report += WebUtility.HtmlEncode(Convert.ToString(fieldReader.GetSubEntityField(field, settings.CustomEntityName, subEntity)));
                                 }
                                 catch (Exception ex)
                                 {
-                                    hyVQcTw803.Log(DecryptString(6918) + column + DecryptString(2532) + ex.Message, LogLevel.ERROR);
+                                    logger.Log(DecryptString(6918) + column + DecryptString(2532) + ex.Message, LogLevel.ERROR);
                                 }
                                 report += DecryptString(6842);
                             }
@@ -264,13 +264,13 @@ namespace Automation.SmartNotice.Service
                                         string prefix = column.Split(new char[] { ':' })[0];
                                         string field = column.Split(new char[] { ':' })[1];
                                         if (prefix.ToLower() == DecryptString(3340))
-                                            report += WebUtility.HtmlEncode(Convert.ToString(gWBQfMVuGG.GetSubEntityField(field, settings.CustomEntityName, subEntity)));
+                                            report += WebUtility.HtmlEncode(Convert.ToString(fieldReader.GetSubEntityField(field, settings.CustomEntityName, subEntity)));
                                         else if (prefix.ToLower() == DecryptString(1734))
-                                            report += WebUtility.HtmlEncode(Convert.ToString(gWBQfMVuGG.GetContactField(field, contact)));
+                                            report += WebUtility.HtmlEncode(Convert.ToString(fieldReader.GetContactField(field, contact)));
                                     }
                                     catch (Exception ex)
                                     {
-                                        hyVQcTw803.Log(DecryptString(6918) + column + DecryptString(2532) + ex.Message, LogLevel.ERROR);
+                                        logger.Log(DecryptString(6918) + column + DecryptString(2532) + ex.Message, LogLevel.ERROR);
                                     }
                                     report += DecryptString(6842);
                                 }
