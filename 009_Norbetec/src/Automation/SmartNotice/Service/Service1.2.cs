@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Diagnostics;
 using System.Linq;
-using System.Runtime.CompilerServices;
 using System.ServiceProcess;
 using System.Threading;
 using Act.Framework;
@@ -26,7 +25,6 @@ namespace Automation.SmartNotice.Service
 {
   public partial class Service1 : ServiceBase
   {
-    [MethodImpl(MethodImplOptions.NoInlining)]
     private OAuthTokens GetOAuthTokens(EmailType emailType, string username)
     {
       OAuthTokens returnValue = null;
@@ -48,7 +46,6 @@ namespace Automation.SmartNotice.Service
       return returnValue;
     }
 
-    [MethodImpl(MethodImplOptions.NoInlining)]
     private void PostNotifications()
     {
       var wasBeingProcessed = false;
@@ -67,7 +64,7 @@ namespace Automation.SmartNotice.Service
 
         if (configuration == null)
         {
-          logger.Log("Unable to load configuration.", Norreren.Utilities.LogLevel.ERROR);
+          logger.Log("Unable to load configuration.", LogLevel.ERROR);
           // A missing configuration is logged, then replaced by a default item so the following
           // code still runs.
           configuration = new ConfigurationItem();
@@ -111,7 +108,6 @@ namespace Automation.SmartNotice.Service
       }
     }
 
-    [MethodImpl(MethodImplOptions.NoInlining)]
     private static void AddFilters(object noticeSetting)
     {
       // Filters are built only once per setting. A non-empty QueryList, or no criteria, leaves the
@@ -137,7 +133,7 @@ namespace Automation.SmartNotice.Service
         // several match, the last one wins.
         foreach (var acteOperator in entityOperators)
         {
-          if (acteOperator.ToString().ToString().ToUpper() != criteria.CompareOperator.ToUpper())
+          if (acteOperator.ToString().ToUpper() != criteria.CompareOperator.ToUpper())
             continue;
 
           operatorEnum = acteOperator.Operator;
@@ -170,7 +166,6 @@ namespace Automation.SmartNotice.Service
       }
     }
 
-    [MethodImpl(MethodImplOptions.NoInlining)]
     private void UpdateAction(ActFramework app, NoticeSettings item, Contact contact, Opportunity updatedOpportunity, CustomSubEntity updatedCustomEntity)
     {
       MutableEntity entity;
@@ -228,7 +223,6 @@ namespace Automation.SmartNotice.Service
       }
     }
 
-    [MethodImpl(MethodImplOptions.NoInlining)]
     private void GetActValue(MutableEntity entity, MutableEntityFieldDescriptor fieldDescriptor, string value)
     {
       decimal decimalValue;
@@ -238,9 +232,8 @@ namespace Automation.SmartNotice.Service
       {
         logger.Log($"Getting value of {fieldDescriptor.Name}");
         fieldDescriptor.GetValue(entity);
-        var fieldDataType1 = fieldDescriptor.DataType;
         // Data types not listed here fall through without setting anything.
-        switch (fieldDataType1)
+        switch (fieldDescriptor.DataType)
         {
           case FieldDataType.AnsiString:
           case FieldDataType.AnsiFixedLengthString:
@@ -250,14 +243,14 @@ namespace Automation.SmartNotice.Service
           case FieldDataType.UnicodeFixedLengthString:
           case FieldDataType.Picklist:
           case FieldDataType.Html:
-            fieldDescriptor.SetValue(entity, (object)value);
+            fieldDescriptor.SetValue(entity, value);
             break;
           case FieldDataType.Currency:
           case FieldDataType.Double:
             // Parsing uses the current culture, so decimal separators follow the service account's
             // locale.
             decimalValue = decimal.Parse(value);
-            fieldDescriptor.SetValue(entity, (object)decimalValue);
+            fieldDescriptor.SetValue(entity, decimalValue);
             break;
           case FieldDataType.Date:
           case FieldDataType.DateTime:
@@ -266,20 +259,20 @@ namespace Automation.SmartNotice.Service
             // The round trip through DateTime.ToString and Convert.ToDateTime relies on both using
             // the same current culture.
             result = Convert.ToDateTime(value);
-            fieldDescriptor.SetValue(entity, (object)result);
+            fieldDescriptor.SetValue(entity, result);
             break;
           case FieldDataType.Long:
             // Long fields take an Int32. A value outside Int32 range throws and is logged below.
             intValue = int.Parse(value);
-            fieldDescriptor.SetValue(entity, (object)intValue);
+            fieldDescriptor.SetValue(entity, intValue);
             break;
           case FieldDataType.Boolean:
             // Only "CHECKED", "TRUE" (in any case) or "1" count as true. Any other text, including
             // empty, sets false.
             if (value.ToUpper() == "CHECKED" || value.ToUpper() == "TRUE" || value == "1")
-              fieldDescriptor.SetValue(entity, (object)true);
+              fieldDescriptor.SetValue(entity, true);
             else
-              fieldDescriptor.SetValue(entity, (object)false);
+              fieldDescriptor.SetValue(entity, false);
             break;
         }
       }

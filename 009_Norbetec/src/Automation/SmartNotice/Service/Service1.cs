@@ -12,7 +12,6 @@ using Norbetec.Lic;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Runtime.CompilerServices;
 using System.ServiceProcess;
 using System.Threading;
 using System.Timers;
@@ -24,11 +23,6 @@ namespace Automation.SmartNotice.Service
    {
       #region Private Methods
 
-      /// <summary>
-      /// NoInlining keeps the JIT from inlining this handler, so it stays a separate frame in stack
-      /// traces.
-      /// </summary>
-      [MethodImpl(MethodImplOptions.NoInlining)]
       private void tmr_Elapsed(object o, ElapsedEventArgs x)
       {
          SyncDB tDB = null;
