@@ -212,7 +212,7 @@ namespace Automation.SmartNotice.Service
           }
 
           // If conversion fails, the field keeps its old value, but the entity is still updated.
-          GetActValue(entity, fieldDescriptor, fieldAction.value);
+          SetActValue(entity, fieldDescriptor, fieldAction.value);
           entity.Update();
         }
       }
@@ -223,7 +223,7 @@ namespace Automation.SmartNotice.Service
       }
     }
 
-    private void GetActValue(MutableEntity entity, MutableEntityFieldDescriptor fieldDescriptor, string value)
+    private void SetActValue(MutableEntity entity, MutableEntityFieldDescriptor fieldDescriptor, string value)
     {
       decimal decimalValue;
       int intValue;

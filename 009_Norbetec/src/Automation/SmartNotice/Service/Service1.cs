@@ -157,14 +157,14 @@ namespace Automation.SmartNotice.Service
                      // Day settings become signed offsets: "Before" values stay positive and every
                      // other value is negated. For example, 7 days before gives 7, and 3 days
                      // after gives -3.
-                     List<int> times1 = new List<int>();
+                     List<int> offsets = new List<int>();
 
                      foreach (DayObject t in emailNotice.DaySettings)
                      {
                         if (GetBeforeOrAfter(t) != BeforeOrAfter.Before)
-                           times1.Add(GetDayValue(t) * -1);
+                           offsets.Add(GetDayValue(t) * -1);
                         else
-                           times1.Add(GetDayValue(t));
+                           offsets.Add(GetDayValue(t));
                      }
 
                      // A notice with a blank schedule type falls back to the default schedule, so
@@ -182,7 +182,7 @@ namespace Automation.SmartNotice.Service
                         {
                            // Each offset runs its own query and its own duplicate check. One
                            // contact can therefore get one notice per configured offset.
-                           foreach (int offset in times1)
+                           foreach (int offset in offsets)
                            {
                               logger.Log(StringDecryption.Value(3304) + offset.ToString());
 
@@ -600,7 +600,7 @@ namespace Automation.SmartNotice.Service
                   {
                      DateTime sendDate = DateTime.Now;
 
-                     string type = "";
+                     string content = "";
                      // Error notices run by frequency. One value runs only on 1 January, one only
                      // on the 1st of the month, one only on Mondays, and one accepted value runs
                      // on every qualifying tick. Any other value is logged and skips the notice.
@@ -654,7 +654,7 @@ namespace Automation.SmartNotice.Service
                            if (records != null)
                               count = records.Count;
 
-                           type = GetErrorNoticeContent(emailNotice, records, count, CRecordType.Contacts);
+                           content = GetErrorNoticeContent(emailNotice, records, count, CRecordType.Contacts);
                         }
                         else if (GetRecordType(emailNotice).ToLower() == StringDecryption.Value(1752))
                         {
@@ -671,7 +671,7 @@ namespace Automation.SmartNotice.Service
                            if (records != null)
                               count = records.Count;
 
-                           type = GetErrorNoticeContent(emailNotice, records, count, CRecordType.Opporunities);
+                           content = GetErrorNoticeContent(emailNotice, records, count, CRecordType.Opporunities);
                         }
                         else if (GetRecordType(emailNotice).ToLower() == StringDecryption.Value(2400) ||
                                  GetRecordType(emailNotice).ToLower() == StringDecryption.Value(3340))
@@ -688,7 +688,7 @@ namespace Automation.SmartNotice.Service
                            if (records != null)
                               count = records.Count;
 
-                           type = GetErrorNoticeContent(emailNotice, records, count, CRecordType.CustomTables);
+                           content = GetErrorNoticeContent(emailNotice, records, count, CRecordType.CustomTables);
                         }
                      }
                      else
@@ -699,7 +699,7 @@ namespace Automation.SmartNotice.Service
 
                      // If no content is built, including when the record type matched none of the
                      // branches, nothing is sent and the notice is skipped.
-                     if (string.IsNullOrWhiteSpace(type))
+                     if (string.IsNullOrWhiteSpace(content))
                      {
                         logger.Log(StringDecryption.Value(4620), LogLevel.ERROR);
                         continue;
@@ -708,7 +708,7 @@ namespace Automation.SmartNotice.Service
                      List<string> errorEmails = GetErrorEmails(emailNotice).Split(new char[] { ';', ',' }).ToList();
                      logger.Log(StringDecryption.Value(4780));
 
-                     SendErrorNotice(errorEmails, GetSubject(emailNotice), type);
+                     SendErrorNotice(errorEmails, GetSubject(emailNotice), content);
                   }
                   else if (GetNoticeType(emailNotice) == NoticeType.RemoteDBNotice)
                   {
