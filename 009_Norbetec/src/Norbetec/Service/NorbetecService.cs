@@ -248,7 +248,7 @@ namespace Norbetec.Service
             }
         }
 
-        private string GetTableNameFromNoticeType(NoticeOptions notice)
+        private string GetTableNameFromRecordType(NoticeOptions notice)
         {
             switch (notice.RecordType)
             {
@@ -519,7 +519,7 @@ namespace Norbetec.Service
 
         private void ProcessLimitedAccess(NoticeOptions notice)
         {
-            string tableName = GetTableNameFromNoticeType(notice);
+            string tableName = GetTableNameFromRecordType(notice);
             List<Guid> lstEN = _act.GetRenewalRecords(notice.RecordType, tableName, 0, "", notice.QueryList, false);
 
             if (lstEN == null || lstEN.Count == 0)
@@ -625,7 +625,7 @@ namespace Norbetec.Service
                                 {
                                     // The data set is read from the notice's own table, and the
                                     // record ids from it are used below.
-                                    DataTable dt = _act.GetNativeEntityDataSet(notice.RecordType, GetTableNameFromNoticeType(notice), notice.QueryList, notice.FieldChangeName);
+                                    DataTable dt = _act.GetNativeEntityDataSet(notice.RecordType, GetTableNameFromRecordType(notice), notice.QueryList, notice.FieldChangeName);
                                     if (dt != null)
                                     {
                                         // The snapshot key is the notice name, the record type
@@ -819,29 +819,29 @@ namespace Norbetec.Service
 
                                                         try
                                                         {
-                                                            GenericEntity contact1 = _act.GetCustomEntityById(notice.TableName, gdRecordID);
+                                                            GenericEntity customEntity = _act.GetCustomEntityById(notice.TableName, gdRecordID);
 
                                                             // Every contact linked to the changed custom record
                                                             // is notified separately. A record with no links
                                                             // produces no email.
-                                                            foreach (var contactLink1 in contact1.ContactLinks)
+                                                            foreach (var contactLink in customEntity.ContactLinks)
                                                             {
-                                                                bool alreadyHasActivity = CreateActivity(notice, contactLink1.Id, 0);
+                                                                bool alreadyHasActivity = CreateActivity(notice, contactLink.Id, 0);
                                                                 if (alreadyHasActivity == false)
                                                                 {
                                                                     qEmails.Enqueue(new EmailQueueItem()
                                                                     {
                                                                         notice = notice,
-                                                                        ContactID = contactLink1.Id,
-                                                                        CustomEntityID = contact1.Id
+                                                                        ContactID = contactLink.Id,
+                                                                        CustomEntityID = customEntity.Id
                                                                     });
                                                                     // The delay happens after queuing, not after
                                                                     // sending. Here it only spaces out the field updates
                                                                     // done during this scan.
                                                                     Thread.Sleep(config.EmailOptions.DelayEmailsBy);
 
-                                                                    GenericEntity changedContact = _act.GetContactById(contactLink1.Id);
-                                                                    UpdateActFields(notice, changedContact, null, contact1);
+                                                                    GenericEntity changedContact = _act.GetContactById(contactLink.Id);
+                                                                    UpdateActFields(notice, changedContact, null, customEntity);
                                                                 }
                                                             }
                                                         }
@@ -1677,7 +1677,7 @@ namespace Norbetec.Service
                         }
                         else
                         {
-                            List<string> lstFieldDisplayNames1 = notice.ReportColumns.Where(x => x.StartsWith("Contact")).Select(s => s.Substring("Contact:".Length)).ToList();
+                            List<string> lstContactFieldDisplayNames = notice.ReportColumns.Where(x => x.StartsWith("Contact")).Select(s => s.Substring("Contact:".Length)).ToList();
                             foreach (EntityLink contact in opp.ContactLinks)
                             {
                                 blnAlternateRow = !blnAlternateRow;
@@ -1706,7 +1706,7 @@ namespace Norbetec.Service
                                         else if (sType.ToLower() == "contact")
                                         {
                                             GenericField field = cFields.FirstOrDefault(x => x.FieldDisplayName.ToLower() == sFieldName?.ToLower());
-                                            object value = _act.GetContactById(contact.Id, lstFieldDisplayNames1).GetValueByFieldDisplayName(field.FieldDisplayName);
+                                            object value = _act.GetContactById(contact.Id, lstContactFieldDisplayNames).GetValueByFieldDisplayName(field.FieldDisplayName);
                                             sHTML += HttpUtility.HtmlEncode(value);
                                         }
                                     }
@@ -1724,7 +1724,7 @@ namespace Norbetec.Service
                 }
                 else if (type == Config.Enums.RecordType.CustomTable && lstEN != null)
                 {
-                    bool blnAlternateRow1 = true;
+                    bool blnAlternateCustomRow = true;
                     List<string> lstFieldDisplayNames = notice.ReportColumns.Where(x => x.StartsWith("CustomTable")).Select(s => s.Substring("CustomTable:".Length)).ToList();
                     List<GenericField> cstmFields = _act.GetAllFields(notice.TableName);
                     foreach (Guid id in lstEN)
@@ -1734,8 +1734,8 @@ namespace Norbetec.Service
                         if (cstmEntity.ContactLinks == null || cstmEntity.ContactLinks.Count == 0)
                         {
 
-                            blnAlternateRow1 = !blnAlternateRow1;
-                            if (!blnAlternateRow1)
+                            blnAlternateCustomRow = !blnAlternateCustomRow;
+                            if (!blnAlternateCustomRow)
                             {
                                 sHTML += "<tr>";
                             }
@@ -1777,11 +1777,11 @@ namespace Norbetec.Service
                         }
                         else
                         {
-                            List<string> lstFieldDisplayNames1 = notice.ReportColumns.Where(x => x.StartsWith("Contact")).Select(x => x.Substring("Contact:".Length)).ToList();
+                            List<string> lstContactFieldDisplayNames = notice.ReportColumns.Where(x => x.StartsWith("Contact")).Select(x => x.Substring("Contact:".Length)).ToList();
                             foreach (EntityLink contact in cstmEntity.ContactLinks)
                             {
-                                blnAlternateRow1 = !blnAlternateRow1;
-                                if (!blnAlternateRow1)
+                                blnAlternateCustomRow = !blnAlternateCustomRow;
+                                if (!blnAlternateCustomRow)
                                 {
                                     sHTML += "<tr>";
                                 }
@@ -1808,7 +1808,7 @@ namespace Norbetec.Service
                                         else if (sType.ToLower() == "contact")
                                         {
                                             GenericField field = cFields.FirstOrDefault(x => x.FieldDisplayName.ToLower() == sFieldName?.ToLower());
-                                            object value = _act.GetContactById(contact.Id, lstFieldDisplayNames1).GetValueByFieldDisplayName(field.FieldDisplayName);
+                                            object value = _act.GetContactById(contact.Id, lstContactFieldDisplayNames).GetValueByFieldDisplayName(field.FieldDisplayName);
                                             sHTML += HttpUtility.HtmlEncode(value);
                                         }
                                     }
