@@ -1437,18 +1437,16 @@ namespace Norbetec.Service
                         series.DataSource = dt;
                         series.ToolTipSeriesPattern = "{S}";
                         series.Label.TextPattern = "{A} - {V}";
-                        // The config ValueFunction is compared by integer value with the chart's
-                        // ValueFunction enum, so both enums must number Count, Average and Sum
-                        // alike. Count ignores the value column and counts rows per argument.
-                        if ((int)notice.ChartReportSettings.ValueFunction == (int)ValueFunction.Count)
+                        // Count ignores the value column and counts rows per argument.
+                        if (notice.ChartReportSettings.ValueFunction == ValueFunction.Count)
                         {
                             series.QualitativeSummaryOptions.SummaryFunction = "COUNT()";
                         }
-                        else if ((int)notice.ChartReportSettings.ValueFunction == (int)ValueFunction.Average)
+                        else if (notice.ChartReportSettings.ValueFunction == ValueFunction.Average)
                         {
                             series.QualitativeSummaryOptions.SummaryFunction = $"AVERAGE([{notice.ChartReportSettings.ValueField}])";
                         }
-                        else if ((int)notice.ChartReportSettings.ValueFunction == (int)ValueFunction.Sum)
+                        else if (notice.ChartReportSettings.ValueFunction == ValueFunction.Sum)
                         {
                             series.QualitativeSummaryOptions.SummaryFunction = $"SUM([{notice.ChartReportSettings.ValueField}])";
                         }
@@ -1462,17 +1460,17 @@ namespace Norbetec.Service
                             d.AxisX.Title.Visibility = DefaultBoolean.True;
                             d.AxisY.Title.Visibility = DefaultBoolean.True;
                             d.AxisX.Title.Text = notice.ChartReportSettings.ArgumentDataMember;
-                            if ((int)notice.ChartReportSettings.ValueFunction == (int)ValueFunction.Count)
+                            if (notice.ChartReportSettings.ValueFunction == ValueFunction.Count)
                             {
                                 // For Count, the Y-axis title uses the argument field name, since
                                 // the value column is not used in that summary.
                                 d.AxisY.Title.Text = notice.ChartReportSettings.ArgumentDataMember + " (Count)";
                             }
-                            else if ((int)notice.ChartReportSettings.ValueFunction == (int)ValueFunction.Sum)
+                            else if (notice.ChartReportSettings.ValueFunction == ValueFunction.Sum)
                             {
                                 d.AxisY.Title.Text = notice.ChartReportSettings.ValueField + " (Sum)";
                             }
-                            else if ((int)notice.ChartReportSettings.ValueFunction == (int)ValueFunction.Average)
+                            else if (notice.ChartReportSettings.ValueFunction == ValueFunction.Average)
                             {
                                 d.AxisY.Title.Text = notice.ChartReportSettings.ValueField + " (Average)";
                             }
@@ -2002,21 +2000,20 @@ namespace Norbetec.Service
                     kpiValueField.Caption = "";
                     kpiValueField.Area = PivotArea.DataArea;
                     kpiValueField.FieldName = notice.KpiReportSettings.SummaryFieldName;
-                    // The config SummaryFunction is matched by integer value. A value other than
-                    // these four leaves the pivot's default summary type.
-                    if ((int)notice.KpiReportSettings.SummaryFunction == (int)SummaryFunction.Min)
+                    // A value other than these four leaves the pivot's default summary type.
+                    if (notice.KpiReportSettings.SummaryFunction == SummaryFunction.Min)
                     {
                         kpiValueField.SummaryType = PivotSummaryType.Min;
                     }
-                    else if ((int)notice.KpiReportSettings.SummaryFunction == (int)SummaryFunction.Max)
+                    else if (notice.KpiReportSettings.SummaryFunction == SummaryFunction.Max)
                     {
                         kpiValueField.SummaryType = PivotSummaryType.Max;
                     }
-                    else if ((int)notice.KpiReportSettings.SummaryFunction == (int)SummaryFunction.Average)
+                    else if (notice.KpiReportSettings.SummaryFunction == SummaryFunction.Average)
                     {
                         kpiValueField.SummaryType = PivotSummaryType.Average;
                     }
-                    else if ((int)notice.KpiReportSettings.SummaryFunction == (int)SummaryFunction.Count)
+                    else if (notice.KpiReportSettings.SummaryFunction == SummaryFunction.Count)
                     {
                         kpiValueField.SummaryType = PivotSummaryType.Count;
                     }
