@@ -2212,14 +2212,14 @@ namespace Norbetec.Service
 
             if (notice.NoticeType == Config.Enums.NoticeType.Reporting4ActNotice)
             {
-                string sR4ANotes = "";
-                sR4ANotes = CreateR4AReport(notice);
-                emailSendSuccess = _mail.SendPlainEmail(emailAddresses, lstCC, lstBCC, subject, notice.R4AEmailBody, bChangeReplyTo, sReplyTo, sR4ANotes);
+                string sR4AReportPath = "";
+                sR4AReportPath = CreateR4AReport(notice);
+                emailSendSuccess = _mail.SendPlainEmail(emailAddresses, lstCC, lstBCC, subject, notice.R4AEmailBody, bChangeReplyTo, sReplyTo, sR4AReportPath);
                 // The generated report file is removed after the send attempt, whether or not it
                 // succeeded.
-                if (File.Exists(sR4ANotes))
+                if (File.Exists(sR4AReportPath))
                 {
-                    File.Delete(sR4ANotes);
+                    File.Delete(sR4AReportPath);
                 }
             }
             else

@@ -33,7 +33,7 @@ namespace Norbetec.Service
                     // GAC.
                     foreach (string item in Directory.GetDirectories(filePath))  // inside this are more folders
                     {
-                        if (GetFolderIncludingFile(item))
+                        if (FolderIncludesFile(item))
                         {
                             // Directory.GetDirectories returns full paths, so Path.Combine yields
                             // item itself and the base folder is dropped.
@@ -57,7 +57,7 @@ namespace Norbetec.Service
             ServiceBase.Run(ServicesToRun);
         }
 
-        static bool GetFolderIncludingFile(string sFolder)
+        static bool FolderIncludesFile(string sFolder)
         {
             return Directory.GetFiles(sFolder).Any() ? true : false;
         }
