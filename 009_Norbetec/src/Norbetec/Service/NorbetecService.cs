@@ -248,7 +248,7 @@ namespace Norbetec.Service
             }
         }
 
-        private string GetTableNameFromNoticeType(NoticeOptions notice)
+        private string GetTableNameFromRecordType(NoticeOptions notice)
         {
             switch (notice.RecordType)
             {
@@ -519,7 +519,7 @@ namespace Norbetec.Service
 
         private void ProcessLimitedAccess(NoticeOptions notice)
         {
-            string tableName = GetTableNameFromNoticeType(notice);
+            string tableName = GetTableNameFromRecordType(notice);
             List<Guid> lstEN = _act.GetRenewalRecords(notice.RecordType, tableName, 0, "", notice.QueryList, false);
 
             if (lstEN == null || lstEN.Count == 0)
@@ -625,7 +625,7 @@ namespace Norbetec.Service
                                 {
                                     // The data set is read from the notice's own table, and the
                                     // record ids from it are used below.
-                                    DataTable dt = _act.GetNativeEntityDataSet(notice.RecordType, GetTableNameFromNoticeType(notice), notice.QueryList, notice.FieldChangeName);
+                                    DataTable dt = _act.GetNativeEntityDataSet(notice.RecordType, GetTableNameFromRecordType(notice), notice.QueryList, notice.FieldChangeName);
                                     if (dt != null)
                                     {
                                         // The snapshot key is the notice name, the record type
@@ -819,29 +819,29 @@ namespace Norbetec.Service
 
                                                         try
                                                         {
-                                                            GenericEntity contact1 = _act.GetCustomEntityById(notice.TableName, gdRecordID);
+                                                            GenericEntity customEntity = _act.GetCustomEntityById(notice.TableName, gdRecordID);
 
                                                             // Every contact linked to the changed custom record
                                                             // is notified separately. A record with no links
                                                             // produces no email.
-                                                            foreach (var contactLink1 in contact1.ContactLinks)
+                                                            foreach (var contactLink in customEntity.ContactLinks)
                                                             {
-                                                                bool alreadyHasActivity = CreateActivity(notice, contactLink1.Id, 0);
+                                                                bool alreadyHasActivity = CreateActivity(notice, contactLink.Id, 0);
                                                                 if (alreadyHasActivity == false)
                                                                 {
                                                                     qEmails.Enqueue(new EmailQueueItem()
                                                                     {
                                                                         notice = notice,
-                                                                        ContactID = contactLink1.Id,
-                                                                        CustomEntityID = contact1.Id
+                                                                        ContactID = contactLink.Id,
+                                                                        CustomEntityID = customEntity.Id
                                                                     });
                                                                     // The delay happens after queuing, not after
                                                                     // sending. Here it only spaces out the field updates
                                                                     // done during this scan.
                                                                     Thread.Sleep(config.EmailOptions.DelayEmailsBy);
 
-                                                                    GenericEntity changedContact = _act.GetContactById(contactLink1.Id);
-                                                                    UpdateActFields(notice, changedContact, null, contact1);
+                                                                    GenericEntity changedContact = _act.GetContactById(contactLink.Id);
+                                                                    UpdateActFields(notice, changedContact, null, customEntity);
                                                                 }
                                                             }
                                                         }
@@ -1437,18 +1437,16 @@ namespace Norbetec.Service
                         series.DataSource = dt;
                         series.ToolTipSeriesPattern = "{S}";
                         series.Label.TextPattern = "{A} - {V}";
-                        // The config ValueFunction is compared by integer value with the chart's
-                        // ValueFunction enum, so both enums must number Count, Average and Sum
-                        // alike. Count ignores the value column and counts rows per argument.
-                        if ((int)notice.ChartReportSettings.ValueFunction == (int)ValueFunction.Count)
+                        // Count ignores the value column and counts rows per argument.
+                        if (notice.ChartReportSettings.ValueFunction == ValueFunction.Count)
                         {
                             series.QualitativeSummaryOptions.SummaryFunction = "COUNT()";
                         }
-                        else if ((int)notice.ChartReportSettings.ValueFunction == (int)ValueFunction.Average)
+                        else if (notice.ChartReportSettings.ValueFunction == ValueFunction.Average)
                         {
                             series.QualitativeSummaryOptions.SummaryFunction = $"AVERAGE([{notice.ChartReportSettings.ValueField}])";
                         }
-                        else if ((int)notice.ChartReportSettings.ValueFunction == (int)ValueFunction.Sum)
+                        else if (notice.ChartReportSettings.ValueFunction == ValueFunction.Sum)
                         {
                             series.QualitativeSummaryOptions.SummaryFunction = $"SUM([{notice.ChartReportSettings.ValueField}])";
                         }
@@ -1462,17 +1460,17 @@ namespace Norbetec.Service
                             d.AxisX.Title.Visibility = DefaultBoolean.True;
                             d.AxisY.Title.Visibility = DefaultBoolean.True;
                             d.AxisX.Title.Text = notice.ChartReportSettings.ArgumentDataMember;
-                            if ((int)notice.ChartReportSettings.ValueFunction == (int)ValueFunction.Count)
+                            if (notice.ChartReportSettings.ValueFunction == ValueFunction.Count)
                             {
                                 // For Count, the Y-axis title uses the argument field name, since
                                 // the value column is not used in that summary.
                                 d.AxisY.Title.Text = notice.ChartReportSettings.ArgumentDataMember + " (Count)";
                             }
-                            else if ((int)notice.ChartReportSettings.ValueFunction == (int)ValueFunction.Sum)
+                            else if (notice.ChartReportSettings.ValueFunction == ValueFunction.Sum)
                             {
                                 d.AxisY.Title.Text = notice.ChartReportSettings.ValueField + " (Sum)";
                             }
-                            else if ((int)notice.ChartReportSettings.ValueFunction == (int)ValueFunction.Average)
+                            else if (notice.ChartReportSettings.ValueFunction == ValueFunction.Average)
                             {
                                 d.AxisY.Title.Text = notice.ChartReportSettings.ValueField + " (Average)";
                             }
@@ -1677,7 +1675,7 @@ namespace Norbetec.Service
                         }
                         else
                         {
-                            List<string> lstFieldDisplayNames1 = notice.ReportColumns.Where(x => x.StartsWith("Contact")).Select(s => s.Substring("Contact:".Length)).ToList();
+                            List<string> lstContactFieldDisplayNames = notice.ReportColumns.Where(x => x.StartsWith("Contact")).Select(s => s.Substring("Contact:".Length)).ToList();
                             foreach (EntityLink contact in opp.ContactLinks)
                             {
                                 blnAlternateRow = !blnAlternateRow;
@@ -1706,7 +1704,7 @@ namespace Norbetec.Service
                                         else if (sType.ToLower() == "contact")
                                         {
                                             GenericField field = cFields.FirstOrDefault(x => x.FieldDisplayName.ToLower() == sFieldName?.ToLower());
-                                            object value = _act.GetContactById(contact.Id, lstFieldDisplayNames1).GetValueByFieldDisplayName(field.FieldDisplayName);
+                                            object value = _act.GetContactById(contact.Id, lstContactFieldDisplayNames).GetValueByFieldDisplayName(field.FieldDisplayName);
                                             sHTML += HttpUtility.HtmlEncode(value);
                                         }
                                     }
@@ -1724,7 +1722,7 @@ namespace Norbetec.Service
                 }
                 else if (type == Config.Enums.RecordType.CustomTable && lstEN != null)
                 {
-                    bool blnAlternateRow1 = true;
+                    bool blnAlternateCustomRow = true;
                     List<string> lstFieldDisplayNames = notice.ReportColumns.Where(x => x.StartsWith("CustomTable")).Select(s => s.Substring("CustomTable:".Length)).ToList();
                     List<GenericField> cstmFields = _act.GetAllFields(notice.TableName);
                     foreach (Guid id in lstEN)
@@ -1734,8 +1732,8 @@ namespace Norbetec.Service
                         if (cstmEntity.ContactLinks == null || cstmEntity.ContactLinks.Count == 0)
                         {
 
-                            blnAlternateRow1 = !blnAlternateRow1;
-                            if (!blnAlternateRow1)
+                            blnAlternateCustomRow = !blnAlternateCustomRow;
+                            if (!blnAlternateCustomRow)
                             {
                                 sHTML += "<tr>";
                             }
@@ -1777,11 +1775,11 @@ namespace Norbetec.Service
                         }
                         else
                         {
-                            List<string> lstFieldDisplayNames1 = notice.ReportColumns.Where(x => x.StartsWith("Contact")).Select(x => x.Substring("Contact:".Length)).ToList();
+                            List<string> lstContactFieldDisplayNames = notice.ReportColumns.Where(x => x.StartsWith("Contact")).Select(x => x.Substring("Contact:".Length)).ToList();
                             foreach (EntityLink contact in cstmEntity.ContactLinks)
                             {
-                                blnAlternateRow1 = !blnAlternateRow1;
-                                if (!blnAlternateRow1)
+                                blnAlternateCustomRow = !blnAlternateCustomRow;
+                                if (!blnAlternateCustomRow)
                                 {
                                     sHTML += "<tr>";
                                 }
@@ -1808,7 +1806,7 @@ namespace Norbetec.Service
                                         else if (sType.ToLower() == "contact")
                                         {
                                             GenericField field = cFields.FirstOrDefault(x => x.FieldDisplayName.ToLower() == sFieldName?.ToLower());
-                                            object value = _act.GetContactById(contact.Id, lstFieldDisplayNames1).GetValueByFieldDisplayName(field.FieldDisplayName);
+                                            object value = _act.GetContactById(contact.Id, lstContactFieldDisplayNames).GetValueByFieldDisplayName(field.FieldDisplayName);
                                             sHTML += HttpUtility.HtmlEncode(value);
                                         }
                                     }
@@ -2002,21 +2000,20 @@ namespace Norbetec.Service
                     kpiValueField.Caption = "";
                     kpiValueField.Area = PivotArea.DataArea;
                     kpiValueField.FieldName = notice.KpiReportSettings.SummaryFieldName;
-                    // The config SummaryFunction is matched by integer value. A value other than
-                    // these four leaves the pivot's default summary type.
-                    if ((int)notice.KpiReportSettings.SummaryFunction == (int)SummaryFunction.Min)
+                    // A value other than these four leaves the pivot's default summary type.
+                    if (notice.KpiReportSettings.SummaryFunction == SummaryFunction.Min)
                     {
                         kpiValueField.SummaryType = PivotSummaryType.Min;
                     }
-                    else if ((int)notice.KpiReportSettings.SummaryFunction == (int)SummaryFunction.Max)
+                    else if (notice.KpiReportSettings.SummaryFunction == SummaryFunction.Max)
                     {
                         kpiValueField.SummaryType = PivotSummaryType.Max;
                     }
-                    else if ((int)notice.KpiReportSettings.SummaryFunction == (int)SummaryFunction.Average)
+                    else if (notice.KpiReportSettings.SummaryFunction == SummaryFunction.Average)
                     {
                         kpiValueField.SummaryType = PivotSummaryType.Average;
                     }
-                    else if ((int)notice.KpiReportSettings.SummaryFunction == (int)SummaryFunction.Count)
+                    else if (notice.KpiReportSettings.SummaryFunction == SummaryFunction.Count)
                     {
                         kpiValueField.SummaryType = PivotSummaryType.Count;
                     }
@@ -2215,14 +2212,14 @@ namespace Norbetec.Service
 
             if (notice.NoticeType == Config.Enums.NoticeType.Reporting4ActNotice)
             {
-                string sR4ANotes = "";
-                sR4ANotes = CreateR4AReport(notice);
-                emailSendSuccess = _mail.SendPlainEmail(emailAddresses, lstCC, lstBCC, subject, notice.R4AEmailBody, bChangeReplyTo, sReplyTo, sR4ANotes);
+                string sR4AReportPath = "";
+                sR4AReportPath = CreateR4AReport(notice);
+                emailSendSuccess = _mail.SendPlainEmail(emailAddresses, lstCC, lstBCC, subject, notice.R4AEmailBody, bChangeReplyTo, sReplyTo, sR4AReportPath);
                 // The generated report file is removed after the send attempt, whether or not it
                 // succeeded.
-                if (File.Exists(sR4ANotes))
+                if (File.Exists(sR4AReportPath))
                 {
-                    File.Delete(sR4ANotes);
+                    File.Delete(sR4AReportPath);
                 }
             }
             else

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Diagnostics;
 using System.Linq;
-using System.Runtime.CompilerServices;
 using System.ServiceProcess;
 using System.Threading;
 using Act.Framework;
@@ -26,7 +25,6 @@ namespace Automation.SmartNotice.Service
 {
   public partial class Service1 : ServiceBase
   {
-    [MethodImpl(MethodImplOptions.NoInlining)]
     private OAuthTokens GetOAuthTokens(EmailType emailType, string username)
     {
       OAuthTokens returnValue = null;
@@ -48,35 +46,34 @@ namespace Automation.SmartNotice.Service
       return returnValue;
     }
 
-    [MethodImpl(MethodImplOptions.NoInlining)]
     private void PostNotifications()
     {
       var wasBeingProcessed = false;
 
       try
       {
-        hyVQcTw803.Log("Entering method PostNotifictions");
-        hyVQcTw803.Log($"Loading configuration from {ogQQe3JioB.sConfigPath}");
-        YG8QPQP7Sq = ogQQe3JioB.GetConfiguration();
+        logger.Log("Entering method PostNotifictions");
+        logger.Log($"Loading configuration from {configManager.sConfigPath}");
+        configuration = configManager.GetConfiguration();
 
-        // A missing token set becomes an empty one, so cERQpuw761 is never null after this point.
+        // A missing token set becomes an empty one, so oauthTokens is never null after this point.
         var tokens = new OAuthTokenManager().GetTokenSetObject();
         if (tokens == null)
           tokens = new OAuthTokens();
-        cERQpuw761 = tokens;
+        oauthTokens = tokens;
 
-        if (YG8QPQP7Sq == null)
+        if (configuration == null)
         {
-          hyVQcTw803.Log("Unable to load configuration.", Norreren.Utilities.LogLevel.ERROR);
+          logger.Log("Unable to load configuration.", LogLevel.ERROR);
           // A missing configuration is logged, then replaced by a default item so the following
           // code still runs.
-          YG8QPQP7Sq = new ConfigurationItem();
+          configuration = new ConfigurationItem();
         }
 
-        // While another pass holds zCOQlfxAtg, this pass polls once a second. If it had to wait at
+        // While another pass holds isLoggingOn, this pass polls once a second. If it had to wait at
         // all, it returns without trying to log on, leaving that work to the pass that held the
         // flag.
-        while (zCOQlfxAtg)
+        while (isLoggingOn)
         {
           wasBeingProcessed = true;
           Thread.Sleep(1000);
@@ -85,33 +82,32 @@ namespace Automation.SmartNotice.Service
         if (wasBeingProcessed)
           return;
 
-        if (JLqQyvDdNk == null)
-          JLqQyvDdNk = new ActFramework();
+        if (actFramework == null)
+          actFramework = new ActFramework();
 
         // An existing session is reused. LogOn is reached only when the framework is not yet
         // logged on.
-        if (JLqQyvDdNk.IsLoggedOn)
+        if (actFramework.IsLoggedOn)
           return;
 
         // The flag is raised before LogOn and cleared on both success and failure. A failed logon
         // therefore does not leave later passes waiting forever.
-        zCOQlfxAtg = true;
-        hyVQcTw803.Log("Logging on to the database.");
+        isLoggingOn = true;
+        logger.Log("Logging on to the database.");
 
         ISimpleEncryption encryption = new SimpleAES();
-        JLqQyvDdNk.LogOn(YG8QPQP7Sq.PadFile, YG8QPQP7Sq.ActUser, encryption.DecryptFromHexString(YG8QPQP7Sq.EncryptedActPassword));
+        actFramework.LogOn(configuration.PadFile, configuration.ActUser, encryption.DecryptFromHexString(configuration.EncryptedActPassword));
 
-        hyVQcTw803.Log("Logged on to the database.");
-        zCOQlfxAtg = false;
+        logger.Log("Logged on to the database.");
+        isLoggingOn = false;
       }
       catch (Exception ex)
       {
-        hyVQcTw803.Log(ex.ToString());
-        zCOQlfxAtg = false;
+        logger.Log(ex.ToString());
+        isLoggingOn = false;
       }
     }
 
-    [MethodImpl(MethodImplOptions.NoInlining)]
     private static void AddFilters(object noticeSetting)
     {
       // Filters are built only once per setting. A non-empty QueryList, or no criteria, leaves the
@@ -137,7 +133,7 @@ namespace Automation.SmartNotice.Service
         // several match, the last one wins.
         foreach (var acteOperator in entityOperators)
         {
-          if (acteOperator.ToString().ToString().ToUpper() != criteria.CompareOperator.ToUpper())
+          if (acteOperator.ToString().ToUpper() != criteria.CompareOperator.ToUpper())
             continue;
 
           operatorEnum = acteOperator.Operator;
@@ -170,7 +166,6 @@ namespace Automation.SmartNotice.Service
       }
     }
 
-    [MethodImpl(MethodImplOptions.NoInlining)]
     private void UpdateAction(ActFramework app, NoticeSettings item, Contact contact, Opportunity updatedOpportunity, CustomSubEntity updatedCustomEntity)
     {
       MutableEntity entity;
@@ -179,12 +174,12 @@ namespace Automation.SmartNotice.Service
         if (item.FieldUpdateActions == null) return;
 
         var ctManager = new CustomTableManager(app);
-        hyVQcTw803.Log("Applying FieldUpdateActions");
+        logger.Log("Applying FieldUpdateActions");
         foreach (var fieldAction in item.FieldUpdateActions)
         {
           MutableEntityFieldDescriptor fieldDescriptor;
           entity = null;
-          hyVQcTw803.Log($"Updating field {fieldAction.FieldName}");
+          logger.Log($"Updating field {fieldAction.FieldName}");
           fieldDescriptor = null;
 
           if (fieldAction.Entity.ToUpper() == "CONTACT.")
@@ -217,30 +212,28 @@ namespace Automation.SmartNotice.Service
           }
 
           // If conversion fails, the field keeps its old value, but the entity is still updated.
-          GetActValue(entity, fieldDescriptor, fieldAction.value);
+          SetActValue(entity, fieldDescriptor, fieldAction.value);
           entity.Update();
         }
       }
       catch (Exception ex)
       {
         // A failure in one action stops the remaining actions for this setting.
-        hyVQcTw803.Log($"ERROR: Updating {Environment.NewLine} {ex.ToString()}", LogLevel.ERROR);
+        logger.Log($"ERROR: Updating {Environment.NewLine} {ex.ToString()}", LogLevel.ERROR);
       }
     }
 
-    [MethodImpl(MethodImplOptions.NoInlining)]
-    private void GetActValue(MutableEntity entity, MutableEntityFieldDescriptor fieldDescriptor, string value)
+    private void SetActValue(MutableEntity entity, MutableEntityFieldDescriptor fieldDescriptor, string value)
     {
       decimal decimalValue;
       int intValue;
       DateTime result;
       try
       {
-        hyVQcTw803.Log($"Getting value of {fieldDescriptor.Name}");
+        logger.Log($"Getting value of {fieldDescriptor.Name}");
         fieldDescriptor.GetValue(entity);
-        var fieldDataType1 = fieldDescriptor.DataType;
         // Data types not listed here fall through without setting anything.
-        switch (fieldDataType1)
+        switch (fieldDescriptor.DataType)
         {
           case FieldDataType.AnsiString:
           case FieldDataType.AnsiFixedLengthString:
@@ -250,14 +243,14 @@ namespace Automation.SmartNotice.Service
           case FieldDataType.UnicodeFixedLengthString:
           case FieldDataType.Picklist:
           case FieldDataType.Html:
-            fieldDescriptor.SetValue(entity, (object)value);
+            fieldDescriptor.SetValue(entity, value);
             break;
           case FieldDataType.Currency:
           case FieldDataType.Double:
             // Parsing uses the current culture, so decimal separators follow the service account's
             // locale.
             decimalValue = decimal.Parse(value);
-            fieldDescriptor.SetValue(entity, (object)decimalValue);
+            fieldDescriptor.SetValue(entity, decimalValue);
             break;
           case FieldDataType.Date:
           case FieldDataType.DateTime:
@@ -266,27 +259,27 @@ namespace Automation.SmartNotice.Service
             // The round trip through DateTime.ToString and Convert.ToDateTime relies on both using
             // the same current culture.
             result = Convert.ToDateTime(value);
-            fieldDescriptor.SetValue(entity, (object)result);
+            fieldDescriptor.SetValue(entity, result);
             break;
           case FieldDataType.Long:
             // Long fields take an Int32. A value outside Int32 range throws and is logged below.
             intValue = int.Parse(value);
-            fieldDescriptor.SetValue(entity, (object)intValue);
+            fieldDescriptor.SetValue(entity, intValue);
             break;
           case FieldDataType.Boolean:
             // Only "CHECKED", "TRUE" (in any case) or "1" count as true. Any other text, including
             // empty, sets false.
             if (value.ToUpper() == "CHECKED" || value.ToUpper() == "TRUE" || value == "1")
-              fieldDescriptor.SetValue(entity, (object)true);
+              fieldDescriptor.SetValue(entity, true);
             else
-              fieldDescriptor.SetValue(entity, (object)false);
+              fieldDescriptor.SetValue(entity, false);
             break;
         }
       }
       catch (Exception ex)
       {
         // Errors are logged, not rethrown, so the caller continues with the next action.
-        hyVQcTw803.Log($"ERROR: Setting Value {Environment.NewLine} {ex.ToString()}{Environment.NewLine}{ex.Message}{Environment.NewLine}{ex.StackTrace}", LogLevel.ERROR);
+        logger.Log($"ERROR: Setting Value {Environment.NewLine} {ex.ToString()}{Environment.NewLine}{ex.Message}{Environment.NewLine}{ex.StackTrace}", LogLevel.ERROR);
       }
     }
   }
