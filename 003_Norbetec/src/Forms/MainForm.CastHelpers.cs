@@ -30,7 +30,7 @@ namespace Norbetec.Forms
         /// </summary>
         internal static object GetStatusImage()
         {
-            return Norbetec.Properties.Resources.vAT7Y8Oot();
+            return Norbetec.Properties.Resources.GetStatusImage();
         }
 
         internal static object GetStopText()

@@ -148,7 +148,7 @@ namespace Norbetec.Forms
             this.btni_ViewTopLink.Caption = "ViewTopLink";
             this.btni_ViewTopLink.CategoryGuid = new System.Guid("4315f64d-8f2a-404a-8fb3-966f8c52eb10");
             this.btni_ViewTopLink.Id = 18;
-            this.btni_ViewTopLink.LargeImage = Resources.fi4CRRbjO();
+            this.btni_ViewTopLink.LargeImage = Resources.GetViewImage();
             this.btni_ViewTopLink.Name = "btni_ViewTopLink";
             // 
             // btni_AddTopLink
@@ -156,7 +156,7 @@ namespace Norbetec.Forms
             this.btni_AddTopLink.Caption = "AddTopLink";
             this.btni_AddTopLink.CategoryGuid = new System.Guid("4315f64d-8f2a-404a-8fb3-966f8c52eb10");
             this.btni_AddTopLink.Id = 14;
-            this.btni_AddTopLink.LargeImage = Resources.LJ7wHiTTb();
+            this.btni_AddTopLink.LargeImage = Resources.GetAddImage();
             this.btni_AddTopLink.Name = "btni_AddTopLink";
             // 
             // btni_EditTopLink
@@ -171,7 +171,7 @@ namespace Norbetec.Forms
             this.btni_DropTopLink.Caption = "DropTopLink";
             this.btni_DropTopLink.CategoryGuid = new System.Guid("4315f64d-8f2a-404a-8fb3-966f8c52eb10");
             this.btni_DropTopLink.Id = 15;
-            this.btni_DropTopLink.LargeImage = Resources.SAs9t8mcp();
+            this.btni_DropTopLink.LargeImage = Resources.GetRemoveImage();
             this.btni_DropTopLink.Name = "btni_DropTopLink";
             // 
             // btni_AddBottomLink
@@ -179,7 +179,7 @@ namespace Norbetec.Forms
             this.btni_AddBottomLink.Caption = "AddBottomLink";
             this.btni_AddBottomLink.CategoryGuid = new System.Guid("3168b2ef-ef5f-4698-94f3-42597028dd8b");
             this.btni_AddBottomLink.Id = 17;
-            this.btni_AddBottomLink.LargeImage = Resources.LJ7wHiTTb();
+            this.btni_AddBottomLink.LargeImage = Resources.GetAddImage();
             this.btni_AddBottomLink.Name = "btni_AddBottomLink";
             // 
             // btni_EditBottomLink
@@ -194,7 +194,7 @@ namespace Norbetec.Forms
             this.btni_DropBottomLink.Caption = "DropBottomLink";
             this.btni_DropBottomLink.CategoryGuid = new System.Guid("3168b2ef-ef5f-4698-94f3-42597028dd8b");
             this.btni_DropBottomLink.Id = 3;
-            this.btni_DropBottomLink.LargeImage = Resources.SAs9t8mcp();
+            this.btni_DropBottomLink.LargeImage = Resources.GetRemoveImage();
             this.btni_DropBottomLink.Name = "btni_DropBottomLink";
             // 
             // btni_RestoreAll
@@ -202,7 +202,7 @@ namespace Norbetec.Forms
             resources.ApplyResources(this.btni_RestoreAll, "btni_RestoreAll");
             this.btni_RestoreAll.CategoryGuid = new System.Guid("279a1e7a-2679-4144-9555-b087c4170663");
             this.btni_RestoreAll.Id = 24;
-            this.btni_RestoreAll.LargeImage = Resources.RPdkA7MpZ();
+            this.btni_RestoreAll.LargeImage = Resources.GetRestoreAllImage();
             this.btni_RestoreAll.Name = "btni_RestoreAll";
             // 
             // btnI_RestoreExported
@@ -210,14 +210,14 @@ namespace Norbetec.Forms
             resources.ApplyResources(this.btnI_RestoreExported, "btnI_RestoreExported");
             this.btnI_RestoreExported.CategoryGuid = new System.Guid("279a1e7a-2679-4144-9555-b087c4170663");
             this.btnI_RestoreExported.Id = 23;
-            this.btnI_RestoreExported.LargeImage = Resources.XEDHSQGOm();
+            this.btnI_RestoreExported.LargeImage = Resources.GetViewNoteImage();
             this.btnI_RestoreExported.Name = "btnI_RestoreExported";
             // 
             // btnI_Translations
             // 
             resources.ApplyResources(this.btnI_Translations, "btnI_Translations");
             this.btnI_Translations.Id = 21;
-            this.btnI_Translations.LargeImage = Resources.LJ7wHiTTb();
+            this.btnI_Translations.LargeImage = Resources.GetAddImage();
             this.btnI_Translations.Name = "btnI_Translations";
             // 
             // btna_AddOwnTranslation
@@ -225,7 +225,7 @@ namespace Norbetec.Forms
             resources.ApplyResources(this.btna_AddOwnTranslation, "btna_AddOwnTranslation");
             this.btna_AddOwnTranslation.Enabled = false;
             this.btna_AddOwnTranslation.Id = 22;
-            this.btna_AddOwnTranslation.LargeImage = Resources.akm5r0lIc();
+            this.btna_AddOwnTranslation.LargeImage = Resources.GetDuplicateImage();
             this.btna_AddOwnTranslation.Name = "btna_AddOwnTranslation";
             // 
             // barStaticItem1
@@ -264,21 +264,21 @@ namespace Norbetec.Forms
             resources.ApplyResources(this.btnI_AddNote, "btnI_AddNote");
             this.btnI_AddNote.CategoryGuid = new System.Guid("279a1e7a-2679-4144-9555-b087c4170663");
             this.btnI_AddNote.Id = 4;
-            this.btnI_AddNote.LargeImage = Resources.LJ7wHiTTb();
+            this.btnI_AddNote.LargeImage = Resources.GetAddImage();
             this.btnI_AddNote.Name = "btnI_AddNote";
             // 
             // btnI_ViewNote
             // 
             resources.ApplyResources(this.btnI_ViewNote, "btnI_ViewNote");
             this.btnI_ViewNote.Id = 5;
-            this.btnI_ViewNote.LargeImage = Resources.XEDHSQGOm();
+            this.btnI_ViewNote.LargeImage = Resources.GetViewNoteImage();
             this.btnI_ViewNote.Name = "btnI_ViewNote";
             // 
             // btnI_Duplicate
             // 
             resources.ApplyResources(this.btnI_Duplicate, "btnI_Duplicate");
             this.btnI_Duplicate.Id = 13;
-            this.btnI_Duplicate.LargeImage = Resources.akm5r0lIc();
+            this.btnI_Duplicate.LargeImage = Resources.GetDuplicateImage();
             this.btnI_Duplicate.Name = "btnI_Duplicate";
             // 
             // btnI_EditNote
@@ -292,7 +292,7 @@ namespace Norbetec.Forms
             resources.ApplyResources(this.btnI_DelNote, "btnI_DelNote");
             this.btnI_DelNote.CategoryGuid = new System.Guid("fee33b56-4acb-412f-8f18-c9fb1e81e2e4");
             this.btnI_DelNote.Id = 8;
-            this.btnI_DelNote.LargeImage = Resources.SAs9t8mcp();
+            this.btnI_DelNote.LargeImage = Resources.GetRemoveImage();
             this.btnI_DelNote.Name = "btnI_DelNote";
             // 
             // btnI_EndNote
@@ -300,14 +300,14 @@ namespace Norbetec.Forms
             resources.ApplyResources(this.btnI_EndNote, "btnI_EndNote");
             this.btnI_EndNote.CategoryGuid = new System.Guid("fee33b56-4acb-412f-8f18-c9fb1e81e2e4");
             this.btnI_EndNote.Id = 12;
-            this.btnI_EndNote.LargeImage = Resources.RPdkA7MpZ();
+            this.btnI_EndNote.LargeImage = Resources.GetRestoreAllImage();
             this.btnI_EndNote.Name = "btnI_EndNote";
             // 
             // btni_ViewFile
             // 
             resources.ApplyResources(this.btni_ViewFile, "btni_ViewFile");
             this.btni_ViewFile.Id = 7;
-            this.btni_ViewFile.LargeImage = Resources.fi4CRRbjO();
+            this.btni_ViewFile.LargeImage = Resources.GetViewImage();
             this.btni_ViewFile.Name = "btni_ViewFile";
             // 
             // btnI_PrintNote
@@ -320,7 +320,7 @@ namespace Norbetec.Forms
             // 
             resources.ApplyResources(this.btnI_ViewVersions, "btnI_ViewVersions");
             this.btnI_ViewVersions.Id = 11;
-            this.btnI_ViewVersions.LargeImage = Resources.fi4CRRbjO();
+            this.btnI_ViewVersions.LargeImage = Resources.GetViewImage();
             this.btnI_ViewVersions.Name = "btnI_ViewVersions";
             // 
             // pgr_Notifications
@@ -341,14 +341,14 @@ namespace Norbetec.Forms
             // 
             resources.ApplyResources(this.btnI_ReadTermsNote, "btnI_ReadTermsNote");
             this.btnI_ReadTermsNote.Id = 25;
-            this.btnI_ReadTermsNote.LargeImage = Resources.akm5r0lIc();
+            this.btnI_ReadTermsNote.LargeImage = Resources.GetDuplicateImage();
             this.btnI_ReadTermsNote.Name = "btnI_ReadTermsNote";
             // 
             // btnI_DisableTermsNote
             // 
             resources.ApplyResources(this.btnI_DisableTermsNote, "btnI_DisableTermsNote");
             this.btnI_DisableTermsNote.Id = 20;
-            this.btnI_DisableTermsNote.LargeImage = Resources.XEDHSQGOm();
+            this.btnI_DisableTermsNote.LargeImage = Resources.GetViewNoteImage();
             this.btnI_DisableTermsNote.Name = "btnI_DisableTermsNote";
             // 
             // gridC_Notes
@@ -540,7 +540,7 @@ namespace Norbetec.Forms
             resources.ApplyResources(this.bbiL_Remove, "bbiL_Remove");
             this.bbiL_Remove.CategoryGuid = new System.Guid("3168b2ef-ef5f-4698-94f3-42597028dd8b");
             this.bbiL_Remove.Id = 1;
-            this.bbiL_Remove.LargeImage = Resources.SAs9t8mcp();
+            this.bbiL_Remove.LargeImage = Resources.GetRemoveImage();
             this.bbiL_Remove.Name = "bbiL_Remove";
             // 
             // bbiL_Add
@@ -548,7 +548,7 @@ namespace Norbetec.Forms
             resources.ApplyResources(this.bbiL_Add, "bbiL_Add");
             this.bbiL_Add.CategoryGuid = new System.Guid("3168b2ef-ef5f-4698-94f3-42597028dd8b");
             this.bbiL_Add.Id = 2;
-            this.bbiL_Add.LargeImage = Resources.LJ7wHiTTb();
+            this.bbiL_Add.LargeImage = Resources.GetAddImage();
             this.bbiL_Add.Name = "bbiL_Add";
             // 
             // repL_BottomLink
@@ -574,7 +574,7 @@ namespace Norbetec.Forms
             this.Controls.Add(this.partC_BottomSplitter);
             this.Controls.Add(this.gridC_Notes);
             this.Controls.Add(this.ribbonControl1);
-            this.IconOptions.Icon = Resources.rfSYIt2yW();
+            this.IconOptions.Icon = Resources.GetFormIcon();
             this.Name = "MainForm";
             this.Ribbon = this.ribbonControl1;
             this.StartPosition = FormStartPosition.CenterScreen;

@@ -31,10 +31,10 @@ namespace Norbetec.Properties
         internal static SvgImage svg_Outlook => new SvgImage();
         internal static SvgImage svg_Smtp => new SvgImage();
 
-        // Obfuscated accessors: their names hide the resource behind them.
-        internal static Bitmap vAT7Y8Oot() { return new Bitmap(16, 16); }
-        internal static Bitmap RPdkA7MpZ() { return new Bitmap(16, 16); }
-        internal static Bitmap akm5r0lIc() { return new Bitmap(16, 16); }
-        internal static Icon rfSYIt2yW() { return Icon.FromHandle(new Bitmap(16, 16).GetHicon()); }
+        // Images and the form icon that the forms get through a method call.
+        internal static Bitmap GetStatusImage() { return new Bitmap(16, 16); }
+        internal static Bitmap GetRestoreAllImage() { return new Bitmap(16, 16); }
+        internal static Bitmap GetDuplicateImage() { return new Bitmap(16, 16); }
+        internal static Icon GetFormIcon() { return Icon.FromHandle(new Bitmap(16, 16).GetHicon()); }
     }
 }

@@ -592,13 +592,13 @@ namespace Norbetec.UI
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static object GetFirstResourceImage()
         {
-            return global::Norbetec.Properties.Resources.RPdkA7MpZ();
+            return global::Norbetec.Properties.Resources.GetRestoreAllImage();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static object GetSecondResourceImage()
         {
-            return global::Norbetec.Properties.Resources.akm5r0lIc();
+            return global::Norbetec.Properties.Resources.GetDuplicateImage();
         }
 
         /// <summary>
@@ -660,7 +660,7 @@ namespace Norbetec.UI
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static object GetThirdResourceImage()
         {
-            return global::Norbetec.Properties.Resources.rfSYIt2yW();
+            return global::Norbetec.Properties.Resources.GetFormIcon();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
