@@ -9,7 +9,6 @@ using Norbetec.UI;
 using EVLEVAN.Logging;
 using System;
 using System.Linq;
-using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using System.ServiceProcess;
 using Norbetec.Config;
@@ -30,7 +29,6 @@ namespace Norbetec.Forms
 		//------------------------------
 
 		// Reload settings
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void bhRReload_ItemClick(object sender, System.EventArgs e)
 		{
 			// The finally block always reruns Search and UpdateStatus, so the grid and status
@@ -89,21 +87,18 @@ namespace Norbetec.Forms
 		}
 
 		// Search
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void txtSearch_TextChanged(object sender, System.EventArgs e)
 		{
 			Search();
 		}
 
 		// Dropdown list event
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void ddbtnMenu_BeforePopup(object sender, System.EventArgs e)
 		{
 			Adjust(popupMenu1);
 		}
 
 		// All notices
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void bhrAll_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
 		{
 			// Each click flips the shared flag, so "All" alternates between checking and clearing
@@ -119,7 +114,6 @@ namespace Norbetec.Forms
 		}
 
 		// Auto check selected notices
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void bhrAuto_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
 		{
 			// A negative focused handle means no data row is focused (no rows, or a group or
@@ -139,7 +133,6 @@ namespace Norbetec.Forms
 		}
 
 		// Clear selected notices
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void bhrManual_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
 		{
 			if (gridViewNotice.FocusedRowHandle < 0)
@@ -155,7 +148,6 @@ namespace Norbetec.Forms
 		}
 
 		// Block the editor on the notify column
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void gridView_ShowingEditor(object sender, System.ComponentModel.CancelEventArgs e)
 		{
 			// Cancelling here keeps the in-place editor from opening for this column; it has to be
@@ -167,7 +159,6 @@ namespace Norbetec.Forms
 		}
 
 		// Information (What's new)
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void bhOpenFile_ItemClick(object sender, EventArgs e)
 		{
 			using (WhatsNewForm dialog = new WhatsNewForm())
@@ -177,7 +168,6 @@ namespace Norbetec.Forms
 		}
 
         // Log viewer
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void bhLogViewer_ItemClick(object sender, EventArgs e)
         {
             using (LogViewerForm dialog = new LogViewerForm())
@@ -186,7 +176,6 @@ namespace Norbetec.Forms
             }
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected override void Dispose(bool disposing)
 		{
 			// Only the managed resource is released when disposing is true; the base call must
