@@ -45,7 +45,7 @@ namespace Norbetec.Forms
 
                 // Edits go to a clone, so cancelling the wizard leaves the stored notice
                 // unchanged.
-                NoticeOptions options = (NoticeOptions)Config.NoticeOptions[index].Clone();
+                NoticeOptions options = Config.NoticeOptions[index].Clone();
                 // Legacy notices are opened as e-mail notices, so saving from the wizard converts them
                 // to that type.
                 if (options.IsLegacy)
@@ -192,7 +192,7 @@ namespace Norbetec.Forms
             }
 
             int index = gridViewNotice.GetDataSourceRowIndex(gridViewNotice.FocusedRowHandle);
-            NoticeOptions copy = (NoticeOptions)Config.NoticeOptions[index].Clone();
+            NoticeOptions copy = Config.NoticeOptions[index].Clone();
             // The copy starts disabled so it does not run alongside the original until someone
             // enables it.
             copy.NoticeEnabled = false;
