@@ -69,7 +69,7 @@ namespace Norbetec.Tests
             var main = new MainForm { Config = new Settings() };
             main.Show();
             int days = 7;
-            Run(() => typeof(MainForm).GetMethod("btnAddRecipients_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { null, EventArgs.Empty }), f =>
+            Run(() => typeof(MainForm).GetMethod("btnAddNotice_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { null, EventArgs.Empty }), f =>
             {
                 // A button clicks only on the page shown.
                 Get<TabControl>(f, "mainTabs").SelectedIndex = 1;

@@ -132,7 +132,7 @@ namespace Norbetec.Forms
             this.bbiWhatsNew.Caption = Strings.WhatsNewForm_LoadStrings_What_s_New;
             this.bbiWhatsNew.Id = 3;
             this.bbiWhatsNew.Name = "bbiWhatsNew";
-            this.bbiWhatsNew.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.bhOpenFile_ItemClick);
+            this.bbiWhatsNew.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.bhWhatsNew_ItemClick);
             // 
             // bbiLogViewer
             // 
@@ -215,7 +215,7 @@ namespace Norbetec.Forms
             this.btnAddNotice.Name = "btnAddNotice";
             this.btnAddNotice.Size = new System.Drawing.Size(150, 30);
             this.btnAddNotice.TabIndex = 3;
-            this.btnAddNotice.Click += new System.EventHandler(this.btnAddRecipients_Click);
+            this.btnAddNotice.Click += new System.EventHandler(this.btnAddNotice_Click);
             // 
             // btnEmailConfig
             // 
@@ -244,7 +244,7 @@ namespace Norbetec.Forms
             this.btnStartStop.Name = "btnStartStop";
             this.btnStartStop.Size = new System.Drawing.Size(150, 30);
             this.btnStartStop.TabIndex = 5;
-            this.btnStartStop.Click += new System.EventHandler(this.bhRReload_ItemClick);
+            this.btnStartStop.Click += new System.EventHandler(this.btnStartStop_Click);
             // 
             // lblTitle
             // 

@@ -28,14 +28,14 @@ namespace Norbetec.Forms
 		// Event handler
 		//------------------------------
 
-		// Reload settings
-		private void bhRReload_ItemClick(object sender, System.EventArgs e)
+		// Start or stop the service
+		private void btnStartStop_Click(object sender, System.EventArgs e)
 		{
 			// The finally block always reruns Search and UpdateStatus, so the grid and status
 			// refresh even when starting or stopping the service fails or times out.
 			try
 			{
-				Settings();
+				SaveSettings();
 				if (ServiceExists(_serviceName))
 				{
 					ServiceController service = new System.ServiceProcess.ServiceController(_serviceName);
@@ -95,7 +95,7 @@ namespace Norbetec.Forms
 		// Dropdown list event
 		private void ddbtnMenu_BeforePopup(object sender, System.EventArgs e)
 		{
-			Adjust(popupMenu1);
+			EnableMenuItems(popupMenu1);
 		}
 
 		// All notices
@@ -106,10 +106,10 @@ namespace Norbetec.Forms
 			_allAuto = !_allAuto;
 			foreach (Norbetec.Config.NoticeOptions noticeOption in Config.NoticeOptions)
 			{
-				Check(noticeOption, _allAuto);
+				SetNoticeAuto(noticeOption, _allAuto);
 			}
 
-			Settings();
+			SaveSettings();
 			RefreshGrid();
 		}
 
@@ -125,10 +125,10 @@ namespace Norbetec.Forms
 			// so a filtered grid still changes the notices shown.
 			foreach (int i in gridViewNotice.GetSelectedRows())
 			{
-				Check(Config.NoticeOptions[gridViewNotice.GetDataSourceRowIndex(i)], true);
+				SetNoticeAuto(Config.NoticeOptions[gridViewNotice.GetDataSourceRowIndex(i)], true);
 			}
 
-			Settings();
+			SaveSettings();
 			RefreshGrid();
 		}
 
@@ -140,10 +140,10 @@ namespace Norbetec.Forms
 
 			foreach (int i in gridViewNotice.GetSelectedRows())
 			{
-				Check(Config.NoticeOptions[gridViewNotice.GetDataSourceRowIndex(i)], false);
+				SetNoticeAuto(Config.NoticeOptions[gridViewNotice.GetDataSourceRowIndex(i)], false);
 			}
 
-			Settings();
+			SaveSettings();
 			RefreshGrid();
 		}
 
@@ -159,7 +159,7 @@ namespace Norbetec.Forms
 		}
 
 		// Information (What's new)
-		private void bhOpenFile_ItemClick(object sender, EventArgs e)
+		private void bhWhatsNew_ItemClick(object sender, EventArgs e)
 		{
 			using (WhatsNewForm dialog = new WhatsNewForm())
 			{

@@ -15,7 +15,7 @@ namespace Norbetec.Forms
         /// <summary>
         /// Writes the settings to the settings file, where the service reads them.
         /// </summary>
-        private void Settings()
+        private void SaveSettings()
         {
             new ConfigManager().Save(Config);
         }
@@ -26,7 +26,7 @@ namespace Norbetec.Forms
         private void RefreshGrid()
         {
             populateGrid();
-            BindingGrid1();
+            BindGrid();
         }
 
         /// <summary>
@@ -42,7 +42,7 @@ namespace Norbetec.Forms
         /// <summary>
         /// An automatic notice is run by the service on its own; a manual one only when asked.
         /// </summary>
-        private void Check(NoticeOptions notice, bool auto)
+        private void SetNoticeAuto(NoticeOptions notice, bool auto)
         {
             notice.NoticeEnabled = auto;
         }
@@ -51,7 +51,7 @@ namespace Norbetec.Forms
         /// Before the auto/manual menu opens: the commands for the selected notices are offered
         /// only while a notice is focused.
         /// </summary>
-        private void Adjust(PopupMenu menu)
+        private void EnableMenuItems(PopupMenu menu)
         {
             bool focused = gridViewNotice.FocusedRowHandle >= 0;
             barButtonItem2.Enabled = focused;

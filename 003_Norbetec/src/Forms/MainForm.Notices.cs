@@ -64,7 +64,7 @@ namespace Norbetec.Forms
                         Config.NoticeOptions.RemoveAt(index);
                         Config.NoticeOptions.Insert(index, wizard.GetNoticeOptions());
                         populateGrid();
-                        BindingGrid1();
+                        BindGrid();
                     }
                     catch (Exception ex)
                     {
@@ -124,7 +124,7 @@ namespace Norbetec.Forms
 
             Config.NoticeOptions.RemoveAt(index);
             populateGrid();
-            BindingGrid1();
+            BindGrid();
         }
 
         private void Close_Click(object sender, EventArgs e)
@@ -200,7 +200,7 @@ namespace Norbetec.Forms
             // Copies always go to the end of the list.
             Config.NoticeOptions.Add(copy);
             populateGrid();
-            BindingGrid1();
+            BindGrid();
         }
 
         private void MoveNoticeUp_Click(object sender, EventArgs e)
@@ -227,7 +227,7 @@ namespace Norbetec.Forms
                 // notice shifts to 3.
                 Config.NoticeOptions.Insert(index - 1, notice);
                 populateGrid();
-                BindingGrid1();
+                BindGrid();
             }
         }
 
@@ -254,7 +254,7 @@ namespace Norbetec.Forms
                 // stays in range.
                 Config.NoticeOptions.Insert(index + 1, notice);
                 populateGrid();
-                BindingGrid1();
+                BindGrid();
             }
         }
 

@@ -179,7 +179,7 @@ namespace Norbetec.Forms
             dtConfiguredNotice = new DataTable();
             CreateNoticeDataTable();
             populateGrid();
-            BindingGrid1();
+            BindGrid();
         }
         #endregion
 
@@ -211,7 +211,7 @@ namespace Norbetec.Forms
             }
         }
 
-        private void btnAddRecipients_Click(object sender, EventArgs e)
+        private void btnAddNotice_Click(object sender, EventArgs e)
         {
             AddNoticeForm wizard = new AddNoticeForm();
 
@@ -235,7 +235,7 @@ namespace Norbetec.Forms
                     // The table already exists, so only the rows are rebuilt and rebound; the new
                     // notice shows at the end with the next index.
                     populateGrid();
-                    BindingGrid1();
+                    BindGrid();
                     return;
                 }
                 catch (Exception ex)
@@ -313,7 +313,7 @@ namespace Norbetec.Forms
         /// <summary>
         /// Binding grid with binding source
         /// </summary>
-        private void BindingGrid1()
+        private void BindGrid()
         {
             // The binding source keeps pointing at the same table instance until BindNoticeGrid
             // replaces it.
