@@ -1,29 +1,20 @@
-using System;
-using System.ComponentModel;
-using System.Drawing;
-using System.Windows.Forms;
-using DevExpress.Utils;
-using Norbetec.Properties;
+using Norbetec.Localization;
 
 namespace Norbetec.Forms
 {
-    public partial class MainForm : DevExpress.XtraBars.Ribbon.RibbonForm
+    partial class MainForm
     {
-        /// <summary>
-        /// Required designer variable.
-        /// </summary>
-        private System.ComponentModel.IContainer components = null;
-
-        /// <summary>
-        /// Clean up any resources being used.
-        /// </summary>
-        /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && (this.components != null))
-                this.components.Dispose();
-            base.Dispose(disposing);
-        }
+        private DevExpress.XtraEditors.TextEdit txtSearch;
+        private DevExpress.XtraEditors.LabelControl lblServiceStatus;
+        private DevExpress.XtraEditors.SimpleButton btnStartStop;
+        private DevExpress.XtraGrid.Columns.GridColumn colNotify;
+        private DevExpress.XtraBars.Ribbon.RibbonPage ribbonPage;
+        private DevExpress.XtraBars.Ribbon.RibbonPageGroup ribbonPageGroup;
+        private DevExpress.XtraBars.BarButtonItem bbiEmailOptions;
+        private DevExpress.XtraBars.BarButtonItem bbiMailMerge;
+        private DevExpress.XtraBars.BarButtonItem bbiWhatsNew;
+        private DevExpress.XtraBars.BarButtonItem bbiLogViewer;
+        private DevExpress.XtraBars.BarButtonItem bbiAbout;
 
         #region Windows Form Designer generated code
 
@@ -34,566 +25,440 @@ namespace Norbetec.Forms
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(MainForm));
-            this.ribbonControl1 = new DevExpress.XtraBars.Ribbon.RibbonControl();
-            this.btni_ViewTopLink = new DevExpress.XtraBars.BarButtonItem();
-            this.btni_AddTopLink = new DevExpress.XtraBars.BarButtonItem();
-            this.btni_EditTopLink = new DevExpress.XtraBars.BarButtonItem();
-            this.btni_DropTopLink = new DevExpress.XtraBars.BarButtonItem();
-            this.btni_AddBottomLink = new DevExpress.XtraBars.BarButtonItem();
-            this.btni_EditBottomLink = new DevExpress.XtraBars.BarButtonItem();
-            this.btni_DropBottomLink = new DevExpress.XtraBars.BarButtonItem();
-            this.btni_RestoreAll = new DevExpress.XtraBars.BarButtonItem();
-            this.btnI_RestoreExported = new DevExpress.XtraBars.BarButtonItem();
-            this.btnI_Translations = new DevExpress.XtraBars.BarButtonItem();
-            this.btna_AddOwnTranslation = new DevExpress.XtraBars.BarButtonItem();
-            this.barStaticItem1 = new DevExpress.XtraBars.BarStaticItem();
-            this.pg_KnowledgeBase = new DevExpress.XtraBars.Ribbon.RibbonPage();
-            this.pgr_Knowledges = new DevExpress.XtraBars.Ribbon.RibbonPageGroup();
-            this.btnI_AddNote = new DevExpress.XtraBars.BarButtonItem();
-            this.btnI_ViewNote = new DevExpress.XtraBars.BarButtonItem();
-            this.btnI_Duplicate = new DevExpress.XtraBars.BarButtonItem();
-            this.btnI_EditNote = new DevExpress.XtraBars.BarButtonItem();
-            this.btnI_DelNote = new DevExpress.XtraBars.BarButtonItem();
-            this.btnI_EndNote = new DevExpress.XtraBars.BarButtonItem();
-            this.btni_ViewFile = new DevExpress.XtraBars.BarButtonItem();
-            this.btnI_PrintNote = new DevExpress.XtraBars.BarButtonItem();
-            this.btnI_ViewVersions = new DevExpress.XtraBars.BarButtonItem();
-            this.pgr_Notifications = new DevExpress.XtraBars.Ribbon.RibbonPageGroup();
-            this.btnI_PublishNote = new DevExpress.XtraBars.BarButtonItem();
-            this.btnI_ReadTermsNote = new DevExpress.XtraBars.BarButtonItem();
-            this.btnI_DisableTermsNote = new DevExpress.XtraBars.BarButtonItem();
-            this.gridC_Notes = new DevExpress.XtraGrid.GridControl();
-            this.gridV_Notes = new DevExpress.XtraGrid.Views.Grid.GridView();
-            this.colN_Ident = new DevExpress.XtraGrid.Columns.GridColumn();
-            this.repT_Ident = new DevExpress.XtraEditors.Repository.RepositoryItemTextEdit();
-            this.colB_Humans = new DevExpress.XtraGrid.Columns.GridColumn();
-            this.colB_Systems = new DevExpress.XtraGrid.Columns.GridColumn();
-            this.colT_ValidFrom = new DevExpress.XtraGrid.Columns.GridColumn();
-            this.repIC_Expire = new DevExpress.XtraEditors.Repository.RepositoryItemImageComboBox();
-            this.repM_Content = new DevExpress.XtraEditors.Repository.RepositoryItemMemoEdit();
-            this.panelC_RichText = new DevExpress.XtraEditors.DropDownButton();
-            this.partC_UpSplitter = new DevExpress.XtraEditors.PanelControl();
-            this.partC_BottomSplitter = new DevExpress.XtraEditors.PanelControl();
-            this.partC_Middle = new System.Windows.Forms.Panel();
-            this.gridC_TBottomLinks = new DevExpress.XtraGrid.GridControl();
-            this.gridV_TBottomLinks = new DevExpress.XtraGrid.Views.Grid.GridView();
-            this.colL_NoteIdent = new DevExpress.XtraGrid.Columns.GridColumn();
-            this.colL_LangCd = new DevExpress.XtraGrid.Columns.GridColumn();
-            this.colL_Label = new DevExpress.XtraGrid.Columns.GridColumn();
-            this.colL_BottomLink = new DevExpress.XtraGrid.Columns.GridColumn();
-            this.menV_TBottomLinks = new DevExpress.XtraBars.PopupMenu(this.components);
-            this.bbiL_Edit = new DevExpress.XtraBars.BarButtonItem();
-            this.bbiL_Remove = new DevExpress.XtraBars.BarButtonItem();
-            this.bbiL_Add = new DevExpress.XtraBars.BarButtonItem();
-            this.repL_BottomLink = new DevExpress.XtraEditors.Repository.RepositoryItemTextEdit();
-            ((System.ComponentModel.ISupportInitialize)(this.ribbonControl1)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.gridC_Notes)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.gridV_Notes)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.repT_Ident)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.repIC_Expire)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.repM_Content)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.partC_UpSplitter)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.partC_BottomSplitter)).BeginInit();
-            this.partC_Middle.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.gridC_TBottomLinks)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.gridV_TBottomLinks)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.menV_TBottomLinks)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.repL_BottomLink)).BeginInit();
+            this.ribbonControl = new DevExpress.XtraBars.Ribbon.RibbonControl();
+            this.ribbonPage = new DevExpress.XtraBars.Ribbon.RibbonPage();
+            this.ribbonPageGroup = new DevExpress.XtraBars.Ribbon.RibbonPageGroup();
+            this.bbiEmailOptions = new DevExpress.XtraBars.BarButtonItem();
+            this.bbiMailMerge = new DevExpress.XtraBars.BarButtonItem();
+            this.bbiWhatsNew = new DevExpress.XtraBars.BarButtonItem();
+            this.bbiLogViewer = new DevExpress.XtraBars.BarButtonItem();
+            this.bbiAbout = new DevExpress.XtraBars.BarButtonItem();
+            this.barButtonItem1 = new DevExpress.XtraBars.BarButtonItem();
+            this.barButtonItem2 = new DevExpress.XtraBars.BarButtonItem();
+            this.barButtonItem3 = new DevExpress.XtraBars.BarButtonItem();
+            this.popupMenu1 = new DevExpress.XtraBars.PopupMenu(this.components);
+            this.defaultLookAndFeel = new DevExpress.LookAndFeel.DefaultLookAndFeel(this.components);
+            this.svgImageBoxLogo = new DevExpress.XtraEditors.SvgImageBox();
+            this.labelControl1 = new DevExpress.XtraEditors.LabelControl();
+            this.btnHome = new DevExpress.XtraEditors.SimpleButton();
+            this.btnNotices = new DevExpress.XtraEditors.SimpleButton();
+            this.btnAddNotice = new DevExpress.XtraEditors.SimpleButton();
+            this.btnEmailConfig = new DevExpress.XtraEditors.SimpleButton();
+            this.labelControl2 = new DevExpress.XtraEditors.LabelControl();
+            this.lblServiceStatus = new DevExpress.XtraEditors.LabelControl();
+            this.btnStartStop = new DevExpress.XtraEditors.SimpleButton();
+            this.lblTitle = new DevExpress.XtraEditors.LabelControl();
+            this.txtSearch = new DevExpress.XtraEditors.TextEdit();
+            this.dropDownButton1 = new DevExpress.XtraEditors.DropDownButton();
+            this.gridNotice = new DevExpress.XtraGrid.GridControl();
+            this.gridViewNotice = new DevExpress.XtraGrid.Views.Grid.GridView();
+            this.colId = new DevExpress.XtraGrid.Columns.GridColumn();
+            this.colName = new DevExpress.XtraGrid.Columns.GridColumn();
+            this.colNotify = new DevExpress.XtraGrid.Columns.GridColumn();
+            this.repositoryItemTextEdit1 = new DevExpress.XtraEditors.Repository.RepositoryItemTextEdit();
+            this.simpleButton1 = new DevExpress.XtraEditors.SimpleButton();
+            this.simpleButton2 = new DevExpress.XtraEditors.SimpleButton();
+            this.simpleButton3 = new DevExpress.XtraEditors.SimpleButton();
+            this.simpleButton4 = new DevExpress.XtraEditors.SimpleButton();
+            this.simpleButton5 = new DevExpress.XtraEditors.SimpleButton();
+            this.simpleButton6 = new DevExpress.XtraEditors.SimpleButton();
+            this.simpleButton7 = new DevExpress.XtraEditors.SimpleButton();
+            this.simpleButton8 = new DevExpress.XtraEditors.SimpleButton();
+            this.simpleButton9 = new DevExpress.XtraEditors.SimpleButton();
+            ((System.ComponentModel.ISupportInitialize)(this.ribbonControl)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.popupMenu1)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.svgImageBoxLogo)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.gridNotice)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.gridViewNotice)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.repositoryItemTextEdit1)).BeginInit();
             this.SuspendLayout();
             // 
-            // ribbonControl1
-            // 
-            resources.ApplyResources(this.ribbonControl1, "ribbonControl1");
-            this.ribbonControl1.ExpandCollapseItem.Id = 0;
-            this.ribbonControl1.Items.AddRange(new DevExpress.XtraBars.BarItem[] {
-            this.ribbonControl1.ExpandCollapseItem,
-            this.barStaticItem1,
-            this.btnI_AddNote,
-            this.btnI_ViewNote,
-            this.btnI_Duplicate,
-            this.btnI_EditNote,
-            this.btnI_DelNote,
-            this.btnI_EndNote,
-            this.btnI_PrintNote,
-            this.btni_ViewFile,
-            this.btnI_ViewVersions,
-            this.btnI_PublishNote,
-            this.btnI_ReadTermsNote,
-            this.btnI_DisableTermsNote,
-            this.btnI_Translations,
-            this.btna_AddOwnTranslation,
-            this.btnI_RestoreExported,
-            this.btni_AddTopLink,
-            this.btni_DropTopLink,
-            this.btni_EditTopLink,
-            this.btni_AddBottomLink,
-            this.btni_EditBottomLink,
-            this.btni_DropBottomLink,
-            this.btni_ViewTopLink,
-            this.btni_RestoreAll});
-            this.ribbonControl1.LookAndFeel.UseDefaultLookAndFeel = false;
-            this.ribbonControl1.MaxItemId = 20;
-            this.ribbonControl1.OptionsFormCustomizing.ShowQatLocationSelector = true;
-            this.ribbonControl1.OptionsPageCategories.ShowCaption = true;
-            this.ribbonControl1.OptionsTouch.ShowTouchUI = DevExpress.Utils.DefaultBoolean.False;
-            this.ribbonControl1.PageCategories.AddRange(new DevExpress.XtraBars.Ribbon.RibbonPageCategory[] {
-            new DevExpress.XtraBars.Ribbon.RibbonPageCategory(resources.GetString("ribbonControl1.PageCategories"), Color.Yellow, true)});
-            this.ribbonControl1.Pages.AddRange(new DevExpress.XtraBars.Ribbon.RibbonPage[] {
-            this.pg_KnowledgeBase});
-            this.ribbonControl1.Toolbar.ShowCustomizeItem = false;
-            // 
-            // btni_ViewTopLink
-            // 
-            this.btni_ViewTopLink.Caption = "ViewTopLink";
-            this.btni_ViewTopLink.CategoryGuid = new System.Guid("4315f64d-8f2a-404a-8fb3-966f8c52eb10");
-            this.btni_ViewTopLink.Id = 18;
-            this.btni_ViewTopLink.LargeImage = Resources.fi4CRRbjO();
-            this.btni_ViewTopLink.Name = "btni_ViewTopLink";
-            // 
-            // btni_AddTopLink
-            // 
-            this.btni_AddTopLink.Caption = "AddTopLink";
-            this.btni_AddTopLink.CategoryGuid = new System.Guid("4315f64d-8f2a-404a-8fb3-966f8c52eb10");
-            this.btni_AddTopLink.Id = 14;
-            this.btni_AddTopLink.LargeImage = Resources.LJ7wHiTTb();
-            this.btni_AddTopLink.Name = "btni_AddTopLink";
-            // 
-            // btni_EditTopLink
-            // 
-            this.btni_EditTopLink.Caption = "EditTopLink";
-            this.btni_EditTopLink.CategoryGuid = new System.Guid("4315f64d-8f2a-404a-8fb3-966f8c52eb10");
-            this.btni_EditTopLink.Id = 16;
-            this.btni_EditTopLink.Name = "btni_EditTopLink";
-            // 
-            // btni_DropTopLink
-            // 
-            this.btni_DropTopLink.Caption = "DropTopLink";
-            this.btni_DropTopLink.CategoryGuid = new System.Guid("4315f64d-8f2a-404a-8fb3-966f8c52eb10");
-            this.btni_DropTopLink.Id = 15;
-            this.btni_DropTopLink.LargeImage = Resources.SAs9t8mcp();
-            this.btni_DropTopLink.Name = "btni_DropTopLink";
-            // 
-            // btni_AddBottomLink
-            // 
-            this.btni_AddBottomLink.Caption = "AddBottomLink";
-            this.btni_AddBottomLink.CategoryGuid = new System.Guid("3168b2ef-ef5f-4698-94f3-42597028dd8b");
-            this.btni_AddBottomLink.Id = 17;
-            this.btni_AddBottomLink.LargeImage = Resources.LJ7wHiTTb();
-            this.btni_AddBottomLink.Name = "btni_AddBottomLink";
-            // 
-            // btni_EditBottomLink
-            // 
-            this.btni_EditBottomLink.Caption = "EditBottomLink";
-            this.btni_EditBottomLink.CategoryGuid = new System.Guid("3168b2ef-ef5f-4698-94f3-42597028dd8b");
-            this.btni_EditBottomLink.Id = 19;
-            this.btni_EditBottomLink.Name = "btni_EditBottomLink";
-            // 
-            // btni_DropBottomLink
-            // 
-            this.btni_DropBottomLink.Caption = "DropBottomLink";
-            this.btni_DropBottomLink.CategoryGuid = new System.Guid("3168b2ef-ef5f-4698-94f3-42597028dd8b");
-            this.btni_DropBottomLink.Id = 3;
-            this.btni_DropBottomLink.LargeImage = Resources.SAs9t8mcp();
-            this.btni_DropBottomLink.Name = "btni_DropBottomLink";
-            // 
-            // btni_RestoreAll
-            // 
-            resources.ApplyResources(this.btni_RestoreAll, "btni_RestoreAll");
-            this.btni_RestoreAll.CategoryGuid = new System.Guid("279a1e7a-2679-4144-9555-b087c4170663");
-            this.btni_RestoreAll.Id = 24;
-            this.btni_RestoreAll.LargeImage = Resources.RPdkA7MpZ();
-            this.btni_RestoreAll.Name = "btni_RestoreAll";
-            // 
-            // btnI_RestoreExported
+            // ribbonControl
+            // 
+            this.ribbonControl.ExpandCollapseItem.Id = 0;
+            this.ribbonControl.Items.AddRange(new DevExpress.XtraBars.BarItem[] {
+            this.ribbonControl.ExpandCollapseItem,
+            this.bbiEmailOptions,
+            this.bbiMailMerge,
+            this.bbiWhatsNew,
+            this.bbiLogViewer,
+            this.bbiAbout,
+            this.barButtonItem1,
+            this.barButtonItem2,
+            this.barButtonItem3});
+            this.ribbonControl.Location = new System.Drawing.Point(0, 0);
+            this.ribbonControl.MaxItemId = 9;
+            this.ribbonControl.Name = "ribbonControl";
+            this.ribbonControl.Pages.AddRange(new DevExpress.XtraBars.Ribbon.RibbonPage[] {
+            this.ribbonPage});
+            this.ribbonControl.RibbonStyle = DevExpress.XtraBars.Ribbon.RibbonControlStyle.Office2013;
+            this.ribbonControl.ShowApplicationButton = DevExpress.Utils.DefaultBoolean.False;
+            this.ribbonControl.ShowPageHeadersMode = DevExpress.XtraBars.Ribbon.ShowPageHeadersMode.Hide;
+            this.ribbonControl.Size = new System.Drawing.Size(1000, 31);
+            this.ribbonControl.ToolbarLocation = DevExpress.XtraBars.Ribbon.RibbonQuickAccessToolbarLocation.Hidden;
+            // 
+            // ribbonPage
+            // 
+            this.ribbonPage.Groups.AddRange(new DevExpress.XtraBars.Ribbon.RibbonPageGroup[] {
+            this.ribbonPageGroup});
+            this.ribbonPage.Name = "ribbonPage";
+            this.ribbonPage.Text = "Home";
+            // 
+            // ribbonPageGroup
+            // 
+            this.ribbonPageGroup.ItemLinks.Add(this.bbiEmailOptions);
+            this.ribbonPageGroup.ItemLinks.Add(this.bbiMailMerge);
+            this.ribbonPageGroup.ItemLinks.Add(this.bbiWhatsNew);
+            this.ribbonPageGroup.ItemLinks.Add(this.bbiLogViewer);
+            this.ribbonPageGroup.ItemLinks.Add(this.bbiAbout);
+            this.ribbonPageGroup.Name = "ribbonPageGroup";
+            // 
+            // bbiEmailOptions
+            // 
+            this.bbiEmailOptions.Caption = Strings.MainForm_LoadStrings_Settings;
+            this.bbiEmailOptions.Id = 1;
+            this.bbiEmailOptions.Name = "bbiEmailOptions";
+            this.bbiEmailOptions.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.EmailOptions_Click);
+            // 
+            // bbiMailMerge
+            // 
+            this.bbiMailMerge.Caption = Strings.MainForm_LoadStrings_Template_Editor;
+            this.bbiMailMerge.Id = 2;
+            this.bbiMailMerge.Name = "bbiMailMerge";
+            this.bbiMailMerge.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.MailMerge_Click);
+            // 
+            // bbiWhatsNew
+            // 
+            this.bbiWhatsNew.Caption = Strings.WhatsNewForm_LoadStrings_What_s_New;
+            this.bbiWhatsNew.Id = 3;
+            this.bbiWhatsNew.Name = "bbiWhatsNew";
+            this.bbiWhatsNew.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.bhWhatsNew_ItemClick);
+            // 
+            // bbiLogViewer
+            // 
+            this.bbiLogViewer.Caption = Strings.LogViewerForm_LoadStrings_Log_Viewer;
+            this.bbiLogViewer.Id = 4;
+            this.bbiLogViewer.Name = "bbiLogViewer";
+            this.bbiLogViewer.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.bhLogViewer_ItemClick);
+            // 
+            // bbiAbout
+            // 
+            this.bbiAbout.Caption = Strings.MainForm_LoadStrings_About;
+            this.bbiAbout.Id = 5;
+            this.bbiAbout.Name = "bbiAbout";
+            this.bbiAbout.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.About_Click);
+            // 
+            // barButtonItem1
+            // 
+            this.barButtonItem1.Caption = "All";
+            this.barButtonItem1.Id = 6;
+            this.barButtonItem1.Name = "barButtonItem1";
+            this.barButtonItem1.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.bhrAll_ItemClick);
+            // 
+            // barButtonItem2
+            // 
+            this.barButtonItem2.Caption = "Auto";
+            this.barButtonItem2.Id = 7;
+            this.barButtonItem2.Name = "barButtonItem2";
+            this.barButtonItem2.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.bhrAuto_ItemClick);
+            // 
+            // barButtonItem3
+            // 
+            this.barButtonItem3.Caption = "Manual";
+            this.barButtonItem3.Id = 8;
+            this.barButtonItem3.Name = "barButtonItem3";
+            this.barButtonItem3.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.bhrManual_ItemClick);
+            // 
+            // popupMenu1
+            // 
+            this.popupMenu1.ItemLinks.Add(this.barButtonItem1);
+            this.popupMenu1.ItemLinks.Add(this.barButtonItem2);
+            this.popupMenu1.ItemLinks.Add(this.barButtonItem3);
+            this.popupMenu1.Name = "popupMenu1";
+            this.popupMenu1.Ribbon = this.ribbonControl;
+            this.popupMenu1.BeforePopup += new System.EventHandler(this.ddbtnMenu_BeforePopup);
             // 
-            resources.ApplyResources(this.btnI_RestoreExported, "btnI_RestoreExported");
-            this.btnI_RestoreExported.CategoryGuid = new System.Guid("279a1e7a-2679-4144-9555-b087c4170663");
-            this.btnI_RestoreExported.Id = 23;
-            this.btnI_RestoreExported.LargeImage = Resources.XEDHSQGOm();
-            this.btnI_RestoreExported.Name = "btnI_RestoreExported";
-            // 
-            // btnI_Translations
-            // 
-            resources.ApplyResources(this.btnI_Translations, "btnI_Translations");
-            this.btnI_Translations.Id = 21;
-            this.btnI_Translations.LargeImage = Resources.LJ7wHiTTb();
-            this.btnI_Translations.Name = "btnI_Translations";
-            // 
-            // btna_AddOwnTranslation
-            // 
-            resources.ApplyResources(this.btna_AddOwnTranslation, "btna_AddOwnTranslation");
-            this.btna_AddOwnTranslation.Enabled = false;
-            this.btna_AddOwnTranslation.Id = 22;
-            this.btna_AddOwnTranslation.LargeImage = Resources.akm5r0lIc();
-            this.btna_AddOwnTranslation.Name = "btna_AddOwnTranslation";
-            // 
-            // barStaticItem1
-            // 
-            resources.ApplyResources(this.barStaticItem1, "barStaticItem1");
-            this.barStaticItem1.CategoryGuid = new System.Guid("16196906-7f83-45a1-895e-9313585ef262");
-            this.barStaticItem1.ForeColor = Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(192)))));
-            this.barStaticItem1.Id = 1;
-            this.barStaticItem1.Name = "barStaticItem1";
-            // 
-            // pg_KnowledgeBase
-            // 
-            this.pg_KnowledgeBase.Groups.AddRange(new DevExpress.XtraBars.Ribbon.RibbonPageGroup[] {
-            this.pgr_Knowledges,
-            this.pgr_Notifications});
-            this.pg_KnowledgeBase.MergeOrder = 200;
-            this.pg_KnowledgeBase.Name = "pg_KnowledgeBase";
-            resources.ApplyResources(this.pg_KnowledgeBase, "pg_KnowledgeBase");
-            // 
-            // pgr_Knowledges
-            // 
-            resources.ApplyResources(this.pgr_Knowledges, "pgr_Knowledges");
-            this.pgr_Knowledges.ItemLinks.Add(this.btnI_AddNote);
-            this.pgr_Knowledges.ItemLinks.Add(this.btnI_ViewNote);
-            this.pgr_Knowledges.ItemLinks.Add(this.btnI_Duplicate);
-            this.pgr_Knowledges.ItemLinks.Add(this.btnI_EditNote);
-            this.pgr_Knowledges.ItemLinks.Add(this.btnI_DelNote);
-            this.pgr_Knowledges.ItemLinks.Add(this.btnI_EndNote);
-            this.pgr_Knowledges.ItemLinks.Add(this.btni_ViewFile);
-            this.pgr_Knowledges.ItemLinks.Add(this.btnI_PrintNote);
-            this.pgr_Knowledges.ItemLinks.Add(this.btnI_ViewVersions);
-            this.pgr_Knowledges.Name = "pgr_Knowledges";
-            // 
-            // btnI_AddNote
-            // 
-            resources.ApplyResources(this.btnI_AddNote, "btnI_AddNote");
-            this.btnI_AddNote.CategoryGuid = new System.Guid("279a1e7a-2679-4144-9555-b087c4170663");
-            this.btnI_AddNote.Id = 4;
-            this.btnI_AddNote.LargeImage = Resources.LJ7wHiTTb();
-            this.btnI_AddNote.Name = "btnI_AddNote";
-            // 
-            // btnI_ViewNote
-            // 
-            resources.ApplyResources(this.btnI_ViewNote, "btnI_ViewNote");
-            this.btnI_ViewNote.Id = 5;
-            this.btnI_ViewNote.LargeImage = Resources.XEDHSQGOm();
-            this.btnI_ViewNote.Name = "btnI_ViewNote";
-            // 
-            // btnI_Duplicate
-            // 
-            resources.ApplyResources(this.btnI_Duplicate, "btnI_Duplicate");
-            this.btnI_Duplicate.Id = 13;
-            this.btnI_Duplicate.LargeImage = Resources.akm5r0lIc();
-            this.btnI_Duplicate.Name = "btnI_Duplicate";
-            // 
-            // btnI_EditNote
-            // 
-            resources.ApplyResources(this.btnI_EditNote, "btnI_EditNote");
-            this.btnI_EditNote.Id = 6;
-            this.btnI_EditNote.Name = "btnI_EditNote";
-            // 
-            // btnI_DelNote
-            // 
-            resources.ApplyResources(this.btnI_DelNote, "btnI_DelNote");
-            this.btnI_DelNote.CategoryGuid = new System.Guid("fee33b56-4acb-412f-8f18-c9fb1e81e2e4");
-            this.btnI_DelNote.Id = 8;
-            this.btnI_DelNote.LargeImage = Resources.SAs9t8mcp();
-            this.btnI_DelNote.Name = "btnI_DelNote";
-            // 
-            // btnI_EndNote
-            // 
-            resources.ApplyResources(this.btnI_EndNote, "btnI_EndNote");
-            this.btnI_EndNote.CategoryGuid = new System.Guid("fee33b56-4acb-412f-8f18-c9fb1e81e2e4");
-            this.btnI_EndNote.Id = 12;
-            this.btnI_EndNote.LargeImage = Resources.RPdkA7MpZ();
-            this.btnI_EndNote.Name = "btnI_EndNote";
-            // 
-            // btni_ViewFile
-            // 
-            resources.ApplyResources(this.btni_ViewFile, "btni_ViewFile");
-            this.btni_ViewFile.Id = 7;
-            this.btni_ViewFile.LargeImage = Resources.fi4CRRbjO();
-            this.btni_ViewFile.Name = "btni_ViewFile";
-            // 
-            // btnI_PrintNote
-            // 
-            resources.ApplyResources(this.btnI_PrintNote, "btnI_PrintNote");
-            this.btnI_PrintNote.Id = 10;
-            this.btnI_PrintNote.Name = "btnI_PrintNote";
-            // 
-            // btnI_ViewVersions
-            // 
-            resources.ApplyResources(this.btnI_ViewVersions, "btnI_ViewVersions");
-            this.btnI_ViewVersions.Id = 11;
-            this.btnI_ViewVersions.LargeImage = Resources.fi4CRRbjO();
-            this.btnI_ViewVersions.Name = "btnI_ViewVersions";
-            // 
-            // pgr_Notifications
-            // 
-            resources.ApplyResources(this.pgr_Notifications, "pgr_Notifications");
-            this.pgr_Notifications.ItemLinks.Add(this.btnI_PublishNote);
-            this.pgr_Notifications.ItemLinks.Add(this.btnI_ReadTermsNote);
-            this.pgr_Notifications.ItemLinks.Add(this.btnI_DisableTermsNote);
-            this.pgr_Notifications.Name = "pgr_Notifications";
-            // 
-            // btnI_PublishNote
-            // 
-            resources.ApplyResources(this.btnI_PublishNote, "btnI_PublishNote");
-            this.btnI_PublishNote.Id = 9;
-            this.btnI_PublishNote.Name = "btnI_PublishNote";
-            // 
-            // btnI_ReadTermsNote
-            // 
-            resources.ApplyResources(this.btnI_ReadTermsNote, "btnI_ReadTermsNote");
-            this.btnI_ReadTermsNote.Id = 25;
-            this.btnI_ReadTermsNote.LargeImage = Resources.akm5r0lIc();
-            this.btnI_ReadTermsNote.Name = "btnI_ReadTermsNote";
-            // 
-            // btnI_DisableTermsNote
-            // 
-            resources.ApplyResources(this.btnI_DisableTermsNote, "btnI_DisableTermsNote");
-            this.btnI_DisableTermsNote.Id = 20;
-            this.btnI_DisableTermsNote.LargeImage = Resources.XEDHSQGOm();
-            this.btnI_DisableTermsNote.Name = "btnI_DisableTermsNote";
-            // 
-            // gridC_Notes
-            // 
-            resources.ApplyResources(this.gridC_Notes, "gridC_Notes");
-            this.gridC_Notes.MainView = this.gridV_Notes;
-            this.gridC_Notes.MenuManager = this.ribbonControl1;
-            this.gridC_Notes.Name = "gridC_Notes";
-            this.gridC_Notes.RepositoryItems.AddRange(new DevExpress.XtraEditors.Repository.RepositoryItem[] {
-            this.repIC_Expire,
-            this.repT_Ident,
-            this.repM_Content});
-            this.gridC_Notes.ViewCollection.AddRange(new DevExpress.XtraGrid.Views.Base.BaseView[] {
-            this.gridV_Notes});
-            // 
-            // gridV_Notes
-            // 
-            this.gridV_Notes.Appearance.Empty.BackColor = Color.Transparent;
-            this.gridV_Notes.Appearance.Empty.Options.UseBackColor = true;
-            this.gridV_Notes.Columns.AddRange(new DevExpress.XtraGrid.Columns.GridColumn[] {
-            this.colN_Ident,
-            this.colB_Humans,
-            this.colB_Systems,
-            this.colT_ValidFrom});
-            this.gridV_Notes.GridControl = this.gridC_Notes;
-            this.gridV_Notes.Name = "gridV_Notes";
-            this.gridV_Notes.OptionsSelection.EnableAppearanceHotTrackedRow = DefaultBoolean.False;
-            this.gridV_Notes.OptionsSelection.MultiSelect = true;
-            this.gridV_Notes.OptionsView.ShowGroupPanel = false;
-            this.gridV_Notes.OptionsView.ShowHorizontalLines = DefaultBoolean.True;
-            this.gridV_Notes.OptionsView.ShowIndicator = false;
-            this.gridV_Notes.OptionsView.ShowVerticalLines = DefaultBoolean.True;
-            this.gridV_Notes.RowSeparatorHeight = 2;
-            this.gridV_Notes.ShowingEditor += new CancelEventHandler(this.gridV_Notes_ShowingEditor);
-            // 
-            // colN_Ident
-            // 
-            resources.ApplyResources(this.colN_Ident, "colN_Ident");
-            this.colN_Ident.ColumnEdit = this.repT_Ident;
-            this.colN_Ident.FieldName = "N_Ident";
-            this.colN_Ident.Name = "colN_Ident";
-            this.colN_Ident.VisibleIndex = 0;
-            // 
-            // repT_Ident
-            // 
-            resources.ApplyResources(this.repT_Ident, "repT_Ident");
-            this.repT_Ident.Name = "repT_Ident";
-            // 
-            // colB_Humans
-            // 
-            resources.ApplyResources(this.colB_Humans, "colB_Humans");
-            this.colB_Humans.FieldName = "B_Humans";
-            this.colB_Humans.Name = "colB_Humans";
-            this.colB_Humans.VisibleIndex = 2;
-            // 
-            // colB_Systems
-            // 
-            resources.ApplyResources(this.colB_Systems, "colB_Systems");
-            this.colB_Systems.FieldName = "B_Systems";
-            this.colB_Systems.Name = "colB_Systems";
-            this.colB_Systems.VisibleIndex = 3;
-            // 
-            // colT_ValidFrom
-            // 
-            resources.ApplyResources(this.colT_ValidFrom, "colT_ValidFrom");
-            this.colT_ValidFrom.ColumnEdit = this.repIC_Expire;
-            this.colT_ValidFrom.FieldName = "T_ValidFrom";
-            this.colT_ValidFrom.Name = "colT_ValidFrom";
-            this.colT_ValidFrom.VisibleIndex = 1;
-            // 
-            // repIC_Expire
-            // 
-            resources.ApplyResources(this.repIC_Expire, "repIC_Expire");
-            this.repIC_Expire.Name = "repIC_Expire";
-            // 
-            // repM_Content
-            // 
-            resources.ApplyResources(this.repM_Content, "repM_Content");
-            this.repM_Content.Name = "repM_Content";
-            // 
-            // panelC_RichText
-            // 
-            resources.ApplyResources(this.panelC_RichText, "panelC_RichText");
-            this.panelC_RichText.Appearance.ForeColor = Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(255)))));
-            this.panelC_RichText.Appearance.Options.UseBackColor = true;
-            this.panelC_RichText.Appearance.Options.UseForeColor = true;
-            this.panelC_RichText.DropDownControl = this.menu_RichText;
-            this.panelC_RichText.ImageOptions.AllowGlyphSkinning = DefaultBoolean.False;
-            this.panelC_RichText.Name = "panelC_RichText";
-            this.panelC_RichText.MenuManager = this.ribbonControl1;
-            this.panelC_RichText.MouseEnter += new EventHandler(this.panelC_BottomEnd_MouseEnter);
-            this.panelC_RichText.MouseLeave += new EventHandler(this.panelC_BottomEnd_MouseLeave);
-            // 
-            // partC_UpSplitter
-            // 
-            resources.ApplyResources(this.partC_UpSplitter, "partC_UpSplitter");
-            this.partC_UpSplitter.Cursor = Cursors.Default;
-            this.partC_UpSplitter.Name = "partC_UpSplitter";
-            // 
-            // partC_BottomSplitter
-            // 
-            resources.ApplyResources(this.partC_BottomSplitter, "partC_BottomSplitter");
-            this.partC_BottomSplitter.Appearance.BackColor = Color.MediumBlue;
-            this.partC_BottomSplitter.Appearance.Options.UseBackColor = true;
-            this.partC_BottomSplitter.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.NoBorder;
-            this.partC_BottomSplitter.Cursor = Cursors.Default;
-            this.partC_BottomSplitter.Name = "partC_BottomSplitter";
-            // 
-            // partC_Middle
-            // 
-            this.partC_Middle.Controls.Add(this.gridC_TBottomLinks);
-            resources.ApplyResources(this.partC_Middle, "partC_Middle");
-            this.partC_Middle.Name = "partC_Middle";
-            // 
-            // gridC_TBottomLinks
-            // 
-            resources.ApplyResources(this.gridC_TBottomLinks, "gridC_TBottomLinks");
-            this.gridC_TBottomLinks.MainView = this.gridV_TBottomLinks;
-            this.gridC_TBottomLinks.MenuManager = this.ribbonControl1;
-            this.gridC_TBottomLinks.Name = "gridC_TBottomLinks";
-            this.gridC_TBottomLinks.ViewCollection.AddRange(new DevExpress.XtraGrid.Views.Base.BaseView[] {
-            this.gridV_TBottomLinks});
-            // 
-            // gridV_TBottomLinks
-            // 
-            this.gridV_TBottomLinks.Appearance.Empty.BackColor = Color.Transparent;
-            this.gridV_TBottomLinks.Appearance.Empty.Options.UseBackColor = true;
-            this.gridV_TBottomLinks.Columns.AddRange(new DevExpress.XtraGrid.Columns.GridColumn[] {
-            this.colL_NoteIdent,
-            this.colL_LangCd,
-            this.colL_Label,
-            this.colL_BottomLink});
-            this.gridV_TBottomLinks.GridControl = this.gridC_TBottomLinks;
-            this.gridV_TBottomLinks.Name = "gridV_TBottomLinks";
-            this.gridV_TBottomLinks.OptionsSelection.EnableAppearanceHotTrackedRow = DefaultBoolean.False;
-            this.gridV_TBottomLinks.OptionsSelection.MultiSelect = true;
-            this.gridV_TBottomLinks.OptionsView.ShowGroupPanel = false;
-            this.gridV_TBottomLinks.OptionsView.ShowHorizontalLines = DefaultBoolean.True;
-            this.gridV_TBottomLinks.OptionsView.ShowIndicator = false;
-            this.gridV_TBottomLinks.OptionsView.ShowVerticalLines = DefaultBoolean.True;
-            this.gridV_TBottomLinks.RowSeparatorHeight = 2;
-            // 
-            // colL_NoteIdent
-            // 
-            resources.ApplyResources(this.colL_NoteIdent, "colL_NoteIdent");
-            this.colL_NoteIdent.FieldName = "N_NoteIdent";
-            this.colL_NoteIdent.Name = "colL_NoteIdent";
-            this.colL_NoteIdent.VisibleIndex = 0;
-            // 
-            // colL_LangCd
-            // 
-            resources.ApplyResources(this.colL_LangCd, "colL_LangCd");
-            this.colL_LangCd.FieldName = "L_LangCd";
-            this.colL_LangCd.Name = "colL_LangCd";
-            this.colL_LangCd.VisibleIndex = 1;
-            // 
-            // colL_Label
-            // 
-            resources.ApplyResources(this.colL_Label, "colL_Label");
-            this.colL_Label.FieldName = "L_Label";
-            this.colL_Label.Name = "colL_Label";
-            this.colL_Label.VisibleIndex = 2;
-            // 
-            // colL_BottomLink
-            // 
-            resources.ApplyResources(this.colL_BottomLink, "colL_BottomLink");
-            this.colL_BottomLink.ColumnEdit = this.repL_BottomLink;
-            this.colL_BottomLink.FieldName = "L_BottomLink";
-            this.colL_BottomLink.Name = "colL_BottomLink";
-            this.colL_BottomLink.VisibleIndex = 3;
-            // 
-            // menV_TBottomLinks
-            // 
-            this.menV_TBottomLinks.ItemLinks.Add(this.bbiL_Edit);
-            this.menV_TBottomLinks.ItemLinks.Add(this.bbiL_Remove);
-            this.menV_TBottomLinks.ItemLinks.Add(this.bbiL_Add);
-            this.menV_TBottomLinks.Name = "menV_TBottomLinks";
-            this.menV_TBottomLinks.Ribbon = this.ribbonControl1;
-            // 
-            // bbiL_Edit
-            // 
-            resources.ApplyResources(this.bbiL_Edit, "bbiL_Edit");
-            this.bbiL_Edit.CategoryGuid = new System.Guid("3168b2ef-ef5f-4698-94f3-42597028dd8b");
-            this.bbiL_Edit.Id = 0;
-            this.bbiL_Edit.Name = "bbiL_Edit";
-            // 
-            // bbiL_Remove
-            // 
-            resources.ApplyResources(this.bbiL_Remove, "bbiL_Remove");
-            this.bbiL_Remove.CategoryGuid = new System.Guid("3168b2ef-ef5f-4698-94f3-42597028dd8b");
-            this.bbiL_Remove.Id = 1;
-            this.bbiL_Remove.LargeImage = Resources.SAs9t8mcp();
-            this.bbiL_Remove.Name = "bbiL_Remove";
-            // 
-            // bbiL_Add
-            // 
-            resources.ApplyResources(this.bbiL_Add, "bbiL_Add");
-            this.bbiL_Add.CategoryGuid = new System.Guid("3168b2ef-ef5f-4698-94f3-42597028dd8b");
-            this.bbiL_Add.Id = 2;
-            this.bbiL_Add.LargeImage = Resources.LJ7wHiTTb();
-            this.bbiL_Add.Name = "bbiL_Add";
-            // 
-            // repL_BottomLink
-            // 
-            resources.ApplyResources(this.repL_BottomLink, "repL_BottomLink");
-            this.repL_BottomLink.Name = "repL_BottomLink";
-            this.repL_BottomLink.MouseEnter += new EventHandler(this.repL_BottomLink_MouseEnter);
-            this.repL_BottomLink.MouseLeave += new EventHandler(this.repL_BottomLink_MouseLeave);
+            // svgImageBoxLogo
+            // 
+            this.svgImageBoxLogo.Location = new System.Drawing.Point(12, 42);
+            this.svgImageBoxLogo.Name = "svgImageBoxLogo";
+            this.svgImageBoxLogo.Size = new System.Drawing.Size(32, 32);
+            this.svgImageBoxLogo.SizeMode = DevExpress.XtraEditors.SvgImageSizeMode.Zoom;
+            this.svgImageBoxLogo.TabIndex = 0;
+            // 
+            // labelControl1
+            // 
+            this.labelControl1.Appearance.Font = new System.Drawing.Font("Tahoma", 12F, System.Drawing.FontStyle.Bold);
+            this.labelControl1.Appearance.Options.UseFont = true;
+            this.labelControl1.Location = new System.Drawing.Point(50, 48);
+            this.labelControl1.Name = "labelControl1";
+            this.labelControl1.Text = Norbetec.Common.ProgramHelper.ProgramName;
+            // 
+            // btnHome
+            // 
+            this.btnHome.Location = new System.Drawing.Point(12, 90);
+            this.btnHome.Name = "btnHome";
+            this.btnHome.Size = new System.Drawing.Size(150, 30);
+            this.btnHome.TabIndex = 1;
+            this.btnHome.Text = "Home";
+            // 
+            // btnNotices
+            // 
+            this.btnNotices.Location = new System.Drawing.Point(12, 126);
+            this.btnNotices.Name = "btnNotices";
+            this.btnNotices.Size = new System.Drawing.Size(150, 30);
+            this.btnNotices.TabIndex = 2;
+            // 
+            // btnAddNotice
+            // 
+            this.btnAddNotice.Location = new System.Drawing.Point(12, 162);
+            this.btnAddNotice.Name = "btnAddNotice";
+            this.btnAddNotice.Size = new System.Drawing.Size(150, 30);
+            this.btnAddNotice.TabIndex = 3;
+            this.btnAddNotice.Click += new System.EventHandler(this.btnAddNotice_Click);
+            // 
+            // btnEmailConfig
+            // 
+            this.btnEmailConfig.Location = new System.Drawing.Point(12, 198);
+            this.btnEmailConfig.Name = "btnEmailConfig";
+            this.btnEmailConfig.Size = new System.Drawing.Size(150, 30);
+            this.btnEmailConfig.TabIndex = 4;
+            this.btnEmailConfig.Click += new System.EventHandler(this.btnEmailConfig_Click);
+            // 
+            // labelControl2
+            // 
+            this.labelControl2.Location = new System.Drawing.Point(12, 250);
+            this.labelControl2.Name = "labelControl2";
+            this.labelControl2.Text = "Service:";
+            // 
+            // lblServiceStatus
+            // 
+            this.lblServiceStatus.AutoSize = false;
+            this.lblServiceStatus.Location = new System.Drawing.Point(12, 270);
+            this.lblServiceStatus.Name = "lblServiceStatus";
+            this.lblServiceStatus.Size = new System.Drawing.Size(150, 42);
+            // 
+            // btnStartStop
+            // 
+            this.btnStartStop.Location = new System.Drawing.Point(12, 316);
+            this.btnStartStop.Name = "btnStartStop";
+            this.btnStartStop.Size = new System.Drawing.Size(150, 30);
+            this.btnStartStop.TabIndex = 5;
+            this.btnStartStop.Click += new System.EventHandler(this.btnStartStop_Click);
+            // 
+            // lblTitle
+            // 
+            this.lblTitle.Appearance.Font = new System.Drawing.Font("Tahoma", 12F, System.Drawing.FontStyle.Bold);
+            this.lblTitle.Appearance.Options.UseFont = true;
+            this.lblTitle.Location = new System.Drawing.Point(180, 48);
+            this.lblTitle.Name = "lblTitle";
+            // 
+            // txtSearch
+            // 
+            this.txtSearch.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.txtSearch.Location = new System.Drawing.Point(590, 46);
+            this.txtSearch.Name = "txtSearch";
+            this.txtSearch.Size = new System.Drawing.Size(220, 20);
+            this.txtSearch.TabIndex = 6;
+            this.txtSearch.TextChanged += new System.EventHandler(this.txtSearch_TextChanged);
+            // 
+            // dropDownButton1
+            // 
+            this.dropDownButton1.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.dropDownButton1.DropDownControl = this.popupMenu1;
+            this.dropDownButton1.Location = new System.Drawing.Point(820, 43);
+            this.dropDownButton1.Name = "dropDownButton1";
+            this.dropDownButton1.Size = new System.Drawing.Size(168, 26);
+            this.dropDownButton1.TabIndex = 7;
+            this.dropDownButton1.Text = "Auto / Manual";
+            // 
+            // gridNotice
+            // 
+            this.gridNotice.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
+            this.gridNotice.Location = new System.Drawing.Point(180, 78);
+            this.gridNotice.MainView = this.gridViewNotice;
+            this.gridNotice.Name = "gridNotice";
+            this.gridNotice.RepositoryItems.AddRange(new DevExpress.XtraEditors.Repository.RepositoryItem[] {
+            this.repositoryItemTextEdit1});
+            this.gridNotice.Size = new System.Drawing.Size(808, 420);
+            this.gridNotice.TabIndex = 8;
+            this.gridNotice.ViewCollection.AddRange(new DevExpress.XtraGrid.Views.Base.BaseView[] {
+            this.gridViewNotice});
+            // 
+            // gridViewNotice
+            // 
+            this.gridViewNotice.Columns.AddRange(new DevExpress.XtraGrid.Columns.GridColumn[] {
+            this.colId,
+            this.colName,
+            this.colNotify});
+            this.gridViewNotice.GridControl = this.gridNotice;
+            this.gridViewNotice.Name = "gridViewNotice";
+            this.gridViewNotice.OptionsSelection.MultiSelect = true;
+            this.gridViewNotice.OptionsView.ShowGroupPanel = false;
+            this.gridViewNotice.ShowingEditor += new System.ComponentModel.CancelEventHandler(this.gridView_ShowingEditor);
+            // 
+            // colId
+            // 
+            this.colId.Caption = "ID";
+            this.colId.FieldName = "ID";
+            this.colId.Name = "colId";
+            this.colId.OptionsColumn.AllowEdit = false;
+            this.colId.Visible = true;
+            this.colId.VisibleIndex = 0;
+            this.colId.Width = 50;
+            // 
+            // colName
+            // 
+            this.colName.Caption = "Name";
+            this.colName.ColumnEdit = this.repositoryItemTextEdit1;
+            this.colName.FieldName = "Name";
+            this.colName.Name = "colName";
+            this.colName.OptionsColumn.AllowEdit = false;
+            this.colName.Visible = true;
+            this.colName.VisibleIndex = 1;
+            this.colName.Width = 420;
+            // 
+            // colNotify
+            // 
+            this.colNotify.Caption = "Auto";
+            this.colNotify.FieldName = "Auto";
+            this.colNotify.Name = "notifyAndNegotiate";
+            this.colNotify.Visible = true;
+            this.colNotify.VisibleIndex = 2;
+            this.colNotify.Width = 60;
+            // 
+            // simpleButton1
+            // 
+            this.simpleButton1.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
+            this.simpleButton1.Location = new System.Drawing.Point(180, 506);
+            this.simpleButton1.Name = "simpleButton1";
+            this.simpleButton1.Size = new System.Drawing.Size(128, 28);
+            this.simpleButton1.TabIndex = 9;
+            this.simpleButton1.Text = Strings.MainForm_AddGridColumns_Edit_Notice;
+            this.simpleButton1.Click += new System.EventHandler(this.EditNotice_Click);
+            // 
+            // simpleButton2
+            // 
+            this.simpleButton2.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
+            this.simpleButton2.Location = new System.Drawing.Point(314, 506);
+            this.simpleButton2.Name = "simpleButton2";
+            this.simpleButton2.Size = new System.Drawing.Size(128, 28);
+            this.simpleButton2.TabIndex = 10;
+            this.simpleButton2.Text = Strings.MainForm_AddGridColumns_Duplicate_Notice;
+            this.simpleButton2.Click += new System.EventHandler(this.CopyNotice_Click);
+            // 
+            // simpleButton3
+            // 
+            this.simpleButton3.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
+            this.simpleButton3.Location = new System.Drawing.Point(448, 506);
+            this.simpleButton3.Name = "simpleButton3";
+            this.simpleButton3.Size = new System.Drawing.Size(128, 28);
+            this.simpleButton3.TabIndex = 11;
+            this.simpleButton3.Text = Strings.MainForm_AddGridColumns_Delete_Notice;
+            this.simpleButton3.Click += new System.EventHandler(this.DeleteNotice_Click);
+            // 
+            // simpleButton4
+            // 
+            this.simpleButton4.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
+            this.simpleButton4.Location = new System.Drawing.Point(582, 506);
+            this.simpleButton4.Name = "simpleButton4";
+            this.simpleButton4.Size = new System.Drawing.Size(128, 28);
+            this.simpleButton4.TabIndex = 12;
+            this.simpleButton4.Text = Strings.MainForm_AddGridColumns_Move_Up;
+            this.simpleButton4.Click += new System.EventHandler(this.MoveNoticeUp_Click);
+            // 
+            // simpleButton5
+            // 
+            this.simpleButton5.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
+            this.simpleButton5.Location = new System.Drawing.Point(716, 506);
+            this.simpleButton5.Name = "simpleButton5";
+            this.simpleButton5.Size = new System.Drawing.Size(128, 28);
+            this.simpleButton5.TabIndex = 13;
+            this.simpleButton5.Text = Strings.MainForm_AddGridColumns_Move_Down;
+            this.simpleButton5.Click += new System.EventHandler(this.MoveNoticeDown_Click);
+            // 
+            // simpleButton6
+            // 
+            this.simpleButton6.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
+            this.simpleButton6.Location = new System.Drawing.Point(850, 506);
+            this.simpleButton6.Name = "simpleButton6";
+            this.simpleButton6.Size = new System.Drawing.Size(128, 28);
+            this.simpleButton6.TabIndex = 14;
+            this.simpleButton6.Text = Strings.MainForm_AddGridColumns_Run_Notice;
+            this.simpleButton6.Click += new System.EventHandler(this.RunNotice_Click);
+            // 
+            // simpleButton9
+            // 
+            this.simpleButton9.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
+            this.simpleButton9.Location = new System.Drawing.Point(626, 550);
+            this.simpleButton9.Name = "simpleButton9";
+            this.simpleButton9.Size = new System.Drawing.Size(116, 28);
+            this.simpleButton9.TabIndex = 15;
+            this.simpleButton9.Text = "Save";
+            this.simpleButton9.Click += new System.EventHandler(this.btnSaveConfig_Click);
+            // 
+            // simpleButton8
+            // 
+            this.simpleButton8.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
+            this.simpleButton8.Location = new System.Drawing.Point(748, 550);
+            this.simpleButton8.Name = "simpleButton8";
+            this.simpleButton8.Size = new System.Drawing.Size(116, 28);
+            this.simpleButton8.TabIndex = 16;
+            this.simpleButton8.Text = "Save and Exit";
+            this.simpleButton8.Click += new System.EventHandler(this.SaveAndExit_Click);
+            // 
+            // simpleButton7
+            // 
+            this.simpleButton7.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
+            this.simpleButton7.Location = new System.Drawing.Point(870, 550);
+            this.simpleButton7.Name = "simpleButton7";
+            this.simpleButton7.Size = new System.Drawing.Size(116, 28);
+            this.simpleButton7.TabIndex = 17;
+            this.simpleButton7.Text = Strings.LoginForm_LoadStrings__Close;
+            this.simpleButton7.Click += new System.EventHandler(this.Close_Click);
             // 
             // MainForm
             // 
-            resources.ApplyResources(this, "$this");
-            this.Appearance.FontSizeDelta = -1;
-            this.Appearance.ForeColor = Color.MidnightBlue;
-            this.Appearance.Options.UseFont = true;
-            this.Appearance.Options.UseForeColor = true;
-            this.AutoScaleDimensions = new SizeF(6F, 13F);
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new Size(897, 614);
-            this.Controls.Add(this.panelC_RichText);
-            this.Controls.Add(this.partC_UpSplitter);
-            this.Controls.Add(this.partC_Middle);
-            this.Controls.Add(this.partC_BottomSplitter);
-            this.Controls.Add(this.gridC_Notes);
-            this.Controls.Add(this.ribbonControl1);
-            this.IconOptions.Icon = Resources.rfSYIt2yW();
+            this.ClientSize = new System.Drawing.Size(1000, 590);
+            this.Controls.Add(this.simpleButton7);
+            this.Controls.Add(this.simpleButton8);
+            this.Controls.Add(this.simpleButton9);
+            this.Controls.Add(this.simpleButton6);
+            this.Controls.Add(this.simpleButton5);
+            this.Controls.Add(this.simpleButton4);
+            this.Controls.Add(this.simpleButton3);
+            this.Controls.Add(this.simpleButton2);
+            this.Controls.Add(this.simpleButton1);
+            this.Controls.Add(this.gridNotice);
+            this.Controls.Add(this.dropDownButton1);
+            this.Controls.Add(this.txtSearch);
+            this.Controls.Add(this.lblTitle);
+            this.Controls.Add(this.btnStartStop);
+            this.Controls.Add(this.lblServiceStatus);
+            this.Controls.Add(this.labelControl2);
+            this.Controls.Add(this.btnEmailConfig);
+            this.Controls.Add(this.btnAddNotice);
+            this.Controls.Add(this.btnNotices);
+            this.Controls.Add(this.btnHome);
+            this.Controls.Add(this.labelControl1);
+            this.Controls.Add(this.svgImageBoxLogo);
+            this.Controls.Add(this.ribbonControl);
+            this.IconOptions.Image = Properties.Resources.AppIcon;
             this.Name = "MainForm";
-            this.Ribbon = this.ribbonControl1;
-            this.StartPosition = FormStartPosition.CenterScreen;
-            this.Load += new EventHandler(this.MainForm_Load);
-            this.Shown += new EventHandler(this.MainForm_Shown);
+            this.Ribbon = this.ribbonControl;
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
+            this.Text = Norbetec.Common.ProgramHelper.ProgramName;
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.MainForm_FormClosing);
-            ((System.ComponentModel.ISupportInitialize)(this.ribbonControl1)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.gridC_Notes)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.gridV_Notes)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.repT_Ident)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.repIC_Expire)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.repM_Content)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.partC_UpSplitter)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.partC_BottomSplitter)).EndInit();
-            this.partC_Middle.ResumeLayout(false);
-            ((System.ComponentModel.ISupportInitialize)(this.gridC_TBottomLinks)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.gridV_TBottomLinks)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.menV_TBottomLinks)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.repL_BottomLink)).EndInit();
+            this.Load += new System.EventHandler(this.MainForm_Load);
+            this.Shown += new System.EventHandler(this.MainForm_Shown);
+            ((System.ComponentModel.ISupportInitialize)(this.ribbonControl)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.popupMenu1)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.svgImageBoxLogo)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.gridNotice)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.gridViewNotice)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.repositoryItemTextEdit1)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();
         }

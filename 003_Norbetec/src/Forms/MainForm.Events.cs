@@ -9,7 +9,6 @@ using Norbetec.UI;
 using EVLEVAN.Logging;
 using System;
 using System.Linq;
-using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using System.ServiceProcess;
 using Norbetec.Config;
@@ -29,15 +28,14 @@ namespace Norbetec.Forms
 		// Event handler
 		//------------------------------
 
-		// Reload settings
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void bhRReload_ItemClick(object sender, System.EventArgs e)
+		// Start or stop the service
+		private void btnStartStop_Click(object sender, System.EventArgs e)
 		{
 			// The finally block always reruns Search and UpdateStatus, so the grid and status
 			// refresh even when starting or stopping the service fails or times out.
 			try
 			{
-				Settings();
+				SaveSettings();
 				if (ServiceExists(_serviceName))
 				{
 					ServiceController service = new System.ServiceProcess.ServiceController(_serviceName);
@@ -89,21 +87,18 @@ namespace Norbetec.Forms
 		}
 
 		// Search
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void txtSearch_TextChanged(object sender, System.EventArgs e)
 		{
 			Search();
 		}
 
 		// Dropdown list event
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void ddbtnMenu_BeforePopup(object sender, System.EventArgs e)
 		{
-			Adjust(popupMenu1);
+			EnableMenuItems(popupMenu1);
 		}
 
 		// All notices
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void bhrAll_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
 		{
 			// Each click flips the shared flag, so "All" alternates between checking and clearing
@@ -111,15 +106,14 @@ namespace Norbetec.Forms
 			_allAuto = !_allAuto;
 			foreach (Norbetec.Config.NoticeOptions noticeOption in Config.NoticeOptions)
 			{
-				Check(noticeOption, _allAuto);
+				SetNoticeAuto(noticeOption, _allAuto);
 			}
 
-			Settings();
+			SaveSettings();
 			RefreshGrid();
 		}
 
 		// Auto check selected notices
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void bhrAuto_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
 		{
 			// A negative focused handle means no data row is focused (no rows, or a group or
@@ -131,15 +125,14 @@ namespace Norbetec.Forms
 			// so a filtered grid still changes the notices shown.
 			foreach (int i in gridViewNotice.GetSelectedRows())
 			{
-				Check(Config.NoticeOptions[gridViewNotice.GetDataSourceRowIndex(i)], true);
+				SetNoticeAuto(Config.NoticeOptions[gridViewNotice.GetDataSourceRowIndex(i)], true);
 			}
 
-			Settings();
+			SaveSettings();
 			RefreshGrid();
 		}
 
 		// Clear selected notices
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void bhrManual_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
 		{
 			if (gridViewNotice.FocusedRowHandle < 0)
@@ -147,15 +140,14 @@ namespace Norbetec.Forms
 
 			foreach (int i in gridViewNotice.GetSelectedRows())
 			{
-				Check(Config.NoticeOptions[gridViewNotice.GetDataSourceRowIndex(i)], false);
+				SetNoticeAuto(Config.NoticeOptions[gridViewNotice.GetDataSourceRowIndex(i)], false);
 			}
 
-			Settings();
+			SaveSettings();
 			RefreshGrid();
 		}
 
 		// Block the editor on the notify column
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void gridView_ShowingEditor(object sender, System.ComponentModel.CancelEventArgs e)
 		{
 			// Cancelling here keeps the in-place editor from opening for this column; it has to be
@@ -167,8 +159,7 @@ namespace Norbetec.Forms
 		}
 
 		// Information (What's new)
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void bhOpenFile_ItemClick(object sender, EventArgs e)
+		private void bhWhatsNew_ItemClick(object sender, EventArgs e)
 		{
 			using (WhatsNewForm dialog = new WhatsNewForm())
 			{
@@ -177,7 +168,6 @@ namespace Norbetec.Forms
 		}
 
         // Log viewer
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void bhLogViewer_ItemClick(object sender, EventArgs e)
         {
             using (LogViewerForm dialog = new LogViewerForm())
@@ -186,7 +176,6 @@ namespace Norbetec.Forms
             }
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected override void Dispose(bool disposing)
 		{
 			// Only the managed resource is released when disposing is true; the base call must

@@ -45,7 +45,7 @@ namespace Norbetec.Forms
 
                 // Edits go to a clone, so cancelling the wizard leaves the stored notice
                 // unchanged.
-                NoticeOptions options = (NoticeOptions)Config.NoticeOptions[index].Clone();
+                NoticeOptions options = Config.NoticeOptions[index].Clone();
                 // Legacy notices are opened as e-mail notices, so saving from the wizard converts them
                 // to that type.
                 if (options.IsLegacy)
@@ -64,7 +64,7 @@ namespace Norbetec.Forms
                         Config.NoticeOptions.RemoveAt(index);
                         Config.NoticeOptions.Insert(index, wizard.GetNoticeOptions());
                         populateGrid();
-                        BindingGrid1();
+                        BindGrid();
                     }
                     catch (Exception ex)
                     {
@@ -124,7 +124,7 @@ namespace Norbetec.Forms
 
             Config.NoticeOptions.RemoveAt(index);
             populateGrid();
-            BindingGrid1();
+            BindGrid();
         }
 
         private void Close_Click(object sender, EventArgs e)
@@ -192,7 +192,7 @@ namespace Norbetec.Forms
             }
 
             int index = gridViewNotice.GetDataSourceRowIndex(gridViewNotice.FocusedRowHandle);
-            NoticeOptions copy = (NoticeOptions)Config.NoticeOptions[index].Clone();
+            NoticeOptions copy = Config.NoticeOptions[index].Clone();
             // The copy starts disabled so it does not run alongside the original until someone
             // enables it.
             copy.NoticeEnabled = false;
@@ -200,7 +200,7 @@ namespace Norbetec.Forms
             // Copies always go to the end of the list.
             Config.NoticeOptions.Add(copy);
             populateGrid();
-            BindingGrid1();
+            BindGrid();
         }
 
         private void MoveNoticeUp_Click(object sender, EventArgs e)
@@ -227,7 +227,7 @@ namespace Norbetec.Forms
                 // notice shifts to 3.
                 Config.NoticeOptions.Insert(index - 1, notice);
                 populateGrid();
-                BindingGrid1();
+                BindGrid();
             }
         }
 
@@ -254,7 +254,7 @@ namespace Norbetec.Forms
                 // stays in range.
                 Config.NoticeOptions.Insert(index + 1, notice);
                 populateGrid();
-                BindingGrid1();
+                BindGrid();
             }
         }
 
