@@ -42,23 +42,23 @@ namespace Norbetec.UI.Forms
         {
             // Rows and columns are rebuilt from NoticeOptions.DaySettings every time, so grid row
             // i always maps to DaySettings[i]; edit and delete depend on that index match.
-            cLmJYD6PGi.Rows.Clear();
-            cLmJYD6PGi.Columns.Clear();
+            daySettingsDataGridView.Rows.Clear();
+            daySettingsDataGridView.Columns.Clear();
 
-            cLmJYD6PGi.Columns.Add("", "");
-            cLmJYD6PGi.Columns.Add("", "");
+            daySettingsDataGridView.Columns.Add("", "");
+            daySettingsDataGridView.Columns.Add("", "");
 
             foreach (DayObject obj in NoticeOptions.DaySettings)
             {
-                int i = cLmJYD6PGi.Rows.Add();
+                int i = daySettingsDataGridView.Rows.Add();
 
-                cLmJYD6PGi.Rows[i].Cells[0].Value = obj.SignVal;
-                cLmJYD6PGi.Rows[i].Cells[1].Value = obj.Expression;
+                daySettingsDataGridView.Rows[i].Cells[0].Value = obj.SignVal;
+                daySettingsDataGridView.Rows[i].Cells[1].Value = obj.Expression;
             }
 
             // Sorting is turned off because a sorted grid would break the row index to DaySettings
             // index mapping.
-            foreach (DataGridViewColumn c in cLmJYD6PGi.Columns)
+            foreach (DataGridViewColumn c in daySettingsDataGridView.Columns)
             {
                 c.AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
                 c.SortMode = DataGridViewColumnSortMode.NotSortable;
@@ -69,7 +69,7 @@ namespace Norbetec.UI.Forms
         {
             using DayForm f = new DayForm();
 
-            System.Windows.Forms.DataGridViewSelectedRowCollection dgvrc = cLmJYD6PGi.SelectedRows;
+            System.Windows.Forms.DataGridViewSelectedRowCollection dgvrc = daySettingsDataGridView.SelectedRows;
 
             if (dgvrc == null || dgvrc.Count <= 0)
                 return;
@@ -92,7 +92,7 @@ namespace Norbetec.UI.Forms
 
         private void bbiDeleteDay_ItemClick(object sender, EventArgs e)
         {
-            System.Windows.Forms.DataGridViewSelectedRowCollection dgvrc = cLmJYD6PGi.SelectedRows;
+            System.Windows.Forms.DataGridViewSelectedRowCollection dgvrc = daySettingsDataGridView.SelectedRows;
 
             if (dgvrc == null || dgvrc.Count <= 0)
                 return;
@@ -116,14 +116,14 @@ namespace Norbetec.UI.Forms
 
         private void bbiCheckedAll_ItemClick(object sender, EventArgs e)
         {
-            for (int i = 0; i < RHGJwYDXM6.Items.Count; i++)
+            for (int i = 0; i < clbFields.Items.Count; i++)
             {
                 // The flag's current value is applied to every item before the flip, so repeated
                 // clicks alternate between checking all and unchecking all.
-                RHGJwYDXM6.SetItemChecked(i, dnPQztRpJc);
+                clbFields.SetItemChecked(i, allSelected);
             }
 
-            dnPQztRpJc = !dnPQztRpJc;
+            allSelected = !allSelected;
         }
 
         #endregion
@@ -132,123 +132,123 @@ namespace Norbetec.UI.Forms
         {
             // Lists are cleared before the empty-source check, so choosing no source leaves every
             // picker empty instead of showing fields from the previous source.
-            X0nd26jloQ.Items.Clear();
-            wiX3W4fQX0.Properties.Items.Clear();
-            QFe3svT6I4.Properties.Items.Clear();
-            aNY3yflI7R.Properties.Items.Clear();
-            NZL3liZ7KB.Properties.Items.Clear();
-            lBj3hsDA59.Properties.Items.Clear();
-            Yl03G3so9v.Properties.Items.Clear();
-            U0f3PlXEEn.Properties.Items.Clear();
+            lbSourceFields.Items.Clear();
+            cbCareField.Properties.Items.Clear();
+            cbConditionField.Properties.Items.Clear();
+            cbDateField.Properties.Items.Clear();
+            cbDateMode.Properties.Items.Clear();
+            cbUpdateField.Properties.Items.Clear();
+            cbValueField.Properties.Items.Clear();
+            cbChoice.Properties.Items.Clear();
 
             if (string.IsNullOrEmpty(a))
                 return;
 
-            sQRimvtiTU = ActManager.Instance.GetAllFields(a);
+            sourceFields = ActManager.Instance.GetAllFields(a);
 
-            // Only fields of the three date-time kinds go into aNY3yflI7R, so that picker can stay
+            // Only fields of the three date-time kinds go into cbDateField, so that picker can stay
             // empty while the others are filled.
-            IEnumerable<GenericField> dateFields = sQRimvtiTU.Where(x => x.GenericFieldType == GenericFieldType.DateTime || x.GenericFieldType == GenericFieldType.NtkDateTime || x.GenericFieldType == GenericFieldType.DateTimeNewDay);
+            IEnumerable<GenericField> dateFields = sourceFields.Where(x => x.GenericFieldType == GenericFieldType.DateTime || x.GenericFieldType == GenericFieldType.NtkDateTime || x.GenericFieldType == GenericFieldType.DateTimeNewDay);
 
-            X0nd26jloQ.Items.AddRange(sQRimvtiTU.Select(x => x.Tag).ToArray());
+            lbSourceFields.Items.AddRange(sourceFields.Select(x => x.Tag).ToArray());
 
-            wiX3W4fQX0.Properties.Items.AddRange(sQRimvtiTU.Select(x => x.Tag).ToArray());
+            cbCareField.Properties.Items.AddRange(sourceFields.Select(x => x.Tag).ToArray());
 
             // A selection is made only when items exist; setting index 0 on an empty list would
             // leave no valid item to select.
-            if (wiX3W4fQX0.Properties.Items.Count > 0)
-                wiX3W4fQX0.SelectedIndex = 0;
+            if (cbCareField.Properties.Items.Count > 0)
+                cbCareField.SelectedIndex = 0;
 
-            QFe3svT6I4.Properties.Items.AddRange(sQRimvtiTU.Select(x => x.Tag).ToArray());
+            cbConditionField.Properties.Items.AddRange(sourceFields.Select(x => x.Tag).ToArray());
 
-            if (QFe3svT6I4.Properties.Items.Count > 0)
-                QFe3svT6I4.SelectedIndex = 0;
+            if (cbConditionField.Properties.Items.Count > 0)
+                cbConditionField.SelectedIndex = 0;
 
-            aNY3yflI7R.Properties.Items.AddRange(dateFields.Select(x => x.Tag).ToArray());
+            cbDateField.Properties.Items.AddRange(dateFields.Select(x => x.Tag).ToArray());
 
-            if (aNY3yflI7R.Properties.Items.Count > 0)
-                aNY3yflI7R.SelectedIndex = 0;
+            if (cbDateField.Properties.Items.Count > 0)
+                cbDateField.SelectedIndex = 0;
 
             // These entries are fixed and do not depend on the source, so index 0 is always valid
             // here.
-            NZL3liZ7KB.Properties.Items.Add("");
-            NZL3liZ7KB.Properties.Items.Add("");
-            NZL3liZ7KB.Properties.Items.Add("");
-            NZL3liZ7KB.SelectedIndex = 0;
+            cbDateMode.Properties.Items.Add("");
+            cbDateMode.Properties.Items.Add("");
+            cbDateMode.Properties.Items.Add("");
+            cbDateMode.SelectedIndex = 0;
 
-            lBj3hsDA59.Properties.Items.AddRange(sQRimvtiTU.Select(x => x.Tag).ToArray());
+            cbUpdateField.Properties.Items.AddRange(sourceFields.Select(x => x.Tag).ToArray());
 
-            Yl03G3so9v.Properties.Items.AddRange(sQRimvtiTU.Select(x => x.Tag).ToArray());
+            cbValueField.Properties.Items.AddRange(sourceFields.Select(x => x.Tag).ToArray());
 
-            // Yl03G3so9v gets a preselection only when there are at least two fields; with a
+            // cbValueField gets a preselection only when there are at least two fields; with a
             // single field it is left unselected.
-            if (sQRimvtiTU?.Count > 0)
-                lBj3hsDA59.SelectedIndex = 0;
+            if (sourceFields?.Count > 0)
+                cbUpdateField.SelectedIndex = 0;
 
-            if (sQRimvtiTU?.Count > 1)
-                Yl03G3so9v.SelectedIndex = 0;
+            if (sourceFields?.Count > 1)
+                cbValueField.SelectedIndex = 0;
 
             // These five entries are fixed too; the list is cleared at the top like the others.
-            U0f3PlXEEn.Properties.Items.Add("");
-            U0f3PlXEEn.Properties.Items.Add("");
-            U0f3PlXEEn.Properties.Items.Add("");
-            U0f3PlXEEn.Properties.Items.Add("");
-            U0f3PlXEEn.Properties.Items.Add("");
-            U0f3PlXEEn.SelectedIndex = 0;
+            cbChoice.Properties.Items.Add("");
+            cbChoice.Properties.Items.Add("");
+            cbChoice.Properties.Items.Add("");
+            cbChoice.Properties.Items.Add("");
+            cbChoice.Properties.Items.Add("");
+            cbChoice.SelectedIndex = 0;
         }
 
         private void FileListComboBox_SelectedIndexChanged(object sender, EventArgs e)
         {
-            // The order matters: RQRcq4aTQw runs before the fields are reloaded and fMPQcfoXBI
-            // after, once the pickers hold the new source's fields.
-            RQRcq4aTQw();
+            // The order matters: OnSourceTableChanging runs before the fields are reloaded and
+            // OnSourceTableChanged after, once the pickers hold the new source's fields.
+            OnSourceTableChanging();
 
-            LoadFields((string)MTEJXc21Jt.SelectedItem);
+            LoadFields((string)cbSourceTable.SelectedItem);
 
-            fMPQcfoXBI();
+            OnSourceTableChanged();
         }
 
         private void LoadDateFields()
         {
-            // An empty or missing selection leaves sDYJ6K0dOQ untouched, keeping its previous
+            // An empty or missing selection leaves cbRecordDateField untouched, keeping its previous
             // items.
-            if (string.IsNullOrEmpty((string)GCrJP3SQGT.SelectedItem))
+            if (string.IsNullOrEmpty((string)cbRecordTable.SelectedItem))
                 return;
 
-            List<string> dateFields = ActManager.Instance.GetDateFields((string)GCrJP3SQGT.SelectedItem);
+            List<string> dateFields = ActManager.Instance.GetDateFields((string)cbRecordTable.SelectedItem);
 
-            sDYJ6K0dOQ.Items.Clear();
+            cbRecordDateField.Items.Clear();
 
-            sDYJ6K0dOQ.Items.AddRange(dateFields.ToArray());
+            cbRecordDateField.Items.AddRange(dateFields.ToArray());
         }
 
         private void comboBoxEdit1_SelectedIndexChanged(object sender, EventArgs e)
         {
-            // When no notice type is chosen the wizard falls back to the LCEJ0cRdCY page.
-            if (string.IsNullOrEmpty((string)lxoJr5evU7.SelectedItem))
+            // When no trigger type is chosen the wizard falls back to the tpNoTriggerType page.
+            if (string.IsNullOrEmpty((string)cbTriggerType.SelectedItem))
             {
-                iW3JRYDI6x.SelectedTab = LCEJ0cRdCY;
+                tcTriggerType.SelectedTab = tpNoTriggerType;
                 return;
             }
 
-            // Pages follow the item order of lxoJr5evU7; any index past 3 leaves the current page
+            // Pages follow the item order of cbTriggerType; any index past 3 leaves the current page
             // as it is.
-            switch (lxoJr5evU7.SelectedIndex)
+            switch (cbTriggerType.SelectedIndex)
             {
                 case 0:
-                    iW3JRYDI6x.SelectedTab = OOQJ1QsmsP;
+                    tcTriggerType.SelectedTab = tpDateField;
                     break;
 
                 case 1:
-                    iW3JRYDI6x.SelectedTab = DUBJHXu7jM;
+                    tcTriggerType.SelectedTab = tpDayOfWeek;
                     break;
 
                 case 2:
-                    iW3JRYDI6x.SelectedTab = oDtJUSfoqw;
+                    tcTriggerType.SelectedTab = tpDateOfMonth;
                     break;
 
                 case 3:
-                    iW3JRYDI6x.SelectedTab = I2UdeJnFgM;
+                    tcTriggerType.SelectedTab = tpOtherTrigger;
                     break;
             }
         }

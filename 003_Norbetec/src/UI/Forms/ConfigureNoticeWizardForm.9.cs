@@ -9,27 +9,27 @@ namespace Norbetec.UI.Forms
     {
         private void SetDateLimitField(string a)
         {
-            MTEJXc21Jt.Items.Add(a);
+            cbSourceTable.Items.Add(a);
         }
 
         private void SetAddFieldItems(string a)
         {
             // New entries are added already ticked, so every field is included unless the user
             // clears it. The same field also goes, unticked, into a second list.
-            soBiMIgHTI.Items.Add(new CheckedListBoxItem { CheckState = CheckState.Checked, Value = a });
+            clbAddFields.Items.Add(new CheckedListBoxItem { CheckState = CheckState.Checked, Value = a });
 
-            vbM38IXV5w.Items.Add(a);
+            lbUsers.Items.Add(a);
         }
 
         private void SetUserTeamField(GenericUserTeam a)
         {
-            E4X3wwPCRC.Items.Add(a);
+            lbTeams.Items.Add(a);
         }
 
         private void SetClbEmailsToInclude(string a)
         {
             // Each e-mail field starts ticked, so it is included until the user clears it.
-            Y1ri0tj5Wq.Items.Add(new CheckedListBoxItem { CheckState = CheckState.Checked, Value = a });
+            clbEmailsToInclude.Items.Add(new CheckedListBoxItem { CheckState = CheckState.Checked, Value = a });
         }
     }
 }

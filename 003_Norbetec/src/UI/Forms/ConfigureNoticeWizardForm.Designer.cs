@@ -7,24 +7,24 @@ namespace Norbetec.UI.Forms
 {
     partial class ConfigureNoticeWizardForm
     {
-        private void btnAdd_Click(object sender, EventArgs e)
+        private void btnEditFieldUpdate_Click(object sender, EventArgs e)
         {
-            if (BnpdqZJEiu.SelectedRows.Count <= 0)
+            if (dgvFieldUpdates.SelectedRows.Count <= 0)
                 return;
 
             var form = new UpdateFieldForm();
 
-            if (GCrJP3SQGT.SelectedIndex == 2)
+            if (cbRecordTable.SelectedIndex == 2)
                 form.UseColumnValues = true;
-            if (GCrJP3SQGT.SelectedIndex == 1)
+            if (cbRecordTable.SelectedIndex == 1)
                 form.ShowColumnDropDown = true;
 
-            int index = BnpdqZJEiu.SelectedRows[0].Index;
-            DataGridViewRow row = BnpdqZJEiu.Rows[index];
+            int index = dgvFieldUpdates.SelectedRows[0].Index;
+            DataGridViewRow row = dgvFieldUpdates.Rows[index];
             var action = NoticeOptions.FieldUpdateActions[row.Index];
 
             form.IsEditMode = true;
-            form.UpdateActionName = MTEJXc21Jt.Text;
+            form.UpdateActionName = cbSourceTable.Text;
             form.FieldValue2.Text = action.NewValue;
             form.FieldValue1.Text = action.Action;
             form.FieldValue3.Text = action.NewValue2;
@@ -50,11 +50,11 @@ namespace Norbetec.UI.Forms
 
         private void btnRemove_Click(object sender, EventArgs e)
         {
-            if (BnpdqZJEiu.SelectedRows.Count <= 0)
+            if (dgvFieldUpdates.SelectedRows.Count <= 0)
                 return;
 
-            int index = BnpdqZJEiu.SelectedRows[0].Index;
-            int actionIndex = BnpdqZJEiu.Rows[index].Index;
+            int index = dgvFieldUpdates.SelectedRows[0].Index;
+            int actionIndex = dgvFieldUpdates.Rows[index].Index;
 
             if (MessageBox.Show(LocalizationElements.Get(37314), "", MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
                 return;
@@ -65,12 +65,12 @@ namespace Norbetec.UI.Forms
 
         private void rbTextValue_CheckedChanged(object sender, EventArgs e)
         {
-            q9OJplMmoe.Enabled = VsKdSQrLOj.Checked;
+            txtValue.Enabled = rbTextValue.Checked;
         }
 
         private void rbListValue_CheckedChanged(object sender, EventArgs e)
         {
-            Yl03G3so9v.Enabled = RiG3ErsDOr.Checked;
+            cbValueField.Enabled = rbListValue.Checked;
         }
     }
 }
