@@ -63,7 +63,7 @@ namespace Norbetec.UI.Forms
                     af.Days = daySettings;
                     break;
                 case 1:
-                    List<DayObject> newDayObjects = new List<DayObject>();
+                    List<DayObject> activityChangeDays = new List<DayObject>();
 
                     // One DayObject is built per checklist item, in item order, with only
                     // IsSelected set. FindString returns the first item that starts with the text,
@@ -72,30 +72,30 @@ namespace Norbetec.UI.Forms
                     {
                         DayObject newDayObject = new DayObject();
                         newDayObject.IsSelected = ckbActivityChanges.GetItemChecked(ckbActivityChanges.FindString((string)item));
-                        newDayObjects.Add(newDayObject);
+                        activityChangeDays.Add(newDayObject);
                     }
 
-                    af.Days = newDayObjects;
+                    af.Days = activityChangeDays;
                     break;
                 case 2:
-                    List<DayObject> newDayObjects2 = new List<DayObject>();
+                    List<DayObject> followUpDays = new List<DayObject>();
 
                     foreach (var item in ckbFollowUpDays.Items)
                     {
                         DayObject newDayObject = new DayObject();
                         newDayObject.IsSelected = ckbFollowUpDays.GetItemChecked(ckbFollowUpDays.FindString((string)item));
-                        newDayObjects2.Add(newDayObject);
+                        followUpDays.Add(newDayObject);
                     }
 
-                    af.Days = newDayObjects2;
+                    af.Days = followUpDays;
                     break;
                 case 3:
-                    List<DayObject> newDayObjects3 = new List<DayObject>();
+                    List<DayObject> sameDay = new List<DayObject>();
 
                     // Index 3 offers a single day: zero days, after.
-                    newDayObjects3.Add(new DayObject(0, BeforeOrAfter.After));
+                    sameDay.Add(new DayObject(0, BeforeOrAfter.After));
 
-                    af.Days = newDayObjects3;
+                    af.Days = sameDay;
                     break;
                 default:
                     // With no default activity chosen, the dialog is never opened.
