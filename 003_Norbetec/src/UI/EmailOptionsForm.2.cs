@@ -20,11 +20,11 @@ namespace Norbetec.UI
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void _oAuthCompleted(object sender, OAuthCompletedEventArgs e)
         {
-            tK4OOcBDFq();
-            LqwO9Bi3m0 = CreateOAuthTokens(e);
+            HideProgress();
+            oAuthTokens = CreateOAuthTokens(e);
             // The value passed here is null whenever authorization failed or produced no access
             // token.
-            new TokenManager().LoadObj(LqwO9Bi3m0);
+            new TokenManager().LoadObj(oAuthTokens);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -63,15 +63,15 @@ namespace Norbetec.UI
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void _ribbonForm_Load(object sender, EventArgs e)
         {
-            Ei1O4dhvNg();
-            tlQO3CbCIw.Cancel();
+            InitializeForm();
+            oAuthFramework.Cancel();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void _glcEmailProvider_Click(object sender, EventArgs e)
         {
-            tK4OOcBDFq();
-            tlQO3CbCIw.Cancel();
+            HideProgress();
+            oAuthFramework.Cancel();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -83,7 +83,7 @@ namespace Norbetec.UI
 
                 // The null-conditional operator makes a missing token object count the same as an
                 // empty access token.
-                if ((LqwO9Bi3m0?.AccessToken).IsNullOrWhiteSpace())
+                if ((oAuthTokens?.AccessToken).IsNullOrWhiteSpace())
                 {
                     XtraMessageBox.Show("EmailOptions.enterCredentials", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;
@@ -91,7 +91,7 @@ namespace Norbetec.UI
 
                 // The address format is validated only when this option is checked. Otherwise any
                 // text, including an empty one, is passed to MailProcessor.
-                if (Wp4Ok4hna7.Checked && VEmOs5rLQL.Text.NotValidEmail())
+                if (_chkGoogleValidateEmail.Checked && _txtEmailAddress.Text.NotValidEmail())
                 {
                     XtraMessageBox.Show("EmailOptions.hintEmailAddress", "", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     return;
@@ -107,9 +107,9 @@ namespace Norbetec.UI
                 {
                     mp = new MailProcessor
                     {
-                        EmailAddress = VEmOs5rLQL.Text,
-                        Password = PglOX88Fsd.Text,
-                        ClientIdAndSecret = LqwO9Bi3m0.ClientIdAndSecret,
+                        EmailAddress = _txtEmailAddress.Text,
+                        Password = _txtPass.Text,
+                        ClientIdAndSecret = oAuthTokens.ClientIdAndSecret,
                         EmailType = EmailType.Google
                     };
 
@@ -117,12 +117,12 @@ namespace Norbetec.UI
 
                     // The comparison is inclusive, so tokens whose ExpiresAt equals the current
                     // time still count as valid.
-                    if (DateTime.Now <= LqwO9Bi3m0.ExpiresAt)
+                    if (DateTime.Now <= oAuthTokens.ExpiresAt)
                     {
                         break;
                     }
 
-                    var newTokens = CreateOAuthTokens(EmailType.Google, (string)LqwO9Bi3m0.Tag);
+                    var newTokens = CreateOAuthTokens(EmailType.Google, (string)oAuthTokens.Tag);
 
                     // Stopping here avoids dereferencing null tokens in the next pass.
                     if (newTokens.IsNull())
@@ -131,7 +131,7 @@ namespace Norbetec.UI
                         return;
                     }
 
-                    LqwO9Bi3m0 = newTokens;
+                    oAuthTokens = newTokens;
                 }
 
                 // This reads the result of the last pass only, which is the one made with
@@ -167,14 +167,14 @@ namespace Norbetec.UI
             {
                 WaitFormUtility.Show(this);
 
-                if ((LqwO9Bi3m0?.AccessToken).IsNullOrWhiteSpace())
+                if ((oAuthTokens?.AccessToken).IsNullOrWhiteSpace())
                 {
                     XtraMessageBox.Show("EmailOptions.enterCredentials", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;
                 }
 
                 // The same validation as for Google, but gated by this provider's own option.
-                if (GXeOAmyQEP.Checked && VEmOs5rLQL.Text.NotValidEmail())
+                if (_chkOutlookValidateEmail.Checked && _txtEmailAddress.Text.NotValidEmail())
                 {
                     XtraMessageBox.Show("EmailOptions.hintEmailAddress", "", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     return;
@@ -186,20 +186,20 @@ namespace Norbetec.UI
                 {
                     mp = new MailProcessor()
                     {
-                        Password = PglOX88Fsd.Text,
-                        ClientIdAndSecret = LqwO9Bi3m0.ClientIdAndSecret,
+                        Password = _txtPass.Text,
+                        ClientIdAndSecret = oAuthTokens.ClientIdAndSecret,
                         EmailType = EmailType.Outlook,
-                        EmailAddress = VEmOs5rLQL.Text
+                        EmailAddress = _txtEmailAddress.Text
                     };
 
                     mp.Process();
 
-                    if (DateTime.Now <= LqwO9Bi3m0.ExpiresAt)
+                    if (DateTime.Now <= oAuthTokens.ExpiresAt)
                     {
                         break;
                     }
 
-                    var newTokens = CreateOAuthTokens(EmailType.Outlook, (string)LqwO9Bi3m0.Tag);
+                    var newTokens = CreateOAuthTokens(EmailType.Outlook, (string)oAuthTokens.Tag);
 
                     if (newTokens.IsNull())
                     {
@@ -207,7 +207,7 @@ namespace Norbetec.UI
                         return;
                     }
 
-                    LqwO9Bi3m0 = newTokens;
+                    oAuthTokens = newTokens;
                 }
 
                 if (!mp.Succeeded)
@@ -238,11 +238,11 @@ namespace Norbetec.UI
 
             // A new framework instance replaces the previous one, so a later Cancel acts on this
             // instance.
-            tlQO3CbCIw = new OAuthFramework();
+            oAuthFramework = new OAuthFramework();
 
             // Assumes each EmailType value is exactly one above its matching OAuthType value.
             // Reordering either enum silently requests tokens for the wrong provider.
-            EVLEVAN.OAuth.OAuthTokens tokens = (EVLEVAN.OAuth.OAuthTokens)tlQO3CbCIw.RequestToken((OAuthType)(mailType - 1), clientIdAndSecret);
+            EVLEVAN.OAuth.OAuthTokens tokens = (EVLEVAN.OAuth.OAuthTokens)oAuthFramework.RequestToken((OAuthType)(mailType - 1), clientIdAndSecret);
 
             // A null response and an empty ClientIdAndSecret are both treated as a failed request.
             // The caller then stops with null, and nothing is handed to TokenManager.
@@ -274,16 +274,16 @@ namespace Norbetec.UI
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void _glcEmailProvider_GrantTypeSelectFinished(object sender, EventArgs e)
         {
-            n7AOn58JSW();
+            ShowProgress();
 
             // Same replacement as in the renewal path, so a later Cancel acts on this instance.
-            tlQO3CbCIw = new OAuthFramework();
+            oAuthFramework = new OAuthFramework();
             // The completion handler is attached before Init starts the flow.
-            tlQO3CbCIw.AuthCompleted += MBaOgCPYkw;
+            oAuthFramework.AuthCompleted += _oAuthCompleted;
 
             // This always initializes the Outlook flow, whichever provider button is used
             // afterwards.
-            tlQO3CbCIw.Init(OAuthType.Outlook);
+            oAuthFramework.Init(OAuthType.Outlook);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -302,9 +302,9 @@ namespace Norbetec.UI
         protected override void Dispose(bool disposing)
         {
             // Base disposal always runs, including when the field is null or disposing is false.
-            if (disposing && PCKONXCpWE != null)
+            if (disposing && components != null)
             {
-                PCKONXCpWE.Dispose();
+                components.Dispose();
             }
             base.Dispose(disposing);
         }

@@ -529,7 +529,7 @@ namespace Norbetec.UI
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static object GetPictureResource()
         {
-            return G2f2vbZEVX8stPXmnd.GjZgpfO83PZbGQBhc2.M83pPZbGQ();
+            return EmailOptionsImages.GetDialogImage();
         }
 
         /// <summary>

@@ -102,7 +102,7 @@ namespace Norbetec.UI
             this.pictureBox1.Location = new System.Drawing.Point(12, 12);
             this.pictureBox1.Name = "pictureBox1";
             this.pictureBox1.Size = new System.Drawing.Size(48, 48);
-            this.pictureBox1.Image = G2f2vbZEVX8stPXmnd.GjZgpfO83PZbGQBhc2.M83pPZbGQ();
+            this.pictureBox1.Image = EmailOptionsImages.GetDialogImage();
             this.pictureBox1.SizeMode = System.Windows.Forms.PictureBoxSizeMode.Zoom;
             this.pictureBox1.TabStop = false;
             // 
@@ -545,17 +545,14 @@ namespace Norbetec.UI
     }
 
     /// <summary>
-    /// Obfuscated accessor of the dialog's picture. The resource is not in the project, so it gives
-    /// a blank placeholder.
+    /// Accessor of the dialog's picture. The resource is not in the project, so it gives a blank
+    /// placeholder.
     /// </summary>
-    internal static class G2f2vbZEVX8stPXmnd
+    internal static class EmailOptionsImages
     {
-        internal static class GjZgpfO83PZbGQBhc2
+        internal static System.Drawing.Bitmap GetDialogImage()
         {
-            internal static System.Drawing.Bitmap M83pPZbGQ()
-            {
-                return new System.Drawing.Bitmap(48, 48);
-            }
+            return new System.Drawing.Bitmap(48, 48);
         }
     }
 }
