@@ -27,7 +27,7 @@ namespace Norbetec.UI {
 			dialog.    ValidateNames = true;
 			dialog.    AddExtension = true;
 
-			dialog.InitialDirectory = this.z9cPCYp554;
+			dialog.InitialDirectory = this.InitialDirectory;
 
 			if (dialog.ShowDialog() != DialogResult.OK)
 				return;
@@ -40,7 +40,7 @@ namespace Norbetec.UI {
 		protected override void ExecuteCore() {
 
 			RichEditControl control = (RichEditControl)base.Control;
-			string path = (string)control.Options.DocumentSaveOptions.CurrentFileName;
+			string path = control.Options.DocumentSaveOptions.CurrentFileName;
 
 			// A plain save writes straight to the current file only when it already exists on
 			// disk; otherwise it falls through to the dialog below.
@@ -62,7 +62,7 @@ namespace Norbetec.UI {
 			saveDialog.    ValidateNames = true;
 			saveDialog.    AddExtension = true;
 
-			saveDialog.    InitialDirectory = this.QtlPsg6scG;
+			saveDialog.    InitialDirectory = this.InitialDirectory;
 
 			// A cancelled dialog returns without saving and leaves Modified unchanged.
 			if (saveDialog.ShowDialog() != DialogResult.OK)
@@ -84,7 +84,7 @@ namespace Norbetec.UI {
 			dialog.    ValidateNames = true;
 			dialog.    AddExtension = true;
 
-			dialog.    InitialDirectory = this.   fMtPkpyydp;
+			dialog.    InitialDirectory = this.InitialDirectory;
 
 			if (dialog.ShowDialog() != DialogResult.OK)
 				return;

@@ -23,7 +23,7 @@ namespace Norbetec.UI
             if (fileDlg.ShowDialog() != System.Windows.Forms.DialogResult.OK)
                 return;
 
-            ((DevExpress.XtraRichEdit.RichEditControl)(object)base.Control).LoadDocumentTemplate(fileDlg.FileName, DevExpress.XtraRichEdit.DocumentFormat.Doc);
+            ((DevExpress.XtraRichEdit.RichEditControl)base.Control).LoadDocumentTemplate(fileDlg.FileName, DevExpress.XtraRichEdit.DocumentFormat.Doc);
 
             DevExpress.XtraRichEdit.RichEditControl rc = (RichEditControl)Control;
             (rc.Options).DocumentSaveOptions.CurrentFileName = fileDlg.FileName;
