@@ -17,7 +17,6 @@ namespace Norbetec.UI
 {
     public partial class EmailOptionsForm : RibbonForm
     {
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void _oAuthCompleted(object sender, OAuthCompletedEventArgs e)
         {
             HideProgress();
@@ -27,7 +26,6 @@ namespace Norbetec.UI
             new TokenManager().LoadObj(oAuthTokens);
         }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private OAuthTokens CreateOAuthTokens(OAuthCompletedEventArgs eventArgs)
         {
             OAuthTokens tokens = null;
@@ -60,21 +58,18 @@ namespace Norbetec.UI
             return tokens;
         }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void _ribbonForm_Load(object sender, EventArgs e)
         {
             InitializeForm();
             oAuthFramework.Cancel();
         }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void _glcEmailProvider_Click(object sender, EventArgs e)
         {
             HideProgress();
             oAuthFramework.Cancel();
         }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void _btnGoogle_Click(object sender, EventArgs e)
         {
             try
@@ -160,7 +155,6 @@ namespace Norbetec.UI
             }
         }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void _btnOutlook_Click(object sender, EventArgs e)
         {
             try
@@ -231,7 +225,6 @@ namespace Norbetec.UI
             }
         }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private OAuthTokens CreateOAuthTokens(EmailType mailType, string clientIdAndSecret)
         {
             OAuthTokens newTokens = null;
@@ -271,7 +264,6 @@ namespace Norbetec.UI
             return newTokens;
         }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void _glcEmailProvider_GrantTypeSelectFinished(object sender, EventArgs e)
         {
             ShowProgress();
@@ -286,19 +278,16 @@ namespace Norbetec.UI
             oAuthFramework.Init(OAuthType.Outlook);
         }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void _txtEmailAddress_EditValueChanged(object sender, EventArgs e)
         {
 
         }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void _txtPass_EditValueChanged(object sender, EventArgs e)
         {
 
         }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         protected override void Dispose(bool disposing)
         {
             // Base disposal always runs, including when the field is null or disposing is false.

@@ -13,32 +13,26 @@ namespace Norbetec.UI
 {
   public partial class MainForm : DevExpress.XtraBars.Ribbon.RibbonForm
   {
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     internal static void AddShownHandler(object form, object handler) {
         ((System.Windows.Forms.Form)form).Shown += (System.EventHandler)handler;
     }
     
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     internal static void ResumeControlLayout(object control, bool performLayout) {
         ((System.Windows.Forms.Control)control).ResumeLayout(performLayout);
     }
     
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     internal static void PerformControlLayout(object control) {
         ((System.Windows.Forms.Control)control).PerformLayout();
     }
     
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     internal static void EndComponentInit(object component) {
         ((System.ComponentModel.ISupportInitialize)component).EndInit();
     }
     
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     internal static void ResumeFormLayout(object form, bool performLayout) {
         ((DevExpress.XtraEditors.XtraForm)form).ResumeLayout(performLayout);
     }
     
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     internal static void RefreshControlLayout(object control) {
         ((System.Windows.Forms.Control)control).PerformLayout();
     }
@@ -78,17 +72,14 @@ namespace Norbetec.UI
             ShowFormDialog(LoaderForm);
         }
         
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static void CloseForm(object form) {
             ((System.Windows.Forms.Form)form).Close();
         }
         
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static void DisposeComponent(object component) {
             ((System.ComponentModel.Component)component).Dispose();
         }
         
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static DialogResult ShowFormDialog(object form) {
             // Returns only after the form is closed, which is why the loader is shown from its own
             // ThreadStart.
@@ -133,53 +124,43 @@ namespace Norbetec.UI
             SetAutoFormDelay(mainForm.AlertPopup, 60000);
         }
         
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static object GetString(int key) {
             // Text is resolved by integer key at run time rather than held as literals.
             return ResourceKeys.Lookup.Resolve(key);
         }
         
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static object FormatText(object format, object value) {
             return string.Format((string)format, value);
         }
         
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static void SetAutoCloseOnClick(object alertInfo, bool value) {
             ((DevExpress.XtraBars.Alerter.AlertInfo)alertInfo).AutoCloseFormOnClick = value;
         }
         
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static Point GetFormLocation(object form) {
             return ((System.Windows.Forms.Form)form).Location;
         }
         
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static Rectangle GetWorkingArea(object control) {
             return Screen.GetWorkingArea((System.Windows.Forms.Control)control);
         }
         
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static void AddClickHandler(object control, object handler) {
             ((System.Windows.Forms.Control)control).Click += (System.EventHandler)handler;
         }
         
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static int GetWidth(object control) {
             return ((System.Windows.Forms.Control)control).Width;
         }
         
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static int GetHeight(object control) {
             return ((System.Windows.Forms.Control)control).Height;
         }
         
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static void ShowAlertForm(object alertForm, object owner, Point location) {
             ((DevExpress.XtraBars.Alerter.AlertFormCore)alertForm).ShowForm((System.Windows.Forms.Form)owner, location);
         }
         
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static void SetAutoFormDelay(object alertForm, int delay) {
             ((DevExpress.XtraBars.Alerter.AlertFormCore)alertForm).AutoFormDelay = delay;
         }

@@ -17,11 +17,9 @@ namespace Norbetec.UI.Properties {
         
         private static global::System.Globalization.CultureInfo resourceCulture;
 
-        [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal Resources() {
         }
 
-        [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static global::System.Type GetTypeFromHandle(global::System.RuntimeTypeHandle handle) {
             return global::System.Type.GetTypeFromHandle(handle);
         }
@@ -31,7 +29,6 @@ namespace Norbetec.UI.Properties {
         /// </summary>
         [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
         internal static global::System.Resources.ResourceManager ResourceManager {
-            [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
                 if ((resourceMan == null)) {
                     global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("Norbetec.UI.Properties.Resources", GetTypeFromHandle(typeof(global::Norbetec.UI.Properties.Resources).TypeHandle).Assembly);
@@ -45,12 +42,10 @@ namespace Norbetec.UI.Properties {
         ///   Overrides the current thread's CurrentUICulture property for all
         ///   resource lookups using this strongly typed resource class.
         /// </summary>
-        [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static global::System.Globalization.CultureInfo GetCulture() {
             return resourceCulture;
         }
         
-        [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static void SetCulture(object culture) {
             resourceCulture = (global::System.Globalization.CultureInfo)culture;
         }
@@ -58,7 +53,6 @@ namespace Norbetec.UI.Properties {
         /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
-        [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static global::System.Drawing.Bitmap GetFirstBitmap() {
             object obj = GetResourceObject(GetResourceManager(), GetResourceKey(40190), resourceCulture);
             return ((global::System.Drawing.Bitmap)(obj));
@@ -67,7 +61,6 @@ namespace Norbetec.UI.Properties {
         /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
-        [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static global::System.Drawing.Bitmap GetSecondBitmap() {
             object obj = GetResourceObject(GetResourceManager(), GetResourceKey(40268), resourceCulture);
             return ((global::System.Drawing.Bitmap)(obj));
@@ -76,7 +69,6 @@ namespace Norbetec.UI.Properties {
         /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
-        [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static global::System.Drawing.Bitmap GetThirdBitmap() {
             object obj = GetResourceObject(GetResourceManager(), GetResourceKey(40296), resourceCulture);
             return ((global::System.Drawing.Bitmap)(obj));
@@ -85,7 +77,6 @@ namespace Norbetec.UI.Properties {
         /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
-        [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static global::System.Drawing.Bitmap GetFourthBitmap() {
             object obj = GetResourceObject(GetResourceManager(), GetResourceKey(40320), resourceCulture);
             return ((global::System.Drawing.Bitmap)(obj));
@@ -94,23 +85,19 @@ namespace Norbetec.UI.Properties {
         /// <summary>
         ///   Looks up a localized resource of type System.Byte[].
         /// </summary>
-        [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static byte[] GetByteArray() {
             object obj = GetResourceObject(GetResourceManager(), GetResourceKey(40332), resourceCulture);
             return ((byte[])(obj));
         }
 
-        [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static object GetResourceManager() {
             return ResourceManager;
         }
 
-        [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static object GetResourceKey(int key) {
             return ResourceKeys.Lookup.Resolve(key);
         }
 
-        [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static object GetResourceObject(object manager, object name, object culture) {
             return ((global::System.Resources.ResourceManager)(manager)).GetObject(((string)(name)), ((global::System.Globalization.CultureInfo)(culture)));
         }
