@@ -227,7 +227,7 @@ namespace Norbetec.UI
 			LoadActivityGrid();
 		}
 
-		private void DuplicateActivity(object a, System.EventArgs b)
+		private void DeleteActivity(object a, System.EventArgs b)
 		{
 			if (activityGrid.SelectedCells.Count > 0)
 			{

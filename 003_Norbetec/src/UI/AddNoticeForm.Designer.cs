@@ -242,7 +242,7 @@ namespace Norbetec.UI
             categoryComboBox.Size = new System.Drawing.Size(311, 21);
             categoryComboBox.Sorted = true;
             categoryComboBox.TabIndex = 1;
-            categoryComboBox.SelectedIndexChanged += new System.EventHandler(HandleFormLoad);
+            categoryComboBox.SelectedIndexChanged += new System.EventHandler(OnTableChanged);
             // 
             // sendTimeLabel
             // 
@@ -291,7 +291,7 @@ namespace Norbetec.UI
             isPermanentCheckBox.TabIndex = 17;
             isPermanentCheckBox.Text = (string)ResolveService(5452);
             isPermanentCheckBox.UseVisualStyleBackColor = true;
-            isPermanentCheckBox.CheckedChanged += new System.EventHandler(SyncValueTextEnabled);
+            isPermanentCheckBox.CheckedChanged += new System.EventHandler(SyncReplyToAddressEnabled);
             // 
             // scheduleOptionCheckBox
             // 
@@ -556,7 +556,7 @@ namespace Norbetec.UI
             criteriaEditButton.TabIndex = 5;
             criteriaEditButton.Text = (string)ResolveService(6798);
             criteriaEditButton.UseVisualStyleBackColor = true;
-            criteriaEditButton.Click += new System.EventHandler(SaveFilterCriteria);
+            criteriaEditButton.Click += new System.EventHandler(EditFilterCriteria);
             // 
             // criteriaDeleteButton
             // 
@@ -748,7 +748,7 @@ namespace Norbetec.UI
             departmentsSelectAllButton.TabIndex = 1;
             departmentsSelectAllButton.Text = (string)ResolveService(7718);
             departmentsSelectAllButton.UseVisualStyleBackColor = true;
-            departmentsSelectAllButton.Click += new System.EventHandler(ToggleAllFields);
+            departmentsSelectAllButton.Click += new System.EventHandler(ToggleAllDaysOfWeek);
             // 
             // contactFieldsList
             // 
@@ -797,7 +797,7 @@ namespace Norbetec.UI
             departmentsClearButton.TabIndex = 3;
             departmentsClearButton.Text = (string)ResolveService(7718);
             departmentsClearButton.UseVisualStyleBackColor = true;
-            departmentsClearButton.Click += new System.EventHandler(ToggleAllCustomFields);
+            departmentsClearButton.Click += new System.EventHandler(ToggleAllDaysOfMonth);
             // 
             // activityCheckList
             // 
@@ -918,7 +918,7 @@ namespace Norbetec.UI
             contactCheck.TabIndex = 13;
             contactCheck.Text = (string)ResolveService(8822);
             contactCheck.UseVisualStyleBackColor = true;
-            contactCheck.CheckedChanged += new System.EventHandler(SyncContactFieldsEnabled);
+            contactCheck.CheckedChanged += new System.EventHandler(SyncCustomEmailFieldsEnabled);
             // 
             // contactEmailFields
             // 
@@ -962,7 +962,7 @@ namespace Norbetec.UI
             isRecurringCheckBox.TabIndex = 13;
             isRecurringCheckBox.Text = (string)ResolveService(8968);
             isRecurringCheckBox.UseVisualStyleBackColor = true;
-            isRecurringCheckBox.CheckedChanged += new System.EventHandler(SyncOpportunityFieldsEnabled);
+            isRecurringCheckBox.CheckedChanged += new System.EventHandler(SyncContactEmailFieldsEnabled);
             // 
             // allowSnoozeCheckBox
             // 
@@ -1084,7 +1084,7 @@ namespace Norbetec.UI
             dailyRadioButton.TabStop = true;
             dailyRadioButton.Text = (string)ResolveService(9778);
             dailyRadioButton.UseVisualStyleBackColor = true;
-            dailyRadioButton.CheckedChanged += new System.EventHandler(SyncCriteriaGroupAfterTabChange);
+            dailyRadioButton.CheckedChanged += new System.EventHandler(SyncCriteriaGroupEnabled);
             // 
             // frequencyLabel
             // 
@@ -1223,7 +1223,7 @@ namespace Norbetec.UI
             filterAddButton.TabIndex = 10;
             filterAddButton.Text = (string)ResolveService(6762);
             filterAddButton.UseVisualStyleBackColor = true;
-            filterAddButton.Click += new System.EventHandler(DuplicateActivity);
+            filterAddButton.Click += new System.EventHandler(DeleteActivity);
             // 
             // filterEditButton
             // 

@@ -52,10 +52,10 @@ namespace Norbetec.UI
         }
 
         /// <summary>
-        /// Reapplies the daily rule after a tab change so the criteria group matches the radio
-        /// button.
+        /// Reapplies the daily rule when the daily radio button changes, so the criteria group
+        /// matches it.
         /// </summary>
-        private void SyncCriteriaGroupAfterTabChange(object sender, EventArgs e)
+        private void SyncCriteriaGroupEnabled(object sender, EventArgs e)
         {
             if (dailyRadioButton.Checked)
             {
@@ -93,10 +93,10 @@ namespace Norbetec.UI
 
         /// <summary>
         /// allSelected is flipped after applying it, so each click sets every item to the opposite
-        /// of the previous click. The flag is shared with ToggleAllCustomFields, so clicking one
+        /// of the previous click. The flag is shared with ToggleAllDaysOfMonth, so clicking one
         /// list changes what the next click on the other list does.
         /// </summary>
-        private void ToggleAllFields(object sender, EventArgs e)
+        private void ToggleAllDaysOfWeek(object sender, EventArgs e)
         {
             for (int i = 0; i < contactFieldsList.Items.Count; i++)
             {
@@ -105,7 +105,7 @@ namespace Norbetec.UI
             allSelected = !allSelected;
         }
 
-        private void ToggleAllCustomFields(object sender, EventArgs e)
+        private void ToggleAllDaysOfMonth(object sender, EventArgs e)
         {
             for (int i = 0; i < activityCheckList.Items.Count; i++)
             {
@@ -118,7 +118,7 @@ namespace Norbetec.UI
         {
         }
 
-        private void SyncOpportunityFieldsEnabled(object sender, EventArgs e)
+        private void SyncContactEmailFieldsEnabled(object sender, EventArgs e)
         {
             if (isRecurringCheckBox.Checked)
             {
@@ -130,7 +130,7 @@ namespace Norbetec.UI
             }
         }
 
-        private void SyncContactFieldsEnabled(object sender, EventArgs e)
+        private void SyncCustomEmailFieldsEnabled(object sender, EventArgs e)
         {
             if (contactCheck.Checked)
             {
@@ -282,9 +282,9 @@ namespace Norbetec.UI
             }
         }
 
-        private void SyncValueTextEnabled(object sender, EventArgs e)
+        private void SyncReplyToAddressEnabled(object sender, EventArgs e)
         {
-            // The duration box is editable only while the box is ticked.
+            // The reply-to address is editable only while its box is ticked.
             durationTextBox.Enabled = isPermanentCheckBox.Checked;
         }
 

@@ -95,7 +95,7 @@ namespace Norbetec.UI
             this.dateFieldComboBox.Items.AddRange(lstFields.ToArray());
         }
 
-        private void HandleFormLoad(object sender, System.EventArgs e)
+        private void OnTableChanged(object sender, System.EventArgs e)
         {
             InitializeNoticeOptions();
         }
@@ -154,7 +154,7 @@ namespace Norbetec.UI
             return lstFields;
         }
 
-        private void SaveFilterCriteria(object sender, EventArgs e)
+        private void EditFilterCriteria(object sender, EventArgs e)
         {
             AddQueryFieldForm criteriaFrm;
             int index, i;

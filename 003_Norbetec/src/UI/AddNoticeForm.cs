@@ -377,7 +377,7 @@ namespace Norbetec.UI
             this.filterTable.Columns.Add("Operator");
             this.filterTable.Columns.Add("Value");
 
-            // A stored table raises HandleFormLoad, which fills the lists that depend on it;
+            // A stored table raises OnTableChanged, which fills the lists that depend on it;
             // otherwise they are filled here once.
             LoadTableNames();
             this.categoryComboBox.SelectedIndex = this.categoryComboBox.Items.IndexOf(this.noticeSettings.TableName ?? "");
