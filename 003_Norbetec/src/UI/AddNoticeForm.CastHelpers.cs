@@ -249,7 +249,7 @@ namespace Norbetec.UI
             ((Form)form).MinimizeBox = minimizeBox;
         }
 
-        internal static void SetControlName2(object control, object name)
+        internal static void SetControlName(object control, object name)
         {
             ((Control)control).Name = (string)name;
         }

@@ -14,7 +14,6 @@ using DevExpress.XtraBars;
 using Norbetec.Config;
 using System.Data.OleDb;
 using DevExpress.XtraRichEdit;
-using System.IO;
 using Norbetec.Db;
 using Norbetec.License;
 using Norbetec.Localization;

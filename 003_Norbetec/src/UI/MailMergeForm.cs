@@ -99,9 +99,6 @@ private DevExpress.XtraRichEdit.UI.CheckSpellingItem checkSpellingItem;
 /// </summary>
 private DevExpress.XtraRichEdit.UI.RichEditBarController richEditBarController;
 private DevExpress.XtraRichEdit.UI.FileSaveAsItem saveAsItem;
-/// <summary>
-/// The trailing digit belongs to the name only.
-/// </summary>
 private DevExpress.XtraRichEdit.UI.FileRibbonPage fileRibbonPage;
 private DevExpress.XtraRichEdit.UI.CommonRibbonPageGroup commonRibbonPageGroup;
 /// <summary>
