@@ -25,13 +25,13 @@ namespace Norbetec.UI
             isPermanentCheckBox = new System.Windows.Forms.CheckBox();
             scheduleOptionCheckBox = new System.Windows.Forms.CheckBox();
             logOnlyCheckBox = new System.Windows.Forms.CheckBox();
-            hoursTextBox = new System.Windows.Forms.TextBox();
+            subjectTextBox = new System.Windows.Forms.TextBox();
             messageLabel = new System.Windows.Forms.Label();
             recipientLabel = new System.Windows.Forms.Label();
             scheduleHintLabel = new System.Windows.Forms.Label();
-            bodyTextBox = new System.Windows.Forms.TextBox();
+            bccTextBox = new System.Windows.Forms.TextBox();
             bodyLabel = new System.Windows.Forms.Label();
-            linkTextBox = new System.Windows.Forms.TextBox();
+            ccTextBox = new System.Windows.Forms.TextBox();
             linkLabel = new System.Windows.Forms.Label();
             addButton = new System.Windows.Forms.Button();
             removeButton = new System.Windows.Forms.Button();
@@ -259,13 +259,13 @@ namespace Norbetec.UI
             scheduleGroupBox.Controls.Add(isPermanentCheckBox);
             scheduleGroupBox.Controls.Add(scheduleOptionCheckBox);
             scheduleGroupBox.Controls.Add(logOnlyCheckBox);
-            scheduleGroupBox.Controls.Add(hoursTextBox);
+            scheduleGroupBox.Controls.Add(subjectTextBox);
             scheduleGroupBox.Controls.Add(messageLabel);
             scheduleGroupBox.Controls.Add(recipientLabel);
             scheduleGroupBox.Controls.Add(scheduleHintLabel);
-            scheduleGroupBox.Controls.Add(bodyTextBox);
+            scheduleGroupBox.Controls.Add(bccTextBox);
             scheduleGroupBox.Controls.Add(bodyLabel);
-            scheduleGroupBox.Controls.Add(linkTextBox);
+            scheduleGroupBox.Controls.Add(ccTextBox);
             scheduleGroupBox.Controls.Add(linkLabel);
             scheduleGroupBox.Location = new System.Drawing.Point(3, 7);
             scheduleGroupBox.Name = (string)ResolveService(5340);
@@ -313,12 +313,12 @@ namespace Norbetec.UI
             logOnlyCheckBox.Text = (string)ResolveService(5594);
             logOnlyCheckBox.UseVisualStyleBackColor = true;
             // 
-            // hoursTextBox
+            // subjectTextBox
             // 
-            hoursTextBox.Location = new System.Drawing.Point(143, 19);
-            hoursTextBox.Name = (string)ResolveService(5632);
-            hoursTextBox.Size = new System.Drawing.Size(252, 21);
-            hoursTextBox.TabIndex = 0;
+            subjectTextBox.Location = new System.Drawing.Point(143, 19);
+            subjectTextBox.Name = (string)ResolveService(5632);
+            subjectTextBox.Size = new System.Drawing.Size(252, 21);
+            subjectTextBox.TabIndex = 0;
             // 
             // messageLabel
             // 
@@ -348,12 +348,12 @@ namespace Norbetec.UI
             scheduleHintLabel.TabIndex = 8;
             scheduleHintLabel.Text = (string)ResolveService(5840);
             // 
-            // bodyTextBox
+            // bccTextBox
             // 
-            bodyTextBox.Location = new System.Drawing.Point(143, 88);
-            bodyTextBox.Name = (string)ResolveService(5940);
-            bodyTextBox.Size = new System.Drawing.Size(252, 21);
-            bodyTextBox.TabIndex = 2;
+            bccTextBox.Location = new System.Drawing.Point(143, 88);
+            bccTextBox.Name = (string)ResolveService(5940);
+            bccTextBox.Size = new System.Drawing.Size(252, 21);
+            bccTextBox.TabIndex = 2;
             // 
             // bodyLabel
             // 
@@ -364,12 +364,12 @@ namespace Norbetec.UI
             bodyLabel.TabIndex = 6;
             bodyLabel.Text = (string)ResolveService(5972);
             // 
-            // linkTextBox
+            // ccTextBox
             // 
-            linkTextBox.Location = new System.Drawing.Point(143, 62);
-            linkTextBox.Name = (string)ResolveService(6004);
-            linkTextBox.Size = new System.Drawing.Size(252, 21);
-            linkTextBox.TabIndex = 1;
+            ccTextBox.Location = new System.Drawing.Point(143, 62);
+            ccTextBox.Name = (string)ResolveService(6004);
+            ccTextBox.Size = new System.Drawing.Size(252, 21);
+            ccTextBox.TabIndex = 1;
             // 
             // linkLabel
             // 

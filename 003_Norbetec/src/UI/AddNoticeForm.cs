@@ -35,9 +35,9 @@ namespace Norbetec.UI
         private Label descriptionLabel;
         private Label sendTimeLabel;
         private GroupBox scheduleGroupBox;
-        private TextBox bodyTextBox;
+        private TextBox bccTextBox;
         private Label bodyLabel;
-        private TextBox linkTextBox;
+        private TextBox ccTextBox;
         private Label linkLabel;
         private Button addButton;
         private Button removeButton;
@@ -53,7 +53,7 @@ namespace Norbetec.UI
         private Button criteriaRemoveButton;
         private Button criteriaEditButton;
         private Button criteriaDeleteButton;
-        private TextBox hoursTextBox;
+        private TextBox subjectTextBox;
         private Label messageLabel;
         private Label recipientLabel;
         private GroupBox attachmentGroupBox;
@@ -262,9 +262,9 @@ namespace Norbetec.UI
             this.noticeSettings.RecordHistory = this.filterOptionCheckBox.Checked;
 
             /*--- Write Mail Settings --------------------------------------*/
-            this.noticeSettings.CC = this.linkTextBox.Text;
-            this.noticeSettings.BCC = this.bodyTextBox.Text;
-            this.noticeSettings.Subject = this.hoursTextBox.Text;
+            this.noticeSettings.CC = this.ccTextBox.Text;
+            this.noticeSettings.BCC = this.bccTextBox.Text;
+            this.noticeSettings.Subject = this.subjectTextBox.Text;
             this.noticeSettings.HistoryType = this.categoryComboBox2.Text;
             this.noticeSettings.AttachMessageFile = this.repeatCheckBox.Checked;
             this.noticeSettings.ReportEmailAddress = this.keywordTextBox.Text;
@@ -396,9 +396,9 @@ namespace Norbetec.UI
             this.enabledCheckBox.Checked = this.noticeSettings.NoticeEnabled;
             this.dateFieldComboBox.SelectedIndex = this.dateFieldComboBox.Items.IndexOf(this.noticeSettings.RenewalField ?? "");
             this.filterOptionCheckBox.Checked = this.noticeSettings.RecordHistory;
-            this.linkTextBox.Text = this.noticeSettings.CC;
-            this.bodyTextBox.Text = this.noticeSettings.BCC;
-            this.hoursTextBox.Text = this.noticeSettings.Subject;
+            this.ccTextBox.Text = this.noticeSettings.CC;
+            this.bccTextBox.Text = this.noticeSettings.BCC;
+            this.subjectTextBox.Text = this.noticeSettings.Subject;
             this.categoryComboBox2.SelectedIndex = this.categoryComboBox2.Items.IndexOf(this.noticeSettings.HistoryType ?? "");
             this.repeatCheckBox.Checked = this.noticeSettings.AttachMessageFile;
             this.keywordTextBox.Text = this.noticeSettings.ReportEmailAddress;
