@@ -1,37 +1,53 @@
-using DevExpress.XtraRichEdit.Commands;
-using Norbetec.Config;
-using DevExpress.XtraRichEdit;
-
 namespace Norbetec.UI
 {
-    public class CustomOpenDocumentCommand : LoadDocumentCommand
+    using System.Windows.Forms;
+    using DevExpress.Utils;
+    using DevExpress.XtraRichEdit;
+    using DevExpress.XtraRichEdit.Commands;
+
+    public partial class CustomOpenDocumentCommand : LoadDocumentCommand
     {
+        public CustomOpenDocumentCommand(IRichEditControl control, string initialDirectory) : base(control)
+        {
+            InitialDirectory = initialDirectory;
+        }
+
+        /// <summary>
+        /// The folder the file dialog starts in.
+        /// </summary>
+        public string InitialDirectory { get; set; }
+
         protected override void ExecuteCore()
         {
-            System.Windows.Forms.OpenFileDialog fileDlg = new System.Windows.Forms.OpenFileDialog();
-            fileDlg.Filter = OPTION_CONSTANTS.DEFAULT_FILTER;
-            // A typed name that does not exist is refused by the dialog, so only existing files
-            // reach the load call.
-            fileDlg.CheckFileExists = true;
-            fileDlg.CheckPathExists = true;
-            fileDlg.DereferenceLinks = true;
-            fileDlg.ValidateNames = true;
-            fileDlg.AddExtension = true;
+            using OpenFileDialog openFileDialog = new OpenFileDialog
+            {
+                Filter = "Word Document|*.doc|Todos os arquivos (*.*)|*.*",
+                CheckFileExists = true,
+                CheckPathExists = true,
+                DereferenceLinks = true,
+                ValidateNames = true,
+                AddExtension = true
+            };
 
-            fileDlg.InitialDirectory = System.IO.Directory.GetCurrentDirectory();
+            openFileDialog.InitialDirectory = this.InitialDirectory;
 
-            if (fileDlg.ShowDialog() != System.Windows.Forms.DialogResult.OK)
+            if (openFileDialog.ShowDialog() != DialogResult.OK)
+            {
                 return;
+            }
 
-            ((DevExpress.XtraRichEdit.RichEditControl)(object)base.Control).LoadDocumentTemplate(fileDlg.FileName, DevExpress.XtraRichEdit.DocumentFormat.Doc);
+            ((RichEditControl)Control).LoadDocumentTemplate(openFileDialog.FileName, DevExpress.XtraRichEdit.DocumentFormat.Doc);
 
-            DevExpress.XtraRichEdit.RichEditControl rc = (RichEditControl)Control;
-            (rc.Options).DocumentSaveOptions.CurrentFileName = fileDlg.FileName;
-            // Reset after loading so the freshly opened template does not count as unsaved.
-            rc.Modified = false;
+            RichEditControl control = (RichEditControl)Control;
+            // Records the chosen path so a later plain Save writes back to this same file instead
+            // of opening the dialog.
+            control.Options.DocumentSaveOptions.CurrentFileName = openFileDialog.FileName;
+            // Loading counts as an edit unless cleared here, so a freshly opened file starts as
+            // unchanged.
+            control.Modified = false;
 
-            // Runs after loading so that the field codes of the new document are shown.
-            new DevExpress.XtraRichEdit.Commands.ShowAllFieldCodesCommand(base.Control).Execute();
+            // Runs last so the field codes are shown in the loaded document.
+            new ShowAllFieldCodesCommand(Control).Execute();
         }
     }
 }

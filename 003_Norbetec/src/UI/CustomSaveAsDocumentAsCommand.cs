@@ -1,34 +1,48 @@
-using DevExpress.XtraRichEdit.Commands;
-using DevExpress.XtraRichEdit;
-using Norbetec.Config;
-
 namespace Norbetec.UI
 {
-    /// <summary>
-    /// Always prompts for a path and saves in Doc format. The path chosen here is not stored as the
-    /// current file name, so a later Save still targets the earlier file.
-    /// </summary>
-    public class CustomSaveAsDocumentAsCommand : SaveDocumentAsCommand
+    using System.Windows.Forms;
+    using DevExpress.XtraRichEdit;
+    using DevExpress.XtraRichEdit.Commands;
+
+    public partial class CustomSaveAsDocumentAsCommand : SaveDocumentAsCommand
     {
+        public CustomSaveAsDocumentAsCommand(IRichEditControl control, string initialDirectory) : base(control)
+        {
+            InitialDirectory = initialDirectory;
+        }
+
+        /// <summary>
+        /// The folder the file dialog starts in.
+        /// </summary>
+        public string InitialDirectory { get; set; }
+
+        /// <summary>
+        /// Asks for a target file and always writes it in Word .doc format, whatever extension the
+        /// user types.
+        /// </summary>
         protected override void ExecuteCore()
         {
-            System.Windows.Forms.SaveFileDialog fileDlg = new System.Windows.Forms.SaveFileDialog();
-            fileDlg.Filter = OPTION_CONSTANTS.DEFAULT_FILTER;
-            fileDlg.FileName = "RichEdit";
-            fileDlg.CheckFileExists = false;
-            fileDlg.CheckPathExists = true;
-            fileDlg.OverwritePrompt = true;
-            fileDlg.DereferenceLinks = true;
-            fileDlg.ValidateNames = true;
-            fileDlg.AddExtension = true;
+            using SaveFileDialog saveFileDialog = new SaveFileDialog
+            {
+                Filter = "Word Document|*.doc|Todos os arquivos (*.*)|*.*",
+                FileName = "NovoArquivo.doc",
+                CheckFileExists = false,
+                CheckPathExists = true,
+                OverwritePrompt = true,
+                DereferenceLinks = true,
+                ValidateNames = true,
+                AddExtension = true
+            };
 
-            // The dialog starts in the process working directory, which can change while the app
-            // runs.
-            fileDlg.InitialDirectory = System.IO.Directory.GetCurrentDirectory();
-            if (fileDlg.ShowDialog() != System.Windows.Forms.DialogResult.OK)
+            saveFileDialog.InitialDirectory = this.InitialDirectory;
+
+            // A cancelled or closed dialog leaves the document untouched and unsaved.
+            if (saveFileDialog.ShowDialog() != DialogResult.OK)
+            {
                 return;
+            }
 
-            ((RichEditControl)Control).SaveDocument(fileDlg.FileName, DevExpress.XtraRichEdit.DocumentFormat.Doc);
+            ((RichEditControl)Control).SaveDocument(saveFileDialog.FileName, DevExpress.XtraRichEdit.DocumentFormat.Doc);
         }
     }
 }

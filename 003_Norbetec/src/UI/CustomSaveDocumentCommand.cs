@@ -1,49 +1,61 @@
-using System.IO;
-using DevExpress.XtraRichEdit;
-using DevExpress.XtraRichEdit.Commands;
-using Norbetec.Config;
-
 namespace Norbetec.UI
 {
-    public class CustomSaveDocumentCommand : SaveDocumentCommand
+    using System.Windows.Forms;
+
+    using DevExpress.Utils;
+    using DevExpress.XtraRichEdit;
+    using DevExpress.XtraRichEdit.Commands;
+
+    public partial class CustomSaveDocumentCommand : SaveDocumentCommand
     {
+        public CustomSaveDocumentCommand(IRichEditControl control, string initialDirectory) : base(control)
+        {
+            InitialDirectory = initialDirectory;
+        }
+
+        /// <summary>
+        /// The folder the file dialog starts in.
+        /// </summary>
+        public string InitialDirectory { get; set; }
+
         protected override void ExecuteCore()
         {
-            RichEditControl rc = (RichEditControl)Control;
-            string currentFileName = rc.Options.DocumentSaveOptions.CurrentFileName;
+            RichEditControl control = (RichEditControl)Control;
+            string currentFileName = control.Options.DocumentSaveOptions.CurrentFileName;
 
-            // A missing or unset remembered path falls through to the dialog instead of failing
-            // the save.
-            if (File.Exists(currentFileName))
+            // Saves straight to the current file only when it still exists on disk. A document
+            // never saved, or whose file was removed, falls through to the dialog.
+            if (System.IO.File.Exists(currentFileName))
             {
-                rc.SaveDocument(currentFileName, DevExpress.XtraRichEdit.DocumentFormat.Doc);
-                // Clears the dirty flag only after a successful save. If SaveDocument throws, the
-                // document stays marked modified.
-                rc.Modified = false;
+                control.SaveDocument(currentFileName, DevExpress.XtraRichEdit.DocumentFormat.Doc);
+                // Clears the changed flag once the save returns, so the editor no longer reports
+                // unsaved edits.
+                control.Modified = false;
                 return;
             }
 
-            System.Windows.Forms.SaveFileDialog fileDlg = new System.Windows.Forms.SaveFileDialog();
-            fileDlg.Filter = OPTION_CONSTANTS.DEFAULT_FILTER;
-            fileDlg.FileName = "RichText";
-            fileDlg.CheckFileExists = false;
-            fileDlg.CheckPathExists = true;
-            fileDlg.OverwritePrompt = true;
-            fileDlg.DereferenceLinks = true;
-            fileDlg.ValidateNames = true;
-            fileDlg.AddExtension = true;
+            using SaveFileDialog saveFileDialog = new SaveFileDialog
+            {
+                Filter = "Word Document|*.doc|Todos os arquivos (*.*)|*.*",
+                FileName = "NovoArquivo.doc",
+                CheckFileExists = false,
+                CheckPathExists = true,
+                OverwritePrompt = true,
+                DereferenceLinks = true,
+                ValidateNames = true,
+                AddExtension = true
+            };
 
-            // The dialog opens in the working directory rather than the folder of the remembered
-            // file.
-            fileDlg.InitialDirectory = System.IO.Directory.GetCurrentDirectory();
+            saveFileDialog.InitialDirectory = this.InitialDirectory;
 
-            if (fileDlg.ShowDialog() != System.Windows.Forms.DialogResult.OK)
+            // On cancel, Modified keeps its prior value, so the document still counts as changed.
+            if (saveFileDialog.ShowDialog() != DialogResult.OK)
+            {
                 return;
+            }
 
-            ((RichEditControl)Control).SaveDocument(fileDlg.FileName, DevExpress.XtraRichEdit.DocumentFormat.Doc);
-            // The chosen path is not stored as the current file name, so the next Save prompts
-            // again.
-            rc.Modified = false;
+            ((RichEditControl)Control).SaveDocument(saveFileDialog.FileName, DevExpress.XtraRichEdit.DocumentFormat.Doc);
+            control.Modified = false;
         }
     }
 }

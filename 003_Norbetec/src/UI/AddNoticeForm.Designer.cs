@@ -25,13 +25,13 @@ namespace Norbetec.UI
             isPermanentCheckBox = new System.Windows.Forms.CheckBox();
             scheduleOptionCheckBox = new System.Windows.Forms.CheckBox();
             logOnlyCheckBox = new System.Windows.Forms.CheckBox();
-            hoursTextBox = new System.Windows.Forms.TextBox();
+            subjectTextBox = new System.Windows.Forms.TextBox();
             messageLabel = new System.Windows.Forms.Label();
             recipientLabel = new System.Windows.Forms.Label();
             scheduleHintLabel = new System.Windows.Forms.Label();
-            bodyTextBox = new System.Windows.Forms.TextBox();
+            bccTextBox = new System.Windows.Forms.TextBox();
             bodyLabel = new System.Windows.Forms.Label();
-            linkTextBox = new System.Windows.Forms.TextBox();
+            ccTextBox = new System.Windows.Forms.TextBox();
             linkLabel = new System.Windows.Forms.Label();
             addButton = new System.Windows.Forms.Button();
             removeButton = new System.Windows.Forms.Button();
@@ -242,7 +242,7 @@ namespace Norbetec.UI
             categoryComboBox.Size = new System.Drawing.Size(311, 21);
             categoryComboBox.Sorted = true;
             categoryComboBox.TabIndex = 1;
-            categoryComboBox.SelectedIndexChanged += new System.EventHandler(HandleFormLoad);
+            categoryComboBox.SelectedIndexChanged += new System.EventHandler(OnTableChanged);
             // 
             // sendTimeLabel
             // 
@@ -259,13 +259,13 @@ namespace Norbetec.UI
             scheduleGroupBox.Controls.Add(isPermanentCheckBox);
             scheduleGroupBox.Controls.Add(scheduleOptionCheckBox);
             scheduleGroupBox.Controls.Add(logOnlyCheckBox);
-            scheduleGroupBox.Controls.Add(hoursTextBox);
+            scheduleGroupBox.Controls.Add(subjectTextBox);
             scheduleGroupBox.Controls.Add(messageLabel);
             scheduleGroupBox.Controls.Add(recipientLabel);
             scheduleGroupBox.Controls.Add(scheduleHintLabel);
-            scheduleGroupBox.Controls.Add(bodyTextBox);
+            scheduleGroupBox.Controls.Add(bccTextBox);
             scheduleGroupBox.Controls.Add(bodyLabel);
-            scheduleGroupBox.Controls.Add(linkTextBox);
+            scheduleGroupBox.Controls.Add(ccTextBox);
             scheduleGroupBox.Controls.Add(linkLabel);
             scheduleGroupBox.Location = new System.Drawing.Point(3, 7);
             scheduleGroupBox.Name = (string)ResolveService(5340);
@@ -291,7 +291,7 @@ namespace Norbetec.UI
             isPermanentCheckBox.TabIndex = 17;
             isPermanentCheckBox.Text = (string)ResolveService(5452);
             isPermanentCheckBox.UseVisualStyleBackColor = true;
-            isPermanentCheckBox.CheckedChanged += new System.EventHandler(SyncValueTextEnabled);
+            isPermanentCheckBox.CheckedChanged += new System.EventHandler(SyncReplyToAddressEnabled);
             // 
             // scheduleOptionCheckBox
             // 
@@ -313,12 +313,12 @@ namespace Norbetec.UI
             logOnlyCheckBox.Text = (string)ResolveService(5594);
             logOnlyCheckBox.UseVisualStyleBackColor = true;
             // 
-            // hoursTextBox
+            // subjectTextBox
             // 
-            hoursTextBox.Location = new System.Drawing.Point(143, 19);
-            hoursTextBox.Name = (string)ResolveService(5632);
-            hoursTextBox.Size = new System.Drawing.Size(252, 21);
-            hoursTextBox.TabIndex = 0;
+            subjectTextBox.Location = new System.Drawing.Point(143, 19);
+            subjectTextBox.Name = (string)ResolveService(5632);
+            subjectTextBox.Size = new System.Drawing.Size(252, 21);
+            subjectTextBox.TabIndex = 0;
             // 
             // messageLabel
             // 
@@ -348,12 +348,12 @@ namespace Norbetec.UI
             scheduleHintLabel.TabIndex = 8;
             scheduleHintLabel.Text = (string)ResolveService(5840);
             // 
-            // bodyTextBox
+            // bccTextBox
             // 
-            bodyTextBox.Location = new System.Drawing.Point(143, 88);
-            bodyTextBox.Name = (string)ResolveService(5940);
-            bodyTextBox.Size = new System.Drawing.Size(252, 21);
-            bodyTextBox.TabIndex = 2;
+            bccTextBox.Location = new System.Drawing.Point(143, 88);
+            bccTextBox.Name = (string)ResolveService(5940);
+            bccTextBox.Size = new System.Drawing.Size(252, 21);
+            bccTextBox.TabIndex = 2;
             // 
             // bodyLabel
             // 
@@ -364,12 +364,12 @@ namespace Norbetec.UI
             bodyLabel.TabIndex = 6;
             bodyLabel.Text = (string)ResolveService(5972);
             // 
-            // linkTextBox
+            // ccTextBox
             // 
-            linkTextBox.Location = new System.Drawing.Point(143, 62);
-            linkTextBox.Name = (string)ResolveService(6004);
-            linkTextBox.Size = new System.Drawing.Size(252, 21);
-            linkTextBox.TabIndex = 1;
+            ccTextBox.Location = new System.Drawing.Point(143, 62);
+            ccTextBox.Name = (string)ResolveService(6004);
+            ccTextBox.Size = new System.Drawing.Size(252, 21);
+            ccTextBox.TabIndex = 1;
             // 
             // linkLabel
             // 
@@ -556,7 +556,7 @@ namespace Norbetec.UI
             criteriaEditButton.TabIndex = 5;
             criteriaEditButton.Text = (string)ResolveService(6798);
             criteriaEditButton.UseVisualStyleBackColor = true;
-            criteriaEditButton.Click += new System.EventHandler(SaveFilterCriteria);
+            criteriaEditButton.Click += new System.EventHandler(EditFilterCriteria);
             // 
             // criteriaDeleteButton
             // 
@@ -748,7 +748,7 @@ namespace Norbetec.UI
             departmentsSelectAllButton.TabIndex = 1;
             departmentsSelectAllButton.Text = (string)ResolveService(7718);
             departmentsSelectAllButton.UseVisualStyleBackColor = true;
-            departmentsSelectAllButton.Click += new System.EventHandler(ToggleAllFields);
+            departmentsSelectAllButton.Click += new System.EventHandler(ToggleAllDaysOfWeek);
             // 
             // contactFieldsList
             // 
@@ -797,7 +797,7 @@ namespace Norbetec.UI
             departmentsClearButton.TabIndex = 3;
             departmentsClearButton.Text = (string)ResolveService(7718);
             departmentsClearButton.UseVisualStyleBackColor = true;
-            departmentsClearButton.Click += new System.EventHandler(ToggleAllCustomFields);
+            departmentsClearButton.Click += new System.EventHandler(ToggleAllDaysOfMonth);
             // 
             // activityCheckList
             // 
@@ -918,7 +918,7 @@ namespace Norbetec.UI
             contactCheck.TabIndex = 13;
             contactCheck.Text = (string)ResolveService(8822);
             contactCheck.UseVisualStyleBackColor = true;
-            contactCheck.CheckedChanged += new System.EventHandler(SyncContactFieldsEnabled);
+            contactCheck.CheckedChanged += new System.EventHandler(SyncCustomEmailFieldsEnabled);
             // 
             // contactEmailFields
             // 
@@ -962,7 +962,7 @@ namespace Norbetec.UI
             isRecurringCheckBox.TabIndex = 13;
             isRecurringCheckBox.Text = (string)ResolveService(8968);
             isRecurringCheckBox.UseVisualStyleBackColor = true;
-            isRecurringCheckBox.CheckedChanged += new System.EventHandler(SyncOpportunityFieldsEnabled);
+            isRecurringCheckBox.CheckedChanged += new System.EventHandler(SyncContactEmailFieldsEnabled);
             // 
             // allowSnoozeCheckBox
             // 
@@ -1084,7 +1084,7 @@ namespace Norbetec.UI
             dailyRadioButton.TabStop = true;
             dailyRadioButton.Text = (string)ResolveService(9778);
             dailyRadioButton.UseVisualStyleBackColor = true;
-            dailyRadioButton.CheckedChanged += new System.EventHandler(SyncCriteriaGroupAfterTabChange);
+            dailyRadioButton.CheckedChanged += new System.EventHandler(SyncCriteriaGroupEnabled);
             // 
             // frequencyLabel
             // 
@@ -1223,7 +1223,7 @@ namespace Norbetec.UI
             filterAddButton.TabIndex = 10;
             filterAddButton.Text = (string)ResolveService(6762);
             filterAddButton.UseVisualStyleBackColor = true;
-            filterAddButton.Click += new System.EventHandler(DuplicateActivity);
+            filterAddButton.Click += new System.EventHandler(DeleteActivity);
             // 
             // filterEditButton
             // 
