@@ -73,8 +73,8 @@ namespace Norbetec.Tests
             {
                 // A button clicks only on the page shown.
                 Get<TabControl>(f, "mainTabs").SelectedIndex = 1;
-                Get<ComboBox>(f, "categoryComboBox").SelectedItem = "Policies";
-                Get<ComboBox>(f, "categoryComboBox3").SelectedIndex = 2;
+                Get<ComboBox>(f, "tableComboBox").SelectedItem = "Policies";
+                Get<ComboBox>(f, "recordTypeComboBox").SelectedIndex = 2;
                 Click(f, "criteriaDeleteButton");
                 Get<TabControl>(f, "mainTabs").SelectedIndex = 2;
                 Get<ComboBox>(f, "reportComboBox").SelectedIndex = 0;
@@ -140,7 +140,7 @@ namespace Norbetec.Tests
             var notice = new NoticeOptions();
             Save(notice, f =>
             {
-                Get<ComboBox>(f, "categoryComboBox3").SelectedIndex = 0;
+                Get<ComboBox>(f, "recordTypeComboBox").SelectedIndex = 0;
                 Get<TabControl>(f, "mainTabs").SelectedIndex = 3;
                 Get<RadioButton>(f, "allUsersRadioButton").Checked = true;
                 Get<CheckBox>(f, "includeSubfoldersCheckBox").Checked = true;
@@ -167,7 +167,7 @@ namespace Norbetec.Tests
             var notice = new NoticeOptions();
             Save(notice, f =>
             {
-                Get<ComboBox>(f, "categoryComboBox3").SelectedIndex = 0;
+                Get<ComboBox>(f, "recordTypeComboBox").SelectedIndex = 0;
                 Get<CheckBox>(f, "allowSnoozeCheckBox").Checked = true;
                 Get<CheckBox>(f, "isRecurringCheckBox").Checked = true;
                 Get<CheckedComboBoxEdit>(f, "contactEmailFields").Text = "Personal E-mail";
@@ -247,7 +247,7 @@ namespace Norbetec.Tests
             editor.SetNoticeOptions(notice);
             Run(() => editor.ShowDialog(), f =>
             {
-                Get<ComboBox>(f, "categoryComboBox3").SelectedIndex = -1;
+                Get<ComboBox>(f, "recordTypeComboBox").SelectedIndex = -1;
                 Get<ComboBox>(f, "reportComboBox").SelectedIndex = 0;
                 Get<TextBox>(f, "titleTextBox").Text = "Renewal";
                 Click(f, "addButton");

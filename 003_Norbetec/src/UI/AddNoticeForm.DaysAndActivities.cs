@@ -246,17 +246,17 @@ namespace Norbetec.UI
 
 		private void ValidateInput(object a, System.EventArgs b)
 		{
-			if (string.IsNullOrEmpty(categoryComboBox3.Text))
+			if (string.IsNullOrEmpty(recordTypeComboBox.Text))
 			{
 				MessageBox.Show(Lang.Noticer_CannotProceed, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
 				return;
 			}
 
-			// The comparison ignores case. For the custom-table type, a table in categoryComboBox is
+			// The comparison ignores case. For the custom-table type, a table in tableComboBox is
 			// also required.
-			if (categoryComboBox3.Text.ToLower() == ResolveService(3762))
+			if (recordTypeComboBox.Text.ToLower() == ResolveService(3762))
 			{
-				if (string.IsNullOrEmpty(categoryComboBox.Text))
+				if (string.IsNullOrEmpty(tableComboBox.Text))
 				{
 					MessageBox.Show(Lang.Noticer_CannotProceedNewOnly, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
 					return;

@@ -18,7 +18,7 @@ namespace Norbetec.UI
             enabledCheckBox = new System.Windows.Forms.CheckBox();
             descriptionLabel = new System.Windows.Forms.Label();
             customFilterGroup = new System.Windows.Forms.GroupBox();
-            categoryComboBox = new System.Windows.Forms.ComboBox();
+            tableComboBox = new System.Windows.Forms.ComboBox();
             sendTimeLabel = new System.Windows.Forms.Label();
             scheduleGroupBox = new System.Windows.Forms.GroupBox();
             durationTextBox = new System.Windows.Forms.TextBox();
@@ -39,7 +39,7 @@ namespace Norbetec.UI
             generalTab = new System.Windows.Forms.TabPage();
             recipientsTab = new System.Windows.Forms.TabPage();
             attachmentGroupBox = new System.Windows.Forms.GroupBox();
-            categoryComboBox3 = new System.Windows.Forms.ComboBox();
+            recordTypeComboBox = new System.Windows.Forms.ComboBox();
             attachmentLabel = new System.Windows.Forms.Label();
             recipientsGroupBox = new System.Windows.Forms.GroupBox();
             filterUpButton = new System.Windows.Forms.Button();
@@ -108,8 +108,8 @@ namespace Norbetec.UI
             startDateLabel = new System.Windows.Forms.Label();
             filterOptionsGroupBox = new System.Windows.Forms.GroupBox();
             repeatCheckBox = new System.Windows.Forms.CheckBox();
-            categoryComboBox2 = new System.Windows.Forms.ComboBox();
-            filterOptionCheckBox = new System.Windows.Forms.CheckBox();
+            historyTypeComboBox = new System.Windows.Forms.ComboBox();
+            recordHistoryCheckBox = new System.Windows.Forms.CheckBox();
             urgentLabel = new System.Windows.Forms.Label();
             filterInfoLabel = new System.Windows.Forms.Label();
             categoryLabel = new System.Windows.Forms.Label();
@@ -223,7 +223,7 @@ namespace Norbetec.UI
             // 
             // customFilterGroup
             // 
-            customFilterGroup.Controls.Add(categoryComboBox);
+            customFilterGroup.Controls.Add(tableComboBox);
             customFilterGroup.Controls.Add(sendTimeLabel);
             customFilterGroup.Enabled = false;
             customFilterGroup.Location = new System.Drawing.Point(6, 66);
@@ -233,16 +233,16 @@ namespace Norbetec.UI
             customFilterGroup.TabStop = false;
             customFilterGroup.Text = (string)ResolveService(5204);
             // 
-            // categoryComboBox
+            // tableComboBox
             // 
-            categoryComboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            categoryComboBox.FormattingEnabled = true;
-            categoryComboBox.Location = new System.Drawing.Point(118, 19);
-            categoryComboBox.Name = (string)ResolveService(5260);
-            categoryComboBox.Size = new System.Drawing.Size(311, 21);
-            categoryComboBox.Sorted = true;
-            categoryComboBox.TabIndex = 1;
-            categoryComboBox.SelectedIndexChanged += new System.EventHandler(OnTableChanged);
+            tableComboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            tableComboBox.FormattingEnabled = true;
+            tableComboBox.Location = new System.Drawing.Point(118, 19);
+            tableComboBox.Name = (string)ResolveService(5260);
+            tableComboBox.Size = new System.Drawing.Size(311, 21);
+            tableComboBox.Sorted = true;
+            tableComboBox.TabIndex = 1;
+            tableComboBox.SelectedIndexChanged += new System.EventHandler(OnTableChanged);
             // 
             // sendTimeLabel
             // 
@@ -442,7 +442,7 @@ namespace Norbetec.UI
             // 
             // attachmentGroupBox
             // 
-            attachmentGroupBox.Controls.Add(categoryComboBox3);
+            attachmentGroupBox.Controls.Add(recordTypeComboBox);
             attachmentGroupBox.Controls.Add(attachmentLabel);
             attachmentGroupBox.Location = new System.Drawing.Point(8, 6);
             attachmentGroupBox.Name = (string)ResolveService(6200);
@@ -451,19 +451,19 @@ namespace Norbetec.UI
             attachmentGroupBox.TabStop = false;
             attachmentGroupBox.Text = (string)ResolveService(6222);
             // 
-            // categoryComboBox3
+            // recordTypeComboBox
             // 
-            categoryComboBox3.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            categoryComboBox3.FormattingEnabled = true;
-            categoryComboBox3.Items.AddRange(new object[] {
+            recordTypeComboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            recordTypeComboBox.FormattingEnabled = true;
+            recordTypeComboBox.Items.AddRange(new object[] {
             ResolveService(678),
             ResolveService(696),
             ResolveService(4734)});
-            categoryComboBox3.Location = new System.Drawing.Point(117, 19);
-            categoryComboBox3.Name = (string)ResolveService(6264);
-            categoryComboBox3.Size = new System.Drawing.Size(310, 21);
-            categoryComboBox3.TabIndex = 0;
-            categoryComboBox3.SelectedIndexChanged += new System.EventHandler(UpdateControlStates);
+            recordTypeComboBox.Location = new System.Drawing.Point(117, 19);
+            recordTypeComboBox.Name = (string)ResolveService(6264);
+            recordTypeComboBox.Size = new System.Drawing.Size(310, 21);
+            recordTypeComboBox.TabIndex = 0;
+            recordTypeComboBox.SelectedIndexChanged += new System.EventHandler(UpdateControlStates);
             // 
             // attachmentLabel
             // 
@@ -1259,8 +1259,8 @@ namespace Norbetec.UI
             // filterOptionsGroupBox
             // 
             filterOptionsGroupBox.Controls.Add(repeatCheckBox);
-            filterOptionsGroupBox.Controls.Add(categoryComboBox2);
-            filterOptionsGroupBox.Controls.Add(filterOptionCheckBox);
+            filterOptionsGroupBox.Controls.Add(historyTypeComboBox);
+            filterOptionsGroupBox.Controls.Add(recordHistoryCheckBox);
             filterOptionsGroupBox.Controls.Add(urgentLabel);
             filterOptionsGroupBox.Controls.Add(filterInfoLabel);
             filterOptionsGroupBox.Controls.Add(categoryLabel);
@@ -1281,24 +1281,24 @@ namespace Norbetec.UI
             repeatCheckBox.TabIndex = 8;
             repeatCheckBox.UseVisualStyleBackColor = true;
             // 
-            // categoryComboBox2
+            // historyTypeComboBox
             // 
-            categoryComboBox2.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            categoryComboBox2.FormattingEnabled = true;
-            categoryComboBox2.Location = new System.Drawing.Point(162, 67);
-            categoryComboBox2.Name = (string)ResolveService(10710);
-            categoryComboBox2.Size = new System.Drawing.Size(260, 21);
-            categoryComboBox2.Sorted = true;
-            categoryComboBox2.TabIndex = 7;
+            historyTypeComboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            historyTypeComboBox.FormattingEnabled = true;
+            historyTypeComboBox.Location = new System.Drawing.Point(162, 67);
+            historyTypeComboBox.Name = (string)ResolveService(10710);
+            historyTypeComboBox.Size = new System.Drawing.Size(260, 21);
+            historyTypeComboBox.Sorted = true;
+            historyTypeComboBox.TabIndex = 7;
             // 
-            // filterOptionCheckBox
+            // recordHistoryCheckBox
             // 
-            filterOptionCheckBox.AutoSize = true;
-            filterOptionCheckBox.Location = new System.Drawing.Point(162, 47);
-            filterOptionCheckBox.Name = (string)ResolveService(10740);
-            filterOptionCheckBox.Size = new System.Drawing.Size(15, 14);
-            filterOptionCheckBox.TabIndex = 3;
-            filterOptionCheckBox.UseVisualStyleBackColor = true;
+            recordHistoryCheckBox.AutoSize = true;
+            recordHistoryCheckBox.Location = new System.Drawing.Point(162, 47);
+            recordHistoryCheckBox.Name = (string)ResolveService(10740);
+            recordHistoryCheckBox.Size = new System.Drawing.Size(15, 14);
+            recordHistoryCheckBox.TabIndex = 3;
+            recordHistoryCheckBox.UseVisualStyleBackColor = true;
             // 
             // urgentLabel
             // 

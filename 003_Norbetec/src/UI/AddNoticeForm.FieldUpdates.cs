@@ -15,19 +15,19 @@ namespace Norbetec.UI
         private void ConfigureReportColumnsClick(object sender, EventArgs e)
         {
             using ReportColumnSettingsForm form = new ReportColumnSettingsForm();
-            form.RecordType = categoryComboBox3.Text;
-            form.CustomTableName = categoryComboBox.Text;
+            form.RecordType = recordTypeComboBox.Text;
+            form.CustomTableName = tableComboBox.Text;
             form.ContactFields = GetFieldNames(TableName.CONTACT);
             // The comparison is case-insensitive, so "Opportunity" and "opportunity" both load
             // opportunity fields; any other record type is treated as a custom table named by
-            // categoryComboBox.
-            if (categoryComboBox3.Text.ToLower() == "opportunity")
+            // tableComboBox.
+            if (recordTypeComboBox.Text.ToLower() == "opportunity")
             {
                 form.CustomFields = GetFieldNames(TableName.OPPORTUNITY);
             }
             else
             {
-                form.CustomFields = GetFieldNames(categoryComboBox.Text);
+                form.CustomFields = GetFieldNames(tableComboBox.Text);
             }
             form.SetFieldsList(noticeSettings.ReportColumns);
             if (form.ShowDialog() == DialogResult.OK)
@@ -148,26 +148,26 @@ namespace Norbetec.UI
         /// </summary>
         private void AddFieldUpdateAction(object sender, EventArgs e)
         {
-            if (string.IsNullOrEmpty(categoryComboBox3.Text))
+            if (string.IsNullOrEmpty(recordTypeComboBox.Text))
             {
                 MessageBox.Show(ResolveService(3858), GetContactCollection(), MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return;
             }
             // The lowercased record type is compared here, while the checks below compare the text
             // as typed, so case matters there.
-            if (categoryComboBox3.Text.ToLower() == ResolveService(3762) && string.IsNullOrEmpty(categoryComboBox.Text))
+            if (recordTypeComboBox.Text.ToLower() == ResolveService(3762) && string.IsNullOrEmpty(tableComboBox.Text))
             {
                 MessageBox.Show(ResolveService(3930), GetContactCollection(), MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return;
             }
             using UpdateFieldForm form = new UpdateFieldForm();
             form.Processor = Processor;
-            form.TableName = categoryComboBox.Text;
-            if (categoryComboBox3.Text == ResolveService(4734))
+            form.TableName = tableComboBox.Text;
+            if (recordTypeComboBox.Text == ResolveService(4734))
             {
                 form.LinkedToCustomTable = true;
             }
-            else if (categoryComboBox3.Text == ResolveService(696))
+            else if (recordTypeComboBox.Text == ResolveService(696))
             {
                 form.LinkedToOpp = true;
             }
@@ -208,7 +208,7 @@ namespace Norbetec.UI
                 // IsLoading is set before the text boxes are filled so the editor can tell
                 // prefilled values from user input.
                 form.IsLoading = true;
-                form.TableName = categoryComboBox.Text;
+                form.TableName = tableComboBox.Text;
                 form.Processor = Processor;
                 form.recordTypeTextBox.Text = fieldUpdateObject.RecordType;
                 form.fieldNameTextBox.Text = fieldUpdateObject.FieldName;

@@ -24,8 +24,8 @@ namespace Norbetec.UI
         {
             List<string> Tbls = null;
             Tbls = Processor.CustomTables.ConvertAll(t => t.TableName);
-            this.categoryComboBox.Items.Clear();
-            this.categoryComboBox.Items.AddRange(Tbls.ToArray());
+            this.tableComboBox.Items.Clear();
+            this.tableComboBox.Items.AddRange(Tbls.ToArray());
         }
 
         private void LoadHistoryTypes(object sender, EventArgs e)
@@ -34,9 +34,9 @@ namespace Norbetec.UI
             lstHists = Processor.GetAllHistoryTypes();
             // Items are appended without clearing, so running this after LoadHistoryTypeItems
             // lists every history type twice.
-            this.categoryComboBox2.Items.AddRange(lstHists.ToArray());
+            this.historyTypeComboBox.Items.AddRange(lstHists.ToArray());
             // Selecting index 0 throws if the processor returns no history types.
-            this.categoryComboBox2.SelectedIndex = 0;
+            this.historyTypeComboBox.SelectedIndex = 0;
         }
 
         /// <summary>
@@ -65,7 +65,7 @@ namespace Norbetec.UI
         private void LoadCustomEmailFields()
         {
             List<string> lstEmails = null;
-            lstEmails = HasTable(categoryComboBox.Text) ? Processor.GetEmailFields(categoryComboBox.Text) : new List<string>();
+            lstEmails = HasTable(tableComboBox.Text) ? Processor.GetEmailFields(tableComboBox.Text) : new List<string>();
             lstEmails.Sort();
             this.contactFieldsEdit.Properties.Items.AddRange(lstEmails.ToArray());
         }
@@ -83,14 +83,14 @@ namespace Norbetec.UI
         {
             List<string> lstHists = null;
             lstHists = Processor.GetAllHistoryTypes();
-            this.categoryComboBox2.Items.AddRange(lstHists.ToArray());
-            this.categoryComboBox2.SelectedIndex = 0;
+            this.historyTypeComboBox.Items.AddRange(lstHists.ToArray());
+            this.historyTypeComboBox.SelectedIndex = 0;
         }
 
         private void LoadDateFields()
         {
             List<string> lstFields = null;
-            lstFields = HasTable(categoryComboBox.Text) ? Processor.GetDateFields(categoryComboBox.Text) : new List<string>();
+            lstFields = HasTable(tableComboBox.Text) ? Processor.GetDateFields(tableComboBox.Text) : new List<string>();
             this.dateFieldComboBox.Items.Clear();
             this.dateFieldComboBox.Items.AddRange(lstFields.ToArray());
         }
@@ -105,12 +105,12 @@ namespace Norbetec.UI
             AddQueryFieldForm criteriaFrm;
             // A record type must be picked before criteria can be added, since it decides which
             // field list the dialog shows.
-            if (String.IsNullOrEmpty(categoryComboBox3.Text))
+            if (String.IsNullOrEmpty(recordTypeComboBox.Text))
             {
                 MessageBox.Show(ResourceKeys.Lookup.Resolve(3858), (string)GetContactCollection(), MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
-            else if (categoryComboBox3.Text.ToLower() == ResourceKeys.Lookup.Resolve(3762) && String.IsNullOrEmpty(categoryComboBox.Text))
+            else if (recordTypeComboBox.Text.ToLower() == ResourceKeys.Lookup.Resolve(3762) && String.IsNullOrEmpty(tableComboBox.Text))
             {
                 MessageBox.Show(ResourceKeys.Lookup.Resolve(3930), (string)GetContactCollection(), MessageBoxButtons.OK, MessageBoxIcon.Error); return;
             }
@@ -144,13 +144,13 @@ namespace Norbetec.UI
         private List<string> GetFieldNamesForEntity()
         {
             List<string> lstFields = new List<string>();
-            string entity = categoryComboBox3.Text.ToLower();
+            string entity = recordTypeComboBox.Text.ToLower();
             if (entity == ResourceKeys.Lookup.Resolve(4004))
                 lstFields = GetFieldNames(TableName.CONTACT);
             else if (entity == ResourceKeys.Lookup.Resolve(4022))
                 lstFields = GetFieldNames(TableName.OPPORTUNITY);
             else if (entity == ResourceKeys.Lookup.Resolve(3762))
-                lstFields = GetFieldNames(categoryComboBox.Text);
+                lstFields = GetFieldNames(tableComboBox.Text);
             return lstFields;
         }
 
@@ -219,7 +219,7 @@ namespace Norbetec.UI
         {
             // Custom-table options are usable only for the custom-table record type; any other
             // type disables them and reloads the date list for that record type.
-            if (categoryComboBox3.Text.ToLower() == ResourceKeys.Lookup.Resolve(3762))
+            if (recordTypeComboBox.Text.ToLower() == ResourceKeys.Lookup.Resolve(3762))
             {
                 customFilterGroup.Enabled = true;
                 contactFieldsEdit.Enabled = true;

@@ -45,7 +45,7 @@ namespace Norbetec.UI
         private TabPage generalTab;
         private TabPage recipientsTab;
         private TabPage scheduleTab;
-        private ComboBox categoryComboBox;
+        private ComboBox tableComboBox;
         private Label filterInfoLabel;
         private GroupBox recipientsGroupBox;
         private GroupBox criteriaGroupBox;
@@ -58,13 +58,13 @@ namespace Norbetec.UI
         private Label recipientLabel;
         private GroupBox attachmentGroupBox;
         private Label attachmentLabel;
-        private ComboBox categoryComboBox3;
+        private ComboBox recordTypeComboBox;
         private DevExpress.XtraBars.Ribbon.RibbonControl ribbon;
         private Label templateLabel;
         private TabPage filtersTab;
         private GroupBox filterOptionsGroupBox;
-        private ComboBox categoryComboBox2;
-        private CheckBox filterOptionCheckBox;
+        private ComboBox historyTypeComboBox;
+        private CheckBox recordHistoryCheckBox;
         private Label categoryLabel;
         private Label priorityLabel;
         private CheckBox repeatCheckBox;
@@ -226,7 +226,7 @@ namespace Norbetec.UI
         {
 
             /*--- Validate History Settings --------------------------------*/
-            if (this.filterOptionCheckBox.Checked && string.IsNullOrEmpty(this.categoryComboBox2.Text)) {
+            if (this.recordHistoryCheckBox.Checked && string.IsNullOrEmpty(this.historyTypeComboBox.Text)) {
 
                 MessageBox.Show("The history settings are incomplete.", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return;
@@ -252,20 +252,20 @@ namespace Norbetec.UI
             this.noticeSettings.Name = this.titleTextBox.Text;
             this.noticeSettings.TemplatePath = this.filePathTextBox.Text;
             this.noticeSettings.NoticeEnabled = this.enabledCheckBox.Checked;
-            this.noticeSettings.TableName = this.categoryComboBox.Text;
+            this.noticeSettings.TableName = this.tableComboBox.Text;
             // A record type or trigger that the boxes do not list (a notice the service runs but this
             // form cannot make) is kept as it is.
-            if (this.categoryComboBox3.SelectedIndex >= 0) {
-                this.noticeSettings.RecordType = RecordTypes[this.categoryComboBox3.SelectedIndex];
+            if (this.recordTypeComboBox.SelectedIndex >= 0) {
+                this.noticeSettings.RecordType = RecordTypes[this.recordTypeComboBox.SelectedIndex];
                 }
             this.noticeSettings.RenewalField = this.dateFieldComboBox.Text;
-            this.noticeSettings.RecordHistory = this.filterOptionCheckBox.Checked;
+            this.noticeSettings.RecordHistory = this.recordHistoryCheckBox.Checked;
 
             /*--- Write Mail Settings --------------------------------------*/
             this.noticeSettings.CC = this.ccTextBox.Text;
             this.noticeSettings.BCC = this.bccTextBox.Text;
             this.noticeSettings.Subject = this.subjectTextBox.Text;
-            this.noticeSettings.HistoryType = this.categoryComboBox2.Text;
+            this.noticeSettings.HistoryType = this.historyTypeComboBox.Text;
             this.noticeSettings.AttachMessageFile = this.repeatCheckBox.Checked;
             this.noticeSettings.ReportEmailAddress = this.keywordTextBox.Text;
             this.noticeSettings.Frequency = (Frequency)this.languageComboBox.SelectedIndex;
@@ -380,12 +380,12 @@ namespace Norbetec.UI
             // A stored table raises OnTableChanged, which fills the lists that depend on it;
             // otherwise they are filled here once.
             LoadTableNames();
-            this.categoryComboBox.SelectedIndex = this.categoryComboBox.Items.IndexOf(this.noticeSettings.TableName ?? "");
-            if (this.categoryComboBox.SelectedIndex < 0)
+            this.tableComboBox.SelectedIndex = this.tableComboBox.Items.IndexOf(this.noticeSettings.TableName ?? "");
+            if (this.tableComboBox.SelectedIndex < 0)
             {
                 InitializeNoticeOptions();
             }
-            this.categoryComboBox3.SelectedIndex = Array.IndexOf(RecordTypes, this.noticeSettings.RecordType);
+            this.recordTypeComboBox.SelectedIndex = Array.IndexOf(RecordTypes, this.noticeSettings.RecordType);
 
             // The trigger texts are the ones the service reads.
             this.reportComboBox.Items.AddRange(new object[] { "Date Field", "Day of Week", "Date of Month" });
@@ -395,11 +395,11 @@ namespace Norbetec.UI
             this.filePathTextBox.Text = this.noticeSettings.TemplatePath;
             this.enabledCheckBox.Checked = this.noticeSettings.NoticeEnabled;
             this.dateFieldComboBox.SelectedIndex = this.dateFieldComboBox.Items.IndexOf(this.noticeSettings.RenewalField ?? "");
-            this.filterOptionCheckBox.Checked = this.noticeSettings.RecordHistory;
+            this.recordHistoryCheckBox.Checked = this.noticeSettings.RecordHistory;
             this.ccTextBox.Text = this.noticeSettings.CC;
             this.bccTextBox.Text = this.noticeSettings.BCC;
             this.subjectTextBox.Text = this.noticeSettings.Subject;
-            this.categoryComboBox2.SelectedIndex = this.categoryComboBox2.Items.IndexOf(this.noticeSettings.HistoryType ?? "");
+            this.historyTypeComboBox.SelectedIndex = this.historyTypeComboBox.Items.IndexOf(this.noticeSettings.HistoryType ?? "");
             this.repeatCheckBox.Checked = this.noticeSettings.AttachMessageFile;
             this.keywordTextBox.Text = this.noticeSettings.ReportEmailAddress;
             this.languageComboBox.SelectedIndex = (int)this.noticeSettings.Frequency;
@@ -499,7 +499,7 @@ namespace Norbetec.UI
             }
         }
 
-        // The record types of categoryComboBox3's three items, in their order.
+        // The record types of recordTypeComboBox's three items, in their order.
         private static readonly RecordType[] RecordTypes = { RecordType.Contact, RecordType.Opportunity, RecordType.CustomTable };
 
         /// <summary>
@@ -508,13 +508,13 @@ namespace Norbetec.UI
         /// </summary>
         private string GetRecordTableName()
         {
-            if (this.categoryComboBox3.SelectedIndex == 0) {
+            if (this.recordTypeComboBox.SelectedIndex == 0) {
                 return Norbetec.Db.Helpers.TableName.CONTACT;
                 }
-            if (this.categoryComboBox3.SelectedIndex == 1) {
+            if (this.recordTypeComboBox.SelectedIndex == 1) {
                 return Norbetec.Db.Helpers.TableName.OPPORTUNITY;
                 }
-            return this.categoryComboBox.Text;
+            return this.tableComboBox.Text;
         }
 
         /// <summary>
