@@ -77,7 +77,7 @@ namespace Norbetec.Tests
                 Get<ComboBox>(f, "recordTypeComboBox").SelectedIndex = 2;
                 Click(f, "criteriaDeleteButton");
                 Get<TabControl>(f, "mainTabs").SelectedIndex = 2;
-                Get<ComboBox>(f, "reportComboBox").SelectedIndex = 0;
+                Get<ComboBox>(f, "triggerComboBox").SelectedIndex = 0;
                 Get<ComboBox>(f, "dateFieldComboBox").SelectedItem = "Expiry Date";
                 Click(f, "historyClearButton");
                 Click(f, "historyClearButton");
@@ -248,7 +248,7 @@ namespace Norbetec.Tests
             Run(() => editor.ShowDialog(), f =>
             {
                 Get<ComboBox>(f, "recordTypeComboBox").SelectedIndex = -1;
-                Get<ComboBox>(f, "reportComboBox").SelectedIndex = 0;
+                Get<ComboBox>(f, "triggerComboBox").SelectedIndex = 0;
                 Get<TextBox>(f, "titleTextBox").Text = "Renewal";
                 Click(f, "addButton");
                 Click(f, "removeButton");

@@ -17,38 +17,38 @@ namespace Norbetec.UI
 		{
 			var days = noticeSettings.DaySettings;
 			using ActivityForm activityForm = new ActivityForm();
-			// Each report type chooses which days the activity dialog offers. Index 0 passes the
+			// Each trigger type chooses which days the activity dialog offers. Index 0 passes the
 			// form's own DaySettings list itself. Indexes 1 and 2 build new days from the checked
-			// items of contactFieldsList or activityCheckList. Any other index, including -1 when nothing
+			// items of daysOfWeekList or daysOfMonthList. Any other index, including -1 when nothing
 			// is selected, shows a warning and stops.
-			if (reportComboBox.SelectedIndex == 0)
+			if (triggerComboBox.SelectedIndex == 0)
 			{
 				activityForm.Days = days;
 			}
-			else if (reportComboBox.SelectedIndex == 1)
+			else if (triggerComboBox.SelectedIndex == 1)
 			{
 				List<DayObject> passedDays = new List<DayObject>();
 				// Each checked entry becomes one DayObject with the flag set to true and the
 				// entry's display text as the value. If nothing is checked, the dialog gets an
 				// empty list.
-				for (int i = 0; i < contactFieldsList.CheckedIndices.Count; i++)
+				for (int i = 0; i < daysOfWeekList.CheckedIndices.Count; i++)
 				{
 					DayObject day = new DayObject();
 					SetDayObjectDowDomFlag(day, true);
-					SetDayObjectDowDomValue(day, contactFieldsList.GetItemText(contactFieldsList.Items[contactFieldsList.CheckedIndices[i]]));
+					SetDayObjectDowDomValue(day, daysOfWeekList.GetItemText(daysOfWeekList.Items[daysOfWeekList.CheckedIndices[i]]));
 					passedDays.Add(day);
 				}
 
 				activityForm.Days = passedDays;
 			}
-			else if (reportComboBox.SelectedIndex == 2)
+			else if (triggerComboBox.SelectedIndex == 2)
 			{
 				List<DayObject> dueDays = new List<DayObject>();
-				for (int i = 0; i < activityCheckList.CheckedIndices.Count; i++)
+				for (int i = 0; i < daysOfMonthList.CheckedIndices.Count; i++)
 				{
 					DayObject day = new DayObject();
 					SetDayObjectDowDomFlag(day, true);
-					SetDayObjectDowDomValue(day, activityCheckList.GetItemText(activityCheckList.Items[activityCheckList.CheckedIndices[i]]));
+					SetDayObjectDowDomValue(day, daysOfMonthList.GetItemText(daysOfMonthList.Items[daysOfMonthList.CheckedIndices[i]]));
 					dueDays.Add(day);
 				}
 
@@ -166,31 +166,31 @@ namespace Norbetec.UI
 		{
 			using ActivityForm activityForm = new ActivityForm();
 			List<DayObject> days = noticeSettings.DaySettings;
-			if (reportComboBox.SelectedIndex == 0)
+			if (triggerComboBox.SelectedIndex == 0)
 			{
 				activityForm.Days = days;
 			}
-			else if (reportComboBox.SelectedIndex == 1)
+			else if (triggerComboBox.SelectedIndex == 1)
 			{
 				List<DayObject> passedDays = new List<DayObject>();
-				for (int i = 0; i < contactFieldsList.CheckedIndices.Count; i++)
+				for (int i = 0; i < daysOfWeekList.CheckedIndices.Count; i++)
 				{
 					DayObject day = new DayObject();
 					SetDayObjectDowDomFlag(day, true);
-					SetDayObjectDowDomValue(day, contactFieldsList.GetItemText(contactFieldsList.Items[contactFieldsList.CheckedIndices[i]]));
+					SetDayObjectDowDomValue(day, daysOfWeekList.GetItemText(daysOfWeekList.Items[daysOfWeekList.CheckedIndices[i]]));
 					passedDays.Add(day);
 				}
 
 				activityForm.Days = passedDays;
 			}
-			else if (reportComboBox.SelectedIndex == 2)
+			else if (triggerComboBox.SelectedIndex == 2)
 			{
 				List<DayObject> dueDays = new List<DayObject>();
-				for (int i = 0; i < activityCheckList.CheckedIndices.Count; i++)
+				for (int i = 0; i < daysOfMonthList.CheckedIndices.Count; i++)
 				{
 					DayObject day = new DayObject();
 					SetDayObjectDowDomFlag(day, true);
-					SetDayObjectDowDomValue(day, activityCheckList.GetItemText(activityCheckList.Items[activityCheckList.CheckedIndices[i]]));
+					SetDayObjectDowDomValue(day, daysOfMonthList.GetItemText(daysOfMonthList.Items[daysOfMonthList.CheckedIndices[i]]));
 					dueDays.Add(day);
 				}
 

@@ -64,14 +64,14 @@ namespace Norbetec.UI
             historyDateLabel = new System.Windows.Forms.Label();
             historyStatusLabel = new System.Windows.Forms.Label();
             contactTab = new System.Windows.Forms.TabPage();
-            departmentsSelectAllButton = new System.Windows.Forms.Button();
-            contactFieldsList = new System.Windows.Forms.CheckedListBox();
+            daysOfWeekToggleButton = new System.Windows.Forms.Button();
+            daysOfWeekList = new System.Windows.Forms.CheckedListBox();
             recipientsListLabel = new System.Windows.Forms.Label();
             opportunityTab = new System.Windows.Forms.TabPage();
-            departmentsClearButton = new System.Windows.Forms.Button();
-            activityCheckList = new System.Windows.Forms.CheckedListBox();
+            daysOfMonthToggleButton = new System.Windows.Forms.Button();
+            daysOfMonthList = new System.Windows.Forms.CheckedListBox();
             departmentsLabel = new System.Windows.Forms.Label();
-            reportComboBox = new System.Windows.Forms.ComboBox();
+            triggerComboBox = new System.Windows.Forms.ComboBox();
             reportLabel = new System.Windows.Forms.Label();
             scheduleTab = new System.Windows.Forms.TabPage();
             exclusionGroupBox = new System.Windows.Forms.GroupBox();
@@ -573,7 +573,7 @@ namespace Norbetec.UI
             // 
             attachmentsTab.BackColor = GetControlColor();
             attachmentsTab.Controls.Add(tabControl);
-            attachmentsTab.Controls.Add(reportComboBox);
+            attachmentsTab.Controls.Add(triggerComboBox);
             attachmentsTab.Controls.Add(reportLabel);
             attachmentsTab.Location = new System.Drawing.Point(4, 22);
             attachmentsTab.Name = (string)ResolveService(6840);
@@ -699,7 +699,7 @@ namespace Norbetec.UI
             dateFieldComboBox.Size = new System.Drawing.Size(314, 21);
             dateFieldComboBox.Sorted = true;
             dateFieldComboBox.TabIndex = 2;
-            dateFieldComboBox.SelectedIndexChanged += new System.EventHandler(HandleNoOpLoad);
+            dateFieldComboBox.SelectedIndexChanged += new System.EventHandler(OnDateFieldChanged);
             // 
             // historyLabel
             // 
@@ -731,8 +731,8 @@ namespace Norbetec.UI
             // contactTab
             // 
             contactTab.BackColor = GetControlColor();
-            contactTab.Controls.Add(departmentsSelectAllButton);
-            contactTab.Controls.Add(contactFieldsList);
+            contactTab.Controls.Add(daysOfWeekToggleButton);
+            contactTab.Controls.Add(daysOfWeekList);
             contactTab.Controls.Add(recipientsListLabel);
             contactTab.Location = new System.Drawing.Point(4, 22);
             contactTab.Name = (string)ResolveService(7670);
@@ -740,21 +740,21 @@ namespace Norbetec.UI
             contactTab.TabIndex = 2;
             contactTab.Text = (string)ResolveService(3706);
             // 
-            // departmentsSelectAllButton
+            // daysOfWeekToggleButton
             // 
-            departmentsSelectAllButton.Location = new System.Drawing.Point(15, 149);
-            departmentsSelectAllButton.Name = (string)ResolveService(7684);
-            departmentsSelectAllButton.Size = new System.Drawing.Size(138, 23);
-            departmentsSelectAllButton.TabIndex = 1;
-            departmentsSelectAllButton.Text = (string)ResolveService(7718);
-            departmentsSelectAllButton.UseVisualStyleBackColor = true;
-            departmentsSelectAllButton.Click += new System.EventHandler(ToggleAllDaysOfWeek);
+            daysOfWeekToggleButton.Location = new System.Drawing.Point(15, 149);
+            daysOfWeekToggleButton.Name = (string)ResolveService(7684);
+            daysOfWeekToggleButton.Size = new System.Drawing.Size(138, 23);
+            daysOfWeekToggleButton.TabIndex = 1;
+            daysOfWeekToggleButton.Text = (string)ResolveService(7718);
+            daysOfWeekToggleButton.UseVisualStyleBackColor = true;
+            daysOfWeekToggleButton.Click += new System.EventHandler(ToggleAllDaysOfWeek);
             // 
-            // contactFieldsList
+            // daysOfWeekList
             // 
-            contactFieldsList.CheckOnClick = true;
-            contactFieldsList.FormattingEnabled = true;
-            contactFieldsList.Items.AddRange(new object[] {
+            daysOfWeekList.CheckOnClick = true;
+            daysOfWeekList.FormattingEnabled = true;
+            daysOfWeekList.Items.AddRange(new object[] {
             ResolveService(7766),
             ResolveService(7782),
             ResolveService(7800),
@@ -762,10 +762,10 @@ namespace Norbetec.UI
             ResolveService(7842),
             ResolveService(7858),
             ResolveService(7878)});
-            contactFieldsList.Location = new System.Drawing.Point(15, 27);
-            contactFieldsList.Name = (string)ResolveService(7894);
-            contactFieldsList.Size = new System.Drawing.Size(291, 116);
-            contactFieldsList.TabIndex = 0;
+            daysOfWeekList.Location = new System.Drawing.Point(15, 27);
+            daysOfWeekList.Name = (string)ResolveService(7894);
+            daysOfWeekList.Size = new System.Drawing.Size(291, 116);
+            daysOfWeekList.TabIndex = 0;
             // 
             // recipientsListLabel
             // 
@@ -779,8 +779,8 @@ namespace Norbetec.UI
             // opportunityTab
             // 
             opportunityTab.BackColor = GetControlColor();
-            opportunityTab.Controls.Add(departmentsClearButton);
-            opportunityTab.Controls.Add(activityCheckList);
+            opportunityTab.Controls.Add(daysOfMonthToggleButton);
+            opportunityTab.Controls.Add(daysOfMonthList);
             opportunityTab.Controls.Add(departmentsLabel);
             opportunityTab.Location = new System.Drawing.Point(4, 22);
             opportunityTab.Name = (string)ResolveService(8138);
@@ -789,21 +789,21 @@ namespace Norbetec.UI
             opportunityTab.TabIndex = 3;
             opportunityTab.Text = (string)ResolveService(3732);
             // 
-            // departmentsClearButton
+            // daysOfMonthToggleButton
             // 
-            departmentsClearButton.Location = new System.Drawing.Point(15, 332);
-            departmentsClearButton.Name = (string)ResolveService(8152);
-            departmentsClearButton.Size = new System.Drawing.Size(138, 23);
-            departmentsClearButton.TabIndex = 3;
-            departmentsClearButton.Text = (string)ResolveService(7718);
-            departmentsClearButton.UseVisualStyleBackColor = true;
-            departmentsClearButton.Click += new System.EventHandler(ToggleAllDaysOfMonth);
+            daysOfMonthToggleButton.Location = new System.Drawing.Point(15, 332);
+            daysOfMonthToggleButton.Name = (string)ResolveService(8152);
+            daysOfMonthToggleButton.Size = new System.Drawing.Size(138, 23);
+            daysOfMonthToggleButton.TabIndex = 3;
+            daysOfMonthToggleButton.Text = (string)ResolveService(7718);
+            daysOfMonthToggleButton.UseVisualStyleBackColor = true;
+            daysOfMonthToggleButton.Click += new System.EventHandler(ToggleAllDaysOfMonth);
             // 
-            // activityCheckList
+            // daysOfMonthList
             // 
-            activityCheckList.CheckOnClick = true;
-            activityCheckList.FormattingEnabled = true;
-            activityCheckList.Items.AddRange(new object[] {
+            daysOfMonthList.CheckOnClick = true;
+            daysOfMonthList.FormattingEnabled = true;
+            daysOfMonthList.Items.AddRange(new object[] {
             ResolveService(8186),
             ResolveService(8192),
             ResolveService(8198),
@@ -836,10 +836,10 @@ namespace Norbetec.UI
             ResolveService(8400),
             ResolveService(8408),
             ResolveService(8416)});
-            activityCheckList.Location = new System.Drawing.Point(15, 50);
-            activityCheckList.Name = (string)ResolveService(8454);
-            activityCheckList.Size = new System.Drawing.Size(291, 276);
-            activityCheckList.TabIndex = 1;
+            daysOfMonthList.Location = new System.Drawing.Point(15, 50);
+            daysOfMonthList.Name = (string)ResolveService(8454);
+            daysOfMonthList.Size = new System.Drawing.Size(291, 276);
+            daysOfMonthList.TabIndex = 1;
             // 
             // departmentsLabel
             // 
@@ -849,15 +849,15 @@ namespace Norbetec.UI
             departmentsLabel.TabIndex = 2;
             departmentsLabel.Text = resources.GetString((string)ResolveService(8490));
             // 
-            // reportComboBox
+            // triggerComboBox
             // 
-            reportComboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            reportComboBox.FormattingEnabled = true;
-            reportComboBox.Location = new System.Drawing.Point(23, 24);
-            reportComboBox.Name = (string)ResolveService(8518);
-            reportComboBox.Size = new System.Drawing.Size(220, 21);
-            reportComboBox.TabIndex = 1;
-            reportComboBox.SelectedIndexChanged += new System.EventHandler(OnTabSelectorChanged);
+            triggerComboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            triggerComboBox.FormattingEnabled = true;
+            triggerComboBox.Location = new System.Drawing.Point(23, 24);
+            triggerComboBox.Name = (string)ResolveService(8518);
+            triggerComboBox.Size = new System.Drawing.Size(220, 21);
+            triggerComboBox.TabIndex = 1;
+            triggerComboBox.SelectedIndexChanged += new System.EventHandler(OnTabSelectorChanged);
             // 
             // reportLabel
             // 

@@ -68,24 +68,24 @@ namespace Norbetec.UI
         }
 
         /// <summary>
-        /// An empty report selection shows the log tab; indexes 0, 1 and 2 pick the custom, contact
+        /// An empty trigger selection shows the log tab; indexes 0, 1 and 2 pick the custom, contact
         /// and opportunity tabs, and any other index leaves the current tab.
         /// </summary>
         private void OnTabSelectorChanged(object sender, EventArgs e)
         {
-            if (string.IsNullOrEmpty(reportComboBox.Text))
+            if (string.IsNullOrEmpty(triggerComboBox.Text))
             {
                 tabControl.SelectedTab = logTab;
             }
-            else if (reportComboBox.SelectedIndex == 0)
+            else if (triggerComboBox.SelectedIndex == 0)
             {
                 tabControl.SelectedTab = customTab;
             }
-            else if (reportComboBox.SelectedIndex == 1)
+            else if (triggerComboBox.SelectedIndex == 1)
             {
                 tabControl.SelectedTab = contactTab;
             }
-            else if (reportComboBox.SelectedIndex == 2)
+            else if (triggerComboBox.SelectedIndex == 2)
             {
                 tabControl.SelectedTab = opportunityTab;
             }
@@ -98,18 +98,18 @@ namespace Norbetec.UI
         /// </summary>
         private void ToggleAllDaysOfWeek(object sender, EventArgs e)
         {
-            for (int i = 0; i < contactFieldsList.Items.Count; i++)
+            for (int i = 0; i < daysOfWeekList.Items.Count; i++)
             {
-                contactFieldsList.SetItemChecked(i, allSelected);
+                daysOfWeekList.SetItemChecked(i, allSelected);
             }
             allSelected = !allSelected;
         }
 
         private void ToggleAllDaysOfMonth(object sender, EventArgs e)
         {
-            for (int i = 0; i < activityCheckList.Items.Count; i++)
+            for (int i = 0; i < daysOfMonthList.Items.Count; i++)
             {
-                activityCheckList.SetItemChecked(i, allSelected);
+                daysOfMonthList.SetItemChecked(i, allSelected);
             }
             allSelected = !allSelected;
         }
@@ -288,7 +288,7 @@ namespace Norbetec.UI
             durationTextBox.Enabled = isPermanentCheckBox.Checked;
         }
 
-        private void HandleNoOpLoad(object sender, EventArgs e)
+        private void OnDateFieldChanged(object sender, EventArgs e)
         {
         }
     }

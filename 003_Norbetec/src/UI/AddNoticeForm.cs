@@ -90,7 +90,7 @@ namespace Norbetec.UI
         private Label startDateLabel;
         private Label scheduleHintLabel;
         private TabPage attachmentsTab;
-        private ComboBox reportComboBox;
+        private ComboBox triggerComboBox;
         private Label reportLabel;
         private TablessControl tabControl;
         private TabPage logTab;
@@ -107,12 +107,12 @@ namespace Norbetec.UI
         private Button historyClearButton;
         private Label previewLabel;
         private TabPage opportunityTab;
-        private CheckedListBox contactFieldsList;
+        private CheckedListBox daysOfWeekList;
         private Label recipientsListLabel;
-        private CheckedListBox activityCheckList;
+        private CheckedListBox daysOfMonthList;
         private Label departmentsLabel;
-        private Button departmentsSelectAllButton;
-        private Button departmentsClearButton;
+        private Button daysOfWeekToggleButton;
+        private Button daysOfMonthToggleButton;
         private CheckBox includeSubfoldersCheckBox;
         private DevExpress.XtraEditors.CheckedComboBoxEdit contactEmailFields;
         private CheckBox isRecurringCheckBox;
@@ -233,7 +233,7 @@ namespace Norbetec.UI
                 }
 
             /*--- Validate Date Field --------------------------------------*/
-            if (this.reportComboBox.SelectedIndex == 0 && string.IsNullOrEmpty(this.dateFieldComboBox.Text) && this.dailyRadioButton.Checked) {
+            if (this.triggerComboBox.SelectedIndex == 0 && string.IsNullOrEmpty(this.dateFieldComboBox.Text) && this.dailyRadioButton.Checked) {
 
                 MessageBox.Show("The date field settings are incomplete.", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return;
@@ -294,11 +294,11 @@ namespace Norbetec.UI
             // rather than kept. CheckedIndices is in item order, so the stored days follow list
             // order, not the order they were ticked. Nothing checked gives an empty list, not
             // null.
-            for (int qqIndex = 0; qqIndex < this.contactFieldsList.CheckedIndices.Count; qqIndex++) {
+            for (int qqIndex = 0; qqIndex < this.daysOfWeekList.CheckedIndices.Count; qqIndex++) {
 
                 // GetItemText stores the displayed text of each item, so the saved value follows
                 // whatever the list shows.
-                string qqItem = this.contactFieldsList.GetItemText(this.contactFieldsList.Items[this.contactFieldsList.CheckedIndices[qqIndex]]);
+                string qqItem = this.daysOfWeekList.GetItemText(this.daysOfWeekList.Items[this.daysOfWeekList.CheckedIndices[qqIndex]]);
 
                 this.noticeSettings.DOWList.Add(qqItem);
                 }
@@ -308,17 +308,17 @@ namespace Norbetec.UI
 
             // Same rebuild rule as the day-of-week list: each save replaces the list, and no
             // checked items gives an empty list.
-            for (int qqIndex = 0; qqIndex < this.activityCheckList.CheckedIndices.Count; qqIndex++) {
+            for (int qqIndex = 0; qqIndex < this.daysOfMonthList.CheckedIndices.Count; qqIndex++) {
 
-                string qqItem = this.activityCheckList.GetItemText(this.activityCheckList.Items[this.activityCheckList.CheckedIndices[qqIndex]]);
+                string qqItem = this.daysOfMonthList.GetItemText(this.daysOfMonthList.Items[this.daysOfMonthList.CheckedIndices[qqIndex]]);
 
                 this.noticeSettings.DOMList.Add(qqItem);
                 }
 
             // Stores the displayed trigger text. The date-field check above tests the selected
             // index of the same combo box.
-            if (this.reportComboBox.SelectedIndex >= 0) {
-                this.noticeSettings.TriggerType = this.reportComboBox.Text;
+            if (this.triggerComboBox.SelectedIndex >= 0) {
+                this.noticeSettings.TriggerType = this.triggerComboBox.Text;
                 }
 
             /*--- Write Contact Email Fields -------------------------------*/
@@ -388,8 +388,8 @@ namespace Norbetec.UI
             this.recordTypeComboBox.SelectedIndex = Array.IndexOf(RecordTypes, this.noticeSettings.RecordType);
 
             // The trigger texts are the ones the service reads.
-            this.reportComboBox.Items.AddRange(new object[] { "Date Field", "Day of Week", "Date of Month" });
-            this.reportComboBox.SelectedIndex = this.reportComboBox.Items.IndexOf(this.noticeSettings.TriggerType ?? "");
+            this.triggerComboBox.Items.AddRange(new object[] { "Date Field", "Day of Week", "Date of Month" });
+            this.triggerComboBox.SelectedIndex = this.triggerComboBox.Items.IndexOf(this.noticeSettings.TriggerType ?? "");
 
             this.titleTextBox.Text = this.noticeSettings.Name;
             this.filePathTextBox.Text = this.noticeSettings.TemplatePath;
@@ -414,11 +414,11 @@ namespace Norbetec.UI
             this.isPermanentCheckBox.Checked = this.noticeSettings.ChangeReplyToCustom;
             this.durationTextBox.Text = this.noticeSettings.ReplyToAddress;
 
-            for (int qqIndex = 0; qqIndex < this.contactFieldsList.Items.Count; qqIndex++) {
-                this.contactFieldsList.SetItemChecked(qqIndex, this.noticeSettings.DOWList.Contains(this.contactFieldsList.GetItemText(this.contactFieldsList.Items[qqIndex])));
+            for (int qqIndex = 0; qqIndex < this.daysOfWeekList.Items.Count; qqIndex++) {
+                this.daysOfWeekList.SetItemChecked(qqIndex, this.noticeSettings.DOWList.Contains(this.daysOfWeekList.GetItemText(this.daysOfWeekList.Items[qqIndex])));
                 }
-            for (int qqIndex = 0; qqIndex < this.activityCheckList.Items.Count; qqIndex++) {
-                this.activityCheckList.SetItemChecked(qqIndex, this.noticeSettings.DOMList.Contains(this.activityCheckList.GetItemText(this.activityCheckList.Items[qqIndex])));
+            for (int qqIndex = 0; qqIndex < this.daysOfMonthList.Items.Count; qqIndex++) {
+                this.daysOfMonthList.SetItemChecked(qqIndex, this.noticeSettings.DOMList.Contains(this.daysOfMonthList.GetItemText(this.daysOfMonthList.Items[qqIndex])));
                 }
 
             // The field lists are stored as "A;B;"; the editors take the values joined by their
