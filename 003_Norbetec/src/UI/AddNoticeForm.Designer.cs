@@ -20,19 +20,19 @@ namespace Norbetec.UI
             customFilterGroup = new System.Windows.Forms.GroupBox();
             tableComboBox = new System.Windows.Forms.ComboBox();
             sendTimeLabel = new System.Windows.Forms.Label();
-            scheduleGroupBox = new System.Windows.Forms.GroupBox();
-            durationTextBox = new System.Windows.Forms.TextBox();
-            isPermanentCheckBox = new System.Windows.Forms.CheckBox();
-            scheduleOptionCheckBox = new System.Windows.Forms.CheckBox();
-            logOnlyCheckBox = new System.Windows.Forms.CheckBox();
+            mailGroupBox = new System.Windows.Forms.GroupBox();
+            replyToTextBox = new System.Windows.Forms.TextBox();
+            replyToCheckBox = new System.Windows.Forms.CheckBox();
+            bccRecordManagerCheckBox = new System.Windows.Forms.CheckBox();
+            ccRecordManagerCheckBox = new System.Windows.Forms.CheckBox();
             subjectTextBox = new System.Windows.Forms.TextBox();
             messageLabel = new System.Windows.Forms.Label();
             recipientLabel = new System.Windows.Forms.Label();
             scheduleHintLabel = new System.Windows.Forms.Label();
             bccTextBox = new System.Windows.Forms.TextBox();
-            bodyLabel = new System.Windows.Forms.Label();
+            bccLabel = new System.Windows.Forms.Label();
             ccTextBox = new System.Windows.Forms.TextBox();
-            linkLabel = new System.Windows.Forms.Label();
+            ccLabel = new System.Windows.Forms.Label();
             addButton = new System.Windows.Forms.Button();
             removeButton = new System.Windows.Forms.Button();
             mainTabs = new System.Windows.Forms.TabControl();
@@ -116,7 +116,7 @@ namespace Norbetec.UI
             priorityLabel = new System.Windows.Forms.Label();
             generalGroupBox.SuspendLayout();
             customFilterGroup.SuspendLayout();
-            scheduleGroupBox.SuspendLayout();
+            mailGroupBox.SuspendLayout();
             mainTabs.SuspendLayout();
             generalTab.SuspendLayout();
             recipientsTab.SuspendLayout();
@@ -253,65 +253,65 @@ namespace Norbetec.UI
             sendTimeLabel.TabIndex = 6;
             sendTimeLabel.Text = (string)ResolveService(5290);
             // 
-            // scheduleGroupBox
+            // mailGroupBox
             // 
-            scheduleGroupBox.Controls.Add(durationTextBox);
-            scheduleGroupBox.Controls.Add(isPermanentCheckBox);
-            scheduleGroupBox.Controls.Add(scheduleOptionCheckBox);
-            scheduleGroupBox.Controls.Add(logOnlyCheckBox);
-            scheduleGroupBox.Controls.Add(subjectTextBox);
-            scheduleGroupBox.Controls.Add(messageLabel);
-            scheduleGroupBox.Controls.Add(recipientLabel);
-            scheduleGroupBox.Controls.Add(scheduleHintLabel);
-            scheduleGroupBox.Controls.Add(bccTextBox);
-            scheduleGroupBox.Controls.Add(bodyLabel);
-            scheduleGroupBox.Controls.Add(ccTextBox);
-            scheduleGroupBox.Controls.Add(linkLabel);
-            scheduleGroupBox.Location = new System.Drawing.Point(3, 7);
-            scheduleGroupBox.Name = (string)ResolveService(5340);
-            scheduleGroupBox.Size = new System.Drawing.Size(548, 170);
-            scheduleGroupBox.TabIndex = 8;
-            scheduleGroupBox.TabStop = false;
-            scheduleGroupBox.Text = (string)ResolveService(5362);
+            mailGroupBox.Controls.Add(replyToTextBox);
+            mailGroupBox.Controls.Add(replyToCheckBox);
+            mailGroupBox.Controls.Add(bccRecordManagerCheckBox);
+            mailGroupBox.Controls.Add(ccRecordManagerCheckBox);
+            mailGroupBox.Controls.Add(subjectTextBox);
+            mailGroupBox.Controls.Add(messageLabel);
+            mailGroupBox.Controls.Add(recipientLabel);
+            mailGroupBox.Controls.Add(scheduleHintLabel);
+            mailGroupBox.Controls.Add(bccTextBox);
+            mailGroupBox.Controls.Add(bccLabel);
+            mailGroupBox.Controls.Add(ccTextBox);
+            mailGroupBox.Controls.Add(ccLabel);
+            mailGroupBox.Location = new System.Drawing.Point(3, 7);
+            mailGroupBox.Name = (string)ResolveService(5340);
+            mailGroupBox.Size = new System.Drawing.Size(548, 170);
+            mailGroupBox.TabIndex = 8;
+            mailGroupBox.TabStop = false;
+            mailGroupBox.Text = (string)ResolveService(5362);
             // 
-            // durationTextBox
+            // replyToTextBox
             // 
-            durationTextBox.Enabled = false;
-            durationTextBox.Location = new System.Drawing.Point(143, 136);
-            durationTextBox.Name = (string)ResolveService(5394);
-            durationTextBox.Size = new System.Drawing.Size(252, 21);
-            durationTextBox.TabIndex = 18;
+            replyToTextBox.Enabled = false;
+            replyToTextBox.Location = new System.Drawing.Point(143, 136);
+            replyToTextBox.Name = (string)ResolveService(5394);
+            replyToTextBox.Size = new System.Drawing.Size(252, 21);
+            replyToTextBox.TabIndex = 18;
             // 
-            // isPermanentCheckBox
+            // replyToCheckBox
             // 
-            isPermanentCheckBox.AutoSize = true;
-            isPermanentCheckBox.Location = new System.Drawing.Point(6, 138);
-            isPermanentCheckBox.Name = (string)ResolveService(5416);
-            isPermanentCheckBox.Size = new System.Drawing.Size(137, 17);
-            isPermanentCheckBox.TabIndex = 17;
-            isPermanentCheckBox.Text = (string)ResolveService(5452);
-            isPermanentCheckBox.UseVisualStyleBackColor = true;
-            isPermanentCheckBox.CheckedChanged += new System.EventHandler(SyncReplyToAddressEnabled);
+            replyToCheckBox.AutoSize = true;
+            replyToCheckBox.Location = new System.Drawing.Point(6, 138);
+            replyToCheckBox.Name = (string)ResolveService(5416);
+            replyToCheckBox.Size = new System.Drawing.Size(137, 17);
+            replyToCheckBox.TabIndex = 17;
+            replyToCheckBox.Text = (string)ResolveService(5452);
+            replyToCheckBox.UseVisualStyleBackColor = true;
+            replyToCheckBox.CheckedChanged += new System.EventHandler(SyncReplyToAddressEnabled);
             // 
-            // scheduleOptionCheckBox
+            // bccRecordManagerCheckBox
             // 
-            scheduleOptionCheckBox.AutoSize = true;
-            scheduleOptionCheckBox.Location = new System.Drawing.Point(399, 90);
-            scheduleOptionCheckBox.Name = (string)ResolveService(5500);
-            scheduleOptionCheckBox.Size = new System.Drawing.Size(128, 17);
-            scheduleOptionCheckBox.TabIndex = 16;
-            scheduleOptionCheckBox.Text = (string)ResolveService(5528);
-            scheduleOptionCheckBox.UseVisualStyleBackColor = true;
+            bccRecordManagerCheckBox.AutoSize = true;
+            bccRecordManagerCheckBox.Location = new System.Drawing.Point(399, 90);
+            bccRecordManagerCheckBox.Name = (string)ResolveService(5500);
+            bccRecordManagerCheckBox.Size = new System.Drawing.Size(128, 17);
+            bccRecordManagerCheckBox.TabIndex = 16;
+            bccRecordManagerCheckBox.Text = (string)ResolveService(5528);
+            bccRecordManagerCheckBox.UseVisualStyleBackColor = true;
             // 
-            // logOnlyCheckBox
+            // ccRecordManagerCheckBox
             // 
-            logOnlyCheckBox.AutoSize = true;
-            logOnlyCheckBox.Location = new System.Drawing.Point(399, 64);
-            logOnlyCheckBox.Name = (string)ResolveService(5568);
-            logOnlyCheckBox.Size = new System.Drawing.Size(122, 17);
-            logOnlyCheckBox.TabIndex = 15;
-            logOnlyCheckBox.Text = (string)ResolveService(5594);
-            logOnlyCheckBox.UseVisualStyleBackColor = true;
+            ccRecordManagerCheckBox.AutoSize = true;
+            ccRecordManagerCheckBox.Location = new System.Drawing.Point(399, 64);
+            ccRecordManagerCheckBox.Name = (string)ResolveService(5568);
+            ccRecordManagerCheckBox.Size = new System.Drawing.Size(122, 17);
+            ccRecordManagerCheckBox.TabIndex = 15;
+            ccRecordManagerCheckBox.Text = (string)ResolveService(5594);
+            ccRecordManagerCheckBox.UseVisualStyleBackColor = true;
             // 
             // subjectTextBox
             // 
@@ -355,14 +355,14 @@ namespace Norbetec.UI
             bccTextBox.Size = new System.Drawing.Size(252, 21);
             bccTextBox.TabIndex = 2;
             // 
-            // bodyLabel
+            // bccLabel
             // 
-            bodyLabel.AutoSize = true;
-            bodyLabel.Location = new System.Drawing.Point(5, 91);
-            bodyLabel.Name = (string)ResolveService(5954);
-            bodyLabel.Size = new System.Drawing.Size(84, 13);
-            bodyLabel.TabIndex = 6;
-            bodyLabel.Text = (string)ResolveService(5972);
+            bccLabel.AutoSize = true;
+            bccLabel.Location = new System.Drawing.Point(5, 91);
+            bccLabel.Name = (string)ResolveService(5954);
+            bccLabel.Size = new System.Drawing.Size(84, 13);
+            bccLabel.TabIndex = 6;
+            bccLabel.Text = (string)ResolveService(5972);
             // 
             // ccTextBox
             // 
@@ -371,14 +371,14 @@ namespace Norbetec.UI
             ccTextBox.Size = new System.Drawing.Size(252, 21);
             ccTextBox.TabIndex = 1;
             // 
-            // linkLabel
+            // ccLabel
             // 
-            linkLabel.AutoSize = true;
-            linkLabel.Location = new System.Drawing.Point(5, 65);
-            linkLabel.Name = (string)ResolveService(6016);
-            linkLabel.Size = new System.Drawing.Size(78, 13);
-            linkLabel.TabIndex = 6;
-            linkLabel.Text = (string)ResolveService(6034);
+            ccLabel.AutoSize = true;
+            ccLabel.Location = new System.Drawing.Point(5, 65);
+            ccLabel.Name = (string)ResolveService(6016);
+            ccLabel.Size = new System.Drawing.Size(78, 13);
+            ccLabel.TabIndex = 6;
+            ccLabel.Text = (string)ResolveService(6034);
             // 
             // addButton
             // 
@@ -872,7 +872,7 @@ namespace Norbetec.UI
             // 
             scheduleTab.BackColor = GetControlColor();
             scheduleTab.Controls.Add(exclusionGroupBox);
-            scheduleTab.Controls.Add(scheduleGroupBox);
+            scheduleTab.Controls.Add(mailGroupBox);
             scheduleTab.Location = new System.Drawing.Point(4, 22);
             scheduleTab.Name = (string)ResolveService(8664);
             scheduleTab.Size = new System.Drawing.Size(570, 577);
@@ -1358,8 +1358,8 @@ namespace Norbetec.UI
             generalGroupBox.PerformLayout();
             customFilterGroup.ResumeLayout(false);
             customFilterGroup.PerformLayout();
-            scheduleGroupBox.ResumeLayout(false);
-            scheduleGroupBox.PerformLayout();
+            mailGroupBox.ResumeLayout(false);
+            mailGroupBox.PerformLayout();
             mainTabs.ResumeLayout(false);
             generalTab.ResumeLayout(false);
             recipientsTab.ResumeLayout(false);

@@ -285,7 +285,7 @@ namespace Norbetec.UI
         private void SyncReplyToAddressEnabled(object sender, EventArgs e)
         {
             // The reply-to address is editable only while its box is ticked.
-            durationTextBox.Enabled = isPermanentCheckBox.Checked;
+            replyToTextBox.Enabled = replyToCheckBox.Checked;
         }
 
         private void OnDateFieldChanged(object sender, EventArgs e)

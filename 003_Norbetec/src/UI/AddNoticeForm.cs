@@ -34,11 +34,11 @@ namespace Norbetec.UI
         private CheckBox enabledCheckBox;
         private Label descriptionLabel;
         private Label sendTimeLabel;
-        private GroupBox scheduleGroupBox;
+        private GroupBox mailGroupBox;
         private TextBox bccTextBox;
-        private Label bodyLabel;
+        private Label bccLabel;
         private TextBox ccTextBox;
-        private Label linkLabel;
+        private Label ccLabel;
         private Button addButton;
         private Button removeButton;
         private TabControl mainTabs;
@@ -125,10 +125,10 @@ namespace Norbetec.UI
         private Button fieldUpdateAddButton;
         private Button logClearButton;
         private Label logLabel;
-        private CheckBox scheduleOptionCheckBox;
-        private CheckBox logOnlyCheckBox;
-        private TextBox durationTextBox;
-        private CheckBox isPermanentCheckBox;
+        private CheckBox bccRecordManagerCheckBox;
+        private CheckBox ccRecordManagerCheckBox;
+        private TextBox replyToTextBox;
+        private CheckBox replyToCheckBox;
         #endregion
 
         #region Properties
@@ -282,10 +282,10 @@ namespace Norbetec.UI
             this.noticeSettings.UsePrimaryEmailField = this.allowSnoozeCheckBox.Checked;
             this.noticeSettings.UseContactEmailFields = this.isRecurringCheckBox.Checked;
             this.noticeSettings.UseCustomEmailFields = this.contactCheck.Checked;
-            this.noticeSettings.CCRecordManager = this.logOnlyCheckBox.Checked;
-            this.noticeSettings.BCCRecordManager = this.scheduleOptionCheckBox.Checked;
-            this.noticeSettings.ChangeReplyToCustom = this.isPermanentCheckBox.Checked;
-            this.noticeSettings.ReplyToAddress = this.durationTextBox.Text;
+            this.noticeSettings.CCRecordManager = this.ccRecordManagerCheckBox.Checked;
+            this.noticeSettings.BCCRecordManager = this.bccRecordManagerCheckBox.Checked;
+            this.noticeSettings.ChangeReplyToCustom = this.replyToCheckBox.Checked;
+            this.noticeSettings.ReplyToAddress = this.replyToTextBox.Text;
 
             /*--- Write Day Of Weeks ---------------------------------------*/
             this.noticeSettings.DOWList = new List<string>();
@@ -409,10 +409,10 @@ namespace Norbetec.UI
             this.allowSnoozeCheckBox.Checked = this.noticeSettings.UsePrimaryEmailField;
             this.isRecurringCheckBox.Checked = this.noticeSettings.UseContactEmailFields;
             this.contactCheck.Checked = this.noticeSettings.UseCustomEmailFields;
-            this.logOnlyCheckBox.Checked = this.noticeSettings.CCRecordManager;
-            this.scheduleOptionCheckBox.Checked = this.noticeSettings.BCCRecordManager;
-            this.isPermanentCheckBox.Checked = this.noticeSettings.ChangeReplyToCustom;
-            this.durationTextBox.Text = this.noticeSettings.ReplyToAddress;
+            this.ccRecordManagerCheckBox.Checked = this.noticeSettings.CCRecordManager;
+            this.bccRecordManagerCheckBox.Checked = this.noticeSettings.BCCRecordManager;
+            this.replyToCheckBox.Checked = this.noticeSettings.ChangeReplyToCustom;
+            this.replyToTextBox.Text = this.noticeSettings.ReplyToAddress;
 
             for (int qqIndex = 0; qqIndex < this.daysOfWeekList.Items.Count; qqIndex++) {
                 this.daysOfWeekList.SetItemChecked(qqIndex, this.noticeSettings.DOWList.Contains(this.daysOfWeekList.GetItemText(this.daysOfWeekList.Items[qqIndex])));
