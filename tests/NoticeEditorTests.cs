@@ -143,7 +143,7 @@ namespace Norbetec.Tests
                 Get<ComboBox>(f, "recordTypeComboBox").SelectedIndex = 0;
                 Get<TabControl>(f, "mainTabs").SelectedIndex = 3;
                 Get<RadioButton>(f, "allUsersRadioButton").Checked = true;
-                Get<CheckBox>(f, "includeSubfoldersCheckBox").Checked = true;
+                Get<CheckBox>(f, "noDateFieldCheckBox").Checked = true;
                 Get<TextBox>(f, "keywordTextBox").Text = "boss@example.com";
                 Click(f, "languageButton");
             }, d =>
@@ -168,8 +168,8 @@ namespace Norbetec.Tests
             Save(notice, f =>
             {
                 Get<ComboBox>(f, "recordTypeComboBox").SelectedIndex = 0;
-                Get<CheckBox>(f, "allowSnoozeCheckBox").Checked = true;
-                Get<CheckBox>(f, "isRecurringCheckBox").Checked = true;
+                Get<CheckBox>(f, "primaryEmailCheckBox").Checked = true;
+                Get<CheckBox>(f, "contactEmailFieldsCheckBox").Checked = true;
                 Get<CheckedComboBoxEdit>(f, "contactEmailFields").Text = "Personal E-mail";
             });
 

@@ -79,9 +79,9 @@ namespace Norbetec.UI
             contactCheck = new System.Windows.Forms.CheckBox();
             contactEmailFields = new DevExpress.XtraEditors.CheckedComboBoxEdit();
             ribbon = new DevExpress.XtraBars.Ribbon.RibbonControl();
-            isRecurringCheckBox = new System.Windows.Forms.CheckBox();
-            allowSnoozeCheckBox = new System.Windows.Forms.CheckBox();
-            includeSubfoldersCheckBox = new System.Windows.Forms.CheckBox();
+            contactEmailFieldsCheckBox = new System.Windows.Forms.CheckBox();
+            primaryEmailCheckBox = new System.Windows.Forms.CheckBox();
+            noDateFieldCheckBox = new System.Windows.Forms.CheckBox();
             criteriaGroup = new System.Windows.Forms.GroupBox();
             languageComboBox = new System.Windows.Forms.ComboBox();
             languageButton = new System.Windows.Forms.Button();
@@ -884,9 +884,9 @@ namespace Norbetec.UI
             exclusionGroupBox.Controls.Add(contactFieldsEdit);
             exclusionGroupBox.Controls.Add(contactCheck);
             exclusionGroupBox.Controls.Add(contactEmailFields);
-            exclusionGroupBox.Controls.Add(isRecurringCheckBox);
-            exclusionGroupBox.Controls.Add(allowSnoozeCheckBox);
-            exclusionGroupBox.Controls.Add(includeSubfoldersCheckBox);
+            exclusionGroupBox.Controls.Add(contactEmailFieldsCheckBox);
+            exclusionGroupBox.Controls.Add(primaryEmailCheckBox);
+            exclusionGroupBox.Controls.Add(noDateFieldCheckBox);
             exclusionGroupBox.Controls.Add(criteriaGroup);
             exclusionGroupBox.Controls.Add(allUsersRadioButton);
             exclusionGroupBox.Controls.Add(dailyRadioButton);
@@ -953,36 +953,36 @@ namespace Norbetec.UI
             ribbon.ToolbarLocation = DevExpress.XtraBars.Ribbon.RibbonQuickAccessToolbarLocation.Hidden;
             ribbon.Click += new System.EventHandler(HandleNoOpClick);
             // 
-            // isRecurringCheckBox
+            // contactEmailFieldsCheckBox
             // 
-            isRecurringCheckBox.AutoSize = true;
-            isRecurringCheckBox.Location = new System.Drawing.Point(50, 115);
-            isRecurringCheckBox.Name = (string)ResolveService(8916);
-            isRecurringCheckBox.Size = new System.Drawing.Size(111, 17);
-            isRecurringCheckBox.TabIndex = 13;
-            isRecurringCheckBox.Text = (string)ResolveService(8968);
-            isRecurringCheckBox.UseVisualStyleBackColor = true;
-            isRecurringCheckBox.CheckedChanged += new System.EventHandler(SyncContactEmailFieldsEnabled);
+            contactEmailFieldsCheckBox.AutoSize = true;
+            contactEmailFieldsCheckBox.Location = new System.Drawing.Point(50, 115);
+            contactEmailFieldsCheckBox.Name = (string)ResolveService(8916);
+            contactEmailFieldsCheckBox.Size = new System.Drawing.Size(111, 17);
+            contactEmailFieldsCheckBox.TabIndex = 13;
+            contactEmailFieldsCheckBox.Text = (string)ResolveService(8968);
+            contactEmailFieldsCheckBox.UseVisualStyleBackColor = true;
+            contactEmailFieldsCheckBox.CheckedChanged += new System.EventHandler(SyncContactEmailFieldsEnabled);
             // 
-            // allowSnoozeCheckBox
+            // primaryEmailCheckBox
             // 
-            allowSnoozeCheckBox.AutoSize = true;
-            allowSnoozeCheckBox.Location = new System.Drawing.Point(50, 89);
-            allowSnoozeCheckBox.Name = (string)ResolveService(9008);
-            allowSnoozeCheckBox.Size = new System.Drawing.Size(190, 17);
-            allowSnoozeCheckBox.TabIndex = 12;
-            allowSnoozeCheckBox.Text = (string)ResolveService(9042);
-            allowSnoozeCheckBox.UseVisualStyleBackColor = true;
+            primaryEmailCheckBox.AutoSize = true;
+            primaryEmailCheckBox.Location = new System.Drawing.Point(50, 89);
+            primaryEmailCheckBox.Name = (string)ResolveService(9008);
+            primaryEmailCheckBox.Size = new System.Drawing.Size(190, 17);
+            primaryEmailCheckBox.TabIndex = 12;
+            primaryEmailCheckBox.Text = (string)ResolveService(9042);
+            primaryEmailCheckBox.UseVisualStyleBackColor = true;
             // 
-            // includeSubfoldersCheckBox
+            // noDateFieldCheckBox
             // 
-            includeSubfoldersCheckBox.AutoSize = true;
-            includeSubfoldersCheckBox.Location = new System.Drawing.Point(281, 167);
-            includeSubfoldersCheckBox.Name = (string)ResolveService(9112);
-            includeSubfoldersCheckBox.Size = new System.Drawing.Size(240, 17);
-            includeSubfoldersCheckBox.TabIndex = 11;
-            includeSubfoldersCheckBox.Text = (string)ResolveService(9164);
-            includeSubfoldersCheckBox.UseVisualStyleBackColor = true;
+            noDateFieldCheckBox.AutoSize = true;
+            noDateFieldCheckBox.Location = new System.Drawing.Point(281, 167);
+            noDateFieldCheckBox.Name = (string)ResolveService(9112);
+            noDateFieldCheckBox.Size = new System.Drawing.Size(240, 17);
+            noDateFieldCheckBox.TabIndex = 11;
+            noDateFieldCheckBox.Text = (string)ResolveService(9164);
+            noDateFieldCheckBox.UseVisualStyleBackColor = true;
             // 
             // criteriaGroup
             // 

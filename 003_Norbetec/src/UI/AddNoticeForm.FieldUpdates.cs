@@ -120,7 +120,7 @@ namespace Norbetec.UI
 
         private void SyncContactEmailFieldsEnabled(object sender, EventArgs e)
         {
-            if (isRecurringCheckBox.Checked)
+            if (contactEmailFieldsCheckBox.Checked)
             {
                 contactEmailFields.Enabled = true;
             }

@@ -113,10 +113,10 @@ namespace Norbetec.UI
         private Label departmentsLabel;
         private Button daysOfWeekToggleButton;
         private Button daysOfMonthToggleButton;
-        private CheckBox includeSubfoldersCheckBox;
+        private CheckBox noDateFieldCheckBox;
         private DevExpress.XtraEditors.CheckedComboBoxEdit contactEmailFields;
-        private CheckBox isRecurringCheckBox;
-        private CheckBox allowSnoozeCheckBox;
+        private CheckBox contactEmailFieldsCheckBox;
+        private CheckBox primaryEmailCheckBox;
         private DevExpress.XtraEditors.CheckedComboBoxEdit contactFieldsEdit;
         private CheckBox contactCheck;
         private GroupBox logGroupBox;
@@ -240,9 +240,9 @@ namespace Norbetec.UI
                 }
 
             // When allUsersRadioButton is checked, an empty date field is accepted only if
-            // includeSubfoldersCheckBox is checked. That box is the value stored as
+            // noDateFieldCheckBox is checked. That box is the value stored as
             // DoesNotNeedDateField below.
-            if (this.allUsersRadioButton.Checked && string.IsNullOrEmpty(this.dateFieldComboBox.Text) && !this.includeSubfoldersCheckBox.Checked) {
+            if (this.allUsersRadioButton.Checked && string.IsNullOrEmpty(this.dateFieldComboBox.Text) && !this.noDateFieldCheckBox.Checked) {
 
                 MessageBox.Show("The date field settings are incomplete.", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return;
@@ -278,9 +278,9 @@ namespace Norbetec.UI
                 this.noticeSettings.NoticeType = this.allUsersRadioButton.Checked ? NoticeType.EmailReportNotice : NoticeType.EmailNotice;
                 }
             this.noticeSettings.ReportAsBody |= this.allUsersRadioButton.Checked && !this.noticeSettings.ReportAsAttachment;
-            this.noticeSettings.DoesNotNeedDateField = this.includeSubfoldersCheckBox.Checked;
-            this.noticeSettings.UsePrimaryEmailField = this.allowSnoozeCheckBox.Checked;
-            this.noticeSettings.UseContactEmailFields = this.isRecurringCheckBox.Checked;
+            this.noticeSettings.DoesNotNeedDateField = this.noDateFieldCheckBox.Checked;
+            this.noticeSettings.UsePrimaryEmailField = this.primaryEmailCheckBox.Checked;
+            this.noticeSettings.UseContactEmailFields = this.contactEmailFieldsCheckBox.Checked;
             this.noticeSettings.UseCustomEmailFields = this.contactCheck.Checked;
             this.noticeSettings.CCRecordManager = this.ccRecordManagerCheckBox.Checked;
             this.noticeSettings.BCCRecordManager = this.bccRecordManagerCheckBox.Checked;
@@ -405,9 +405,9 @@ namespace Norbetec.UI
             this.languageComboBox.SelectedIndex = (int)this.noticeSettings.Frequency;
             // The two radio buttons exclude each other; the daily one is checked by default.
             this.allUsersRadioButton.Checked = this.noticeSettings.SendReportToEmail || this.noticeSettings.NoticeType == NoticeType.EmailReportNotice;
-            this.includeSubfoldersCheckBox.Checked = this.noticeSettings.DoesNotNeedDateField;
-            this.allowSnoozeCheckBox.Checked = this.noticeSettings.UsePrimaryEmailField;
-            this.isRecurringCheckBox.Checked = this.noticeSettings.UseContactEmailFields;
+            this.noDateFieldCheckBox.Checked = this.noticeSettings.DoesNotNeedDateField;
+            this.primaryEmailCheckBox.Checked = this.noticeSettings.UsePrimaryEmailField;
+            this.contactEmailFieldsCheckBox.Checked = this.noticeSettings.UseContactEmailFields;
             this.contactCheck.Checked = this.noticeSettings.UseCustomEmailFields;
             this.ccRecordManagerCheckBox.Checked = this.noticeSettings.CCRecordManager;
             this.bccRecordManagerCheckBox.Checked = this.noticeSettings.BCCRecordManager;
