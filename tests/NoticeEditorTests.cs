@@ -142,9 +142,9 @@ namespace Norbetec.Tests
             {
                 Get<ComboBox>(f, "recordTypeComboBox").SelectedIndex = 0;
                 Get<TabControl>(f, "mainTabs").SelectedIndex = 3;
-                Get<RadioButton>(f, "allUsersRadioButton").Checked = true;
+                Get<RadioButton>(f, "sendReportRadioButton").Checked = true;
                 Get<CheckBox>(f, "noDateFieldCheckBox").Checked = true;
-                Get<TextBox>(f, "keywordTextBox").Text = "boss@example.com";
+                Get<TextBox>(f, "reportAddressTextBox").Text = "boss@example.com";
                 Click(f, "languageButton");
             }, d =>
             {

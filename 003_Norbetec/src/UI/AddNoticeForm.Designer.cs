@@ -82,16 +82,16 @@ namespace Norbetec.UI
             contactEmailFieldsCheckBox = new System.Windows.Forms.CheckBox();
             primaryEmailCheckBox = new System.Windows.Forms.CheckBox();
             noDateFieldCheckBox = new System.Windows.Forms.CheckBox();
-            criteriaGroup = new System.Windows.Forms.GroupBox();
-            languageComboBox = new System.Windows.Forms.ComboBox();
+            reportGroupBox = new System.Windows.Forms.GroupBox();
+            frequencyComboBox = new System.Windows.Forms.ComboBox();
             languageButton = new System.Windows.Forms.Button();
-            keywordTextBox = new System.Windows.Forms.TextBox();
+            reportAddressTextBox = new System.Windows.Forms.TextBox();
             subjectFilterLabel = new System.Windows.Forms.Label();
             sourceLabel = new System.Windows.Forms.Label();
             scopeLabel = new System.Windows.Forms.Label();
             modeLabel = new System.Windows.Forms.Label();
-            allUsersRadioButton = new System.Windows.Forms.RadioButton();
-            dailyRadioButton = new System.Windows.Forms.RadioButton();
+            sendReportRadioButton = new System.Windows.Forms.RadioButton();
+            sendToContactRadioButton = new System.Windows.Forms.RadioButton();
             frequencyLabel = new System.Windows.Forms.Label();
             filtersTab = new System.Windows.Forms.TabPage();
             logGroupBox = new System.Windows.Forms.GroupBox();
@@ -136,7 +136,7 @@ namespace Norbetec.UI
             ((System.ComponentModel.ISupportInitialize)contactFieldsEdit.Properties).BeginInit();
             ((System.ComponentModel.ISupportInitialize)contactEmailFields.Properties).BeginInit();
             ((System.ComponentModel.ISupportInitialize)ribbon).BeginInit();
-            criteriaGroup.SuspendLayout();
+            reportGroupBox.SuspendLayout();
             filtersTab.SuspendLayout();
             logGroupBox.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)logGrid).BeginInit();
@@ -887,9 +887,9 @@ namespace Norbetec.UI
             exclusionGroupBox.Controls.Add(contactEmailFieldsCheckBox);
             exclusionGroupBox.Controls.Add(primaryEmailCheckBox);
             exclusionGroupBox.Controls.Add(noDateFieldCheckBox);
-            exclusionGroupBox.Controls.Add(criteriaGroup);
-            exclusionGroupBox.Controls.Add(allUsersRadioButton);
-            exclusionGroupBox.Controls.Add(dailyRadioButton);
+            exclusionGroupBox.Controls.Add(reportGroupBox);
+            exclusionGroupBox.Controls.Add(sendReportRadioButton);
+            exclusionGroupBox.Controls.Add(sendToContactRadioButton);
             exclusionGroupBox.Controls.Add(frequencyLabel);
             exclusionGroupBox.Location = new System.Drawing.Point(3, 183);
             exclusionGroupBox.Name = (string)ResolveService(8684);
@@ -984,31 +984,31 @@ namespace Norbetec.UI
             noDateFieldCheckBox.Text = (string)ResolveService(9164);
             noDateFieldCheckBox.UseVisualStyleBackColor = true;
             // 
-            // criteriaGroup
+            // reportGroupBox
             // 
-            criteriaGroup.Controls.Add(languageComboBox);
-            criteriaGroup.Controls.Add(languageButton);
-            criteriaGroup.Controls.Add(keywordTextBox);
-            criteriaGroup.Controls.Add(subjectFilterLabel);
-            criteriaGroup.Controls.Add(sourceLabel);
-            criteriaGroup.Controls.Add(scopeLabel);
-            criteriaGroup.Controls.Add(modeLabel);
-            criteriaGroup.Enabled = false;
-            criteriaGroup.Location = new System.Drawing.Point(6, 194);
-            criteriaGroup.Name = (string)ResolveService(9256);
-            criteriaGroup.Size = new System.Drawing.Size(536, 174);
-            criteriaGroup.TabIndex = 10;
-            criteriaGroup.TabStop = false;
-            criteriaGroup.Text = (string)ResolveService(9292);
+            reportGroupBox.Controls.Add(frequencyComboBox);
+            reportGroupBox.Controls.Add(languageButton);
+            reportGroupBox.Controls.Add(reportAddressTextBox);
+            reportGroupBox.Controls.Add(subjectFilterLabel);
+            reportGroupBox.Controls.Add(sourceLabel);
+            reportGroupBox.Controls.Add(scopeLabel);
+            reportGroupBox.Controls.Add(modeLabel);
+            reportGroupBox.Enabled = false;
+            reportGroupBox.Location = new System.Drawing.Point(6, 194);
+            reportGroupBox.Name = (string)ResolveService(9256);
+            reportGroupBox.Size = new System.Drawing.Size(536, 174);
+            reportGroupBox.TabIndex = 10;
+            reportGroupBox.TabStop = false;
+            reportGroupBox.Text = (string)ResolveService(9292);
             // 
-            // languageComboBox
+            // frequencyComboBox
             // 
-            languageComboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            languageComboBox.FormattingEnabled = true;
-            languageComboBox.Location = new System.Drawing.Point(126, 132);
-            languageComboBox.Name = (string)ResolveService(9326);
-            languageComboBox.Size = new System.Drawing.Size(252, 21);
-            languageComboBox.TabIndex = 10;
+            frequencyComboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            frequencyComboBox.FormattingEnabled = true;
+            frequencyComboBox.Location = new System.Drawing.Point(126, 132);
+            frequencyComboBox.Name = (string)ResolveService(9326);
+            frequencyComboBox.Size = new System.Drawing.Size(252, 21);
+            frequencyComboBox.TabIndex = 10;
             // 
             // languageButton
             // 
@@ -1020,12 +1020,12 @@ namespace Norbetec.UI
             languageButton.UseVisualStyleBackColor = true;
             languageButton.Click += new System.EventHandler(ConfigureReportColumnsClick);
             // 
-            // keywordTextBox
+            // reportAddressTextBox
             // 
-            keywordTextBox.Location = new System.Drawing.Point(126, 20);
-            keywordTextBox.Name = (string)ResolveService(9414);
-            keywordTextBox.Size = new System.Drawing.Size(252, 21);
-            keywordTextBox.TabIndex = 3;
+            reportAddressTextBox.Location = new System.Drawing.Point(126, 20);
+            reportAddressTextBox.Name = (string)ResolveService(9414);
+            reportAddressTextBox.Size = new System.Drawing.Size(252, 21);
+            reportAddressTextBox.TabIndex = 3;
             // 
             // subjectFilterLabel
             // 
@@ -1062,29 +1062,29 @@ namespace Norbetec.UI
             modeLabel.TabIndex = 8;
             modeLabel.Text = (string)ResolveService(5840);
             // 
-            // allUsersRadioButton
+            // sendReportRadioButton
             // 
-            allUsersRadioButton.AutoSize = true;
-            allUsersRadioButton.Location = new System.Drawing.Point(21, 166);
-            allUsersRadioButton.Name = (string)ResolveService(9600);
-            allUsersRadioButton.Size = new System.Drawing.Size(253, 17);
-            allUsersRadioButton.TabIndex = 2;
-            allUsersRadioButton.Text = (string)ResolveService(9634);
-            allUsersRadioButton.UseVisualStyleBackColor = true;
-            allUsersRadioButton.CheckedChanged += new System.EventHandler(OnDailyRadioButtonCheckedChanged);
+            sendReportRadioButton.AutoSize = true;
+            sendReportRadioButton.Location = new System.Drawing.Point(21, 166);
+            sendReportRadioButton.Name = (string)ResolveService(9600);
+            sendReportRadioButton.Size = new System.Drawing.Size(253, 17);
+            sendReportRadioButton.TabIndex = 2;
+            sendReportRadioButton.Text = (string)ResolveService(9634);
+            sendReportRadioButton.UseVisualStyleBackColor = true;
+            sendReportRadioButton.CheckedChanged += new System.EventHandler(OnSendReportCheckedChanged);
             // 
-            // dailyRadioButton
+            // sendToContactRadioButton
             // 
-            dailyRadioButton.AutoSize = true;
-            dailyRadioButton.Checked = true;
-            dailyRadioButton.Location = new System.Drawing.Point(21, 66);
-            dailyRadioButton.Name = (string)ResolveService(9734);
-            dailyRadioButton.Size = new System.Drawing.Size(130, 17);
-            dailyRadioButton.TabIndex = 1;
-            dailyRadioButton.TabStop = true;
-            dailyRadioButton.Text = (string)ResolveService(9778);
-            dailyRadioButton.UseVisualStyleBackColor = true;
-            dailyRadioButton.CheckedChanged += new System.EventHandler(SyncCriteriaGroupEnabled);
+            sendToContactRadioButton.AutoSize = true;
+            sendToContactRadioButton.Checked = true;
+            sendToContactRadioButton.Location = new System.Drawing.Point(21, 66);
+            sendToContactRadioButton.Name = (string)ResolveService(9734);
+            sendToContactRadioButton.Size = new System.Drawing.Size(130, 17);
+            sendToContactRadioButton.TabIndex = 1;
+            sendToContactRadioButton.TabStop = true;
+            sendToContactRadioButton.Text = (string)ResolveService(9778);
+            sendToContactRadioButton.UseVisualStyleBackColor = true;
+            sendToContactRadioButton.CheckedChanged += new System.EventHandler(SyncReportGroupEnabled);
             // 
             // frequencyLabel
             // 
@@ -1384,8 +1384,8 @@ namespace Norbetec.UI
             ((System.ComponentModel.ISupportInitialize)contactFieldsEdit.Properties).EndInit();
             ((System.ComponentModel.ISupportInitialize)contactEmailFields.Properties).EndInit();
             ((System.ComponentModel.ISupportInitialize)ribbon).EndInit();
-            criteriaGroup.ResumeLayout(false);
-            criteriaGroup.PerformLayout();
+            reportGroupBox.ResumeLayout(false);
+            reportGroupBox.PerformLayout();
             filtersTab.ResumeLayout(false);
             logGroupBox.ResumeLayout(false);
             logGroupBox.PerformLayout();

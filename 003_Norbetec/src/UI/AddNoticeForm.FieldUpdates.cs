@@ -37,33 +37,33 @@ namespace Norbetec.UI
         }
 
         /// <summary>
-        /// With daily scheduling the criteria group is disabled; any other choice enables it.
+        /// While the notice goes to the contact the report group is disabled; else it is enabled.
         /// </summary>
-        private void OnDailyRadioButtonCheckedChanged(object sender, EventArgs e)
+        private void OnSendReportCheckedChanged(object sender, EventArgs e)
         {
-            if (dailyRadioButton.Checked)
+            if (sendToContactRadioButton.Checked)
             {
-                criteriaGroup.Enabled = false;
+                reportGroupBox.Enabled = false;
             }
             else
             {
-                criteriaGroup.Enabled = true;
+                reportGroupBox.Enabled = true;
             }
         }
 
         /// <summary>
-        /// Reapplies the daily rule when the daily radio button changes, so the criteria group
+        /// Reapplies the same rule when the send-to-contact button changes, so the report group
         /// matches it.
         /// </summary>
-        private void SyncCriteriaGroupEnabled(object sender, EventArgs e)
+        private void SyncReportGroupEnabled(object sender, EventArgs e)
         {
-            if (dailyRadioButton.Checked)
+            if (sendToContactRadioButton.Checked)
             {
-                criteriaGroup.Enabled = false;
+                reportGroupBox.Enabled = false;
             }
             else
             {
-                criteriaGroup.Enabled = true;
+                reportGroupBox.Enabled = true;
             }
         }
 

@@ -47,7 +47,7 @@ namespace Norbetec.UI
         {
             LoadDateFields();
             LoadHistoryTypeItems();
-            FillMessageOptions();
+            FillFrequencies();
             LoadContactEmailFields();
             LoadCustomEmailFields();
         }
@@ -70,13 +70,13 @@ namespace Norbetec.UI
             this.contactFieldsEdit.Properties.Items.AddRange(lstEmails.ToArray());
         }
 
-        private void FillMessageOptions()
+        private void FillFrequencies()
         {
-            this.languageComboBox.Items.Clear();
-            this.languageComboBox.Items.Add(ResourceKeys.Lookup.Resolve(3790));
-            this.languageComboBox.Items.Add(ResourceKeys.Lookup.Resolve(3810));
-            this.languageComboBox.Items.Add(ResourceKeys.Lookup.Resolve(3828));
-            this.languageComboBox.Items.Add(ResourceKeys.Lookup.Resolve(3844));
+            this.frequencyComboBox.Items.Clear();
+            this.frequencyComboBox.Items.Add(ResourceKeys.Lookup.Resolve(3790));
+            this.frequencyComboBox.Items.Add(ResourceKeys.Lookup.Resolve(3810));
+            this.frequencyComboBox.Items.Add(ResourceKeys.Lookup.Resolve(3828));
+            this.frequencyComboBox.Items.Add(ResourceKeys.Lookup.Resolve(3844));
         }
 
         private void LoadHistoryTypeItems()

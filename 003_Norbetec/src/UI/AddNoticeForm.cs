@@ -76,16 +76,16 @@ namespace Norbetec.UI
         private Button filterDeleteButton;
         private Button filterUpButton;
         private GroupBox exclusionGroupBox;
-        private GroupBox criteriaGroup;
-        private ComboBox languageComboBox;
+        private GroupBox reportGroupBox;
+        private ComboBox frequencyComboBox;
         private Button languageButton;
-        private TextBox keywordTextBox;
+        private TextBox reportAddressTextBox;
         private Label subjectFilterLabel;
         private Label sourceLabel;
         private Label scopeLabel;
         private Label modeLabel;
-        private RadioButton allUsersRadioButton;
-        private RadioButton dailyRadioButton;
+        private RadioButton sendReportRadioButton;
+        private RadioButton sendToContactRadioButton;
         private Label frequencyLabel;
         private Label startDateLabel;
         private Label scheduleHintLabel;
@@ -233,16 +233,16 @@ namespace Norbetec.UI
                 }
 
             /*--- Validate Date Field --------------------------------------*/
-            if (this.triggerComboBox.SelectedIndex == 0 && string.IsNullOrEmpty(this.dateFieldComboBox.Text) && this.dailyRadioButton.Checked) {
+            if (this.triggerComboBox.SelectedIndex == 0 && string.IsNullOrEmpty(this.dateFieldComboBox.Text) && this.sendToContactRadioButton.Checked) {
 
                 MessageBox.Show("The date field settings are incomplete.", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return;
                 }
 
-            // When allUsersRadioButton is checked, an empty date field is accepted only if
+            // When sendReportRadioButton is checked, an empty date field is accepted only if
             // noDateFieldCheckBox is checked. That box is the value stored as
             // DoesNotNeedDateField below.
-            if (this.allUsersRadioButton.Checked && string.IsNullOrEmpty(this.dateFieldComboBox.Text) && !this.noDateFieldCheckBox.Checked) {
+            if (this.sendReportRadioButton.Checked && string.IsNullOrEmpty(this.dateFieldComboBox.Text) && !this.noDateFieldCheckBox.Checked) {
 
                 MessageBox.Show("The date field settings are incomplete.", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return;
@@ -267,17 +267,17 @@ namespace Norbetec.UI
             this.noticeSettings.Subject = this.subjectTextBox.Text;
             this.noticeSettings.HistoryType = this.historyTypeComboBox.Text;
             this.noticeSettings.AttachMessageFile = this.repeatCheckBox.Checked;
-            this.noticeSettings.ReportEmailAddress = this.keywordTextBox.Text;
-            this.noticeSettings.Frequency = (Frequency)this.languageComboBox.SelectedIndex;
-            this.noticeSettings.SendEmailToContact = this.dailyRadioButton.Checked;
-            this.noticeSettings.SendReportToEmail = this.allUsersRadioButton.Checked;
+            this.noticeSettings.ReportEmailAddress = this.reportAddressTextBox.Text;
+            this.noticeSettings.Frequency = (Frequency)this.frequencyComboBox.SelectedIndex;
+            this.noticeSettings.SendEmailToContact = this.sendToContactRadioButton.Checked;
+            this.noticeSettings.SendReportToEmail = this.sendReportRadioButton.Checked;
 
             // The service runs a notice by its kind: a report to an address is a report notice, sent
             // in the body unless it is set to go as an attachment. Other kinds keep theirs.
             if (this.noticeSettings.NoticeType == NoticeType.EmailNotice || this.noticeSettings.NoticeType == NoticeType.EmailReportNotice) {
-                this.noticeSettings.NoticeType = this.allUsersRadioButton.Checked ? NoticeType.EmailReportNotice : NoticeType.EmailNotice;
+                this.noticeSettings.NoticeType = this.sendReportRadioButton.Checked ? NoticeType.EmailReportNotice : NoticeType.EmailNotice;
                 }
-            this.noticeSettings.ReportAsBody |= this.allUsersRadioButton.Checked && !this.noticeSettings.ReportAsAttachment;
+            this.noticeSettings.ReportAsBody |= this.sendReportRadioButton.Checked && !this.noticeSettings.ReportAsAttachment;
             this.noticeSettings.DoesNotNeedDateField = this.noDateFieldCheckBox.Checked;
             this.noticeSettings.UsePrimaryEmailField = this.primaryEmailCheckBox.Checked;
             this.noticeSettings.UseContactEmailFields = this.contactEmailFieldsCheckBox.Checked;
@@ -401,10 +401,10 @@ namespace Norbetec.UI
             this.subjectTextBox.Text = this.noticeSettings.Subject;
             this.historyTypeComboBox.SelectedIndex = this.historyTypeComboBox.Items.IndexOf(this.noticeSettings.HistoryType ?? "");
             this.repeatCheckBox.Checked = this.noticeSettings.AttachMessageFile;
-            this.keywordTextBox.Text = this.noticeSettings.ReportEmailAddress;
-            this.languageComboBox.SelectedIndex = (int)this.noticeSettings.Frequency;
-            // The two radio buttons exclude each other; the daily one is checked by default.
-            this.allUsersRadioButton.Checked = this.noticeSettings.SendReportToEmail || this.noticeSettings.NoticeType == NoticeType.EmailReportNotice;
+            this.reportAddressTextBox.Text = this.noticeSettings.ReportEmailAddress;
+            this.frequencyComboBox.SelectedIndex = (int)this.noticeSettings.Frequency;
+            // The two radio buttons exclude each other; the send-to-contact one is checked by default.
+            this.sendReportRadioButton.Checked = this.noticeSettings.SendReportToEmail || this.noticeSettings.NoticeType == NoticeType.EmailReportNotice;
             this.noDateFieldCheckBox.Checked = this.noticeSettings.DoesNotNeedDateField;
             this.primaryEmailCheckBox.Checked = this.noticeSettings.UsePrimaryEmailField;
             this.contactEmailFieldsCheckBox.Checked = this.noticeSettings.UseContactEmailFields;
