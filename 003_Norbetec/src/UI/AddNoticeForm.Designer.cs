@@ -96,7 +96,7 @@ namespace Norbetec.UI
             filtersTab = new System.Windows.Forms.TabPage();
             logGroupBox = new System.Windows.Forms.GroupBox();
             logLabel = new System.Windows.Forms.Label();
-            logGrid = new System.Windows.Forms.DataGridView();
+            fieldUpdateGrid = new System.Windows.Forms.DataGridView();
             logRefreshButton = new System.Windows.Forms.Button();
             fieldUpdateAddButton = new System.Windows.Forms.Button();
             logClearButton = new System.Windows.Forms.Button();
@@ -139,7 +139,7 @@ namespace Norbetec.UI
             reportGroupBox.SuspendLayout();
             filtersTab.SuspendLayout();
             logGroupBox.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)logGrid).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)fieldUpdateGrid).BeginInit();
             filterGroupBox.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)activityGrid).BeginInit();
             filterOptionsGroupBox.SuspendLayout();
@@ -1110,7 +1110,7 @@ namespace Norbetec.UI
             // 
             logGroupBox.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             logGroupBox.Controls.Add(logLabel);
-            logGroupBox.Controls.Add(logGrid);
+            logGroupBox.Controls.Add(fieldUpdateGrid);
             logGroupBox.Controls.Add(logRefreshButton);
             logGroupBox.Controls.Add(fieldUpdateAddButton);
             logGroupBox.Controls.Add(logClearButton);
@@ -1130,23 +1130,23 @@ namespace Norbetec.UI
             logLabel.TabIndex = 14;
             logLabel.Text = (string)ResolveService(9980);
             // 
-            // logGrid
+            // fieldUpdateGrid
             // 
-            logGrid.AllowUserToAddRows = false;
-            logGrid.AllowUserToDeleteRows = false;
-            logGrid.AllowUserToResizeRows = false;
-            logGrid.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
-            logGrid.BackgroundColor = GetControlColor();
-            logGrid.BorderStyle = System.Windows.Forms.BorderStyle.None;
-            logGrid.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
-            logGrid.Cursor = GetGridCursor();
-            logGrid.Location = new System.Drawing.Point(6, 49);
-            logGrid.Name = (string)ResolveService(10134);
-            logGrid.ReadOnly = true;
-            logGrid.RowHeadersVisible = false;
-            logGrid.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
-            logGrid.Size = new System.Drawing.Size(414, 112);
-            logGrid.TabIndex = 13;
+            fieldUpdateGrid.AllowUserToAddRows = false;
+            fieldUpdateGrid.AllowUserToDeleteRows = false;
+            fieldUpdateGrid.AllowUserToResizeRows = false;
+            fieldUpdateGrid.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
+            fieldUpdateGrid.BackgroundColor = GetControlColor();
+            fieldUpdateGrid.BorderStyle = System.Windows.Forms.BorderStyle.None;
+            fieldUpdateGrid.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
+            fieldUpdateGrid.Cursor = GetGridCursor();
+            fieldUpdateGrid.Location = new System.Drawing.Point(6, 49);
+            fieldUpdateGrid.Name = (string)ResolveService(10134);
+            fieldUpdateGrid.ReadOnly = true;
+            fieldUpdateGrid.RowHeadersVisible = false;
+            fieldUpdateGrid.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
+            fieldUpdateGrid.Size = new System.Drawing.Size(414, 112);
+            fieldUpdateGrid.TabIndex = 13;
             // 
             // logRefreshButton
             // 
@@ -1389,7 +1389,7 @@ namespace Norbetec.UI
             filtersTab.ResumeLayout(false);
             logGroupBox.ResumeLayout(false);
             logGroupBox.PerformLayout();
-            ((System.ComponentModel.ISupportInitialize)logGrid).EndInit();
+            ((System.ComponentModel.ISupportInitialize)fieldUpdateGrid).EndInit();
             filterGroupBox.ResumeLayout(false);
             filterGroupBox.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)activityGrid).EndInit();

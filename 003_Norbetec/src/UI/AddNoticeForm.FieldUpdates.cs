@@ -150,14 +150,14 @@ namespace Norbetec.UI
         {
             if (string.IsNullOrEmpty(recordTypeComboBox.Text))
             {
-                MessageBox.Show(ResolveService(3858), GetContactCollection(), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                MessageBox.Show(ResolveService(3858), GetProductName(), MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return;
             }
             // The lowercased record type is compared here, while the checks below compare the text
             // as typed, so case matters there.
             if (recordTypeComboBox.Text.ToLower() == ResolveService(3762) && string.IsNullOrEmpty(tableComboBox.Text))
             {
-                MessageBox.Show(ResolveService(3930), GetContactCollection(), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                MessageBox.Show(ResolveService(3930), GetProductName(), MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return;
             }
             using UpdateFieldForm form = new UpdateFieldForm();
@@ -178,8 +178,8 @@ namespace Norbetec.UI
                 try
                 {
                     FieldUpdateObject fieldUpdateObject = new FieldUpdateObject();
-                    fieldUpdateObject.FieldName = form.fieldNameTextBox.Text;
-                    fieldUpdateObject.RecordType = form.recordTypeTextBox.Text;
+                    fieldUpdateObject.FieldName = form.fieldNameComboBox.Text;
+                    fieldUpdateObject.RecordType = form.recordTypeComboBox.Text;
                     fieldUpdateObject.Value = form.valueTextBox.Text;
                     noticeSettings.FieldUpdateActions.Add(fieldUpdateObject);
                     UpdateGridView();
@@ -197,11 +197,11 @@ namespace Norbetec.UI
         /// </summary>
         private void EditFieldUpdateAction(object sender, EventArgs e)
         {
-            if (logGrid.SelectedCells.Count > 0)
+            if (fieldUpdateGrid.SelectedCells.Count > 0)
             {
                 using UpdateFieldForm form = new UpdateFieldForm();
-                int rowIndex = logGrid.SelectedCells[0].RowIndex;
-                DataGridViewRow row = logGrid.Rows[rowIndex];
+                int rowIndex = fieldUpdateGrid.SelectedCells[0].RowIndex;
+                DataGridViewRow row = fieldUpdateGrid.Rows[rowIndex];
                 // The grid is rebuilt from FieldUpdateActions in list order with no sorting, so
                 // the selected row index is also the list index.
                 FieldUpdateObject fieldUpdateObject = noticeSettings.FieldUpdateActions[row.Index];
@@ -210,8 +210,8 @@ namespace Norbetec.UI
                 form.IsLoading = true;
                 form.TableName = tableComboBox.Text;
                 form.Processor = Processor;
-                form.recordTypeTextBox.Text = fieldUpdateObject.RecordType;
-                form.fieldNameTextBox.Text = fieldUpdateObject.FieldName;
+                form.recordTypeComboBox.Text = fieldUpdateObject.RecordType;
+                form.fieldNameComboBox.Text = fieldUpdateObject.FieldName;
                 form.valueTextBox.Text = fieldUpdateObject.Value;
                 if (DialogResult.Yes == form.ShowDialog())
                 {
@@ -221,8 +221,8 @@ namespace Norbetec.UI
                         // original position; the other actions keep their order.
                         noticeSettings.FieldUpdateActions.RemoveAt(rowIndex);
                         FieldUpdateObject fieldUpdateObject2 = new FieldUpdateObject();
-                        fieldUpdateObject2.FieldName = form.fieldNameTextBox.Text;
-                        fieldUpdateObject2.RecordType = form.recordTypeTextBox.Text;
+                        fieldUpdateObject2.FieldName = form.fieldNameComboBox.Text;
+                        fieldUpdateObject2.RecordType = form.recordTypeComboBox.Text;
                         fieldUpdateObject2.Value = form.valueTextBox.Text;
                         noticeSettings.FieldUpdateActions.Insert(rowIndex, fieldUpdateObject2);
                         UpdateGridView();
@@ -241,10 +241,10 @@ namespace Norbetec.UI
         /// </summary>
         private void DeleteFieldUpdateAction(object sender, EventArgs e)
         {
-            if (logGrid.SelectedCells.Count > 0)
+            if (fieldUpdateGrid.SelectedCells.Count > 0)
             {
-                int rowIndex = logGrid.SelectedCells[0].RowIndex;
-                int index = logGrid.Rows[rowIndex].Index;
+                int rowIndex = fieldUpdateGrid.SelectedCells[0].RowIndex;
+                int index = fieldUpdateGrid.Rows[rowIndex].Index;
                 if (DialogResult.Yes == MessageBox.Show("Do you want to remove the selected fields value update?", "", MessageBoxButtons.YesNo, MessageBoxIcon.Question))
                 {
                     noticeSettings.FieldUpdateActions.RemoveAt(index);
@@ -259,21 +259,21 @@ namespace Norbetec.UI
         /// </summary>
         private void UpdateGridView()
         {
-            logGrid.Rows.Clear();
-            logGrid.Columns.Clear();
-            logGrid.Columns.Add(ResolveService(4900), ResolveService(4924));
-            logGrid.Columns.Add(ResolveService(462), ResolveService(462));
-            logGrid.Columns.Add(ResolveService(510), ResolveService(510));
+            fieldUpdateGrid.Rows.Clear();
+            fieldUpdateGrid.Columns.Clear();
+            fieldUpdateGrid.Columns.Add(ResolveService(4900), ResolveService(4924));
+            fieldUpdateGrid.Columns.Add(ResolveService(462), ResolveService(462));
+            fieldUpdateGrid.Columns.Add(ResolveService(510), ResolveService(510));
             foreach (FieldUpdateObject current in noticeSettings.FieldUpdateActions)
             {
-                int num = logGrid.Rows.Add();
-                DataGridViewRow row = logGrid.Rows[num];
+                int num = fieldUpdateGrid.Rows.Add();
+                DataGridViewRow row = fieldUpdateGrid.Rows[num];
                 // Cell order must match the column order above: record type, field name, value.
                 row.Cells[0].Value = current.RecordType;
                 row.Cells[1].Value = current.FieldName;
                 row.Cells[2].Value = current.Value;
             }
-            foreach (DataGridViewColumn dataGridViewColumn in logGrid.Columns)
+            foreach (DataGridViewColumn dataGridViewColumn in fieldUpdateGrid.Columns)
             {
                 dataGridViewColumn.AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
                 // Sorting is turned off because a sorted view would break the

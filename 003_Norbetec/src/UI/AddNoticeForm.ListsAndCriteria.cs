@@ -107,12 +107,12 @@ namespace Norbetec.UI
             // field list the dialog shows.
             if (String.IsNullOrEmpty(recordTypeComboBox.Text))
             {
-                MessageBox.Show(ResourceKeys.Lookup.Resolve(3858), (string)GetContactCollection(), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(ResourceKeys.Lookup.Resolve(3858), GetProductName(), MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
             else if (recordTypeComboBox.Text.ToLower() == ResourceKeys.Lookup.Resolve(3762) && String.IsNullOrEmpty(tableComboBox.Text))
             {
-                MessageBox.Show(ResourceKeys.Lookup.Resolve(3930), (string)GetContactCollection(), MessageBoxButtons.OK, MessageBoxIcon.Error); return;
+                MessageBox.Show(ResourceKeys.Lookup.Resolve(3930), GetProductName(), MessageBoxButtons.OK, MessageBoxIcon.Error); return;
             }
             criteriaFrm = new AddQueryFieldForm(GetRecordTableName());
             criteriaFrm.SelectedTableIndex = GetCriteriaTableIndex();

@@ -120,7 +120,7 @@ namespace Norbetec.UI
         private DevExpress.XtraEditors.CheckedComboBoxEdit contactFieldsEdit;
         private CheckBox contactCheck;
         private GroupBox logGroupBox;
-        private DataGridView logGrid;
+        private DataGridView fieldUpdateGrid;
         private Button logRefreshButton;
         private Button fieldUpdateAddButton;
         private Button logClearButton;
@@ -544,7 +544,7 @@ namespace Norbetec.UI
             return ResourceKeys.Lookup.Resolve(pKey);
         }
 
-        private string GetContactCollection()
+        private string GetProductName()
         {
             return Application.ProductName;
         }

@@ -2,23 +2,23 @@ namespace Norbetec.UI.Forms
 {
     partial class UpdateFieldForm
     {
-        protected internal DevExpress.XtraEditors.ComboBoxEdit recordTypeTextBox;
-        protected internal DevExpress.XtraEditors.ComboBoxEdit fieldNameTextBox;
+        protected internal DevExpress.XtraEditors.ComboBoxEdit recordTypeComboBox;
+        protected internal DevExpress.XtraEditors.ComboBoxEdit fieldNameComboBox;
         protected internal DevExpress.XtraEditors.TextEdit valueTextBox;
         private DevExpress.XtraEditors.SimpleButton okBtn;
         private DevExpress.XtraEditors.SimpleButton cancelBtn;
 
         private void InitializeComponent()
         {
-            this.recordTypeTextBox = new DevExpress.XtraEditors.ComboBoxEdit();
-            this.fieldNameTextBox = new DevExpress.XtraEditors.ComboBoxEdit();
+            this.recordTypeComboBox = new DevExpress.XtraEditors.ComboBoxEdit();
+            this.fieldNameComboBox = new DevExpress.XtraEditors.ComboBoxEdit();
             this.valueTextBox = new DevExpress.XtraEditors.TextEdit();
             this.okBtn = new DevExpress.XtraEditors.SimpleButton();
             this.cancelBtn = new DevExpress.XtraEditors.SimpleButton();
             this.SuspendLayout();
             // One row per value: a label and its editor.
             string[] labels = { "Record:", "Field:", "Value:" };
-            System.Windows.Forms.Control[] editors = { this.recordTypeTextBox, this.fieldNameTextBox, this.valueTextBox };
+            System.Windows.Forms.Control[] editors = { this.recordTypeComboBox, this.fieldNameComboBox, this.valueTextBox };
             for (int i = 0; i < editors.Length; i++)
             {
                 this.Controls.Add(new DevExpress.XtraEditors.LabelControl { Location = new System.Drawing.Point(12, 15 + i * 28), Text = labels[i] });
@@ -26,7 +26,7 @@ namespace Norbetec.UI.Forms
                 editors[i].Size = new System.Drawing.Size(250, 20);
                 this.Controls.Add(editors[i]);
             }
-            this.recordTypeTextBox.SelectedIndexChanged += new System.EventHandler(this.RecordTypeTextBox_SelectedIndexChanged);
+            this.recordTypeComboBox.SelectedIndexChanged += new System.EventHandler(this.RecordTypeComboBox_SelectedIndexChanged);
             this.okBtn.Location = new System.Drawing.Point(174, 100);
             this.okBtn.Size = new System.Drawing.Size(75, 23);
             this.okBtn.Text = "OK";

@@ -30,31 +30,31 @@ namespace Norbetec.UI.Forms
 
         private void UpdateFieldForm_Load(object sender, EventArgs e)
         {
-            string recordType = IsLoading ? recordTypeTextBox.Text : "Contact";
-            string fieldName = fieldNameTextBox.Text;
+            string recordType = IsLoading ? recordTypeComboBox.Text : "Contact";
+            string fieldName = fieldNameComboBox.Text;
             // The record type names are the ones ActManager reads.
-            recordTypeTextBox.Properties.Items.Add("Contact");
+            recordTypeComboBox.Properties.Items.Add("Contact");
             if (LinkedToOpp)
-                recordTypeTextBox.Properties.Items.Add("Opportunity");
+                recordTypeComboBox.Properties.Items.Add("Opportunity");
             if (LinkedToCustomTable)
-                recordTypeTextBox.Properties.Items.Add("CustomEntity");
-            recordTypeTextBox.Text = recordType;
-            fieldNameTextBox.Text = fieldName;
+                recordTypeComboBox.Properties.Items.Add("CustomEntity");
+            recordTypeComboBox.Text = recordType;
+            fieldNameComboBox.Text = fieldName;
             IsLoading = false;
         }
 
-        private void RecordTypeTextBox_SelectedIndexChanged(object sender, EventArgs e)
+        private void RecordTypeComboBox_SelectedIndexChanged(object sender, EventArgs e)
         {
-            string table = recordTypeTextBox.Text == "Contact" ? Db.Helpers.TableName.CONTACT : recordTypeTextBox.Text == "Opportunity" ? Db.Helpers.TableName.OPPORTUNITY : TableName;
-            fieldNameTextBox.Properties.Items.Clear();
-            fieldNameTextBox.Text = "";
+            string table = recordTypeComboBox.Text == "Contact" ? Db.Helpers.TableName.CONTACT : recordTypeComboBox.Text == "Opportunity" ? Db.Helpers.TableName.OPPORTUNITY : TableName;
+            fieldNameComboBox.Properties.Items.Clear();
+            fieldNameComboBox.Text = "";
             if (Processor.DatabaseFields.TryGetValue(table ?? "", out List<GenericField> fields))
-                fieldNameTextBox.Properties.Items.AddRange(fields.ConvertAll(f => f.FieldDisplayName));
+                fieldNameComboBox.Properties.Items.AddRange(fields.ConvertAll(f => f.FieldDisplayName));
         }
 
         private void OkBtn_Click(object sender, EventArgs e)
         {
-            if (string.IsNullOrEmpty(recordTypeTextBox.Text) || string.IsNullOrEmpty(fieldNameTextBox.Text))
+            if (string.IsNullOrEmpty(recordTypeComboBox.Text) || string.IsNullOrEmpty(fieldNameComboBox.Text))
             {
                 MessageBox.Show("Please choose the record and the field.", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 return;
