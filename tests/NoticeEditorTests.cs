@@ -75,14 +75,14 @@ namespace Norbetec.Tests
                 Get<TabControl>(f, "mainTabs").SelectedIndex = 1;
                 Get<ComboBox>(f, "tableComboBox").SelectedItem = "Policies";
                 Get<ComboBox>(f, "recordTypeComboBox").SelectedIndex = 2;
-                Click(f, "criteriaDeleteButton");
+                Click(f, "criteriaAddButton");
                 Get<TabControl>(f, "mainTabs").SelectedIndex = 2;
                 Get<ComboBox>(f, "triggerComboBox").SelectedIndex = 0;
                 Get<ComboBox>(f, "dateFieldComboBox").SelectedItem = "Expiry Date";
-                Click(f, "historyClearButton");
-                Click(f, "historyClearButton");
+                Click(f, "dayAddButton");
+                Click(f, "dayAddButton");
                 Get<TextBox>(f, "filePathTextBox").Text = "renewal.rtf";
-                Click(f, "addButton");
+                Click(f, "saveButton");
             }, d =>
             {
                 if (d is DayForm day) { Get<NumericUpDown>(day, "nudDay").Value = days++; Click(day, "okBtn"); }
@@ -115,8 +115,8 @@ namespace Norbetec.Tests
             {
                 Get<TextBox>(f, "titleTextBox").Text = "Changed";
                 Get<TabControl>(f, "mainTabs").SelectedIndex = 2;
-                Click(f, "historyClearButton");
-                Click(f, "removeButton");
+                Click(f, "dayAddButton");
+                Click(f, "closeButton");
             }, d => Click(d, "okBtn"));
 
             Assert.Equal(before, JsonConvert.SerializeObject(main.Config.NoticeOptions));
@@ -131,7 +131,7 @@ namespace Norbetec.Tests
         {
             var editor = new AddNoticeForm();
             editor.SetNoticeOptions(notice);
-            Run(() => editor.ShowDialog(), f => { act?.Invoke(f); Click(f, "addButton"); }, answer);
+            Run(() => editor.ShowDialog(), f => { act?.Invoke(f); Click(f, "saveButton"); }, answer);
         }
 
         [Fact]
@@ -233,7 +233,7 @@ namespace Norbetec.Tests
             {
                 DataGridView grid = Get<DataGridView>(f, "activityGrid");
                 shown = string.Join(", ", grid.Columns.Cast<DataGridViewColumn>().Select(c => c.HeaderText + ": " + grid.Rows[0].Cells[c.Index].Value));
-                Click(f, "removeButton");
+                Click(f, "closeButton");
             });
 
             Assert.Equal("Type: Call, Day: 7 Before, Schedule with: alice, Subject: Renewal", shown);
@@ -250,8 +250,8 @@ namespace Norbetec.Tests
                 Get<ComboBox>(f, "recordTypeComboBox").SelectedIndex = -1;
                 Get<ComboBox>(f, "triggerComboBox").SelectedIndex = 0;
                 Get<TextBox>(f, "titleTextBox").Text = "Renewal";
-                Click(f, "addButton");
-                Click(f, "removeButton");
+                Click(f, "saveButton");
+                Click(f, "closeButton");
             });
 
             Assert.Equal(new[] { "The date field settings are incomplete." }, messages);

@@ -33,8 +33,8 @@ namespace Norbetec.UI
             bccLabel = new System.Windows.Forms.Label();
             ccTextBox = new System.Windows.Forms.TextBox();
             ccLabel = new System.Windows.Forms.Label();
-            addButton = new System.Windows.Forms.Button();
-            removeButton = new System.Windows.Forms.Button();
+            saveButton = new System.Windows.Forms.Button();
+            closeButton = new System.Windows.Forms.Button();
             mainTabs = new System.Windows.Forms.TabControl();
             generalTab = new System.Windows.Forms.TabPage();
             recipientsTab = new System.Windows.Forms.TabPage();
@@ -48,15 +48,15 @@ namespace Norbetec.UI
             criteriaGrid = new System.Windows.Forms.DataGridView();
             criteriaRemoveButton = new System.Windows.Forms.Button();
             criteriaEditButton = new System.Windows.Forms.Button();
-            criteriaDeleteButton = new System.Windows.Forms.Button();
+            criteriaAddButton = new System.Windows.Forms.Button();
             attachmentsTab = new System.Windows.Forms.TabPage();
             tabControl = new Norbetec.Components.TablessControl();
             logTab = new System.Windows.Forms.TabPage();
             customTab = new System.Windows.Forms.TabPage();
             dayGrid = new System.Windows.Forms.DataGridView();
-            historyRefreshButton = new System.Windows.Forms.Button();
-            historyExportButton = new System.Windows.Forms.Button();
-            historyClearButton = new System.Windows.Forms.Button();
+            dayDeleteButton = new System.Windows.Forms.Button();
+            dayEditButton = new System.Windows.Forms.Button();
+            dayAddButton = new System.Windows.Forms.Button();
             previewLabel = new System.Windows.Forms.Label();
             historyGroupBox = new System.Windows.Forms.GroupBox();
             dateFieldComboBox = new System.Windows.Forms.ComboBox();
@@ -97,14 +97,14 @@ namespace Norbetec.UI
             logGroupBox = new System.Windows.Forms.GroupBox();
             logLabel = new System.Windows.Forms.Label();
             fieldUpdateGrid = new System.Windows.Forms.DataGridView();
-            logRefreshButton = new System.Windows.Forms.Button();
+            fieldUpdateDeleteButton = new System.Windows.Forms.Button();
             fieldUpdateAddButton = new System.Windows.Forms.Button();
-            logClearButton = new System.Windows.Forms.Button();
+            fieldUpdateEditButton = new System.Windows.Forms.Button();
             filterGroupBox = new System.Windows.Forms.GroupBox();
             activityGrid = new System.Windows.Forms.DataGridView();
-            filterAddButton = new System.Windows.Forms.Button();
-            filterEditButton = new System.Windows.Forms.Button();
-            filterDeleteButton = new System.Windows.Forms.Button();
+            activityDeleteButton = new System.Windows.Forms.Button();
+            activityEditButton = new System.Windows.Forms.Button();
+            activityAddButton = new System.Windows.Forms.Button();
             startDateLabel = new System.Windows.Forms.Label();
             filterOptionsGroupBox = new System.Windows.Forms.GroupBox();
             repeatCheckBox = new System.Windows.Forms.CheckBox();
@@ -380,27 +380,27 @@ namespace Norbetec.UI
             ccLabel.TabIndex = 6;
             ccLabel.Text = (string)ResolveService(6034);
             // 
-            // addButton
+            // saveButton
             // 
-            addButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-            addButton.Location = new System.Drawing.Point(423, 646);
-            addButton.Name = (string)ResolveService(6064);
-            addButton.Size = new System.Drawing.Size(75, 23);
-            addButton.TabIndex = 9;
-            addButton.Text = (string)ResolveService(538);
-            addButton.UseVisualStyleBackColor = true;
-            addButton.Click += new System.EventHandler(OnSaveClick);
+            saveButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
+            saveButton.Location = new System.Drawing.Point(423, 646);
+            saveButton.Name = (string)ResolveService(6064);
+            saveButton.Size = new System.Drawing.Size(75, 23);
+            saveButton.TabIndex = 9;
+            saveButton.Text = (string)ResolveService(538);
+            saveButton.UseVisualStyleBackColor = true;
+            saveButton.Click += new System.EventHandler(OnSaveClick);
             // 
-            // removeButton
+            // closeButton
             // 
-            removeButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-            removeButton.Location = new System.Drawing.Point(504, 646);
-            removeButton.Name = (string)ResolveService(548);
-            removeButton.Size = new System.Drawing.Size(75, 23);
-            removeButton.TabIndex = 10;
-            removeButton.Text = (string)ResolveService(570);
-            removeButton.UseVisualStyleBackColor = true;
-            removeButton.Click += new System.EventHandler(OnCloseClick);
+            closeButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
+            closeButton.Location = new System.Drawing.Point(504, 646);
+            closeButton.Name = (string)ResolveService(548);
+            closeButton.Size = new System.Drawing.Size(75, 23);
+            closeButton.TabIndex = 10;
+            closeButton.Text = (string)ResolveService(570);
+            closeButton.UseVisualStyleBackColor = true;
+            closeButton.Click += new System.EventHandler(OnCloseClick);
             // 
             // mainTabs
             // 
@@ -482,7 +482,7 @@ namespace Norbetec.UI
             recipientsGroupBox.Controls.Add(criteriaGroupBox);
             recipientsGroupBox.Controls.Add(criteriaRemoveButton);
             recipientsGroupBox.Controls.Add(criteriaEditButton);
-            recipientsGroupBox.Controls.Add(criteriaDeleteButton);
+            recipientsGroupBox.Controls.Add(criteriaAddButton);
             recipientsGroupBox.Location = new System.Drawing.Point(6, 129);
             recipientsGroupBox.Name = (string)ResolveService(6320);
             recipientsGroupBox.Size = new System.Drawing.Size(538, 315);
@@ -558,16 +558,16 @@ namespace Norbetec.UI
             criteriaEditButton.UseVisualStyleBackColor = true;
             criteriaEditButton.Click += new System.EventHandler(EditFilterCriteria);
             // 
-            // criteriaDeleteButton
+            // criteriaAddButton
             // 
-            criteriaDeleteButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            criteriaDeleteButton.Location = new System.Drawing.Point(438, 71);
-            criteriaDeleteButton.Name = (string)ResolveService(6812);
-            criteriaDeleteButton.Size = new System.Drawing.Size(94, 23);
-            criteriaDeleteButton.TabIndex = 4;
-            criteriaDeleteButton.Text = (string)ResolveService(6828);
-            criteriaDeleteButton.UseVisualStyleBackColor = true;
-            criteriaDeleteButton.Click += new System.EventHandler(AddFilterCriteria);
+            criteriaAddButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            criteriaAddButton.Location = new System.Drawing.Point(438, 71);
+            criteriaAddButton.Name = (string)ResolveService(6812);
+            criteriaAddButton.Size = new System.Drawing.Size(94, 23);
+            criteriaAddButton.TabIndex = 4;
+            criteriaAddButton.Text = (string)ResolveService(6828);
+            criteriaAddButton.UseVisualStyleBackColor = true;
+            criteriaAddButton.Click += new System.EventHandler(AddFilterCriteria);
             // 
             // attachmentsTab
             // 
@@ -607,9 +607,9 @@ namespace Norbetec.UI
             // 
             customTab.BackColor = GetControlColor();
             customTab.Controls.Add(dayGrid);
-            customTab.Controls.Add(historyRefreshButton);
-            customTab.Controls.Add(historyExportButton);
-            customTab.Controls.Add(historyClearButton);
+            customTab.Controls.Add(dayDeleteButton);
+            customTab.Controls.Add(dayEditButton);
+            customTab.Controls.Add(dayAddButton);
             customTab.Controls.Add(previewLabel);
             customTab.Controls.Add(historyGroupBox);
             customTab.Location = new System.Drawing.Point(4, 22);
@@ -636,38 +636,38 @@ namespace Norbetec.UI
             dayGrid.Size = new System.Drawing.Size(428, 237);
             dayGrid.TabIndex = 16;
             // 
-            // historyRefreshButton
+            // dayDeleteButton
             // 
-            historyRefreshButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            historyRefreshButton.Location = new System.Drawing.Point(444, 185);
-            historyRefreshButton.Name = (string)ResolveService(6996);
-            historyRefreshButton.Size = new System.Drawing.Size(85, 23);
-            historyRefreshButton.TabIndex = 19;
-            historyRefreshButton.Text = (string)ResolveService(6762);
-            historyRefreshButton.UseVisualStyleBackColor = true;
-            historyRefreshButton.Click += new System.EventHandler(DeleteDay);
+            dayDeleteButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            dayDeleteButton.Location = new System.Drawing.Point(444, 185);
+            dayDeleteButton.Name = (string)ResolveService(6996);
+            dayDeleteButton.Size = new System.Drawing.Size(85, 23);
+            dayDeleteButton.TabIndex = 19;
+            dayDeleteButton.Text = (string)ResolveService(6762);
+            dayDeleteButton.UseVisualStyleBackColor = true;
+            dayDeleteButton.Click += new System.EventHandler(DeleteDay);
             // 
-            // historyExportButton
+            // dayEditButton
             // 
-            historyExportButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            historyExportButton.Location = new System.Drawing.Point(444, 156);
-            historyExportButton.Name = (string)ResolveService(7024);
-            historyExportButton.Size = new System.Drawing.Size(85, 23);
-            historyExportButton.TabIndex = 18;
-            historyExportButton.Text = (string)ResolveService(6798);
-            historyExportButton.UseVisualStyleBackColor = true;
-            historyExportButton.Click += new System.EventHandler(EditDay);
+            dayEditButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            dayEditButton.Location = new System.Drawing.Point(444, 156);
+            dayEditButton.Name = (string)ResolveService(7024);
+            dayEditButton.Size = new System.Drawing.Size(85, 23);
+            dayEditButton.TabIndex = 18;
+            dayEditButton.Text = (string)ResolveService(6798);
+            dayEditButton.UseVisualStyleBackColor = true;
+            dayEditButton.Click += new System.EventHandler(EditDay);
             // 
-            // historyClearButton
+            // dayAddButton
             // 
-            historyClearButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            historyClearButton.Location = new System.Drawing.Point(444, 127);
-            historyClearButton.Name = (string)ResolveService(7048);
-            historyClearButton.Size = new System.Drawing.Size(85, 23);
-            historyClearButton.TabIndex = 17;
-            historyClearButton.Text = (string)ResolveService(6828);
-            historyClearButton.UseVisualStyleBackColor = true;
-            historyClearButton.Click += new System.EventHandler(AddDay);
+            dayAddButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            dayAddButton.Location = new System.Drawing.Point(444, 127);
+            dayAddButton.Name = (string)ResolveService(7048);
+            dayAddButton.Size = new System.Drawing.Size(85, 23);
+            dayAddButton.TabIndex = 17;
+            dayAddButton.Text = (string)ResolveService(6828);
+            dayAddButton.UseVisualStyleBackColor = true;
+            dayAddButton.Click += new System.EventHandler(AddDay);
             // 
             // previewLabel
             // 
@@ -1111,9 +1111,9 @@ namespace Norbetec.UI
             logGroupBox.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             logGroupBox.Controls.Add(logLabel);
             logGroupBox.Controls.Add(fieldUpdateGrid);
-            logGroupBox.Controls.Add(logRefreshButton);
+            logGroupBox.Controls.Add(fieldUpdateDeleteButton);
             logGroupBox.Controls.Add(fieldUpdateAddButton);
-            logGroupBox.Controls.Add(logClearButton);
+            logGroupBox.Controls.Add(fieldUpdateEditButton);
             logGroupBox.Location = new System.Drawing.Point(3, 311);
             logGroupBox.Name = (string)ResolveService(9910);
             logGroupBox.Size = new System.Drawing.Size(539, 167);
@@ -1148,16 +1148,16 @@ namespace Norbetec.UI
             fieldUpdateGrid.Size = new System.Drawing.Size(414, 112);
             fieldUpdateGrid.TabIndex = 13;
             // 
-            // logRefreshButton
+            // fieldUpdateDeleteButton
             // 
-            logRefreshButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            logRefreshButton.Location = new System.Drawing.Point(437, 107);
-            logRefreshButton.Name = (string)ResolveService(10168);
-            logRefreshButton.Size = new System.Drawing.Size(94, 23);
-            logRefreshButton.TabIndex = 10;
-            logRefreshButton.Text = (string)ResolveService(6762);
-            logRefreshButton.UseVisualStyleBackColor = true;
-            logRefreshButton.Click += new System.EventHandler(DeleteFieldUpdateAction);
+            fieldUpdateDeleteButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            fieldUpdateDeleteButton.Location = new System.Drawing.Point(437, 107);
+            fieldUpdateDeleteButton.Name = (string)ResolveService(10168);
+            fieldUpdateDeleteButton.Size = new System.Drawing.Size(94, 23);
+            fieldUpdateDeleteButton.TabIndex = 10;
+            fieldUpdateDeleteButton.Text = (string)ResolveService(6762);
+            fieldUpdateDeleteButton.UseVisualStyleBackColor = true;
+            fieldUpdateDeleteButton.Click += new System.EventHandler(DeleteFieldUpdateAction);
             // 
             // fieldUpdateAddButton
             // 
@@ -1170,24 +1170,24 @@ namespace Norbetec.UI
             fieldUpdateAddButton.UseVisualStyleBackColor = true;
             fieldUpdateAddButton.Click += new System.EventHandler(AddFieldUpdateAction);
             // 
-            // logClearButton
+            // fieldUpdateEditButton
             // 
-            logClearButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            logClearButton.Location = new System.Drawing.Point(437, 78);
-            logClearButton.Name = (string)ResolveService(10250);
-            logClearButton.Size = new System.Drawing.Size(94, 23);
-            logClearButton.TabIndex = 9;
-            logClearButton.Text = (string)ResolveService(6798);
-            logClearButton.UseVisualStyleBackColor = true;
-            logClearButton.Click += new System.EventHandler(EditFieldUpdateAction);
+            fieldUpdateEditButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            fieldUpdateEditButton.Location = new System.Drawing.Point(437, 78);
+            fieldUpdateEditButton.Name = (string)ResolveService(10250);
+            fieldUpdateEditButton.Size = new System.Drawing.Size(94, 23);
+            fieldUpdateEditButton.TabIndex = 9;
+            fieldUpdateEditButton.Text = (string)ResolveService(6798);
+            fieldUpdateEditButton.UseVisualStyleBackColor = true;
+            fieldUpdateEditButton.Click += new System.EventHandler(EditFieldUpdateAction);
             // 
             // filterGroupBox
             // 
             filterGroupBox.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             filterGroupBox.Controls.Add(activityGrid);
-            filterGroupBox.Controls.Add(filterAddButton);
-            filterGroupBox.Controls.Add(filterEditButton);
-            filterGroupBox.Controls.Add(filterDeleteButton);
+            filterGroupBox.Controls.Add(activityDeleteButton);
+            filterGroupBox.Controls.Add(activityEditButton);
+            filterGroupBox.Controls.Add(activityAddButton);
             filterGroupBox.Controls.Add(startDateLabel);
             filterGroupBox.Location = new System.Drawing.Point(3, 140);
             filterGroupBox.Name = (string)ResolveService(10290);
@@ -1214,38 +1214,38 @@ namespace Norbetec.UI
             activityGrid.Size = new System.Drawing.Size(414, 112);
             activityGrid.TabIndex = 7;
             // 
-            // filterAddButton
+            // activityDeleteButton
             // 
-            filterAddButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            filterAddButton.Location = new System.Drawing.Point(437, 105);
-            filterAddButton.Name = (string)ResolveService(10342);
-            filterAddButton.Size = new System.Drawing.Size(94, 23);
-            filterAddButton.TabIndex = 10;
-            filterAddButton.Text = (string)ResolveService(6762);
-            filterAddButton.UseVisualStyleBackColor = true;
-            filterAddButton.Click += new System.EventHandler(DeleteActivity);
+            activityDeleteButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            activityDeleteButton.Location = new System.Drawing.Point(437, 105);
+            activityDeleteButton.Name = (string)ResolveService(10342);
+            activityDeleteButton.Size = new System.Drawing.Size(94, 23);
+            activityDeleteButton.TabIndex = 10;
+            activityDeleteButton.Text = (string)ResolveService(6762);
+            activityDeleteButton.UseVisualStyleBackColor = true;
+            activityDeleteButton.Click += new System.EventHandler(DeleteActivity);
             // 
-            // filterEditButton
+            // activityEditButton
             // 
-            filterEditButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            filterEditButton.Location = new System.Drawing.Point(437, 76);
-            filterEditButton.Name = (string)ResolveService(10380);
-            filterEditButton.Size = new System.Drawing.Size(94, 23);
-            filterEditButton.TabIndex = 9;
-            filterEditButton.Text = (string)ResolveService(6798);
-            filterEditButton.UseVisualStyleBackColor = true;
-            filterEditButton.Click += new System.EventHandler(EditActivity);
+            activityEditButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            activityEditButton.Location = new System.Drawing.Point(437, 76);
+            activityEditButton.Name = (string)ResolveService(10380);
+            activityEditButton.Size = new System.Drawing.Size(94, 23);
+            activityEditButton.TabIndex = 9;
+            activityEditButton.Text = (string)ResolveService(6798);
+            activityEditButton.UseVisualStyleBackColor = true;
+            activityEditButton.Click += new System.EventHandler(EditActivity);
             // 
-            // filterDeleteButton
+            // activityAddButton
             // 
-            filterDeleteButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            filterDeleteButton.Location = new System.Drawing.Point(437, 47);
-            filterDeleteButton.Name = (string)ResolveService(10414);
-            filterDeleteButton.Size = new System.Drawing.Size(94, 23);
-            filterDeleteButton.TabIndex = 8;
-            filterDeleteButton.Text = (string)ResolveService(6828);
-            filterDeleteButton.UseVisualStyleBackColor = true;
-            filterDeleteButton.Click += new System.EventHandler(AddActivity);
+            activityAddButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            activityAddButton.Location = new System.Drawing.Point(437, 47);
+            activityAddButton.Name = (string)ResolveService(10414);
+            activityAddButton.Size = new System.Drawing.Size(94, 23);
+            activityAddButton.TabIndex = 8;
+            activityAddButton.Text = (string)ResolveService(6828);
+            activityAddButton.UseVisualStyleBackColor = true;
+            activityAddButton.Click += new System.EventHandler(AddActivity);
             // 
             // startDateLabel
             // 
@@ -1342,8 +1342,8 @@ namespace Norbetec.UI
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(595, 681);
             this.Controls.Add(mainTabs);
-            this.Controls.Add(removeButton);
-            this.Controls.Add(addButton);
+            this.Controls.Add(closeButton);
+            this.Controls.Add(saveButton);
             this.Controls.Add(ribbon);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
             this.Icon = ((System.Drawing.Icon)(resources.GetObject((string)ResolveService(774))));

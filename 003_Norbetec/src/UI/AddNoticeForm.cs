@@ -39,8 +39,8 @@ namespace Norbetec.UI
         private Label bccLabel;
         private TextBox ccTextBox;
         private Label ccLabel;
-        private Button addButton;
-        private Button removeButton;
+        private Button saveButton;
+        private Button closeButton;
         private TabControl mainTabs;
         private TabPage generalTab;
         private TabPage recipientsTab;
@@ -52,7 +52,7 @@ namespace Norbetec.UI
         private DataGridView criteriaGrid;
         private Button criteriaRemoveButton;
         private Button criteriaEditButton;
-        private Button criteriaDeleteButton;
+        private Button criteriaAddButton;
         private TextBox subjectTextBox;
         private Label messageLabel;
         private Label recipientLabel;
@@ -71,9 +71,9 @@ namespace Norbetec.UI
         private Label urgentLabel;
         private GroupBox filterGroupBox;
         private DataGridView activityGrid;
-        private Button filterAddButton;
-        private Button filterEditButton;
-        private Button filterDeleteButton;
+        private Button activityDeleteButton;
+        private Button activityEditButton;
+        private Button activityAddButton;
         private Button filterUpButton;
         private GroupBox exclusionGroupBox;
         private GroupBox reportGroupBox;
@@ -102,9 +102,9 @@ namespace Norbetec.UI
         private Label historyDateLabel;
         private Label historyStatusLabel;
         private DataGridView dayGrid;
-        private Button historyRefreshButton;
-        private Button historyExportButton;
-        private Button historyClearButton;
+        private Button dayDeleteButton;
+        private Button dayEditButton;
+        private Button dayAddButton;
         private Label previewLabel;
         private TabPage opportunityTab;
         private CheckedListBox daysOfWeekList;
@@ -121,9 +121,9 @@ namespace Norbetec.UI
         private CheckBox contactCheck;
         private GroupBox logGroupBox;
         private DataGridView fieldUpdateGrid;
-        private Button logRefreshButton;
+        private Button fieldUpdateDeleteButton;
         private Button fieldUpdateAddButton;
-        private Button logClearButton;
+        private Button fieldUpdateEditButton;
         private Label logLabel;
         private CheckBox bccRecordManagerCheckBox;
         private CheckBox ccRecordManagerCheckBox;
