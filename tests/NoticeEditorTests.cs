@@ -73,16 +73,16 @@ namespace Norbetec.Tests
             {
                 // A button clicks only on the page shown.
                 Get<TabControl>(f, "mainTabs").SelectedIndex = 1;
-                Get<ComboBox>(f, "categoryComboBox").SelectedItem = "Policies";
-                Get<ComboBox>(f, "categoryComboBox3").SelectedIndex = 2;
-                Click(f, "criteriaDeleteButton");
+                Get<ComboBox>(f, "tableComboBox").SelectedItem = "Policies";
+                Get<ComboBox>(f, "recordTypeComboBox").SelectedIndex = 2;
+                Click(f, "criteriaAddButton");
                 Get<TabControl>(f, "mainTabs").SelectedIndex = 2;
-                Get<ComboBox>(f, "reportComboBox").SelectedIndex = 0;
+                Get<ComboBox>(f, "triggerComboBox").SelectedIndex = 0;
                 Get<ComboBox>(f, "dateFieldComboBox").SelectedItem = "Expiry Date";
-                Click(f, "historyClearButton");
-                Click(f, "historyClearButton");
+                Click(f, "dayAddButton");
+                Click(f, "dayAddButton");
                 Get<TextBox>(f, "filePathTextBox").Text = "renewal.rtf";
-                Click(f, "addButton");
+                Click(f, "saveButton");
             }, d =>
             {
                 if (d is DayForm day) { Get<NumericUpDown>(day, "nudDay").Value = days++; Click(day, "okBtn"); }
@@ -115,8 +115,8 @@ namespace Norbetec.Tests
             {
                 Get<TextBox>(f, "titleTextBox").Text = "Changed";
                 Get<TabControl>(f, "mainTabs").SelectedIndex = 2;
-                Click(f, "historyClearButton");
-                Click(f, "removeButton");
+                Click(f, "dayAddButton");
+                Click(f, "closeButton");
             }, d => Click(d, "okBtn"));
 
             Assert.Equal(before, JsonConvert.SerializeObject(main.Config.NoticeOptions));
@@ -131,7 +131,7 @@ namespace Norbetec.Tests
         {
             var editor = new AddNoticeForm();
             editor.SetNoticeOptions(notice);
-            Run(() => editor.ShowDialog(), f => { act?.Invoke(f); Click(f, "addButton"); }, answer);
+            Run(() => editor.ShowDialog(), f => { act?.Invoke(f); Click(f, "saveButton"); }, answer);
         }
 
         [Fact]
@@ -140,11 +140,11 @@ namespace Norbetec.Tests
             var notice = new NoticeOptions();
             Save(notice, f =>
             {
-                Get<ComboBox>(f, "categoryComboBox3").SelectedIndex = 0;
+                Get<ComboBox>(f, "recordTypeComboBox").SelectedIndex = 0;
                 Get<TabControl>(f, "mainTabs").SelectedIndex = 3;
-                Get<RadioButton>(f, "allUsersRadioButton").Checked = true;
-                Get<CheckBox>(f, "includeSubfoldersCheckBox").Checked = true;
-                Get<TextBox>(f, "keywordTextBox").Text = "boss@example.com";
+                Get<RadioButton>(f, "sendReportRadioButton").Checked = true;
+                Get<CheckBox>(f, "noDateFieldCheckBox").Checked = true;
+                Get<TextBox>(f, "reportAddressTextBox").Text = "boss@example.com";
                 Click(f, "languageButton");
             }, d =>
             {
@@ -167,9 +167,9 @@ namespace Norbetec.Tests
             var notice = new NoticeOptions();
             Save(notice, f =>
             {
-                Get<ComboBox>(f, "categoryComboBox3").SelectedIndex = 0;
-                Get<CheckBox>(f, "allowSnoozeCheckBox").Checked = true;
-                Get<CheckBox>(f, "isRecurringCheckBox").Checked = true;
+                Get<ComboBox>(f, "recordTypeComboBox").SelectedIndex = 0;
+                Get<CheckBox>(f, "primaryEmailCheckBox").Checked = true;
+                Get<CheckBox>(f, "contactEmailFieldsCheckBox").Checked = true;
                 Get<CheckedComboBoxEdit>(f, "contactEmailFields").Text = "Personal E-mail";
             });
 
@@ -233,7 +233,7 @@ namespace Norbetec.Tests
             {
                 DataGridView grid = Get<DataGridView>(f, "activityGrid");
                 shown = string.Join(", ", grid.Columns.Cast<DataGridViewColumn>().Select(c => c.HeaderText + ": " + grid.Rows[0].Cells[c.Index].Value));
-                Click(f, "removeButton");
+                Click(f, "closeButton");
             });
 
             Assert.Equal("Type: Call, Day: 7 Before, Schedule with: alice, Subject: Renewal", shown);
@@ -247,11 +247,11 @@ namespace Norbetec.Tests
             editor.SetNoticeOptions(notice);
             Run(() => editor.ShowDialog(), f =>
             {
-                Get<ComboBox>(f, "categoryComboBox3").SelectedIndex = -1;
-                Get<ComboBox>(f, "reportComboBox").SelectedIndex = 0;
+                Get<ComboBox>(f, "recordTypeComboBox").SelectedIndex = -1;
+                Get<ComboBox>(f, "triggerComboBox").SelectedIndex = 0;
                 Get<TextBox>(f, "titleTextBox").Text = "Renewal";
-                Click(f, "addButton");
-                Click(f, "removeButton");
+                Click(f, "saveButton");
+                Click(f, "closeButton");
             });
 
             Assert.Equal(new[] { "The date field settings are incomplete." }, messages);

@@ -18,28 +18,28 @@ namespace Norbetec.UI
             enabledCheckBox = new System.Windows.Forms.CheckBox();
             descriptionLabel = new System.Windows.Forms.Label();
             customFilterGroup = new System.Windows.Forms.GroupBox();
-            categoryComboBox = new System.Windows.Forms.ComboBox();
+            tableComboBox = new System.Windows.Forms.ComboBox();
             sendTimeLabel = new System.Windows.Forms.Label();
-            scheduleGroupBox = new System.Windows.Forms.GroupBox();
-            durationTextBox = new System.Windows.Forms.TextBox();
-            isPermanentCheckBox = new System.Windows.Forms.CheckBox();
-            scheduleOptionCheckBox = new System.Windows.Forms.CheckBox();
-            logOnlyCheckBox = new System.Windows.Forms.CheckBox();
+            mailGroupBox = new System.Windows.Forms.GroupBox();
+            replyToTextBox = new System.Windows.Forms.TextBox();
+            replyToCheckBox = new System.Windows.Forms.CheckBox();
+            bccRecordManagerCheckBox = new System.Windows.Forms.CheckBox();
+            ccRecordManagerCheckBox = new System.Windows.Forms.CheckBox();
             subjectTextBox = new System.Windows.Forms.TextBox();
             messageLabel = new System.Windows.Forms.Label();
             recipientLabel = new System.Windows.Forms.Label();
             scheduleHintLabel = new System.Windows.Forms.Label();
             bccTextBox = new System.Windows.Forms.TextBox();
-            bodyLabel = new System.Windows.Forms.Label();
+            bccLabel = new System.Windows.Forms.Label();
             ccTextBox = new System.Windows.Forms.TextBox();
-            linkLabel = new System.Windows.Forms.Label();
-            addButton = new System.Windows.Forms.Button();
-            removeButton = new System.Windows.Forms.Button();
+            ccLabel = new System.Windows.Forms.Label();
+            saveButton = new System.Windows.Forms.Button();
+            closeButton = new System.Windows.Forms.Button();
             mainTabs = new System.Windows.Forms.TabControl();
             generalTab = new System.Windows.Forms.TabPage();
             recipientsTab = new System.Windows.Forms.TabPage();
             attachmentGroupBox = new System.Windows.Forms.GroupBox();
-            categoryComboBox3 = new System.Windows.Forms.ComboBox();
+            recordTypeComboBox = new System.Windows.Forms.ComboBox();
             attachmentLabel = new System.Windows.Forms.Label();
             recipientsGroupBox = new System.Windows.Forms.GroupBox();
             filterUpButton = new System.Windows.Forms.Button();
@@ -48,15 +48,15 @@ namespace Norbetec.UI
             criteriaGrid = new System.Windows.Forms.DataGridView();
             criteriaRemoveButton = new System.Windows.Forms.Button();
             criteriaEditButton = new System.Windows.Forms.Button();
-            criteriaDeleteButton = new System.Windows.Forms.Button();
+            criteriaAddButton = new System.Windows.Forms.Button();
             attachmentsTab = new System.Windows.Forms.TabPage();
             tabControl = new Norbetec.Components.TablessControl();
             logTab = new System.Windows.Forms.TabPage();
             customTab = new System.Windows.Forms.TabPage();
             dayGrid = new System.Windows.Forms.DataGridView();
-            historyRefreshButton = new System.Windows.Forms.Button();
-            historyExportButton = new System.Windows.Forms.Button();
-            historyClearButton = new System.Windows.Forms.Button();
+            dayDeleteButton = new System.Windows.Forms.Button();
+            dayEditButton = new System.Windows.Forms.Button();
+            dayAddButton = new System.Windows.Forms.Button();
             previewLabel = new System.Windows.Forms.Label();
             historyGroupBox = new System.Windows.Forms.GroupBox();
             dateFieldComboBox = new System.Windows.Forms.ComboBox();
@@ -64,14 +64,14 @@ namespace Norbetec.UI
             historyDateLabel = new System.Windows.Forms.Label();
             historyStatusLabel = new System.Windows.Forms.Label();
             contactTab = new System.Windows.Forms.TabPage();
-            departmentsSelectAllButton = new System.Windows.Forms.Button();
-            contactFieldsList = new System.Windows.Forms.CheckedListBox();
+            daysOfWeekToggleButton = new System.Windows.Forms.Button();
+            daysOfWeekList = new System.Windows.Forms.CheckedListBox();
             recipientsListLabel = new System.Windows.Forms.Label();
             opportunityTab = new System.Windows.Forms.TabPage();
-            departmentsClearButton = new System.Windows.Forms.Button();
-            activityCheckList = new System.Windows.Forms.CheckedListBox();
+            daysOfMonthToggleButton = new System.Windows.Forms.Button();
+            daysOfMonthList = new System.Windows.Forms.CheckedListBox();
             departmentsLabel = new System.Windows.Forms.Label();
-            reportComboBox = new System.Windows.Forms.ComboBox();
+            triggerComboBox = new System.Windows.Forms.ComboBox();
             reportLabel = new System.Windows.Forms.Label();
             scheduleTab = new System.Windows.Forms.TabPage();
             exclusionGroupBox = new System.Windows.Forms.GroupBox();
@@ -79,44 +79,44 @@ namespace Norbetec.UI
             contactCheck = new System.Windows.Forms.CheckBox();
             contactEmailFields = new DevExpress.XtraEditors.CheckedComboBoxEdit();
             ribbon = new DevExpress.XtraBars.Ribbon.RibbonControl();
-            isRecurringCheckBox = new System.Windows.Forms.CheckBox();
-            allowSnoozeCheckBox = new System.Windows.Forms.CheckBox();
-            includeSubfoldersCheckBox = new System.Windows.Forms.CheckBox();
-            criteriaGroup = new System.Windows.Forms.GroupBox();
-            languageComboBox = new System.Windows.Forms.ComboBox();
+            contactEmailFieldsCheckBox = new System.Windows.Forms.CheckBox();
+            primaryEmailCheckBox = new System.Windows.Forms.CheckBox();
+            noDateFieldCheckBox = new System.Windows.Forms.CheckBox();
+            reportGroupBox = new System.Windows.Forms.GroupBox();
+            frequencyComboBox = new System.Windows.Forms.ComboBox();
             languageButton = new System.Windows.Forms.Button();
-            keywordTextBox = new System.Windows.Forms.TextBox();
+            reportAddressTextBox = new System.Windows.Forms.TextBox();
             subjectFilterLabel = new System.Windows.Forms.Label();
             sourceLabel = new System.Windows.Forms.Label();
             scopeLabel = new System.Windows.Forms.Label();
             modeLabel = new System.Windows.Forms.Label();
-            allUsersRadioButton = new System.Windows.Forms.RadioButton();
-            dailyRadioButton = new System.Windows.Forms.RadioButton();
+            sendReportRadioButton = new System.Windows.Forms.RadioButton();
+            sendToContactRadioButton = new System.Windows.Forms.RadioButton();
             frequencyLabel = new System.Windows.Forms.Label();
             filtersTab = new System.Windows.Forms.TabPage();
             logGroupBox = new System.Windows.Forms.GroupBox();
             logLabel = new System.Windows.Forms.Label();
-            logGrid = new System.Windows.Forms.DataGridView();
-            logRefreshButton = new System.Windows.Forms.Button();
+            fieldUpdateGrid = new System.Windows.Forms.DataGridView();
+            fieldUpdateDeleteButton = new System.Windows.Forms.Button();
             fieldUpdateAddButton = new System.Windows.Forms.Button();
-            logClearButton = new System.Windows.Forms.Button();
+            fieldUpdateEditButton = new System.Windows.Forms.Button();
             filterGroupBox = new System.Windows.Forms.GroupBox();
             activityGrid = new System.Windows.Forms.DataGridView();
-            filterAddButton = new System.Windows.Forms.Button();
-            filterEditButton = new System.Windows.Forms.Button();
-            filterDeleteButton = new System.Windows.Forms.Button();
+            activityDeleteButton = new System.Windows.Forms.Button();
+            activityEditButton = new System.Windows.Forms.Button();
+            activityAddButton = new System.Windows.Forms.Button();
             startDateLabel = new System.Windows.Forms.Label();
             filterOptionsGroupBox = new System.Windows.Forms.GroupBox();
             repeatCheckBox = new System.Windows.Forms.CheckBox();
-            categoryComboBox2 = new System.Windows.Forms.ComboBox();
-            filterOptionCheckBox = new System.Windows.Forms.CheckBox();
+            historyTypeComboBox = new System.Windows.Forms.ComboBox();
+            recordHistoryCheckBox = new System.Windows.Forms.CheckBox();
             urgentLabel = new System.Windows.Forms.Label();
             filterInfoLabel = new System.Windows.Forms.Label();
             categoryLabel = new System.Windows.Forms.Label();
             priorityLabel = new System.Windows.Forms.Label();
             generalGroupBox.SuspendLayout();
             customFilterGroup.SuspendLayout();
-            scheduleGroupBox.SuspendLayout();
+            mailGroupBox.SuspendLayout();
             mainTabs.SuspendLayout();
             generalTab.SuspendLayout();
             recipientsTab.SuspendLayout();
@@ -136,10 +136,10 @@ namespace Norbetec.UI
             ((System.ComponentModel.ISupportInitialize)contactFieldsEdit.Properties).BeginInit();
             ((System.ComponentModel.ISupportInitialize)contactEmailFields.Properties).BeginInit();
             ((System.ComponentModel.ISupportInitialize)ribbon).BeginInit();
-            criteriaGroup.SuspendLayout();
+            reportGroupBox.SuspendLayout();
             filtersTab.SuspendLayout();
             logGroupBox.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)logGrid).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)fieldUpdateGrid).BeginInit();
             filterGroupBox.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)activityGrid).BeginInit();
             filterOptionsGroupBox.SuspendLayout();
@@ -223,7 +223,7 @@ namespace Norbetec.UI
             // 
             // customFilterGroup
             // 
-            customFilterGroup.Controls.Add(categoryComboBox);
+            customFilterGroup.Controls.Add(tableComboBox);
             customFilterGroup.Controls.Add(sendTimeLabel);
             customFilterGroup.Enabled = false;
             customFilterGroup.Location = new System.Drawing.Point(6, 66);
@@ -233,16 +233,16 @@ namespace Norbetec.UI
             customFilterGroup.TabStop = false;
             customFilterGroup.Text = (string)ResolveService(5204);
             // 
-            // categoryComboBox
+            // tableComboBox
             // 
-            categoryComboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            categoryComboBox.FormattingEnabled = true;
-            categoryComboBox.Location = new System.Drawing.Point(118, 19);
-            categoryComboBox.Name = (string)ResolveService(5260);
-            categoryComboBox.Size = new System.Drawing.Size(311, 21);
-            categoryComboBox.Sorted = true;
-            categoryComboBox.TabIndex = 1;
-            categoryComboBox.SelectedIndexChanged += new System.EventHandler(OnTableChanged);
+            tableComboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            tableComboBox.FormattingEnabled = true;
+            tableComboBox.Location = new System.Drawing.Point(118, 19);
+            tableComboBox.Name = (string)ResolveService(5260);
+            tableComboBox.Size = new System.Drawing.Size(311, 21);
+            tableComboBox.Sorted = true;
+            tableComboBox.TabIndex = 1;
+            tableComboBox.SelectedIndexChanged += new System.EventHandler(OnTableChanged);
             // 
             // sendTimeLabel
             // 
@@ -253,65 +253,65 @@ namespace Norbetec.UI
             sendTimeLabel.TabIndex = 6;
             sendTimeLabel.Text = (string)ResolveService(5290);
             // 
-            // scheduleGroupBox
+            // mailGroupBox
             // 
-            scheduleGroupBox.Controls.Add(durationTextBox);
-            scheduleGroupBox.Controls.Add(isPermanentCheckBox);
-            scheduleGroupBox.Controls.Add(scheduleOptionCheckBox);
-            scheduleGroupBox.Controls.Add(logOnlyCheckBox);
-            scheduleGroupBox.Controls.Add(subjectTextBox);
-            scheduleGroupBox.Controls.Add(messageLabel);
-            scheduleGroupBox.Controls.Add(recipientLabel);
-            scheduleGroupBox.Controls.Add(scheduleHintLabel);
-            scheduleGroupBox.Controls.Add(bccTextBox);
-            scheduleGroupBox.Controls.Add(bodyLabel);
-            scheduleGroupBox.Controls.Add(ccTextBox);
-            scheduleGroupBox.Controls.Add(linkLabel);
-            scheduleGroupBox.Location = new System.Drawing.Point(3, 7);
-            scheduleGroupBox.Name = (string)ResolveService(5340);
-            scheduleGroupBox.Size = new System.Drawing.Size(548, 170);
-            scheduleGroupBox.TabIndex = 8;
-            scheduleGroupBox.TabStop = false;
-            scheduleGroupBox.Text = (string)ResolveService(5362);
+            mailGroupBox.Controls.Add(replyToTextBox);
+            mailGroupBox.Controls.Add(replyToCheckBox);
+            mailGroupBox.Controls.Add(bccRecordManagerCheckBox);
+            mailGroupBox.Controls.Add(ccRecordManagerCheckBox);
+            mailGroupBox.Controls.Add(subjectTextBox);
+            mailGroupBox.Controls.Add(messageLabel);
+            mailGroupBox.Controls.Add(recipientLabel);
+            mailGroupBox.Controls.Add(scheduleHintLabel);
+            mailGroupBox.Controls.Add(bccTextBox);
+            mailGroupBox.Controls.Add(bccLabel);
+            mailGroupBox.Controls.Add(ccTextBox);
+            mailGroupBox.Controls.Add(ccLabel);
+            mailGroupBox.Location = new System.Drawing.Point(3, 7);
+            mailGroupBox.Name = (string)ResolveService(5340);
+            mailGroupBox.Size = new System.Drawing.Size(548, 170);
+            mailGroupBox.TabIndex = 8;
+            mailGroupBox.TabStop = false;
+            mailGroupBox.Text = (string)ResolveService(5362);
             // 
-            // durationTextBox
+            // replyToTextBox
             // 
-            durationTextBox.Enabled = false;
-            durationTextBox.Location = new System.Drawing.Point(143, 136);
-            durationTextBox.Name = (string)ResolveService(5394);
-            durationTextBox.Size = new System.Drawing.Size(252, 21);
-            durationTextBox.TabIndex = 18;
+            replyToTextBox.Enabled = false;
+            replyToTextBox.Location = new System.Drawing.Point(143, 136);
+            replyToTextBox.Name = (string)ResolveService(5394);
+            replyToTextBox.Size = new System.Drawing.Size(252, 21);
+            replyToTextBox.TabIndex = 18;
             // 
-            // isPermanentCheckBox
+            // replyToCheckBox
             // 
-            isPermanentCheckBox.AutoSize = true;
-            isPermanentCheckBox.Location = new System.Drawing.Point(6, 138);
-            isPermanentCheckBox.Name = (string)ResolveService(5416);
-            isPermanentCheckBox.Size = new System.Drawing.Size(137, 17);
-            isPermanentCheckBox.TabIndex = 17;
-            isPermanentCheckBox.Text = (string)ResolveService(5452);
-            isPermanentCheckBox.UseVisualStyleBackColor = true;
-            isPermanentCheckBox.CheckedChanged += new System.EventHandler(SyncReplyToAddressEnabled);
+            replyToCheckBox.AutoSize = true;
+            replyToCheckBox.Location = new System.Drawing.Point(6, 138);
+            replyToCheckBox.Name = (string)ResolveService(5416);
+            replyToCheckBox.Size = new System.Drawing.Size(137, 17);
+            replyToCheckBox.TabIndex = 17;
+            replyToCheckBox.Text = (string)ResolveService(5452);
+            replyToCheckBox.UseVisualStyleBackColor = true;
+            replyToCheckBox.CheckedChanged += new System.EventHandler(SyncReplyToAddressEnabled);
             // 
-            // scheduleOptionCheckBox
+            // bccRecordManagerCheckBox
             // 
-            scheduleOptionCheckBox.AutoSize = true;
-            scheduleOptionCheckBox.Location = new System.Drawing.Point(399, 90);
-            scheduleOptionCheckBox.Name = (string)ResolveService(5500);
-            scheduleOptionCheckBox.Size = new System.Drawing.Size(128, 17);
-            scheduleOptionCheckBox.TabIndex = 16;
-            scheduleOptionCheckBox.Text = (string)ResolveService(5528);
-            scheduleOptionCheckBox.UseVisualStyleBackColor = true;
+            bccRecordManagerCheckBox.AutoSize = true;
+            bccRecordManagerCheckBox.Location = new System.Drawing.Point(399, 90);
+            bccRecordManagerCheckBox.Name = (string)ResolveService(5500);
+            bccRecordManagerCheckBox.Size = new System.Drawing.Size(128, 17);
+            bccRecordManagerCheckBox.TabIndex = 16;
+            bccRecordManagerCheckBox.Text = (string)ResolveService(5528);
+            bccRecordManagerCheckBox.UseVisualStyleBackColor = true;
             // 
-            // logOnlyCheckBox
+            // ccRecordManagerCheckBox
             // 
-            logOnlyCheckBox.AutoSize = true;
-            logOnlyCheckBox.Location = new System.Drawing.Point(399, 64);
-            logOnlyCheckBox.Name = (string)ResolveService(5568);
-            logOnlyCheckBox.Size = new System.Drawing.Size(122, 17);
-            logOnlyCheckBox.TabIndex = 15;
-            logOnlyCheckBox.Text = (string)ResolveService(5594);
-            logOnlyCheckBox.UseVisualStyleBackColor = true;
+            ccRecordManagerCheckBox.AutoSize = true;
+            ccRecordManagerCheckBox.Location = new System.Drawing.Point(399, 64);
+            ccRecordManagerCheckBox.Name = (string)ResolveService(5568);
+            ccRecordManagerCheckBox.Size = new System.Drawing.Size(122, 17);
+            ccRecordManagerCheckBox.TabIndex = 15;
+            ccRecordManagerCheckBox.Text = (string)ResolveService(5594);
+            ccRecordManagerCheckBox.UseVisualStyleBackColor = true;
             // 
             // subjectTextBox
             // 
@@ -355,14 +355,14 @@ namespace Norbetec.UI
             bccTextBox.Size = new System.Drawing.Size(252, 21);
             bccTextBox.TabIndex = 2;
             // 
-            // bodyLabel
+            // bccLabel
             // 
-            bodyLabel.AutoSize = true;
-            bodyLabel.Location = new System.Drawing.Point(5, 91);
-            bodyLabel.Name = (string)ResolveService(5954);
-            bodyLabel.Size = new System.Drawing.Size(84, 13);
-            bodyLabel.TabIndex = 6;
-            bodyLabel.Text = (string)ResolveService(5972);
+            bccLabel.AutoSize = true;
+            bccLabel.Location = new System.Drawing.Point(5, 91);
+            bccLabel.Name = (string)ResolveService(5954);
+            bccLabel.Size = new System.Drawing.Size(84, 13);
+            bccLabel.TabIndex = 6;
+            bccLabel.Text = (string)ResolveService(5972);
             // 
             // ccTextBox
             // 
@@ -371,36 +371,36 @@ namespace Norbetec.UI
             ccTextBox.Size = new System.Drawing.Size(252, 21);
             ccTextBox.TabIndex = 1;
             // 
-            // linkLabel
+            // ccLabel
             // 
-            linkLabel.AutoSize = true;
-            linkLabel.Location = new System.Drawing.Point(5, 65);
-            linkLabel.Name = (string)ResolveService(6016);
-            linkLabel.Size = new System.Drawing.Size(78, 13);
-            linkLabel.TabIndex = 6;
-            linkLabel.Text = (string)ResolveService(6034);
+            ccLabel.AutoSize = true;
+            ccLabel.Location = new System.Drawing.Point(5, 65);
+            ccLabel.Name = (string)ResolveService(6016);
+            ccLabel.Size = new System.Drawing.Size(78, 13);
+            ccLabel.TabIndex = 6;
+            ccLabel.Text = (string)ResolveService(6034);
             // 
-            // addButton
+            // saveButton
             // 
-            addButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-            addButton.Location = new System.Drawing.Point(423, 646);
-            addButton.Name = (string)ResolveService(6064);
-            addButton.Size = new System.Drawing.Size(75, 23);
-            addButton.TabIndex = 9;
-            addButton.Text = (string)ResolveService(538);
-            addButton.UseVisualStyleBackColor = true;
-            addButton.Click += new System.EventHandler(OnSaveClick);
+            saveButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
+            saveButton.Location = new System.Drawing.Point(423, 646);
+            saveButton.Name = (string)ResolveService(6064);
+            saveButton.Size = new System.Drawing.Size(75, 23);
+            saveButton.TabIndex = 9;
+            saveButton.Text = (string)ResolveService(538);
+            saveButton.UseVisualStyleBackColor = true;
+            saveButton.Click += new System.EventHandler(OnSaveClick);
             // 
-            // removeButton
+            // closeButton
             // 
-            removeButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-            removeButton.Location = new System.Drawing.Point(504, 646);
-            removeButton.Name = (string)ResolveService(548);
-            removeButton.Size = new System.Drawing.Size(75, 23);
-            removeButton.TabIndex = 10;
-            removeButton.Text = (string)ResolveService(570);
-            removeButton.UseVisualStyleBackColor = true;
-            removeButton.Click += new System.EventHandler(OnCloseClick);
+            closeButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
+            closeButton.Location = new System.Drawing.Point(504, 646);
+            closeButton.Name = (string)ResolveService(548);
+            closeButton.Size = new System.Drawing.Size(75, 23);
+            closeButton.TabIndex = 10;
+            closeButton.Text = (string)ResolveService(570);
+            closeButton.UseVisualStyleBackColor = true;
+            closeButton.Click += new System.EventHandler(OnCloseClick);
             // 
             // mainTabs
             // 
@@ -442,7 +442,7 @@ namespace Norbetec.UI
             // 
             // attachmentGroupBox
             // 
-            attachmentGroupBox.Controls.Add(categoryComboBox3);
+            attachmentGroupBox.Controls.Add(recordTypeComboBox);
             attachmentGroupBox.Controls.Add(attachmentLabel);
             attachmentGroupBox.Location = new System.Drawing.Point(8, 6);
             attachmentGroupBox.Name = (string)ResolveService(6200);
@@ -451,19 +451,19 @@ namespace Norbetec.UI
             attachmentGroupBox.TabStop = false;
             attachmentGroupBox.Text = (string)ResolveService(6222);
             // 
-            // categoryComboBox3
+            // recordTypeComboBox
             // 
-            categoryComboBox3.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            categoryComboBox3.FormattingEnabled = true;
-            categoryComboBox3.Items.AddRange(new object[] {
+            recordTypeComboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            recordTypeComboBox.FormattingEnabled = true;
+            recordTypeComboBox.Items.AddRange(new object[] {
             ResolveService(678),
             ResolveService(696),
             ResolveService(4734)});
-            categoryComboBox3.Location = new System.Drawing.Point(117, 19);
-            categoryComboBox3.Name = (string)ResolveService(6264);
-            categoryComboBox3.Size = new System.Drawing.Size(310, 21);
-            categoryComboBox3.TabIndex = 0;
-            categoryComboBox3.SelectedIndexChanged += new System.EventHandler(UpdateControlStates);
+            recordTypeComboBox.Location = new System.Drawing.Point(117, 19);
+            recordTypeComboBox.Name = (string)ResolveService(6264);
+            recordTypeComboBox.Size = new System.Drawing.Size(310, 21);
+            recordTypeComboBox.TabIndex = 0;
+            recordTypeComboBox.SelectedIndexChanged += new System.EventHandler(UpdateControlStates);
             // 
             // attachmentLabel
             // 
@@ -482,7 +482,7 @@ namespace Norbetec.UI
             recipientsGroupBox.Controls.Add(criteriaGroupBox);
             recipientsGroupBox.Controls.Add(criteriaRemoveButton);
             recipientsGroupBox.Controls.Add(criteriaEditButton);
-            recipientsGroupBox.Controls.Add(criteriaDeleteButton);
+            recipientsGroupBox.Controls.Add(criteriaAddButton);
             recipientsGroupBox.Location = new System.Drawing.Point(6, 129);
             recipientsGroupBox.Name = (string)ResolveService(6320);
             recipientsGroupBox.Size = new System.Drawing.Size(538, 315);
@@ -558,22 +558,22 @@ namespace Norbetec.UI
             criteriaEditButton.UseVisualStyleBackColor = true;
             criteriaEditButton.Click += new System.EventHandler(EditFilterCriteria);
             // 
-            // criteriaDeleteButton
+            // criteriaAddButton
             // 
-            criteriaDeleteButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            criteriaDeleteButton.Location = new System.Drawing.Point(438, 71);
-            criteriaDeleteButton.Name = (string)ResolveService(6812);
-            criteriaDeleteButton.Size = new System.Drawing.Size(94, 23);
-            criteriaDeleteButton.TabIndex = 4;
-            criteriaDeleteButton.Text = (string)ResolveService(6828);
-            criteriaDeleteButton.UseVisualStyleBackColor = true;
-            criteriaDeleteButton.Click += new System.EventHandler(AddFilterCriteria);
+            criteriaAddButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            criteriaAddButton.Location = new System.Drawing.Point(438, 71);
+            criteriaAddButton.Name = (string)ResolveService(6812);
+            criteriaAddButton.Size = new System.Drawing.Size(94, 23);
+            criteriaAddButton.TabIndex = 4;
+            criteriaAddButton.Text = (string)ResolveService(6828);
+            criteriaAddButton.UseVisualStyleBackColor = true;
+            criteriaAddButton.Click += new System.EventHandler(AddFilterCriteria);
             // 
             // attachmentsTab
             // 
             attachmentsTab.BackColor = GetControlColor();
             attachmentsTab.Controls.Add(tabControl);
-            attachmentsTab.Controls.Add(reportComboBox);
+            attachmentsTab.Controls.Add(triggerComboBox);
             attachmentsTab.Controls.Add(reportLabel);
             attachmentsTab.Location = new System.Drawing.Point(4, 22);
             attachmentsTab.Name = (string)ResolveService(6840);
@@ -607,9 +607,9 @@ namespace Norbetec.UI
             // 
             customTab.BackColor = GetControlColor();
             customTab.Controls.Add(dayGrid);
-            customTab.Controls.Add(historyRefreshButton);
-            customTab.Controls.Add(historyExportButton);
-            customTab.Controls.Add(historyClearButton);
+            customTab.Controls.Add(dayDeleteButton);
+            customTab.Controls.Add(dayEditButton);
+            customTab.Controls.Add(dayAddButton);
             customTab.Controls.Add(previewLabel);
             customTab.Controls.Add(historyGroupBox);
             customTab.Location = new System.Drawing.Point(4, 22);
@@ -636,38 +636,38 @@ namespace Norbetec.UI
             dayGrid.Size = new System.Drawing.Size(428, 237);
             dayGrid.TabIndex = 16;
             // 
-            // historyRefreshButton
+            // dayDeleteButton
             // 
-            historyRefreshButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            historyRefreshButton.Location = new System.Drawing.Point(444, 185);
-            historyRefreshButton.Name = (string)ResolveService(6996);
-            historyRefreshButton.Size = new System.Drawing.Size(85, 23);
-            historyRefreshButton.TabIndex = 19;
-            historyRefreshButton.Text = (string)ResolveService(6762);
-            historyRefreshButton.UseVisualStyleBackColor = true;
-            historyRefreshButton.Click += new System.EventHandler(DeleteDay);
+            dayDeleteButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            dayDeleteButton.Location = new System.Drawing.Point(444, 185);
+            dayDeleteButton.Name = (string)ResolveService(6996);
+            dayDeleteButton.Size = new System.Drawing.Size(85, 23);
+            dayDeleteButton.TabIndex = 19;
+            dayDeleteButton.Text = (string)ResolveService(6762);
+            dayDeleteButton.UseVisualStyleBackColor = true;
+            dayDeleteButton.Click += new System.EventHandler(DeleteDay);
             // 
-            // historyExportButton
+            // dayEditButton
             // 
-            historyExportButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            historyExportButton.Location = new System.Drawing.Point(444, 156);
-            historyExportButton.Name = (string)ResolveService(7024);
-            historyExportButton.Size = new System.Drawing.Size(85, 23);
-            historyExportButton.TabIndex = 18;
-            historyExportButton.Text = (string)ResolveService(6798);
-            historyExportButton.UseVisualStyleBackColor = true;
-            historyExportButton.Click += new System.EventHandler(EditDay);
+            dayEditButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            dayEditButton.Location = new System.Drawing.Point(444, 156);
+            dayEditButton.Name = (string)ResolveService(7024);
+            dayEditButton.Size = new System.Drawing.Size(85, 23);
+            dayEditButton.TabIndex = 18;
+            dayEditButton.Text = (string)ResolveService(6798);
+            dayEditButton.UseVisualStyleBackColor = true;
+            dayEditButton.Click += new System.EventHandler(EditDay);
             // 
-            // historyClearButton
+            // dayAddButton
             // 
-            historyClearButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            historyClearButton.Location = new System.Drawing.Point(444, 127);
-            historyClearButton.Name = (string)ResolveService(7048);
-            historyClearButton.Size = new System.Drawing.Size(85, 23);
-            historyClearButton.TabIndex = 17;
-            historyClearButton.Text = (string)ResolveService(6828);
-            historyClearButton.UseVisualStyleBackColor = true;
-            historyClearButton.Click += new System.EventHandler(AddDay);
+            dayAddButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            dayAddButton.Location = new System.Drawing.Point(444, 127);
+            dayAddButton.Name = (string)ResolveService(7048);
+            dayAddButton.Size = new System.Drawing.Size(85, 23);
+            dayAddButton.TabIndex = 17;
+            dayAddButton.Text = (string)ResolveService(6828);
+            dayAddButton.UseVisualStyleBackColor = true;
+            dayAddButton.Click += new System.EventHandler(AddDay);
             // 
             // previewLabel
             // 
@@ -699,7 +699,7 @@ namespace Norbetec.UI
             dateFieldComboBox.Size = new System.Drawing.Size(314, 21);
             dateFieldComboBox.Sorted = true;
             dateFieldComboBox.TabIndex = 2;
-            dateFieldComboBox.SelectedIndexChanged += new System.EventHandler(HandleNoOpLoad);
+            dateFieldComboBox.SelectedIndexChanged += new System.EventHandler(OnDateFieldChanged);
             // 
             // historyLabel
             // 
@@ -731,8 +731,8 @@ namespace Norbetec.UI
             // contactTab
             // 
             contactTab.BackColor = GetControlColor();
-            contactTab.Controls.Add(departmentsSelectAllButton);
-            contactTab.Controls.Add(contactFieldsList);
+            contactTab.Controls.Add(daysOfWeekToggleButton);
+            contactTab.Controls.Add(daysOfWeekList);
             contactTab.Controls.Add(recipientsListLabel);
             contactTab.Location = new System.Drawing.Point(4, 22);
             contactTab.Name = (string)ResolveService(7670);
@@ -740,21 +740,21 @@ namespace Norbetec.UI
             contactTab.TabIndex = 2;
             contactTab.Text = (string)ResolveService(3706);
             // 
-            // departmentsSelectAllButton
+            // daysOfWeekToggleButton
             // 
-            departmentsSelectAllButton.Location = new System.Drawing.Point(15, 149);
-            departmentsSelectAllButton.Name = (string)ResolveService(7684);
-            departmentsSelectAllButton.Size = new System.Drawing.Size(138, 23);
-            departmentsSelectAllButton.TabIndex = 1;
-            departmentsSelectAllButton.Text = (string)ResolveService(7718);
-            departmentsSelectAllButton.UseVisualStyleBackColor = true;
-            departmentsSelectAllButton.Click += new System.EventHandler(ToggleAllDaysOfWeek);
+            daysOfWeekToggleButton.Location = new System.Drawing.Point(15, 149);
+            daysOfWeekToggleButton.Name = (string)ResolveService(7684);
+            daysOfWeekToggleButton.Size = new System.Drawing.Size(138, 23);
+            daysOfWeekToggleButton.TabIndex = 1;
+            daysOfWeekToggleButton.Text = (string)ResolveService(7718);
+            daysOfWeekToggleButton.UseVisualStyleBackColor = true;
+            daysOfWeekToggleButton.Click += new System.EventHandler(ToggleAllDaysOfWeek);
             // 
-            // contactFieldsList
+            // daysOfWeekList
             // 
-            contactFieldsList.CheckOnClick = true;
-            contactFieldsList.FormattingEnabled = true;
-            contactFieldsList.Items.AddRange(new object[] {
+            daysOfWeekList.CheckOnClick = true;
+            daysOfWeekList.FormattingEnabled = true;
+            daysOfWeekList.Items.AddRange(new object[] {
             ResolveService(7766),
             ResolveService(7782),
             ResolveService(7800),
@@ -762,10 +762,10 @@ namespace Norbetec.UI
             ResolveService(7842),
             ResolveService(7858),
             ResolveService(7878)});
-            contactFieldsList.Location = new System.Drawing.Point(15, 27);
-            contactFieldsList.Name = (string)ResolveService(7894);
-            contactFieldsList.Size = new System.Drawing.Size(291, 116);
-            contactFieldsList.TabIndex = 0;
+            daysOfWeekList.Location = new System.Drawing.Point(15, 27);
+            daysOfWeekList.Name = (string)ResolveService(7894);
+            daysOfWeekList.Size = new System.Drawing.Size(291, 116);
+            daysOfWeekList.TabIndex = 0;
             // 
             // recipientsListLabel
             // 
@@ -779,8 +779,8 @@ namespace Norbetec.UI
             // opportunityTab
             // 
             opportunityTab.BackColor = GetControlColor();
-            opportunityTab.Controls.Add(departmentsClearButton);
-            opportunityTab.Controls.Add(activityCheckList);
+            opportunityTab.Controls.Add(daysOfMonthToggleButton);
+            opportunityTab.Controls.Add(daysOfMonthList);
             opportunityTab.Controls.Add(departmentsLabel);
             opportunityTab.Location = new System.Drawing.Point(4, 22);
             opportunityTab.Name = (string)ResolveService(8138);
@@ -789,21 +789,21 @@ namespace Norbetec.UI
             opportunityTab.TabIndex = 3;
             opportunityTab.Text = (string)ResolveService(3732);
             // 
-            // departmentsClearButton
+            // daysOfMonthToggleButton
             // 
-            departmentsClearButton.Location = new System.Drawing.Point(15, 332);
-            departmentsClearButton.Name = (string)ResolveService(8152);
-            departmentsClearButton.Size = new System.Drawing.Size(138, 23);
-            departmentsClearButton.TabIndex = 3;
-            departmentsClearButton.Text = (string)ResolveService(7718);
-            departmentsClearButton.UseVisualStyleBackColor = true;
-            departmentsClearButton.Click += new System.EventHandler(ToggleAllDaysOfMonth);
+            daysOfMonthToggleButton.Location = new System.Drawing.Point(15, 332);
+            daysOfMonthToggleButton.Name = (string)ResolveService(8152);
+            daysOfMonthToggleButton.Size = new System.Drawing.Size(138, 23);
+            daysOfMonthToggleButton.TabIndex = 3;
+            daysOfMonthToggleButton.Text = (string)ResolveService(7718);
+            daysOfMonthToggleButton.UseVisualStyleBackColor = true;
+            daysOfMonthToggleButton.Click += new System.EventHandler(ToggleAllDaysOfMonth);
             // 
-            // activityCheckList
+            // daysOfMonthList
             // 
-            activityCheckList.CheckOnClick = true;
-            activityCheckList.FormattingEnabled = true;
-            activityCheckList.Items.AddRange(new object[] {
+            daysOfMonthList.CheckOnClick = true;
+            daysOfMonthList.FormattingEnabled = true;
+            daysOfMonthList.Items.AddRange(new object[] {
             ResolveService(8186),
             ResolveService(8192),
             ResolveService(8198),
@@ -836,10 +836,10 @@ namespace Norbetec.UI
             ResolveService(8400),
             ResolveService(8408),
             ResolveService(8416)});
-            activityCheckList.Location = new System.Drawing.Point(15, 50);
-            activityCheckList.Name = (string)ResolveService(8454);
-            activityCheckList.Size = new System.Drawing.Size(291, 276);
-            activityCheckList.TabIndex = 1;
+            daysOfMonthList.Location = new System.Drawing.Point(15, 50);
+            daysOfMonthList.Name = (string)ResolveService(8454);
+            daysOfMonthList.Size = new System.Drawing.Size(291, 276);
+            daysOfMonthList.TabIndex = 1;
             // 
             // departmentsLabel
             // 
@@ -849,15 +849,15 @@ namespace Norbetec.UI
             departmentsLabel.TabIndex = 2;
             departmentsLabel.Text = resources.GetString((string)ResolveService(8490));
             // 
-            // reportComboBox
+            // triggerComboBox
             // 
-            reportComboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            reportComboBox.FormattingEnabled = true;
-            reportComboBox.Location = new System.Drawing.Point(23, 24);
-            reportComboBox.Name = (string)ResolveService(8518);
-            reportComboBox.Size = new System.Drawing.Size(220, 21);
-            reportComboBox.TabIndex = 1;
-            reportComboBox.SelectedIndexChanged += new System.EventHandler(OnTabSelectorChanged);
+            triggerComboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            triggerComboBox.FormattingEnabled = true;
+            triggerComboBox.Location = new System.Drawing.Point(23, 24);
+            triggerComboBox.Name = (string)ResolveService(8518);
+            triggerComboBox.Size = new System.Drawing.Size(220, 21);
+            triggerComboBox.TabIndex = 1;
+            triggerComboBox.SelectedIndexChanged += new System.EventHandler(OnTabSelectorChanged);
             // 
             // reportLabel
             // 
@@ -872,7 +872,7 @@ namespace Norbetec.UI
             // 
             scheduleTab.BackColor = GetControlColor();
             scheduleTab.Controls.Add(exclusionGroupBox);
-            scheduleTab.Controls.Add(scheduleGroupBox);
+            scheduleTab.Controls.Add(mailGroupBox);
             scheduleTab.Location = new System.Drawing.Point(4, 22);
             scheduleTab.Name = (string)ResolveService(8664);
             scheduleTab.Size = new System.Drawing.Size(570, 577);
@@ -884,12 +884,12 @@ namespace Norbetec.UI
             exclusionGroupBox.Controls.Add(contactFieldsEdit);
             exclusionGroupBox.Controls.Add(contactCheck);
             exclusionGroupBox.Controls.Add(contactEmailFields);
-            exclusionGroupBox.Controls.Add(isRecurringCheckBox);
-            exclusionGroupBox.Controls.Add(allowSnoozeCheckBox);
-            exclusionGroupBox.Controls.Add(includeSubfoldersCheckBox);
-            exclusionGroupBox.Controls.Add(criteriaGroup);
-            exclusionGroupBox.Controls.Add(allUsersRadioButton);
-            exclusionGroupBox.Controls.Add(dailyRadioButton);
+            exclusionGroupBox.Controls.Add(contactEmailFieldsCheckBox);
+            exclusionGroupBox.Controls.Add(primaryEmailCheckBox);
+            exclusionGroupBox.Controls.Add(noDateFieldCheckBox);
+            exclusionGroupBox.Controls.Add(reportGroupBox);
+            exclusionGroupBox.Controls.Add(sendReportRadioButton);
+            exclusionGroupBox.Controls.Add(sendToContactRadioButton);
             exclusionGroupBox.Controls.Add(frequencyLabel);
             exclusionGroupBox.Location = new System.Drawing.Point(3, 183);
             exclusionGroupBox.Name = (string)ResolveService(8684);
@@ -953,62 +953,62 @@ namespace Norbetec.UI
             ribbon.ToolbarLocation = DevExpress.XtraBars.Ribbon.RibbonQuickAccessToolbarLocation.Hidden;
             ribbon.Click += new System.EventHandler(HandleNoOpClick);
             // 
-            // isRecurringCheckBox
+            // contactEmailFieldsCheckBox
             // 
-            isRecurringCheckBox.AutoSize = true;
-            isRecurringCheckBox.Location = new System.Drawing.Point(50, 115);
-            isRecurringCheckBox.Name = (string)ResolveService(8916);
-            isRecurringCheckBox.Size = new System.Drawing.Size(111, 17);
-            isRecurringCheckBox.TabIndex = 13;
-            isRecurringCheckBox.Text = (string)ResolveService(8968);
-            isRecurringCheckBox.UseVisualStyleBackColor = true;
-            isRecurringCheckBox.CheckedChanged += new System.EventHandler(SyncContactEmailFieldsEnabled);
+            contactEmailFieldsCheckBox.AutoSize = true;
+            contactEmailFieldsCheckBox.Location = new System.Drawing.Point(50, 115);
+            contactEmailFieldsCheckBox.Name = (string)ResolveService(8916);
+            contactEmailFieldsCheckBox.Size = new System.Drawing.Size(111, 17);
+            contactEmailFieldsCheckBox.TabIndex = 13;
+            contactEmailFieldsCheckBox.Text = (string)ResolveService(8968);
+            contactEmailFieldsCheckBox.UseVisualStyleBackColor = true;
+            contactEmailFieldsCheckBox.CheckedChanged += new System.EventHandler(SyncContactEmailFieldsEnabled);
             // 
-            // allowSnoozeCheckBox
+            // primaryEmailCheckBox
             // 
-            allowSnoozeCheckBox.AutoSize = true;
-            allowSnoozeCheckBox.Location = new System.Drawing.Point(50, 89);
-            allowSnoozeCheckBox.Name = (string)ResolveService(9008);
-            allowSnoozeCheckBox.Size = new System.Drawing.Size(190, 17);
-            allowSnoozeCheckBox.TabIndex = 12;
-            allowSnoozeCheckBox.Text = (string)ResolveService(9042);
-            allowSnoozeCheckBox.UseVisualStyleBackColor = true;
+            primaryEmailCheckBox.AutoSize = true;
+            primaryEmailCheckBox.Location = new System.Drawing.Point(50, 89);
+            primaryEmailCheckBox.Name = (string)ResolveService(9008);
+            primaryEmailCheckBox.Size = new System.Drawing.Size(190, 17);
+            primaryEmailCheckBox.TabIndex = 12;
+            primaryEmailCheckBox.Text = (string)ResolveService(9042);
+            primaryEmailCheckBox.UseVisualStyleBackColor = true;
             // 
-            // includeSubfoldersCheckBox
+            // noDateFieldCheckBox
             // 
-            includeSubfoldersCheckBox.AutoSize = true;
-            includeSubfoldersCheckBox.Location = new System.Drawing.Point(281, 167);
-            includeSubfoldersCheckBox.Name = (string)ResolveService(9112);
-            includeSubfoldersCheckBox.Size = new System.Drawing.Size(240, 17);
-            includeSubfoldersCheckBox.TabIndex = 11;
-            includeSubfoldersCheckBox.Text = (string)ResolveService(9164);
-            includeSubfoldersCheckBox.UseVisualStyleBackColor = true;
+            noDateFieldCheckBox.AutoSize = true;
+            noDateFieldCheckBox.Location = new System.Drawing.Point(281, 167);
+            noDateFieldCheckBox.Name = (string)ResolveService(9112);
+            noDateFieldCheckBox.Size = new System.Drawing.Size(240, 17);
+            noDateFieldCheckBox.TabIndex = 11;
+            noDateFieldCheckBox.Text = (string)ResolveService(9164);
+            noDateFieldCheckBox.UseVisualStyleBackColor = true;
             // 
-            // criteriaGroup
+            // reportGroupBox
             // 
-            criteriaGroup.Controls.Add(languageComboBox);
-            criteriaGroup.Controls.Add(languageButton);
-            criteriaGroup.Controls.Add(keywordTextBox);
-            criteriaGroup.Controls.Add(subjectFilterLabel);
-            criteriaGroup.Controls.Add(sourceLabel);
-            criteriaGroup.Controls.Add(scopeLabel);
-            criteriaGroup.Controls.Add(modeLabel);
-            criteriaGroup.Enabled = false;
-            criteriaGroup.Location = new System.Drawing.Point(6, 194);
-            criteriaGroup.Name = (string)ResolveService(9256);
-            criteriaGroup.Size = new System.Drawing.Size(536, 174);
-            criteriaGroup.TabIndex = 10;
-            criteriaGroup.TabStop = false;
-            criteriaGroup.Text = (string)ResolveService(9292);
+            reportGroupBox.Controls.Add(frequencyComboBox);
+            reportGroupBox.Controls.Add(languageButton);
+            reportGroupBox.Controls.Add(reportAddressTextBox);
+            reportGroupBox.Controls.Add(subjectFilterLabel);
+            reportGroupBox.Controls.Add(sourceLabel);
+            reportGroupBox.Controls.Add(scopeLabel);
+            reportGroupBox.Controls.Add(modeLabel);
+            reportGroupBox.Enabled = false;
+            reportGroupBox.Location = new System.Drawing.Point(6, 194);
+            reportGroupBox.Name = (string)ResolveService(9256);
+            reportGroupBox.Size = new System.Drawing.Size(536, 174);
+            reportGroupBox.TabIndex = 10;
+            reportGroupBox.TabStop = false;
+            reportGroupBox.Text = (string)ResolveService(9292);
             // 
-            // languageComboBox
+            // frequencyComboBox
             // 
-            languageComboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            languageComboBox.FormattingEnabled = true;
-            languageComboBox.Location = new System.Drawing.Point(126, 132);
-            languageComboBox.Name = (string)ResolveService(9326);
-            languageComboBox.Size = new System.Drawing.Size(252, 21);
-            languageComboBox.TabIndex = 10;
+            frequencyComboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            frequencyComboBox.FormattingEnabled = true;
+            frequencyComboBox.Location = new System.Drawing.Point(126, 132);
+            frequencyComboBox.Name = (string)ResolveService(9326);
+            frequencyComboBox.Size = new System.Drawing.Size(252, 21);
+            frequencyComboBox.TabIndex = 10;
             // 
             // languageButton
             // 
@@ -1020,12 +1020,12 @@ namespace Norbetec.UI
             languageButton.UseVisualStyleBackColor = true;
             languageButton.Click += new System.EventHandler(ConfigureReportColumnsClick);
             // 
-            // keywordTextBox
+            // reportAddressTextBox
             // 
-            keywordTextBox.Location = new System.Drawing.Point(126, 20);
-            keywordTextBox.Name = (string)ResolveService(9414);
-            keywordTextBox.Size = new System.Drawing.Size(252, 21);
-            keywordTextBox.TabIndex = 3;
+            reportAddressTextBox.Location = new System.Drawing.Point(126, 20);
+            reportAddressTextBox.Name = (string)ResolveService(9414);
+            reportAddressTextBox.Size = new System.Drawing.Size(252, 21);
+            reportAddressTextBox.TabIndex = 3;
             // 
             // subjectFilterLabel
             // 
@@ -1062,29 +1062,29 @@ namespace Norbetec.UI
             modeLabel.TabIndex = 8;
             modeLabel.Text = (string)ResolveService(5840);
             // 
-            // allUsersRadioButton
+            // sendReportRadioButton
             // 
-            allUsersRadioButton.AutoSize = true;
-            allUsersRadioButton.Location = new System.Drawing.Point(21, 166);
-            allUsersRadioButton.Name = (string)ResolveService(9600);
-            allUsersRadioButton.Size = new System.Drawing.Size(253, 17);
-            allUsersRadioButton.TabIndex = 2;
-            allUsersRadioButton.Text = (string)ResolveService(9634);
-            allUsersRadioButton.UseVisualStyleBackColor = true;
-            allUsersRadioButton.CheckedChanged += new System.EventHandler(OnDailyRadioButtonCheckedChanged);
+            sendReportRadioButton.AutoSize = true;
+            sendReportRadioButton.Location = new System.Drawing.Point(21, 166);
+            sendReportRadioButton.Name = (string)ResolveService(9600);
+            sendReportRadioButton.Size = new System.Drawing.Size(253, 17);
+            sendReportRadioButton.TabIndex = 2;
+            sendReportRadioButton.Text = (string)ResolveService(9634);
+            sendReportRadioButton.UseVisualStyleBackColor = true;
+            sendReportRadioButton.CheckedChanged += new System.EventHandler(OnSendReportCheckedChanged);
             // 
-            // dailyRadioButton
+            // sendToContactRadioButton
             // 
-            dailyRadioButton.AutoSize = true;
-            dailyRadioButton.Checked = true;
-            dailyRadioButton.Location = new System.Drawing.Point(21, 66);
-            dailyRadioButton.Name = (string)ResolveService(9734);
-            dailyRadioButton.Size = new System.Drawing.Size(130, 17);
-            dailyRadioButton.TabIndex = 1;
-            dailyRadioButton.TabStop = true;
-            dailyRadioButton.Text = (string)ResolveService(9778);
-            dailyRadioButton.UseVisualStyleBackColor = true;
-            dailyRadioButton.CheckedChanged += new System.EventHandler(SyncCriteriaGroupEnabled);
+            sendToContactRadioButton.AutoSize = true;
+            sendToContactRadioButton.Checked = true;
+            sendToContactRadioButton.Location = new System.Drawing.Point(21, 66);
+            sendToContactRadioButton.Name = (string)ResolveService(9734);
+            sendToContactRadioButton.Size = new System.Drawing.Size(130, 17);
+            sendToContactRadioButton.TabIndex = 1;
+            sendToContactRadioButton.TabStop = true;
+            sendToContactRadioButton.Text = (string)ResolveService(9778);
+            sendToContactRadioButton.UseVisualStyleBackColor = true;
+            sendToContactRadioButton.CheckedChanged += new System.EventHandler(SyncReportGroupEnabled);
             // 
             // frequencyLabel
             // 
@@ -1110,10 +1110,10 @@ namespace Norbetec.UI
             // 
             logGroupBox.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             logGroupBox.Controls.Add(logLabel);
-            logGroupBox.Controls.Add(logGrid);
-            logGroupBox.Controls.Add(logRefreshButton);
+            logGroupBox.Controls.Add(fieldUpdateGrid);
+            logGroupBox.Controls.Add(fieldUpdateDeleteButton);
             logGroupBox.Controls.Add(fieldUpdateAddButton);
-            logGroupBox.Controls.Add(logClearButton);
+            logGroupBox.Controls.Add(fieldUpdateEditButton);
             logGroupBox.Location = new System.Drawing.Point(3, 311);
             logGroupBox.Name = (string)ResolveService(9910);
             logGroupBox.Size = new System.Drawing.Size(539, 167);
@@ -1130,34 +1130,34 @@ namespace Norbetec.UI
             logLabel.TabIndex = 14;
             logLabel.Text = (string)ResolveService(9980);
             // 
-            // logGrid
+            // fieldUpdateGrid
             // 
-            logGrid.AllowUserToAddRows = false;
-            logGrid.AllowUserToDeleteRows = false;
-            logGrid.AllowUserToResizeRows = false;
-            logGrid.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
-            logGrid.BackgroundColor = GetControlColor();
-            logGrid.BorderStyle = System.Windows.Forms.BorderStyle.None;
-            logGrid.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
-            logGrid.Cursor = GetGridCursor();
-            logGrid.Location = new System.Drawing.Point(6, 49);
-            logGrid.Name = (string)ResolveService(10134);
-            logGrid.ReadOnly = true;
-            logGrid.RowHeadersVisible = false;
-            logGrid.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
-            logGrid.Size = new System.Drawing.Size(414, 112);
-            logGrid.TabIndex = 13;
+            fieldUpdateGrid.AllowUserToAddRows = false;
+            fieldUpdateGrid.AllowUserToDeleteRows = false;
+            fieldUpdateGrid.AllowUserToResizeRows = false;
+            fieldUpdateGrid.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
+            fieldUpdateGrid.BackgroundColor = GetControlColor();
+            fieldUpdateGrid.BorderStyle = System.Windows.Forms.BorderStyle.None;
+            fieldUpdateGrid.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
+            fieldUpdateGrid.Cursor = GetGridCursor();
+            fieldUpdateGrid.Location = new System.Drawing.Point(6, 49);
+            fieldUpdateGrid.Name = (string)ResolveService(10134);
+            fieldUpdateGrid.ReadOnly = true;
+            fieldUpdateGrid.RowHeadersVisible = false;
+            fieldUpdateGrid.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
+            fieldUpdateGrid.Size = new System.Drawing.Size(414, 112);
+            fieldUpdateGrid.TabIndex = 13;
             // 
-            // logRefreshButton
+            // fieldUpdateDeleteButton
             // 
-            logRefreshButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            logRefreshButton.Location = new System.Drawing.Point(437, 107);
-            logRefreshButton.Name = (string)ResolveService(10168);
-            logRefreshButton.Size = new System.Drawing.Size(94, 23);
-            logRefreshButton.TabIndex = 10;
-            logRefreshButton.Text = (string)ResolveService(6762);
-            logRefreshButton.UseVisualStyleBackColor = true;
-            logRefreshButton.Click += new System.EventHandler(DeleteFieldUpdateAction);
+            fieldUpdateDeleteButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            fieldUpdateDeleteButton.Location = new System.Drawing.Point(437, 107);
+            fieldUpdateDeleteButton.Name = (string)ResolveService(10168);
+            fieldUpdateDeleteButton.Size = new System.Drawing.Size(94, 23);
+            fieldUpdateDeleteButton.TabIndex = 10;
+            fieldUpdateDeleteButton.Text = (string)ResolveService(6762);
+            fieldUpdateDeleteButton.UseVisualStyleBackColor = true;
+            fieldUpdateDeleteButton.Click += new System.EventHandler(DeleteFieldUpdateAction);
             // 
             // fieldUpdateAddButton
             // 
@@ -1170,24 +1170,24 @@ namespace Norbetec.UI
             fieldUpdateAddButton.UseVisualStyleBackColor = true;
             fieldUpdateAddButton.Click += new System.EventHandler(AddFieldUpdateAction);
             // 
-            // logClearButton
+            // fieldUpdateEditButton
             // 
-            logClearButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            logClearButton.Location = new System.Drawing.Point(437, 78);
-            logClearButton.Name = (string)ResolveService(10250);
-            logClearButton.Size = new System.Drawing.Size(94, 23);
-            logClearButton.TabIndex = 9;
-            logClearButton.Text = (string)ResolveService(6798);
-            logClearButton.UseVisualStyleBackColor = true;
-            logClearButton.Click += new System.EventHandler(EditFieldUpdateAction);
+            fieldUpdateEditButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            fieldUpdateEditButton.Location = new System.Drawing.Point(437, 78);
+            fieldUpdateEditButton.Name = (string)ResolveService(10250);
+            fieldUpdateEditButton.Size = new System.Drawing.Size(94, 23);
+            fieldUpdateEditButton.TabIndex = 9;
+            fieldUpdateEditButton.Text = (string)ResolveService(6798);
+            fieldUpdateEditButton.UseVisualStyleBackColor = true;
+            fieldUpdateEditButton.Click += new System.EventHandler(EditFieldUpdateAction);
             // 
             // filterGroupBox
             // 
             filterGroupBox.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             filterGroupBox.Controls.Add(activityGrid);
-            filterGroupBox.Controls.Add(filterAddButton);
-            filterGroupBox.Controls.Add(filterEditButton);
-            filterGroupBox.Controls.Add(filterDeleteButton);
+            filterGroupBox.Controls.Add(activityDeleteButton);
+            filterGroupBox.Controls.Add(activityEditButton);
+            filterGroupBox.Controls.Add(activityAddButton);
             filterGroupBox.Controls.Add(startDateLabel);
             filterGroupBox.Location = new System.Drawing.Point(3, 140);
             filterGroupBox.Name = (string)ResolveService(10290);
@@ -1214,38 +1214,38 @@ namespace Norbetec.UI
             activityGrid.Size = new System.Drawing.Size(414, 112);
             activityGrid.TabIndex = 7;
             // 
-            // filterAddButton
+            // activityDeleteButton
             // 
-            filterAddButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            filterAddButton.Location = new System.Drawing.Point(437, 105);
-            filterAddButton.Name = (string)ResolveService(10342);
-            filterAddButton.Size = new System.Drawing.Size(94, 23);
-            filterAddButton.TabIndex = 10;
-            filterAddButton.Text = (string)ResolveService(6762);
-            filterAddButton.UseVisualStyleBackColor = true;
-            filterAddButton.Click += new System.EventHandler(DeleteActivity);
+            activityDeleteButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            activityDeleteButton.Location = new System.Drawing.Point(437, 105);
+            activityDeleteButton.Name = (string)ResolveService(10342);
+            activityDeleteButton.Size = new System.Drawing.Size(94, 23);
+            activityDeleteButton.TabIndex = 10;
+            activityDeleteButton.Text = (string)ResolveService(6762);
+            activityDeleteButton.UseVisualStyleBackColor = true;
+            activityDeleteButton.Click += new System.EventHandler(DeleteActivity);
             // 
-            // filterEditButton
+            // activityEditButton
             // 
-            filterEditButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            filterEditButton.Location = new System.Drawing.Point(437, 76);
-            filterEditButton.Name = (string)ResolveService(10380);
-            filterEditButton.Size = new System.Drawing.Size(94, 23);
-            filterEditButton.TabIndex = 9;
-            filterEditButton.Text = (string)ResolveService(6798);
-            filterEditButton.UseVisualStyleBackColor = true;
-            filterEditButton.Click += new System.EventHandler(EditActivity);
+            activityEditButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            activityEditButton.Location = new System.Drawing.Point(437, 76);
+            activityEditButton.Name = (string)ResolveService(10380);
+            activityEditButton.Size = new System.Drawing.Size(94, 23);
+            activityEditButton.TabIndex = 9;
+            activityEditButton.Text = (string)ResolveService(6798);
+            activityEditButton.UseVisualStyleBackColor = true;
+            activityEditButton.Click += new System.EventHandler(EditActivity);
             // 
-            // filterDeleteButton
+            // activityAddButton
             // 
-            filterDeleteButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            filterDeleteButton.Location = new System.Drawing.Point(437, 47);
-            filterDeleteButton.Name = (string)ResolveService(10414);
-            filterDeleteButton.Size = new System.Drawing.Size(94, 23);
-            filterDeleteButton.TabIndex = 8;
-            filterDeleteButton.Text = (string)ResolveService(6828);
-            filterDeleteButton.UseVisualStyleBackColor = true;
-            filterDeleteButton.Click += new System.EventHandler(AddActivity);
+            activityAddButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            activityAddButton.Location = new System.Drawing.Point(437, 47);
+            activityAddButton.Name = (string)ResolveService(10414);
+            activityAddButton.Size = new System.Drawing.Size(94, 23);
+            activityAddButton.TabIndex = 8;
+            activityAddButton.Text = (string)ResolveService(6828);
+            activityAddButton.UseVisualStyleBackColor = true;
+            activityAddButton.Click += new System.EventHandler(AddActivity);
             // 
             // startDateLabel
             // 
@@ -1259,8 +1259,8 @@ namespace Norbetec.UI
             // filterOptionsGroupBox
             // 
             filterOptionsGroupBox.Controls.Add(repeatCheckBox);
-            filterOptionsGroupBox.Controls.Add(categoryComboBox2);
-            filterOptionsGroupBox.Controls.Add(filterOptionCheckBox);
+            filterOptionsGroupBox.Controls.Add(historyTypeComboBox);
+            filterOptionsGroupBox.Controls.Add(recordHistoryCheckBox);
             filterOptionsGroupBox.Controls.Add(urgentLabel);
             filterOptionsGroupBox.Controls.Add(filterInfoLabel);
             filterOptionsGroupBox.Controls.Add(categoryLabel);
@@ -1281,24 +1281,24 @@ namespace Norbetec.UI
             repeatCheckBox.TabIndex = 8;
             repeatCheckBox.UseVisualStyleBackColor = true;
             // 
-            // categoryComboBox2
+            // historyTypeComboBox
             // 
-            categoryComboBox2.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            categoryComboBox2.FormattingEnabled = true;
-            categoryComboBox2.Location = new System.Drawing.Point(162, 67);
-            categoryComboBox2.Name = (string)ResolveService(10710);
-            categoryComboBox2.Size = new System.Drawing.Size(260, 21);
-            categoryComboBox2.Sorted = true;
-            categoryComboBox2.TabIndex = 7;
+            historyTypeComboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            historyTypeComboBox.FormattingEnabled = true;
+            historyTypeComboBox.Location = new System.Drawing.Point(162, 67);
+            historyTypeComboBox.Name = (string)ResolveService(10710);
+            historyTypeComboBox.Size = new System.Drawing.Size(260, 21);
+            historyTypeComboBox.Sorted = true;
+            historyTypeComboBox.TabIndex = 7;
             // 
-            // filterOptionCheckBox
+            // recordHistoryCheckBox
             // 
-            filterOptionCheckBox.AutoSize = true;
-            filterOptionCheckBox.Location = new System.Drawing.Point(162, 47);
-            filterOptionCheckBox.Name = (string)ResolveService(10740);
-            filterOptionCheckBox.Size = new System.Drawing.Size(15, 14);
-            filterOptionCheckBox.TabIndex = 3;
-            filterOptionCheckBox.UseVisualStyleBackColor = true;
+            recordHistoryCheckBox.AutoSize = true;
+            recordHistoryCheckBox.Location = new System.Drawing.Point(162, 47);
+            recordHistoryCheckBox.Name = (string)ResolveService(10740);
+            recordHistoryCheckBox.Size = new System.Drawing.Size(15, 14);
+            recordHistoryCheckBox.TabIndex = 3;
+            recordHistoryCheckBox.UseVisualStyleBackColor = true;
             // 
             // urgentLabel
             // 
@@ -1342,8 +1342,8 @@ namespace Norbetec.UI
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(595, 681);
             this.Controls.Add(mainTabs);
-            this.Controls.Add(removeButton);
-            this.Controls.Add(addButton);
+            this.Controls.Add(closeButton);
+            this.Controls.Add(saveButton);
             this.Controls.Add(ribbon);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
             this.Icon = ((System.Drawing.Icon)(resources.GetObject((string)ResolveService(774))));
@@ -1358,8 +1358,8 @@ namespace Norbetec.UI
             generalGroupBox.PerformLayout();
             customFilterGroup.ResumeLayout(false);
             customFilterGroup.PerformLayout();
-            scheduleGroupBox.ResumeLayout(false);
-            scheduleGroupBox.PerformLayout();
+            mailGroupBox.ResumeLayout(false);
+            mailGroupBox.PerformLayout();
             mainTabs.ResumeLayout(false);
             generalTab.ResumeLayout(false);
             recipientsTab.ResumeLayout(false);
@@ -1384,12 +1384,12 @@ namespace Norbetec.UI
             ((System.ComponentModel.ISupportInitialize)contactFieldsEdit.Properties).EndInit();
             ((System.ComponentModel.ISupportInitialize)contactEmailFields.Properties).EndInit();
             ((System.ComponentModel.ISupportInitialize)ribbon).EndInit();
-            criteriaGroup.ResumeLayout(false);
-            criteriaGroup.PerformLayout();
+            reportGroupBox.ResumeLayout(false);
+            reportGroupBox.PerformLayout();
             filtersTab.ResumeLayout(false);
             logGroupBox.ResumeLayout(false);
             logGroupBox.PerformLayout();
-            ((System.ComponentModel.ISupportInitialize)logGrid).EndInit();
+            ((System.ComponentModel.ISupportInitialize)fieldUpdateGrid).EndInit();
             filterGroupBox.ResumeLayout(false);
             filterGroupBox.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)activityGrid).EndInit();

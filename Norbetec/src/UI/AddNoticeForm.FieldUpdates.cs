@@ -15,19 +15,19 @@ namespace Norbetec.UI
         private void ConfigureReportColumnsClick(object sender, EventArgs e)
         {
             using ReportColumnSettingsForm form = new ReportColumnSettingsForm();
-            form.RecordType = categoryComboBox3.Text;
-            form.CustomTableName = categoryComboBox.Text;
+            form.RecordType = recordTypeComboBox.Text;
+            form.CustomTableName = tableComboBox.Text;
             form.ContactFields = GetFieldNames(TableName.CONTACT);
             // The comparison is case-insensitive, so "Opportunity" and "opportunity" both load
             // opportunity fields; any other record type is treated as a custom table named by
-            // categoryComboBox.
-            if (categoryComboBox3.Text.ToLower() == "opportunity")
+            // tableComboBox.
+            if (recordTypeComboBox.Text.ToLower() == "opportunity")
             {
                 form.CustomFields = GetFieldNames(TableName.OPPORTUNITY);
             }
             else
             {
-                form.CustomFields = GetFieldNames(categoryComboBox.Text);
+                form.CustomFields = GetFieldNames(tableComboBox.Text);
             }
             form.SetFieldsList(noticeSettings.ReportColumns);
             if (form.ShowDialog() == DialogResult.OK)
@@ -37,55 +37,55 @@ namespace Norbetec.UI
         }
 
         /// <summary>
-        /// With daily scheduling the criteria group is disabled; any other choice enables it.
+        /// While the notice goes to the contact the report group is disabled; else it is enabled.
         /// </summary>
-        private void OnDailyRadioButtonCheckedChanged(object sender, EventArgs e)
+        private void OnSendReportCheckedChanged(object sender, EventArgs e)
         {
-            if (dailyRadioButton.Checked)
+            if (sendToContactRadioButton.Checked)
             {
-                criteriaGroup.Enabled = false;
+                reportGroupBox.Enabled = false;
             }
             else
             {
-                criteriaGroup.Enabled = true;
+                reportGroupBox.Enabled = true;
             }
         }
 
         /// <summary>
-        /// Reapplies the daily rule when the daily radio button changes, so the criteria group
+        /// Reapplies the same rule when the send-to-contact button changes, so the report group
         /// matches it.
         /// </summary>
-        private void SyncCriteriaGroupEnabled(object sender, EventArgs e)
+        private void SyncReportGroupEnabled(object sender, EventArgs e)
         {
-            if (dailyRadioButton.Checked)
+            if (sendToContactRadioButton.Checked)
             {
-                criteriaGroup.Enabled = false;
+                reportGroupBox.Enabled = false;
             }
             else
             {
-                criteriaGroup.Enabled = true;
+                reportGroupBox.Enabled = true;
             }
         }
 
         /// <summary>
-        /// An empty report selection shows the log tab; indexes 0, 1 and 2 pick the custom, contact
+        /// An empty trigger selection shows the log tab; indexes 0, 1 and 2 pick the custom, contact
         /// and opportunity tabs, and any other index leaves the current tab.
         /// </summary>
         private void OnTabSelectorChanged(object sender, EventArgs e)
         {
-            if (string.IsNullOrEmpty(reportComboBox.Text))
+            if (string.IsNullOrEmpty(triggerComboBox.Text))
             {
                 tabControl.SelectedTab = logTab;
             }
-            else if (reportComboBox.SelectedIndex == 0)
+            else if (triggerComboBox.SelectedIndex == 0)
             {
                 tabControl.SelectedTab = customTab;
             }
-            else if (reportComboBox.SelectedIndex == 1)
+            else if (triggerComboBox.SelectedIndex == 1)
             {
                 tabControl.SelectedTab = contactTab;
             }
-            else if (reportComboBox.SelectedIndex == 2)
+            else if (triggerComboBox.SelectedIndex == 2)
             {
                 tabControl.SelectedTab = opportunityTab;
             }
@@ -98,18 +98,18 @@ namespace Norbetec.UI
         /// </summary>
         private void ToggleAllDaysOfWeek(object sender, EventArgs e)
         {
-            for (int i = 0; i < contactFieldsList.Items.Count; i++)
+            for (int i = 0; i < daysOfWeekList.Items.Count; i++)
             {
-                contactFieldsList.SetItemChecked(i, allSelected);
+                daysOfWeekList.SetItemChecked(i, allSelected);
             }
             allSelected = !allSelected;
         }
 
         private void ToggleAllDaysOfMonth(object sender, EventArgs e)
         {
-            for (int i = 0; i < activityCheckList.Items.Count; i++)
+            for (int i = 0; i < daysOfMonthList.Items.Count; i++)
             {
-                activityCheckList.SetItemChecked(i, allSelected);
+                daysOfMonthList.SetItemChecked(i, allSelected);
             }
             allSelected = !allSelected;
         }
@@ -120,7 +120,7 @@ namespace Norbetec.UI
 
         private void SyncContactEmailFieldsEnabled(object sender, EventArgs e)
         {
-            if (isRecurringCheckBox.Checked)
+            if (contactEmailFieldsCheckBox.Checked)
             {
                 contactEmailFields.Enabled = true;
             }
@@ -148,26 +148,26 @@ namespace Norbetec.UI
         /// </summary>
         private void AddFieldUpdateAction(object sender, EventArgs e)
         {
-            if (string.IsNullOrEmpty(categoryComboBox3.Text))
+            if (string.IsNullOrEmpty(recordTypeComboBox.Text))
             {
-                MessageBox.Show(ResolveService(3858), GetContactCollection(), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                MessageBox.Show(ResolveService(3858), GetProductName(), MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return;
             }
             // The lowercased record type is compared here, while the checks below compare the text
             // as typed, so case matters there.
-            if (categoryComboBox3.Text.ToLower() == ResolveService(3762) && string.IsNullOrEmpty(categoryComboBox.Text))
+            if (recordTypeComboBox.Text.ToLower() == ResolveService(3762) && string.IsNullOrEmpty(tableComboBox.Text))
             {
-                MessageBox.Show(ResolveService(3930), GetContactCollection(), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                MessageBox.Show(ResolveService(3930), GetProductName(), MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return;
             }
             using UpdateFieldForm form = new UpdateFieldForm();
             form.Processor = Processor;
-            form.TableName = categoryComboBox.Text;
-            if (categoryComboBox3.Text == ResolveService(4734))
+            form.TableName = tableComboBox.Text;
+            if (recordTypeComboBox.Text == ResolveService(4734))
             {
                 form.LinkedToCustomTable = true;
             }
-            else if (categoryComboBox3.Text == ResolveService(696))
+            else if (recordTypeComboBox.Text == ResolveService(696))
             {
                 form.LinkedToOpp = true;
             }
@@ -178,8 +178,8 @@ namespace Norbetec.UI
                 try
                 {
                     FieldUpdateObject fieldUpdateObject = new FieldUpdateObject();
-                    fieldUpdateObject.FieldName = form.fieldNameTextBox.Text;
-                    fieldUpdateObject.RecordType = form.recordTypeTextBox.Text;
+                    fieldUpdateObject.FieldName = form.fieldNameComboBox.Text;
+                    fieldUpdateObject.RecordType = form.recordTypeComboBox.Text;
                     fieldUpdateObject.Value = form.valueTextBox.Text;
                     noticeSettings.FieldUpdateActions.Add(fieldUpdateObject);
                     UpdateGridView();
@@ -197,21 +197,21 @@ namespace Norbetec.UI
         /// </summary>
         private void EditFieldUpdateAction(object sender, EventArgs e)
         {
-            if (logGrid.SelectedCells.Count > 0)
+            if (fieldUpdateGrid.SelectedCells.Count > 0)
             {
                 using UpdateFieldForm form = new UpdateFieldForm();
-                int rowIndex = logGrid.SelectedCells[0].RowIndex;
-                DataGridViewRow row = logGrid.Rows[rowIndex];
+                int rowIndex = fieldUpdateGrid.SelectedCells[0].RowIndex;
+                DataGridViewRow row = fieldUpdateGrid.Rows[rowIndex];
                 // The grid is rebuilt from FieldUpdateActions in list order with no sorting, so
                 // the selected row index is also the list index.
                 FieldUpdateObject fieldUpdateObject = noticeSettings.FieldUpdateActions[row.Index];
                 // IsLoading is set before the text boxes are filled so the editor can tell
                 // prefilled values from user input.
                 form.IsLoading = true;
-                form.TableName = categoryComboBox.Text;
+                form.TableName = tableComboBox.Text;
                 form.Processor = Processor;
-                form.recordTypeTextBox.Text = fieldUpdateObject.RecordType;
-                form.fieldNameTextBox.Text = fieldUpdateObject.FieldName;
+                form.recordTypeComboBox.Text = fieldUpdateObject.RecordType;
+                form.fieldNameComboBox.Text = fieldUpdateObject.FieldName;
                 form.valueTextBox.Text = fieldUpdateObject.Value;
                 if (DialogResult.Yes == form.ShowDialog())
                 {
@@ -221,8 +221,8 @@ namespace Norbetec.UI
                         // original position; the other actions keep their order.
                         noticeSettings.FieldUpdateActions.RemoveAt(rowIndex);
                         FieldUpdateObject fieldUpdateObject2 = new FieldUpdateObject();
-                        fieldUpdateObject2.FieldName = form.fieldNameTextBox.Text;
-                        fieldUpdateObject2.RecordType = form.recordTypeTextBox.Text;
+                        fieldUpdateObject2.FieldName = form.fieldNameComboBox.Text;
+                        fieldUpdateObject2.RecordType = form.recordTypeComboBox.Text;
                         fieldUpdateObject2.Value = form.valueTextBox.Text;
                         noticeSettings.FieldUpdateActions.Insert(rowIndex, fieldUpdateObject2);
                         UpdateGridView();
@@ -241,10 +241,10 @@ namespace Norbetec.UI
         /// </summary>
         private void DeleteFieldUpdateAction(object sender, EventArgs e)
         {
-            if (logGrid.SelectedCells.Count > 0)
+            if (fieldUpdateGrid.SelectedCells.Count > 0)
             {
-                int rowIndex = logGrid.SelectedCells[0].RowIndex;
-                int index = logGrid.Rows[rowIndex].Index;
+                int rowIndex = fieldUpdateGrid.SelectedCells[0].RowIndex;
+                int index = fieldUpdateGrid.Rows[rowIndex].Index;
                 if (DialogResult.Yes == MessageBox.Show("Do you want to remove the selected fields value update?", "", MessageBoxButtons.YesNo, MessageBoxIcon.Question))
                 {
                     noticeSettings.FieldUpdateActions.RemoveAt(index);
@@ -259,21 +259,21 @@ namespace Norbetec.UI
         /// </summary>
         private void UpdateGridView()
         {
-            logGrid.Rows.Clear();
-            logGrid.Columns.Clear();
-            logGrid.Columns.Add(ResolveService(4900), ResolveService(4924));
-            logGrid.Columns.Add(ResolveService(462), ResolveService(462));
-            logGrid.Columns.Add(ResolveService(510), ResolveService(510));
+            fieldUpdateGrid.Rows.Clear();
+            fieldUpdateGrid.Columns.Clear();
+            fieldUpdateGrid.Columns.Add(ResolveService(4900), ResolveService(4924));
+            fieldUpdateGrid.Columns.Add(ResolveService(462), ResolveService(462));
+            fieldUpdateGrid.Columns.Add(ResolveService(510), ResolveService(510));
             foreach (FieldUpdateObject current in noticeSettings.FieldUpdateActions)
             {
-                int num = logGrid.Rows.Add();
-                DataGridViewRow row = logGrid.Rows[num];
+                int num = fieldUpdateGrid.Rows.Add();
+                DataGridViewRow row = fieldUpdateGrid.Rows[num];
                 // Cell order must match the column order above: record type, field name, value.
                 row.Cells[0].Value = current.RecordType;
                 row.Cells[1].Value = current.FieldName;
                 row.Cells[2].Value = current.Value;
             }
-            foreach (DataGridViewColumn dataGridViewColumn in logGrid.Columns)
+            foreach (DataGridViewColumn dataGridViewColumn in fieldUpdateGrid.Columns)
             {
                 dataGridViewColumn.AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
                 // Sorting is turned off because a sorted view would break the
@@ -285,10 +285,10 @@ namespace Norbetec.UI
         private void SyncReplyToAddressEnabled(object sender, EventArgs e)
         {
             // The reply-to address is editable only while its box is ticked.
-            durationTextBox.Enabled = isPermanentCheckBox.Checked;
+            replyToTextBox.Enabled = replyToCheckBox.Checked;
         }
 
-        private void HandleNoOpLoad(object sender, EventArgs e)
+        private void OnDateFieldChanged(object sender, EventArgs e)
         {
         }
     }

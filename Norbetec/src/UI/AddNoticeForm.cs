@@ -34,63 +34,63 @@ namespace Norbetec.UI
         private CheckBox enabledCheckBox;
         private Label descriptionLabel;
         private Label sendTimeLabel;
-        private GroupBox scheduleGroupBox;
+        private GroupBox mailGroupBox;
         private TextBox bccTextBox;
-        private Label bodyLabel;
+        private Label bccLabel;
         private TextBox ccTextBox;
-        private Label linkLabel;
-        private Button addButton;
-        private Button removeButton;
+        private Label ccLabel;
+        private Button saveButton;
+        private Button closeButton;
         private TabControl mainTabs;
         private TabPage generalTab;
         private TabPage recipientsTab;
         private TabPage scheduleTab;
-        private ComboBox categoryComboBox;
+        private ComboBox tableComboBox;
         private Label filterInfoLabel;
         private GroupBox recipientsGroupBox;
         private GroupBox criteriaGroupBox;
         private DataGridView criteriaGrid;
         private Button criteriaRemoveButton;
         private Button criteriaEditButton;
-        private Button criteriaDeleteButton;
+        private Button criteriaAddButton;
         private TextBox subjectTextBox;
         private Label messageLabel;
         private Label recipientLabel;
         private GroupBox attachmentGroupBox;
         private Label attachmentLabel;
-        private ComboBox categoryComboBox3;
+        private ComboBox recordTypeComboBox;
         private DevExpress.XtraBars.Ribbon.RibbonControl ribbon;
         private Label templateLabel;
         private TabPage filtersTab;
         private GroupBox filterOptionsGroupBox;
-        private ComboBox categoryComboBox2;
-        private CheckBox filterOptionCheckBox;
+        private ComboBox historyTypeComboBox;
+        private CheckBox recordHistoryCheckBox;
         private Label categoryLabel;
         private Label priorityLabel;
         private CheckBox repeatCheckBox;
         private Label urgentLabel;
         private GroupBox filterGroupBox;
         private DataGridView activityGrid;
-        private Button filterAddButton;
-        private Button filterEditButton;
-        private Button filterDeleteButton;
+        private Button activityDeleteButton;
+        private Button activityEditButton;
+        private Button activityAddButton;
         private Button filterUpButton;
         private GroupBox exclusionGroupBox;
-        private GroupBox criteriaGroup;
-        private ComboBox languageComboBox;
+        private GroupBox reportGroupBox;
+        private ComboBox frequencyComboBox;
         private Button languageButton;
-        private TextBox keywordTextBox;
+        private TextBox reportAddressTextBox;
         private Label subjectFilterLabel;
         private Label sourceLabel;
         private Label scopeLabel;
         private Label modeLabel;
-        private RadioButton allUsersRadioButton;
-        private RadioButton dailyRadioButton;
+        private RadioButton sendReportRadioButton;
+        private RadioButton sendToContactRadioButton;
         private Label frequencyLabel;
         private Label startDateLabel;
         private Label scheduleHintLabel;
         private TabPage attachmentsTab;
-        private ComboBox reportComboBox;
+        private ComboBox triggerComboBox;
         private Label reportLabel;
         private TablessControl tabControl;
         private TabPage logTab;
@@ -102,33 +102,33 @@ namespace Norbetec.UI
         private Label historyDateLabel;
         private Label historyStatusLabel;
         private DataGridView dayGrid;
-        private Button historyRefreshButton;
-        private Button historyExportButton;
-        private Button historyClearButton;
+        private Button dayDeleteButton;
+        private Button dayEditButton;
+        private Button dayAddButton;
         private Label previewLabel;
         private TabPage opportunityTab;
-        private CheckedListBox contactFieldsList;
+        private CheckedListBox daysOfWeekList;
         private Label recipientsListLabel;
-        private CheckedListBox activityCheckList;
+        private CheckedListBox daysOfMonthList;
         private Label departmentsLabel;
-        private Button departmentsSelectAllButton;
-        private Button departmentsClearButton;
-        private CheckBox includeSubfoldersCheckBox;
+        private Button daysOfWeekToggleButton;
+        private Button daysOfMonthToggleButton;
+        private CheckBox noDateFieldCheckBox;
         private DevExpress.XtraEditors.CheckedComboBoxEdit contactEmailFields;
-        private CheckBox isRecurringCheckBox;
-        private CheckBox allowSnoozeCheckBox;
+        private CheckBox contactEmailFieldsCheckBox;
+        private CheckBox primaryEmailCheckBox;
         private DevExpress.XtraEditors.CheckedComboBoxEdit contactFieldsEdit;
         private CheckBox contactCheck;
         private GroupBox logGroupBox;
-        private DataGridView logGrid;
-        private Button logRefreshButton;
+        private DataGridView fieldUpdateGrid;
+        private Button fieldUpdateDeleteButton;
         private Button fieldUpdateAddButton;
-        private Button logClearButton;
+        private Button fieldUpdateEditButton;
         private Label logLabel;
-        private CheckBox scheduleOptionCheckBox;
-        private CheckBox logOnlyCheckBox;
-        private TextBox durationTextBox;
-        private CheckBox isPermanentCheckBox;
+        private CheckBox bccRecordManagerCheckBox;
+        private CheckBox ccRecordManagerCheckBox;
+        private TextBox replyToTextBox;
+        private CheckBox replyToCheckBox;
         #endregion
 
         #region Properties
@@ -226,23 +226,23 @@ namespace Norbetec.UI
         {
 
             /*--- Validate History Settings --------------------------------*/
-            if (this.filterOptionCheckBox.Checked && string.IsNullOrEmpty(this.categoryComboBox2.Text)) {
+            if (this.recordHistoryCheckBox.Checked && string.IsNullOrEmpty(this.historyTypeComboBox.Text)) {
 
                 MessageBox.Show("The history settings are incomplete.", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return;
                 }
 
             /*--- Validate Date Field --------------------------------------*/
-            if (this.reportComboBox.SelectedIndex == 0 && string.IsNullOrEmpty(this.dateFieldComboBox.Text) && this.dailyRadioButton.Checked) {
+            if (this.triggerComboBox.SelectedIndex == 0 && string.IsNullOrEmpty(this.dateFieldComboBox.Text) && this.sendToContactRadioButton.Checked) {
 
                 MessageBox.Show("The date field settings are incomplete.", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return;
                 }
 
-            // When allUsersRadioButton is checked, an empty date field is accepted only if
-            // includeSubfoldersCheckBox is checked. That box is the value stored as
+            // When sendReportRadioButton is checked, an empty date field is accepted only if
+            // noDateFieldCheckBox is checked. That box is the value stored as
             // DoesNotNeedDateField below.
-            if (this.allUsersRadioButton.Checked && string.IsNullOrEmpty(this.dateFieldComboBox.Text) && !this.includeSubfoldersCheckBox.Checked) {
+            if (this.sendReportRadioButton.Checked && string.IsNullOrEmpty(this.dateFieldComboBox.Text) && !this.noDateFieldCheckBox.Checked) {
 
                 MessageBox.Show("The date field settings are incomplete.", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return;
@@ -252,40 +252,40 @@ namespace Norbetec.UI
             this.noticeSettings.Name = this.titleTextBox.Text;
             this.noticeSettings.TemplatePath = this.filePathTextBox.Text;
             this.noticeSettings.NoticeEnabled = this.enabledCheckBox.Checked;
-            this.noticeSettings.TableName = this.categoryComboBox.Text;
+            this.noticeSettings.TableName = this.tableComboBox.Text;
             // A record type or trigger that the boxes do not list (a notice the service runs but this
             // form cannot make) is kept as it is.
-            if (this.categoryComboBox3.SelectedIndex >= 0) {
-                this.noticeSettings.RecordType = RecordTypes[this.categoryComboBox3.SelectedIndex];
+            if (this.recordTypeComboBox.SelectedIndex >= 0) {
+                this.noticeSettings.RecordType = RecordTypes[this.recordTypeComboBox.SelectedIndex];
                 }
             this.noticeSettings.RenewalField = this.dateFieldComboBox.Text;
-            this.noticeSettings.RecordHistory = this.filterOptionCheckBox.Checked;
+            this.noticeSettings.RecordHistory = this.recordHistoryCheckBox.Checked;
 
             /*--- Write Mail Settings --------------------------------------*/
             this.noticeSettings.CC = this.ccTextBox.Text;
             this.noticeSettings.BCC = this.bccTextBox.Text;
             this.noticeSettings.Subject = this.subjectTextBox.Text;
-            this.noticeSettings.HistoryType = this.categoryComboBox2.Text;
+            this.noticeSettings.HistoryType = this.historyTypeComboBox.Text;
             this.noticeSettings.AttachMessageFile = this.repeatCheckBox.Checked;
-            this.noticeSettings.ReportEmailAddress = this.keywordTextBox.Text;
-            this.noticeSettings.Frequency = (Frequency)this.languageComboBox.SelectedIndex;
-            this.noticeSettings.SendEmailToContact = this.dailyRadioButton.Checked;
-            this.noticeSettings.SendReportToEmail = this.allUsersRadioButton.Checked;
+            this.noticeSettings.ReportEmailAddress = this.reportAddressTextBox.Text;
+            this.noticeSettings.Frequency = (Frequency)this.frequencyComboBox.SelectedIndex;
+            this.noticeSettings.SendEmailToContact = this.sendToContactRadioButton.Checked;
+            this.noticeSettings.SendReportToEmail = this.sendReportRadioButton.Checked;
 
             // The service runs a notice by its kind: a report to an address is a report notice, sent
             // in the body unless it is set to go as an attachment. Other kinds keep theirs.
             if (this.noticeSettings.NoticeType == NoticeType.EmailNotice || this.noticeSettings.NoticeType == NoticeType.EmailReportNotice) {
-                this.noticeSettings.NoticeType = this.allUsersRadioButton.Checked ? NoticeType.EmailReportNotice : NoticeType.EmailNotice;
+                this.noticeSettings.NoticeType = this.sendReportRadioButton.Checked ? NoticeType.EmailReportNotice : NoticeType.EmailNotice;
                 }
-            this.noticeSettings.ReportAsBody |= this.allUsersRadioButton.Checked && !this.noticeSettings.ReportAsAttachment;
-            this.noticeSettings.DoesNotNeedDateField = this.includeSubfoldersCheckBox.Checked;
-            this.noticeSettings.UsePrimaryEmailField = this.allowSnoozeCheckBox.Checked;
-            this.noticeSettings.UseContactEmailFields = this.isRecurringCheckBox.Checked;
+            this.noticeSettings.ReportAsBody |= this.sendReportRadioButton.Checked && !this.noticeSettings.ReportAsAttachment;
+            this.noticeSettings.DoesNotNeedDateField = this.noDateFieldCheckBox.Checked;
+            this.noticeSettings.UsePrimaryEmailField = this.primaryEmailCheckBox.Checked;
+            this.noticeSettings.UseContactEmailFields = this.contactEmailFieldsCheckBox.Checked;
             this.noticeSettings.UseCustomEmailFields = this.contactCheck.Checked;
-            this.noticeSettings.CCRecordManager = this.logOnlyCheckBox.Checked;
-            this.noticeSettings.BCCRecordManager = this.scheduleOptionCheckBox.Checked;
-            this.noticeSettings.ChangeReplyToCustom = this.isPermanentCheckBox.Checked;
-            this.noticeSettings.ReplyToAddress = this.durationTextBox.Text;
+            this.noticeSettings.CCRecordManager = this.ccRecordManagerCheckBox.Checked;
+            this.noticeSettings.BCCRecordManager = this.bccRecordManagerCheckBox.Checked;
+            this.noticeSettings.ChangeReplyToCustom = this.replyToCheckBox.Checked;
+            this.noticeSettings.ReplyToAddress = this.replyToTextBox.Text;
 
             /*--- Write Day Of Weeks ---------------------------------------*/
             this.noticeSettings.DOWList = new List<string>();
@@ -294,11 +294,11 @@ namespace Norbetec.UI
             // rather than kept. CheckedIndices is in item order, so the stored days follow list
             // order, not the order they were ticked. Nothing checked gives an empty list, not
             // null.
-            for (int qqIndex = 0; qqIndex < this.contactFieldsList.CheckedIndices.Count; qqIndex++) {
+            for (int qqIndex = 0; qqIndex < this.daysOfWeekList.CheckedIndices.Count; qqIndex++) {
 
                 // GetItemText stores the displayed text of each item, so the saved value follows
                 // whatever the list shows.
-                string qqItem = this.contactFieldsList.GetItemText(this.contactFieldsList.Items[this.contactFieldsList.CheckedIndices[qqIndex]]);
+                string qqItem = this.daysOfWeekList.GetItemText(this.daysOfWeekList.Items[this.daysOfWeekList.CheckedIndices[qqIndex]]);
 
                 this.noticeSettings.DOWList.Add(qqItem);
                 }
@@ -308,17 +308,17 @@ namespace Norbetec.UI
 
             // Same rebuild rule as the day-of-week list: each save replaces the list, and no
             // checked items gives an empty list.
-            for (int qqIndex = 0; qqIndex < this.activityCheckList.CheckedIndices.Count; qqIndex++) {
+            for (int qqIndex = 0; qqIndex < this.daysOfMonthList.CheckedIndices.Count; qqIndex++) {
 
-                string qqItem = this.activityCheckList.GetItemText(this.activityCheckList.Items[this.activityCheckList.CheckedIndices[qqIndex]]);
+                string qqItem = this.daysOfMonthList.GetItemText(this.daysOfMonthList.Items[this.daysOfMonthList.CheckedIndices[qqIndex]]);
 
                 this.noticeSettings.DOMList.Add(qqItem);
                 }
 
             // Stores the displayed trigger text. The date-field check above tests the selected
             // index of the same combo box.
-            if (this.reportComboBox.SelectedIndex >= 0) {
-                this.noticeSettings.TriggerType = this.reportComboBox.Text;
+            if (this.triggerComboBox.SelectedIndex >= 0) {
+                this.noticeSettings.TriggerType = this.triggerComboBox.Text;
                 }
 
             /*--- Write Contact Email Fields -------------------------------*/
@@ -380,45 +380,45 @@ namespace Norbetec.UI
             // A stored table raises OnTableChanged, which fills the lists that depend on it;
             // otherwise they are filled here once.
             LoadTableNames();
-            this.categoryComboBox.SelectedIndex = this.categoryComboBox.Items.IndexOf(this.noticeSettings.TableName ?? "");
-            if (this.categoryComboBox.SelectedIndex < 0)
+            this.tableComboBox.SelectedIndex = this.tableComboBox.Items.IndexOf(this.noticeSettings.TableName ?? "");
+            if (this.tableComboBox.SelectedIndex < 0)
             {
                 InitializeNoticeOptions();
             }
-            this.categoryComboBox3.SelectedIndex = Array.IndexOf(RecordTypes, this.noticeSettings.RecordType);
+            this.recordTypeComboBox.SelectedIndex = Array.IndexOf(RecordTypes, this.noticeSettings.RecordType);
 
             // The trigger texts are the ones the service reads.
-            this.reportComboBox.Items.AddRange(new object[] { "Date Field", "Day of Week", "Date of Month" });
-            this.reportComboBox.SelectedIndex = this.reportComboBox.Items.IndexOf(this.noticeSettings.TriggerType ?? "");
+            this.triggerComboBox.Items.AddRange(new object[] { "Date Field", "Day of Week", "Date of Month" });
+            this.triggerComboBox.SelectedIndex = this.triggerComboBox.Items.IndexOf(this.noticeSettings.TriggerType ?? "");
 
             this.titleTextBox.Text = this.noticeSettings.Name;
             this.filePathTextBox.Text = this.noticeSettings.TemplatePath;
             this.enabledCheckBox.Checked = this.noticeSettings.NoticeEnabled;
             this.dateFieldComboBox.SelectedIndex = this.dateFieldComboBox.Items.IndexOf(this.noticeSettings.RenewalField ?? "");
-            this.filterOptionCheckBox.Checked = this.noticeSettings.RecordHistory;
+            this.recordHistoryCheckBox.Checked = this.noticeSettings.RecordHistory;
             this.ccTextBox.Text = this.noticeSettings.CC;
             this.bccTextBox.Text = this.noticeSettings.BCC;
             this.subjectTextBox.Text = this.noticeSettings.Subject;
-            this.categoryComboBox2.SelectedIndex = this.categoryComboBox2.Items.IndexOf(this.noticeSettings.HistoryType ?? "");
+            this.historyTypeComboBox.SelectedIndex = this.historyTypeComboBox.Items.IndexOf(this.noticeSettings.HistoryType ?? "");
             this.repeatCheckBox.Checked = this.noticeSettings.AttachMessageFile;
-            this.keywordTextBox.Text = this.noticeSettings.ReportEmailAddress;
-            this.languageComboBox.SelectedIndex = (int)this.noticeSettings.Frequency;
-            // The two radio buttons exclude each other; the daily one is checked by default.
-            this.allUsersRadioButton.Checked = this.noticeSettings.SendReportToEmail || this.noticeSettings.NoticeType == NoticeType.EmailReportNotice;
-            this.includeSubfoldersCheckBox.Checked = this.noticeSettings.DoesNotNeedDateField;
-            this.allowSnoozeCheckBox.Checked = this.noticeSettings.UsePrimaryEmailField;
-            this.isRecurringCheckBox.Checked = this.noticeSettings.UseContactEmailFields;
+            this.reportAddressTextBox.Text = this.noticeSettings.ReportEmailAddress;
+            this.frequencyComboBox.SelectedIndex = (int)this.noticeSettings.Frequency;
+            // The two radio buttons exclude each other; the send-to-contact one is checked by default.
+            this.sendReportRadioButton.Checked = this.noticeSettings.SendReportToEmail || this.noticeSettings.NoticeType == NoticeType.EmailReportNotice;
+            this.noDateFieldCheckBox.Checked = this.noticeSettings.DoesNotNeedDateField;
+            this.primaryEmailCheckBox.Checked = this.noticeSettings.UsePrimaryEmailField;
+            this.contactEmailFieldsCheckBox.Checked = this.noticeSettings.UseContactEmailFields;
             this.contactCheck.Checked = this.noticeSettings.UseCustomEmailFields;
-            this.logOnlyCheckBox.Checked = this.noticeSettings.CCRecordManager;
-            this.scheduleOptionCheckBox.Checked = this.noticeSettings.BCCRecordManager;
-            this.isPermanentCheckBox.Checked = this.noticeSettings.ChangeReplyToCustom;
-            this.durationTextBox.Text = this.noticeSettings.ReplyToAddress;
+            this.ccRecordManagerCheckBox.Checked = this.noticeSettings.CCRecordManager;
+            this.bccRecordManagerCheckBox.Checked = this.noticeSettings.BCCRecordManager;
+            this.replyToCheckBox.Checked = this.noticeSettings.ChangeReplyToCustom;
+            this.replyToTextBox.Text = this.noticeSettings.ReplyToAddress;
 
-            for (int qqIndex = 0; qqIndex < this.contactFieldsList.Items.Count; qqIndex++) {
-                this.contactFieldsList.SetItemChecked(qqIndex, this.noticeSettings.DOWList.Contains(this.contactFieldsList.GetItemText(this.contactFieldsList.Items[qqIndex])));
+            for (int qqIndex = 0; qqIndex < this.daysOfWeekList.Items.Count; qqIndex++) {
+                this.daysOfWeekList.SetItemChecked(qqIndex, this.noticeSettings.DOWList.Contains(this.daysOfWeekList.GetItemText(this.daysOfWeekList.Items[qqIndex])));
                 }
-            for (int qqIndex = 0; qqIndex < this.activityCheckList.Items.Count; qqIndex++) {
-                this.activityCheckList.SetItemChecked(qqIndex, this.noticeSettings.DOMList.Contains(this.activityCheckList.GetItemText(this.activityCheckList.Items[qqIndex])));
+            for (int qqIndex = 0; qqIndex < this.daysOfMonthList.Items.Count; qqIndex++) {
+                this.daysOfMonthList.SetItemChecked(qqIndex, this.noticeSettings.DOMList.Contains(this.daysOfMonthList.GetItemText(this.daysOfMonthList.Items[qqIndex])));
                 }
 
             // The field lists are stored as "A;B;"; the editors take the values joined by their
@@ -499,7 +499,7 @@ namespace Norbetec.UI
             }
         }
 
-        // The record types of categoryComboBox3's three items, in their order.
+        // The record types of recordTypeComboBox's three items, in their order.
         private static readonly RecordType[] RecordTypes = { RecordType.Contact, RecordType.Opportunity, RecordType.CustomTable };
 
         /// <summary>
@@ -508,13 +508,13 @@ namespace Norbetec.UI
         /// </summary>
         private string GetRecordTableName()
         {
-            if (this.categoryComboBox3.SelectedIndex == 0) {
+            if (this.recordTypeComboBox.SelectedIndex == 0) {
                 return Norbetec.Db.Helpers.TableName.CONTACT;
                 }
-            if (this.categoryComboBox3.SelectedIndex == 1) {
+            if (this.recordTypeComboBox.SelectedIndex == 1) {
                 return Norbetec.Db.Helpers.TableName.OPPORTUNITY;
                 }
-            return this.categoryComboBox.Text;
+            return this.tableComboBox.Text;
         }
 
         /// <summary>
@@ -544,7 +544,7 @@ namespace Norbetec.UI
             return ResourceKeys.Lookup.Resolve(pKey);
         }
 
-        private string GetContactCollection()
+        private string GetProductName()
         {
             return Application.ProductName;
         }
