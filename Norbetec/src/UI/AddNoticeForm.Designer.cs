@@ -51,8 +51,8 @@ namespace Norbetec.UI
             criteriaAddButton = new System.Windows.Forms.Button();
             attachmentsTab = new System.Windows.Forms.TabPage();
             tabControl = new Norbetec.Components.TablessControl();
-            logTab = new System.Windows.Forms.TabPage();
-            customTab = new System.Windows.Forms.TabPage();
+            noTriggerTab = new System.Windows.Forms.TabPage();
+            dateFieldTab = new System.Windows.Forms.TabPage();
             dayGrid = new System.Windows.Forms.DataGridView();
             dayDeleteButton = new System.Windows.Forms.Button();
             dayEditButton = new System.Windows.Forms.Button();
@@ -63,11 +63,11 @@ namespace Norbetec.UI
             historyLabel = new System.Windows.Forms.Label();
             historyDateLabel = new System.Windows.Forms.Label();
             historyStatusLabel = new System.Windows.Forms.Label();
-            contactTab = new System.Windows.Forms.TabPage();
+            dayOfWeekTab = new System.Windows.Forms.TabPage();
             daysOfWeekToggleButton = new System.Windows.Forms.Button();
             daysOfWeekList = new System.Windows.Forms.CheckedListBox();
             recipientsListLabel = new System.Windows.Forms.Label();
-            opportunityTab = new System.Windows.Forms.TabPage();
+            dayOfMonthTab = new System.Windows.Forms.TabPage();
             daysOfMonthToggleButton = new System.Windows.Forms.Button();
             daysOfMonthList = new System.Windows.Forms.CheckedListBox();
             departmentsLabel = new System.Windows.Forms.Label();
@@ -75,8 +75,8 @@ namespace Norbetec.UI
             reportLabel = new System.Windows.Forms.Label();
             scheduleTab = new System.Windows.Forms.TabPage();
             exclusionGroupBox = new System.Windows.Forms.GroupBox();
-            contactFieldsEdit = new DevExpress.XtraEditors.CheckedComboBoxEdit();
-            contactCheck = new System.Windows.Forms.CheckBox();
+            customEmailFieldsEdit = new DevExpress.XtraEditors.CheckedComboBoxEdit();
+            customEmailFieldsCheckBox = new System.Windows.Forms.CheckBox();
             contactEmailFields = new DevExpress.XtraEditors.CheckedComboBoxEdit();
             ribbon = new DevExpress.XtraBars.Ribbon.RibbonControl();
             contactEmailFieldsCheckBox = new System.Windows.Forms.CheckBox();
@@ -107,7 +107,7 @@ namespace Norbetec.UI
             activityAddButton = new System.Windows.Forms.Button();
             startDateLabel = new System.Windows.Forms.Label();
             filterOptionsGroupBox = new System.Windows.Forms.GroupBox();
-            repeatCheckBox = new System.Windows.Forms.CheckBox();
+            attachMessageCheckBox = new System.Windows.Forms.CheckBox();
             historyTypeComboBox = new System.Windows.Forms.ComboBox();
             recordHistoryCheckBox = new System.Windows.Forms.CheckBox();
             urgentLabel = new System.Windows.Forms.Label();
@@ -126,14 +126,14 @@ namespace Norbetec.UI
             ((System.ComponentModel.ISupportInitialize)criteriaGrid).BeginInit();
             attachmentsTab.SuspendLayout();
             tabControl.SuspendLayout();
-            customTab.SuspendLayout();
+            dateFieldTab.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)dayGrid).BeginInit();
             historyGroupBox.SuspendLayout();
-            contactTab.SuspendLayout();
-            opportunityTab.SuspendLayout();
+            dayOfWeekTab.SuspendLayout();
+            dayOfMonthTab.SuspendLayout();
             scheduleTab.SuspendLayout();
             exclusionGroupBox.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)contactFieldsEdit.Properties).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)customEmailFieldsEdit.Properties).BeginInit();
             ((System.ComponentModel.ISupportInitialize)contactEmailFields.Properties).BeginInit();
             ((System.ComponentModel.ISupportInitialize)ribbon).BeginInit();
             reportGroupBox.SuspendLayout();
@@ -583,41 +583,41 @@ namespace Norbetec.UI
             // 
             // tabControl
             // 
-            tabControl.Controls.Add(logTab);
-            tabControl.Controls.Add(customTab);
-            tabControl.Controls.Add(contactTab);
-            tabControl.Controls.Add(opportunityTab);
+            tabControl.Controls.Add(noTriggerTab);
+            tabControl.Controls.Add(dateFieldTab);
+            tabControl.Controls.Add(dayOfWeekTab);
+            tabControl.Controls.Add(dayOfMonthTab);
             tabControl.Location = new System.Drawing.Point(11, 50);
             tabControl.Name = (string)ResolveService(6896);
             tabControl.SelectedIndex = 0;
             tabControl.Size = new System.Drawing.Size(540, 392);
             tabControl.TabIndex = 2;
             // 
-            // logTab
+            // noTriggerTab
             // 
-            logTab.BackColor = GetControlColor();
-            logTab.Location = new System.Drawing.Point(4, 22);
-            logTab.Name = (string)ResolveService(6920);
-            logTab.Padding = new System.Windows.Forms.Padding(3);
-            logTab.Size = new System.Drawing.Size(532, 366);
-            logTab.TabIndex = 0;
-            logTab.Text = (string)ResolveService(6938);
+            noTriggerTab.BackColor = GetControlColor();
+            noTriggerTab.Location = new System.Drawing.Point(4, 22);
+            noTriggerTab.Name = (string)ResolveService(6920);
+            noTriggerTab.Padding = new System.Windows.Forms.Padding(3);
+            noTriggerTab.Size = new System.Drawing.Size(532, 366);
+            noTriggerTab.TabIndex = 0;
+            noTriggerTab.Text = (string)ResolveService(6938);
             // 
-            // customTab
+            // dateFieldTab
             // 
-            customTab.BackColor = GetControlColor();
-            customTab.Controls.Add(dayGrid);
-            customTab.Controls.Add(dayDeleteButton);
-            customTab.Controls.Add(dayEditButton);
-            customTab.Controls.Add(dayAddButton);
-            customTab.Controls.Add(previewLabel);
-            customTab.Controls.Add(historyGroupBox);
-            customTab.Location = new System.Drawing.Point(4, 22);
-            customTab.Name = (string)ResolveService(6952);
-            customTab.Padding = new System.Windows.Forms.Padding(3);
-            customTab.Size = new System.Drawing.Size(532, 366);
-            customTab.TabIndex = 1;
-            customTab.Text = (string)ResolveService(3682);
+            dateFieldTab.BackColor = GetControlColor();
+            dateFieldTab.Controls.Add(dayGrid);
+            dateFieldTab.Controls.Add(dayDeleteButton);
+            dateFieldTab.Controls.Add(dayEditButton);
+            dateFieldTab.Controls.Add(dayAddButton);
+            dateFieldTab.Controls.Add(previewLabel);
+            dateFieldTab.Controls.Add(historyGroupBox);
+            dateFieldTab.Location = new System.Drawing.Point(4, 22);
+            dateFieldTab.Name = (string)ResolveService(6952);
+            dateFieldTab.Padding = new System.Windows.Forms.Padding(3);
+            dateFieldTab.Size = new System.Drawing.Size(532, 366);
+            dateFieldTab.TabIndex = 1;
+            dateFieldTab.Text = (string)ResolveService(3682);
             // 
             // dayGrid
             // 
@@ -728,17 +728,17 @@ namespace Norbetec.UI
             historyStatusLabel.TabIndex = 6;
             historyStatusLabel.Text = (string)ResolveService(7644);
             // 
-            // contactTab
+            // dayOfWeekTab
             // 
-            contactTab.BackColor = GetControlColor();
-            contactTab.Controls.Add(daysOfWeekToggleButton);
-            contactTab.Controls.Add(daysOfWeekList);
-            contactTab.Controls.Add(recipientsListLabel);
-            contactTab.Location = new System.Drawing.Point(4, 22);
-            contactTab.Name = (string)ResolveService(7670);
-            contactTab.Size = new System.Drawing.Size(532, 366);
-            contactTab.TabIndex = 2;
-            contactTab.Text = (string)ResolveService(3706);
+            dayOfWeekTab.BackColor = GetControlColor();
+            dayOfWeekTab.Controls.Add(daysOfWeekToggleButton);
+            dayOfWeekTab.Controls.Add(daysOfWeekList);
+            dayOfWeekTab.Controls.Add(recipientsListLabel);
+            dayOfWeekTab.Location = new System.Drawing.Point(4, 22);
+            dayOfWeekTab.Name = (string)ResolveService(7670);
+            dayOfWeekTab.Size = new System.Drawing.Size(532, 366);
+            dayOfWeekTab.TabIndex = 2;
+            dayOfWeekTab.Text = (string)ResolveService(3706);
             // 
             // daysOfWeekToggleButton
             // 
@@ -776,18 +776,18 @@ namespace Norbetec.UI
             recipientsListLabel.TabIndex = 0;
             recipientsListLabel.Text = (string)ResolveService(7930);
             // 
-            // opportunityTab
+            // dayOfMonthTab
             // 
-            opportunityTab.BackColor = GetControlColor();
-            opportunityTab.Controls.Add(daysOfMonthToggleButton);
-            opportunityTab.Controls.Add(daysOfMonthList);
-            opportunityTab.Controls.Add(departmentsLabel);
-            opportunityTab.Location = new System.Drawing.Point(4, 22);
-            opportunityTab.Name = (string)ResolveService(8138);
-            opportunityTab.Padding = new System.Windows.Forms.Padding(3);
-            opportunityTab.Size = new System.Drawing.Size(532, 366);
-            opportunityTab.TabIndex = 3;
-            opportunityTab.Text = (string)ResolveService(3732);
+            dayOfMonthTab.BackColor = GetControlColor();
+            dayOfMonthTab.Controls.Add(daysOfMonthToggleButton);
+            dayOfMonthTab.Controls.Add(daysOfMonthList);
+            dayOfMonthTab.Controls.Add(departmentsLabel);
+            dayOfMonthTab.Location = new System.Drawing.Point(4, 22);
+            dayOfMonthTab.Name = (string)ResolveService(8138);
+            dayOfMonthTab.Padding = new System.Windows.Forms.Padding(3);
+            dayOfMonthTab.Size = new System.Drawing.Size(532, 366);
+            dayOfMonthTab.TabIndex = 3;
+            dayOfMonthTab.Text = (string)ResolveService(3732);
             // 
             // daysOfMonthToggleButton
             // 
@@ -881,8 +881,8 @@ namespace Norbetec.UI
             // 
             // exclusionGroupBox
             // 
-            exclusionGroupBox.Controls.Add(contactFieldsEdit);
-            exclusionGroupBox.Controls.Add(contactCheck);
+            exclusionGroupBox.Controls.Add(customEmailFieldsEdit);
+            exclusionGroupBox.Controls.Add(customEmailFieldsCheckBox);
             exclusionGroupBox.Controls.Add(contactEmailFields);
             exclusionGroupBox.Controls.Add(contactEmailFieldsCheckBox);
             exclusionGroupBox.Controls.Add(primaryEmailCheckBox);
@@ -898,27 +898,27 @@ namespace Norbetec.UI
             exclusionGroupBox.TabStop = false;
             exclusionGroupBox.Text = (string)ResolveService(8706);
             // 
-            // contactFieldsEdit
+            // customEmailFieldsEdit
             // 
-            contactFieldsEdit.EditValue = "";
-            contactFieldsEdit.Enabled = false;
-            contactFieldsEdit.Location = new System.Drawing.Point(190, 138);
-            contactFieldsEdit.Name = (string)ResolveService(8730);
-            contactFieldsEdit.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
+            customEmailFieldsEdit.EditValue = "";
+            customEmailFieldsEdit.Enabled = false;
+            customEmailFieldsEdit.Location = new System.Drawing.Point(190, 138);
+            customEmailFieldsEdit.Name = (string)ResolveService(8730);
+            customEmailFieldsEdit.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
             new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
-            contactFieldsEdit.Size = new System.Drawing.Size(267, 20);
-            contactFieldsEdit.TabIndex = 14;
+            customEmailFieldsEdit.Size = new System.Drawing.Size(267, 20);
+            customEmailFieldsEdit.TabIndex = 14;
             // 
-            // contactCheck
+            // customEmailFieldsCheckBox
             // 
-            contactCheck.AutoSize = true;
-            contactCheck.Location = new System.Drawing.Point(50, 141);
-            contactCheck.Name = (string)ResolveService(8772);
-            contactCheck.Size = new System.Drawing.Size(136, 17);
-            contactCheck.TabIndex = 13;
-            contactCheck.Text = (string)ResolveService(8822);
-            contactCheck.UseVisualStyleBackColor = true;
-            contactCheck.CheckedChanged += new System.EventHandler(SyncCustomEmailFieldsEnabled);
+            customEmailFieldsCheckBox.AutoSize = true;
+            customEmailFieldsCheckBox.Location = new System.Drawing.Point(50, 141);
+            customEmailFieldsCheckBox.Name = (string)ResolveService(8772);
+            customEmailFieldsCheckBox.Size = new System.Drawing.Size(136, 17);
+            customEmailFieldsCheckBox.TabIndex = 13;
+            customEmailFieldsCheckBox.Text = (string)ResolveService(8822);
+            customEmailFieldsCheckBox.UseVisualStyleBackColor = true;
+            customEmailFieldsCheckBox.CheckedChanged += new System.EventHandler(SyncCustomEmailFieldsEnabled);
             // 
             // contactEmailFields
             // 
@@ -1258,7 +1258,7 @@ namespace Norbetec.UI
             // 
             // filterOptionsGroupBox
             // 
-            filterOptionsGroupBox.Controls.Add(repeatCheckBox);
+            filterOptionsGroupBox.Controls.Add(attachMessageCheckBox);
             filterOptionsGroupBox.Controls.Add(historyTypeComboBox);
             filterOptionsGroupBox.Controls.Add(recordHistoryCheckBox);
             filterOptionsGroupBox.Controls.Add(urgentLabel);
@@ -1272,14 +1272,14 @@ namespace Norbetec.UI
             filterOptionsGroupBox.TabStop = false;
             filterOptionsGroupBox.Text = (string)ResolveService(10646);
             // 
-            // repeatCheckBox
+            // attachMessageCheckBox
             // 
-            repeatCheckBox.AutoSize = true;
-            repeatCheckBox.Location = new System.Drawing.Point(162, 95);
-            repeatCheckBox.Name = (string)ResolveService(10682);
-            repeatCheckBox.Size = new System.Drawing.Size(15, 14);
-            repeatCheckBox.TabIndex = 8;
-            repeatCheckBox.UseVisualStyleBackColor = true;
+            attachMessageCheckBox.AutoSize = true;
+            attachMessageCheckBox.Location = new System.Drawing.Point(162, 95);
+            attachMessageCheckBox.Name = (string)ResolveService(10682);
+            attachMessageCheckBox.Size = new System.Drawing.Size(15, 14);
+            attachMessageCheckBox.TabIndex = 8;
+            attachMessageCheckBox.UseVisualStyleBackColor = true;
             // 
             // historyTypeComboBox
             // 
@@ -1371,17 +1371,17 @@ namespace Norbetec.UI
             attachmentsTab.ResumeLayout(false);
             attachmentsTab.PerformLayout();
             tabControl.ResumeLayout(false);
-            customTab.ResumeLayout(false);
+            dateFieldTab.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)dayGrid).EndInit();
             historyGroupBox.ResumeLayout(false);
             historyGroupBox.PerformLayout();
-            contactTab.ResumeLayout(false);
-            contactTab.PerformLayout();
-            opportunityTab.ResumeLayout(false);
+            dayOfWeekTab.ResumeLayout(false);
+            dayOfWeekTab.PerformLayout();
+            dayOfMonthTab.ResumeLayout(false);
             scheduleTab.ResumeLayout(false);
             exclusionGroupBox.ResumeLayout(false);
             exclusionGroupBox.PerformLayout();
-            ((System.ComponentModel.ISupportInitialize)contactFieldsEdit.Properties).EndInit();
+            ((System.ComponentModel.ISupportInitialize)customEmailFieldsEdit.Properties).EndInit();
             ((System.ComponentModel.ISupportInitialize)contactEmailFields.Properties).EndInit();
             ((System.ComponentModel.ISupportInitialize)ribbon).EndInit();
             reportGroupBox.ResumeLayout(false);

@@ -68,26 +68,26 @@ namespace Norbetec.UI
         }
 
         /// <summary>
-        /// An empty trigger selection shows the log tab; indexes 0, 1 and 2 pick the custom, contact
-        /// and opportunity tabs, and any other index leaves the current tab.
+        /// An empty trigger selection shows the empty tab; indexes 0, 1 and 2 pick the date-field,
+        /// day-of-week and day-of-month tabs, and any other index leaves the current tab.
         /// </summary>
         private void OnTabSelectorChanged(object sender, EventArgs e)
         {
             if (string.IsNullOrEmpty(triggerComboBox.Text))
             {
-                tabControl.SelectedTab = logTab;
+                tabControl.SelectedTab = noTriggerTab;
             }
             else if (triggerComboBox.SelectedIndex == 0)
             {
-                tabControl.SelectedTab = customTab;
+                tabControl.SelectedTab = dateFieldTab;
             }
             else if (triggerComboBox.SelectedIndex == 1)
             {
-                tabControl.SelectedTab = contactTab;
+                tabControl.SelectedTab = dayOfWeekTab;
             }
             else if (triggerComboBox.SelectedIndex == 2)
             {
-                tabControl.SelectedTab = opportunityTab;
+                tabControl.SelectedTab = dayOfMonthTab;
             }
         }
 
@@ -132,13 +132,13 @@ namespace Norbetec.UI
 
         private void SyncCustomEmailFieldsEnabled(object sender, EventArgs e)
         {
-            if (contactCheck.Checked)
+            if (customEmailFieldsCheckBox.Checked)
             {
-                contactFieldsEdit.Enabled = true;
+                customEmailFieldsEdit.Enabled = true;
             }
             else
             {
-                contactFieldsEdit.Enabled = false;
+                customEmailFieldsEdit.Enabled = false;
             }
         }
 

@@ -67,7 +67,7 @@ namespace Norbetec.UI
             List<string> lstEmails = null;
             lstEmails = HasTable(tableComboBox.Text) ? Processor.GetEmailFields(tableComboBox.Text) : new List<string>();
             lstEmails.Sort();
-            this.contactFieldsEdit.Properties.Items.AddRange(lstEmails.ToArray());
+            this.customEmailFieldsEdit.Properties.Items.AddRange(lstEmails.ToArray());
         }
 
         private void FillFrequencies()
@@ -222,14 +222,14 @@ namespace Norbetec.UI
             if (recordTypeComboBox.Text.ToLower() == ResourceKeys.Lookup.Resolve(3762))
             {
                 customFilterGroup.Enabled = true;
-                contactFieldsEdit.Enabled = true;
-                contactCheck.Enabled = true;
+                customEmailFieldsEdit.Enabled = true;
+                customEmailFieldsCheckBox.Enabled = true;
             }
             else
             {
-                contactFieldsEdit.Enabled = false;
+                customEmailFieldsEdit.Enabled = false;
                 customFilterGroup.Enabled = false;
-                contactCheck.Enabled = false;
+                customEmailFieldsCheckBox.Enabled = false;
                 LoadActDateFields();
             }
             // The criteria grid is rebuilt only while changes are pending, so switching type does

@@ -67,7 +67,7 @@ namespace Norbetec.UI
         private CheckBox recordHistoryCheckBox;
         private Label categoryLabel;
         private Label priorityLabel;
-        private CheckBox repeatCheckBox;
+        private CheckBox attachMessageCheckBox;
         private Label urgentLabel;
         private GroupBox filterGroupBox;
         private DataGridView activityGrid;
@@ -93,9 +93,9 @@ namespace Norbetec.UI
         private ComboBox triggerComboBox;
         private Label reportLabel;
         private TablessControl tabControl;
-        private TabPage logTab;
-        private TabPage customTab;
-        private TabPage contactTab;
+        private TabPage noTriggerTab;
+        private TabPage dateFieldTab;
+        private TabPage dayOfWeekTab;
         private GroupBox historyGroupBox;
         private ComboBox dateFieldComboBox;
         private Label historyLabel;
@@ -106,7 +106,7 @@ namespace Norbetec.UI
         private Button dayEditButton;
         private Button dayAddButton;
         private Label previewLabel;
-        private TabPage opportunityTab;
+        private TabPage dayOfMonthTab;
         private CheckedListBox daysOfWeekList;
         private Label recipientsListLabel;
         private CheckedListBox daysOfMonthList;
@@ -117,8 +117,8 @@ namespace Norbetec.UI
         private DevExpress.XtraEditors.CheckedComboBoxEdit contactEmailFields;
         private CheckBox contactEmailFieldsCheckBox;
         private CheckBox primaryEmailCheckBox;
-        private DevExpress.XtraEditors.CheckedComboBoxEdit contactFieldsEdit;
-        private CheckBox contactCheck;
+        private DevExpress.XtraEditors.CheckedComboBoxEdit customEmailFieldsEdit;
+        private CheckBox customEmailFieldsCheckBox;
         private GroupBox logGroupBox;
         private DataGridView fieldUpdateGrid;
         private Button fieldUpdateDeleteButton;
@@ -266,7 +266,7 @@ namespace Norbetec.UI
             this.noticeSettings.BCC = this.bccTextBox.Text;
             this.noticeSettings.Subject = this.subjectTextBox.Text;
             this.noticeSettings.HistoryType = this.historyTypeComboBox.Text;
-            this.noticeSettings.AttachMessageFile = this.repeatCheckBox.Checked;
+            this.noticeSettings.AttachMessageFile = this.attachMessageCheckBox.Checked;
             this.noticeSettings.ReportEmailAddress = this.reportAddressTextBox.Text;
             this.noticeSettings.Frequency = (Frequency)this.frequencyComboBox.SelectedIndex;
             this.noticeSettings.SendEmailToContact = this.sendToContactRadioButton.Checked;
@@ -281,7 +281,7 @@ namespace Norbetec.UI
             this.noticeSettings.DoesNotNeedDateField = this.noDateFieldCheckBox.Checked;
             this.noticeSettings.UsePrimaryEmailField = this.primaryEmailCheckBox.Checked;
             this.noticeSettings.UseContactEmailFields = this.contactEmailFieldsCheckBox.Checked;
-            this.noticeSettings.UseCustomEmailFields = this.contactCheck.Checked;
+            this.noticeSettings.UseCustomEmailFields = this.customEmailFieldsCheckBox.Checked;
             this.noticeSettings.CCRecordManager = this.ccRecordManagerCheckBox.Checked;
             this.noticeSettings.BCCRecordManager = this.bccRecordManagerCheckBox.Checked;
             this.noticeSettings.ChangeReplyToCustom = this.replyToCheckBox.Checked;
@@ -338,7 +338,7 @@ namespace Norbetec.UI
             /*--- Write Custom Email Fields --------------------------------*/
             this.noticeSettings.ListOfCustomEmailFields = "";
 
-            foreach (DevExpress.XtraEditors.Controls.CheckedListBoxItem qqItem in this.contactFieldsEdit.Properties.Items) {
+            foreach (DevExpress.XtraEditors.Controls.CheckedListBoxItem qqItem in this.customEmailFieldsEdit.Properties.Items) {
 
                 if (qqItem.CheckState == CheckState.Checked) {
 
@@ -400,7 +400,7 @@ namespace Norbetec.UI
             this.bccTextBox.Text = this.noticeSettings.BCC;
             this.subjectTextBox.Text = this.noticeSettings.Subject;
             this.historyTypeComboBox.SelectedIndex = this.historyTypeComboBox.Items.IndexOf(this.noticeSettings.HistoryType ?? "");
-            this.repeatCheckBox.Checked = this.noticeSettings.AttachMessageFile;
+            this.attachMessageCheckBox.Checked = this.noticeSettings.AttachMessageFile;
             this.reportAddressTextBox.Text = this.noticeSettings.ReportEmailAddress;
             this.frequencyComboBox.SelectedIndex = (int)this.noticeSettings.Frequency;
             // The two radio buttons exclude each other; the send-to-contact one is checked by default.
@@ -408,7 +408,7 @@ namespace Norbetec.UI
             this.noDateFieldCheckBox.Checked = this.noticeSettings.DoesNotNeedDateField;
             this.primaryEmailCheckBox.Checked = this.noticeSettings.UsePrimaryEmailField;
             this.contactEmailFieldsCheckBox.Checked = this.noticeSettings.UseContactEmailFields;
-            this.contactCheck.Checked = this.noticeSettings.UseCustomEmailFields;
+            this.customEmailFieldsCheckBox.Checked = this.noticeSettings.UseCustomEmailFields;
             this.ccRecordManagerCheckBox.Checked = this.noticeSettings.CCRecordManager;
             this.bccRecordManagerCheckBox.Checked = this.noticeSettings.BCCRecordManager;
             this.replyToCheckBox.Checked = this.noticeSettings.ChangeReplyToCustom;
@@ -424,7 +424,7 @@ namespace Norbetec.UI
             // The field lists are stored as "A;B;"; the editors take the values joined by their
             // separator and check those items.
             this.contactEmailFields.EditValue = string.Join(this.contactEmailFields.Properties.SeparatorChar.ToString(), this.noticeSettings.ListOfContactEmailFields.TrimEnd(';').Split(';'));
-            this.contactFieldsEdit.EditValue = string.Join(this.contactFieldsEdit.Properties.SeparatorChar.ToString(), this.noticeSettings.ListOfCustomEmailFields.TrimEnd(';').Split(';'));
+            this.customEmailFieldsEdit.EditValue = string.Join(this.customEmailFieldsEdit.Properties.SeparatorChar.ToString(), this.noticeSettings.ListOfCustomEmailFields.TrimEnd(';').Split(';'));
 
             PopulateCriteriaGrid();
             ConfigureGridColumns();
